@@ -1,0 +1,31 @@
+namespace RalvoLix.Analyse
+{
+	/// <summary>
+	/// 客户查看矢量图
+	/// </summary>
+	public class StatusClient : System.Web.UI.Page
+	{
+		private void Page_Load(object sender, System.EventArgs e)
+		{
+		}
+
+		#region Web 窗体设计器生成的代码
+		override protected void OnInit(System.EventArgs e)
+		{
+			// CODEGEN: 该调用是 ASP.NET Web 窗体设计器所必需的。
+			InitializeComponent();
+			base.OnInit(e);
+		}
+		
+		/// <summary>
+		/// 设计器支持所需的方法 - 不要使用代码编辑器修改
+		/// 此方法的内容。
+		/// </summary>
+		private void InitializeComponent()
+		{    
+			this.Load += new System.EventHandler(this.Page_Load);
+
+		}
+		#endregion
+	}
+}

@@ -1,0 +1,146 @@
+using System;
+
+namespace RalvoLix.Order
+{
+	/// <summary>
+	/// SaleOutAdd 的摘要说明。
+	/// </summary>
+	public class SaleOutAdd : System.Web.UI.Page
+	{
+		protected System.Web.UI.WebControls.Label Label1;
+		protected System.Web.UI.WebControls.TextBox Melvovex_TalbeTra_Clientid;
+		protected System.Web.UI.WebControls.Label Label2;
+		protected System.Web.UI.WebControls.TextBox Melvovex_TalbeTra_Id;
+		protected System.Web.UI.WebControls.Label Label8;
+		protected System.Web.UI.WebControls.TextBox Melvovex_TalbeTra_Oldid;
+		protected System.Web.UI.WebControls.Label Label4;
+		protected System.Web.UI.WebControls.TextBox Melvovex_TalbeTra_Employee;
+		protected System.Web.UI.WebControls.Label Label3;
+		protected System.Web.UI.WebControls.TextBox Melvovex_TalbeTra_Client;
+		protected System.Web.UI.WebControls.Label Label5;
+		protected System.Web.UI.WebControls.TextBox Melvovex_TalbeTra_Department;
+		protected System.Web.UI.WebControls.Label Label6;
+		protected System.Web.UI.WebControls.TextBox Melvovex_TalbeTra_Time;
+		protected System.Web.UI.WebControls.Label Label7;
+		protected System.Web.UI.WebControls.TextBox Melvovex_TalbeTra_Info;
+		protected System.Web.UI.WebControls.Label Label9;
+		protected System.Web.UI.WebControls.TextBox Melvovex_TalbeTra_SEmployee;
+		protected System.Web.UI.WebControls.Label Label10;
+		protected System.Web.UI.WebControls.TextBox Melvovex_TalbeTra_SDepartment;
+		protected System.Web.UI.WebControls.Label Label11;
+		protected System.Web.UI.WebControls.TextBox Melvovex_TalbeTra_Storehouse;
+		protected System.Web.UI.WebControls.Label Label12;
+		protected System.Web.UI.WebControls.TextBox Melvovex_TalbeTra_STime;
+		protected System.Web.UI.WebControls.Label Label14;
+		protected System.Web.UI.WebControls.TextBox Melvovex_TalbeTra_OutType;
+		protected System.Web.UI.WebControls.Label Label15;
+		protected System.Web.UI.WebControls.TextBox Melvovex_TalbeTra_TranType;
+		protected System.Web.UI.WebControls.Label Label16;
+		protected System.Web.UI.WebControls.TextBox Melvovex_TalbeTra_Address;
+		protected System.Web.UI.WebControls.Label Label13;
+		protected System.Web.UI.WebControls.TextBox Melvovex_TalbeTra_SInfo;
+		protected System.Web.UI.WebControls.Label Msg;
+		protected System.Web.UI.WebControls.Button Button1;
+		protected System.Web.UI.WebControls.Button Button2;
+		protected System.Web.UI.WebControls.TextBox Melvovex_TalbeTra_Storehouseid;
+		protected System.Web.UI.WebControls.TextBox TextBox1;
+		protected System.Web.UI.WebControls.Button Button3;
+	
+		private void Page_Load(object sender, System.EventArgs e)
+		{
+			// 在此处放置用户代码以初始化页面
+			if(!IsPostBack)
+			{	
+				Melvovex_TalbeTra_SEmployee.Text		= Session["Name"].ToString();
+				Melvovex_TalbeTra_SDepartment.Text	= Session["Department"].ToString();
+				Melvovex_TalbeTra_STime.Text			= System.DateTime.Now.ToString();
+				BindSaleOut(Request.QueryString["id"]);
+			}
+		}
+
+		#region Web 窗体设计器生成的代码
+		override protected void OnInit(EventArgs e)
+		{
+			//
+			// CODEGEN: 该调用是 ASP.NET Web 窗体设计器所必需的。
+			//
+			InitializeComponent();
+			base.OnInit(e);
+		}
+		
+		/// <summary>
+		/// 设计器支持所需的方法 - 不要使用代码编辑器修改
+		/// 此方法的内容。
+		/// </summary>
+		private void InitializeComponent()
+		{    
+			this.Button1.Click += new System.EventHandler(this.Button1_Click);
+			this.Button3.Click += new System.EventHandler(this.Button3_Click);
+			this.Load += new System.EventHandler(this.Page_Load);
+		}
+		#endregion
+
+		private void Button1_Click(object sender, System.EventArgs e)
+		{
+			Response.Redirect("SaleOut.aspx");
+		}
+
+		private static string SqlText(string s)
+		{
+			return s == null ? s : s.Replace("'", "''");
+		}
+
+		private void BindSaleOut(string id){
+			
+
+			string strSql="select * from Melvovex_TalbeTra_Sale where Melvovex_TalbeTra_Id='"+SqlText(id)+"' and ";
+			strSql+=" DeleteFlag='N' ";
+			
+			WebHelp.ADOHelper helper=new WebHelp.ADOHelper();
+			System.Data.OleDb.OleDbDataReader objDataReader;
+			objDataReader=helper.ExecuteRead(strSql);
+			if(objDataReader.Read()){
+				Melvovex_TalbeTra_Id.Text			= objDataReader["Melvovex_TalbeTra_Id"].ToString();
+				Melvovex_TalbeTra_Oldid.Text			= objDataReader["Melvovex_TalbeTra_Oldid"].ToString();
+				Melvovex_TalbeTra_Client.Text		= objDataReader["Melvovex_TalbeTra_Client"].ToString();
+				Melvovex_TalbeTra_Employee.Text		= objDataReader["Melvovex_TalbeTra_Employee"].ToString();
+				Melvovex_TalbeTra_Department.Text	= objDataReader["Melvovex_TalbeTra_Department"].ToString();
+				Melvovex_TalbeTra_Time.Text			= objDataReader["Melvovex_TalbeTra_Time"].ToString();
+				Melvovex_TalbeTra_Info.Text			= objDataReader["Melvovex_TalbeTra_Info"].ToString();
+			}
+			helper.DisposeD();
+			objDataReader.Close(); 
+		}
+
+		private void Button3_Click(object sender, System.EventArgs e)
+		{
+			WebHelp.ADOHelper helper=new WebHelp.ADOHelper();
+			string strSql;
+			strSql="update Melvovex_TalbeTra_Sale set Melvovex_TalbeTra_SEmployee='"+SqlText(Melvovex_TalbeTra_SEmployee.Text)+"', ";
+			strSql=strSql+"Melvovex_TalbeTra_SDepartment='"+SqlText(Melvovex_TalbeTra_SDepartment.Text)+"',";
+			strSql=strSql+"Melvovex_TalbeTra_Storehouse='"+SqlText(Melvovex_TalbeTra_Storehouse.Text)+"',";
+			strSql=strSql+"Melvovex_TalbeTra_STime='"+SqlText(Melvovex_TalbeTra_STime.Text)+"',";
+			strSql=strSql+"Melvovex_TalbeTra_OutType='"+SqlText(Melvovex_TalbeTra_OutType.Text)+"',";
+			strSql=strSql+"Melvovex_TalbeTra_TranType='"+SqlText(Melvovex_TalbeTra_TranType.Text)+"',";
+			strSql=strSql+"Melvovex_TalbeTra_Address='"+SqlText(Melvovex_TalbeTra_Address.Text)+"',";
+			strSql=strSql+"Melvovex_TalbeTra_SInfo='"+SqlText(Melvovex_TalbeTra_SInfo.Text)+"',IsOut='Y' where Melvovex_TalbeTra_Id='"+SqlText(Melvovex_TalbeTra_Id.Text)+"'";
+			helper.ExecuteUpdate(strSql);
+			helper.DisposeD();
+			Msg.Text = "已保存记录";		
+
+
+			string strURL="SaleOutAdd1.aspx?Melvovex_TalbeTra_Id="+Melvovex_TalbeTra_Id.Text+"&Melvovex_TalbeTra_Client="+Melvovex_TalbeTra_Client.Text+"&";
+			strURL=strURL+"Melvovex_TalbeTra_Employee="+Melvovex_TalbeTra_Employee.Text+"&Melvovex_TalbeTra_Department="+Melvovex_TalbeTra_Department.Text+"&";
+			strURL=strURL+"Melvovex_TalbeTra_Time="+Melvovex_TalbeTra_Time.Text+"&Melvovex_TalbeTra_Info="+Melvovex_TalbeTra_Info.Text+"&";
+			strURL=strURL+"Melvovex_TalbeTra_SEmployee="+Melvovex_TalbeTra_SEmployee.Text+"&Melvovex_TalbeTra_SDepartment="+Melvovex_TalbeTra_SDepartment.Text+"&";
+			strURL=strURL+"Melvovex_TalbeTra_Storehouse="+Melvovex_TalbeTra_Storehouse.Text+"&Melvovex_TalbeTra_STime="+Melvovex_TalbeTra_STime.Text+"&";
+			strURL=strURL+"Melvovex_TalbeTra_OutType="+Melvovex_TalbeTra_OutType.Text+"&Melvovex_TalbeTra_TranType="+Melvovex_TalbeTra_TranType.Text+"&";
+			strURL=strURL+"Melvovex_TalbeTra_Address="+Melvovex_TalbeTra_Address.Text+"&";
+			strURL=strURL+"Melvovex_TalbeTra_SInfo="+Melvovex_TalbeTra_SInfo.Text+"";
+			Response.Redirect(strURL);
+
+
+
+		}
+	}
+}

@@ -1,0 +1,107 @@
+using System;
+using System.Data;
+using System.Web;
+using System.Web.SessionState;
+using System.Web.UI;
+using System.Web.UI.HtmlControls;
+using System.Web.UI.WebControls;
+using WebHelp;
+
+namespace RalvoLix.Storehouse
+{
+	/// <summary>
+	/// SaleCancel 的摘要说明。
+	/// </summary>
+	public class SaleCancel : System.Web.UI.Page
+	{
+		protected System.Web.UI.WebControls.Label Label1;
+		protected System.Web.UI.WebControls.Label Label2;
+		protected System.Web.UI.WebControls.TextBox TextBox1;
+		protected System.Web.UI.WebControls.DropDownList DropDownList1;
+		protected System.Web.UI.WebControls.Button Button1;
+		protected System.Web.UI.WebControls.DataGrid DataGrid1;
+		protected System.Web.UI.WebControls.Label Lgrid;
+
+
+		private void Page_Load(object sender, System.EventArgs e)
+		{
+			if(! IsPostBack) 
+			{
+				BindDbGrid1(TextBox1.Text);
+			}
+		}
+
+		#region Web 窗体设计器生成的代码
+		override protected void OnInit(EventArgs e)
+		{
+			//
+			// CODEGEN: 该调用是 ASP.NET Web 窗体设计器所必需的。
+			//
+			InitializeComponent();
+			base.OnInit(e);
+		}
+		
+		/// <summary>
+		/// 设计器支持所需的方法 - 不要使用代码编辑器修改
+		/// 此方法的内容。
+		/// </summary>
+		private void InitializeComponent()
+		{    
+			this.Button1.Click += new System.EventHandler(this.Button1_Click);
+			this.DataGrid1.PageIndexChanged += new System.Web.UI.WebControls.DataGridPageChangedEventHandler(this.DataGrid1_PageIndexChanged);
+			this.DataGrid1.DeleteCommand += new System.Web.UI.WebControls.DataGridCommandEventHandler(this.DataGrid1_DeleteCommand);
+			this.Load += new System.EventHandler(this.Page_Load);
+		}
+		#endregion
+
+		private void Button1_Click(object sender, System.EventArgs e)
+		{
+			BindDbGrid1(TextBox1.Text);
+		}
+		//SQL 字符串转义
+		private static string SqlStr(string s)
+		{
+			return s==null?s:s.Replace("'","''");
+		}
+		//SQL 列名转义
+		private static string SqlName(string s)
+		{
+			return "["+(s==null?string.Empty:s.Replace("]","]]"))+"]";
+		}
+		//绑定数据
+		private void BindDbGrid1(string TextBox1)
+		{	
+			string commText="select * from Melvovex_TalbeTra_StoreProductCancel where DeleteFlag='N' and Melvovex_TalbeTra_Class='销售退货'";
+			if(TextBox1!=string.Empty && TextBox1!=null)
+			{
+				commText=commText+ " AND "+SqlName(DropDownList1.SelectedValue) +" like '%"+SqlStr(TextBox1)+"%'";
+			}
+			commText +=" order by Melvovex_TalbeTra_Storehouse desc ";
+			
+			DataSet DS = new DataSet();
+			ADOHelper data=new ADOHelper();
+			DS=data.ExecuteGet(commText);
+			data.DisposeD();
+
+			DataGrid1.PageSize=Convert.ToInt32( Session["PageSizeB"].ToString()); 
+			DataGrid1.DataSource =DS.Tables[0].DefaultView;
+			DataGrid1.DataBind();
+			Lgrid.Text="当前页有"+DataGrid1.Items.Count +"条记录; 当前设置"+DataGrid1.PageSize +"条记录/每页";
+		}
+		//翻页
+		private void DataGrid1_PageIndexChanged(object source, System.Web.UI.WebControls.DataGridPageChangedEventArgs e)
+		{
+			DataGrid1.CurrentPageIndex=e.NewPageIndex;
+			BindDbGrid1(TextBox1.Text);
+		}
+		//删除产品
+		private void DataGrid1_DeleteCommand(object source, System.Web.UI.WebControls.DataGridCommandEventArgs e)
+		{
+			ADOHelper data=new ADOHelper();	
+			string mess="delete from Melvovex_TalbeTra_StoreProductCancel where Id="+e.Item.Cells[0].Text;
+			data.ExecuteUpdate(mess);	
+			data.DisposeD();
+			BindDbGrid1(TextBox1.Text);
+		}
+	}
+}

@@ -1,0 +1,51 @@
+using System;
+using System.Web.UI.WebControls;
+
+
+namespace CydaNex.Tools
+{
+	/// <summary>
+	/// PubInfo 的摘要说明。
+	/// </summary>
+	public class PubInfo : System.Web.UI.Page
+	{
+		protected HyperLink HyperLink1;
+		protected HyperLink HyperLink2;
+		protected HyperLink HyperLink3;
+		protected HyperLink Hyperlink5;
+		protected HyperLink Hyperlink6;
+		protected HyperLink Hyperlink7;
+		protected HyperLink Hyperlink8;
+		protected HyperLink Hyperlink9;
+		protected HyperLink Hyperlink10;
+		protected HyperLink Hyperlink11;
+		protected HyperLink Hyperlink12;
+		protected HyperLink HyperLink4;
+
+		private void Page_Load(object sender, System.EventArgs e)
+		{
+			
+		}
+
+		#region Web 窗体设计器生成的代码
+		override protected void OnInit(EventArgs e)
+		{
+			//
+			// CODEGEN: 该调用是 ASP.NET Web 窗体设计器所必需的。
+			//
+			InitializeComponent();
+			base.OnInit(e);
+		}
+		
+		/// <summary>
+		/// 设计器支持所需的方法 - 不要使用代码编辑器 
+		/// 修改此方法的内容。
+		/// </summary>
+		private void InitializeComponent()
+		{    
+			this.Load += new System.EventHandler(this.Page_Load);
+
+		}
+		#endregion
+	}
+}
