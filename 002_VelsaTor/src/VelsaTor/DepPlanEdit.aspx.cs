@@ -504,11 +504,11 @@ namespace VelsaTor
 		private bool ValidateCustom()
 		{
 			ArrayList strList=new ArrayList();
-			strList.Add(new WebHelp.ValidateInfo("任务描述",Melvovex_TalbeTra_Name.Text,WebHelp.CheckType.StringCheck));
-			strList.Add(new WebHelp.ValidateInfo("发表日期",Melvovex_TalbeTra_Time.Text,WebHelp.CheckType.DateTimeCheck));
-			strList.Add(new WebHelp.ValidateInfo("任务开始时间",Melvovex_TalbeTra_StartTime.Text,WebHelp.CheckType.DateTimeCheck));
-			strList.Add(new WebHelp.ValidateInfo("任务结束时间",Melvovex_TalbeTra_EndTime.Text,WebHelp.CheckType.DateTimeCheck));
-			strList.Add(new WebHelp.ValidateInfo("任务开始时间",Melvovex_TalbeTra_StartTime.Text,WebHelp.CheckType.StringCheck));
+			strList.Add(new WebHelp.ValidateInfo("任务描述",Melvovex_TalbeTra_Name.Text,WebHelp.CheckType.IsNotEmpty));
+			strList.Add(new WebHelp.ValidateInfo("发表日期",Melvovex_TalbeTra_Time.Text,WebHelp.CheckType.IsDate));
+			strList.Add(new WebHelp.ValidateInfo("任务开始时间",Melvovex_TalbeTra_StartTime.Text,WebHelp.CheckType.IsDate));
+			strList.Add(new WebHelp.ValidateInfo("任务结束时间",Melvovex_TalbeTra_EndTime.Text,WebHelp.CheckType.IsDate));
+			strList.Add(new WebHelp.ValidateInfo("任务开始时间",Melvovex_TalbeTra_StartTime.Text,WebHelp.CheckType.IsDate));
 
 
 			DataTable dt=WebHelp.Validator.ValidateList(strList);

@@ -843,9 +843,9 @@ namespace VelsaTor
 		private bool ValidateCustom()
 		{
 			ArrayList objCheckData = new ArrayList();
-			objCheckData.Add(new WebHelp.ValidateInfo("员工ID",Melvovex_TalbeTra_Name.Text,WebHelp.CheckType.строка));
-			objCheckData.Add(new WebHelp.ValidateInfo("年薪",Melvovex_TalbeTra_Salary.Text,WebHelp.CheckType.整数));
-			objCheckData.Add(new WebHelp.ValidateInfo("所属部门",Melvovex_TalbeTra_Department.Text,WebHelp.CheckType.строка));
+			objCheckData.Add(new WebHelp.ValidateInfo("员工ID",Melvovex_TalbeTra_Name.Text,WebHelp.CheckType.IsNotEmpty));
+			objCheckData.Add(new WebHelp.ValidateInfo("年薪",Melvovex_TalbeTra_Salary.Text,WebHelp.CheckType.IsInt));
+			objCheckData.Add(new WebHelp.ValidateInfo("所属部门",Melvovex_TalbeTra_Department.Text,WebHelp.CheckType.IsNotEmpty));
 			DataTable errTable=WebHelp.Validator.ValidateList(objCheckData);
 			if (errTable.Rows.Count>0)
 			{

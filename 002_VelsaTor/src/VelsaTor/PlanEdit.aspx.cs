@@ -5,7 +5,6 @@ using System.Data.OleDb;
 using FreeTextBoxControls;
 
 using WebHelp;
-using VelsaTor.Employee;
 using VelsaTor.Include;
 
 using System.Web;
@@ -552,12 +551,12 @@ namespace VelsaTor
 		private bool ValidateCustom()
 		{
 			System.Collections.ArrayList myAl=new System.Collections.ArrayList();
-			myAl.Add( new ValidateInfo("任务描述",Melvovex_TalbeTra_Name.Text ,CheckType.NullCheck) );		
-			myAl.Add( new ValidateInfo("接受任务者",Melvovex_TalbeTra_Employee.Text,CheckType.NullCheck) );
-			myAl.Add( new ValidateInfo("任务开始时间",Melvovex_TalbeTra_StartTime.Text ,CheckType.NullCheck) );
-			myAl.Add( new ValidateInfo("任务结束时间",Melvovex_TalbeTra_EndTime.Text,CheckType.NullCheck) );		
-			myAl.Add( new ValidateInfo("任务开始时间",Melvovex_TalbeTra_StartTime.Text ,CheckType.DateTimeCheck) );		
-			myAl.Add( new ValidateInfo("任务结束时间",Melvovex_TalbeTra_EndTime.Text,CheckType.DateTimeCheck) );		
+			myAl.Add( new ValidateInfo("任务描述",Melvovex_TalbeTra_Name.Text ,CheckType.IsNotEmpty) );		
+			myAl.Add( new ValidateInfo("接受任务者",Melvovex_TalbeTra_Employee.Text,CheckType.IsNotEmpty) );
+			myAl.Add( new ValidateInfo("任务开始时间",Melvovex_TalbeTra_StartTime.Text ,CheckType.IsDate) );
+			myAl.Add( new ValidateInfo("任务结束时间",Melvovex_TalbeTra_EndTime.Text,CheckType.IsDate) );		
+			myAl.Add( new ValidateInfo("任务开始时间",Melvovex_TalbeTra_StartTime.Text ,CheckType.IsDate) );		
+			myAl.Add( new ValidateInfo("任务结束时间",Melvovex_TalbeTra_EndTime.Text,CheckType.IsDate) );		
 			
 			System.Data.DataTable dt=Validator.ValidateList(myAl);
 			if( dt.Rows.Count >0)

@@ -197,8 +197,8 @@ namespace CydaNex.Employee
 		private bool ValidateCustom() 
 		{
 			ArrayList a=new ArrayList();
-            a.Add(new ValidateInfo("部门名称",Name.Text, CheckType.NotNone));
-            a.Add(new ValidateInfo("成立时间",Btime.Text, CheckType.DateFormat));
+            a.Add(new ValidateInfo("部门名称",Name.Text, CheckType.IsNotEmpty));
+            a.Add(new ValidateInfo("成立时间",Btime.Text, CheckType.IsDate));
 			DataTable dt=Validator.ValidateList(a);
 			if ( dt.Rows.Count > 0) 
 			{

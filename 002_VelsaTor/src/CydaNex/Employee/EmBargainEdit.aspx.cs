@@ -362,9 +362,9 @@ namespace CydaNex.Employee
       	private bool ValidateCustom()
 		{
 			ArrayList validateList = new ArrayList();
-			validateList.Add( new ValidateInfo("项目名称",Melvovex_TalbeTra_Project.Text,CheckType.StringCheck));
-			validateList.Add( new ValidateInfo("甲方签字日期",Melvovex_TalbeTra_ASignDate.Text,CheckType.DateTimeCheck));
-			validateList.Add( new ValidateInfo("乙方签字日期",Melvovex_TalbeTra_BSginDate.Text,CheckType.DateTimeCheck));
+			validateList.Add( new ValidateInfo("项目名称",Melvovex_TalbeTra_Project.Text,CheckType.IsNotEmpty));
+			validateList.Add( new ValidateInfo("甲方签字日期",Melvovex_TalbeTra_ASignDate.Text,CheckType.IsDate));
+			validateList.Add( new ValidateInfo("乙方签字日期",Melvovex_TalbeTra_BSginDate.Text,CheckType.IsDate));
 			DataTable validate = Validator.ValidateList(validateList);
 			// 显示检查结果    
 			if(validate.Rows.Count > 0)    

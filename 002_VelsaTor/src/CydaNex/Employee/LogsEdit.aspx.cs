@@ -415,11 +415,11 @@ namespace CydaNex.Employee
 		private bool ValidateCustom()
 		{
 			System.Collections.ArrayList infoArr=new System.Collections.ArrayList();
-			infoArr.Add(new WebHelp.ValidateInfo("员工ID",Melvovex_TalbeTra_Name.Text,WebHelp.CheckType.NotNullStr ));
-			infoArr.Add(new WebHelp.ValidateInfo("做了什么",Melvovex_TalbeTra_Result.Text,WebHelp.CheckType.NotNullStr ));
-			infoArr.Add(new WebHelp.ValidateInfo("开始时间",Melvovex_TalbeTra_FromTime.Text,WebHelp.CheckType.Date));
-			infoArr.Add(new WebHelp.ValidateInfo("结束时间",Melvovex_TalbeTra_ToTime.Text,WebHelp.CheckType.Date));
-			infoArr.Add(new WebHelp.ValidateInfo("费用",Melvovex_TalbeTra_Money.Text,WebHelp.CheckType.Double));
+			infoArr.Add(new WebHelp.ValidateInfo("员工ID",Melvovex_TalbeTra_Name.Text,WebHelp.CheckType.IsNotEmpty ));
+			infoArr.Add(new WebHelp.ValidateInfo("做了什么",Melvovex_TalbeTra_Result.Text,WebHelp.CheckType.IsNotEmpty ));
+			infoArr.Add(new WebHelp.ValidateInfo("开始时间",Melvovex_TalbeTra_FromTime.Text,WebHelp.CheckType.IsDate));
+			infoArr.Add(new WebHelp.ValidateInfo("结束时间",Melvovex_TalbeTra_ToTime.Text,WebHelp.CheckType.IsDate));
+			infoArr.Add(new WebHelp.ValidateInfo("费用",Melvovex_TalbeTra_Money.Text,WebHelp.CheckType.IsDecimal));
 			System.Data.DataTable dt=WebHelp.Validator.ValidateList(infoArr);
 			if(dt.Rows.Count>0)
 			{

@@ -358,7 +358,7 @@ namespace CydaNex.Employee
 		{
 			System.Collections.ArrayList CustomInfo=new System.Collections.ArrayList();
 			//参数1，用于标示错误信息，参数2,为文本框得值，参数3检查数据类型
-			CustomInfo.Add(new ValidateInfo("短版简述",Melvovex_TalbeTra_Title.Text,CheckType.IsChinese));
+			CustomInfo.Add(new ValidateInfo("短版简述",Melvovex_TalbeTra_Title.Text,CheckType.IsNotEmpty));
 			
 			System.Data.DataTable ErrTable=Validator.ValidateList(CustomInfo);
 			if(ErrTable.Rows.Count>0)

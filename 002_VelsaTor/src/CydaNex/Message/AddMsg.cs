@@ -174,8 +174,8 @@ namespace CydaNex.Message
 		private bool ValidateCustom()
 		{
 			ArrayList myAl = new ArrayList();
-			myAl.Add(new ValidateInfo("发送对象", this.Melvovex_TalbeTra_Employee.Text,CheckType.NoEmpty));
-			myAl.Add(new ValidateInfo("标题",this.Melvovex_TalbeTra_Title.Text,CheckType.NoEmpty));
+			myAl.Add(new ValidateInfo("发送对象", this.Melvovex_TalbeTra_Employee.Text,CheckType.IsNotEmpty));
+			myAl.Add(new ValidateInfo("标题",this.Melvovex_TalbeTra_Title.Text,CheckType.IsNotEmpty));
 
 			DataTable dt = Validator.ValidateList(myAl);
 			if(dt.Rows.Count>0)

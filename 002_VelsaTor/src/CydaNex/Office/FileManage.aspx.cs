@@ -16,7 +16,7 @@ namespace CydaNex.Office
     //********************************************************************
     public class FileManage : System.Web.UI.Page
     {
-        protected const string CmdText = "SELECT * FROM Wsdn_TalbeTra_File";
+        protected const string CmdText = "SELECT * FROM Melvovex_TalbeTra_File";
         protected System.Web.UI.HtmlControls.HtmlGenericControl allFiles;
         //*********************************************************** 
         private void Page_Load(object sender, System.EventArgs e)

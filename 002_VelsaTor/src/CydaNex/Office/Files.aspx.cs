@@ -70,7 +70,7 @@ namespace CydaNex.Office
 		private void ViewFile(int fileId, bool forceDownload)
 		{
 			// Query text, isolate the data for the file.
-			string cmdText = "SELECT Wsdn_TalbeTra_Name,Wsdn_TalbeTra_Size,Wsdn_TalbeTra_ContentType,Wsdn_TalbeTra_Ole FROM Wsdn_TalbeTra_File WHERE Wsdn_TalbeTra_ID =" + fileId + "";
+			string cmdText = "SELECT Melvovex_TalbeTra_Name,Melvovex_TalbeTra_Size,Melvovex_TalbeTra_ContentType,Melvovex_TalbeTra_Ole FROM Melvovex_TalbeTra_File WHERE Melvovex_TalbeTra_ID =" + fileId + "";
 
 			using (OleDbConnection dbConnection = new OleDbConnection(ConfigurationSettings.AppSettings["ConnectionString"]) )
 			{
@@ -81,11 +81,11 @@ namespace CydaNex.Office
 					if(dreader.Read())
 					{
 						// Store the field from the DB
-						string fName = dreader["Wsdn_TalbeTra_Name"].ToString();
+						string fName = dreader["Melvovex_TalbeTra_Name"].ToString();
 						// Length
-                        int fLength = Convert.ToInt32(dreader["Wsdn_TalbeTra_Size"].ToString());
+                        int fLength = Convert.ToInt32(dreader["Melvovex_TalbeTra_Size"].ToString());
 						// Content type.
-                        string cType = dreader["Wsdn_TalbeTra_ContentType"].ToString();
+                        string cType = dreader["Melvovex_TalbeTra_ContentType"].ToString();
 						// Clear anything sent to the client up to this point.
 						Response.Clear();
 
@@ -101,7 +101,7 @@ namespace CydaNex.Office
 						Response.ContentType = cType;
 
 						// Stream to the browser.
-						byte[] content = (byte[]) dreader["Wsdn_TalbeTra_ole"];
+						byte[] content = (byte[]) dreader["Melvovex_TalbeTra_ole"];
 						Response.OutputStream.Write(content, 0, fLength);
 					}	
 					dreader.Close();
@@ -117,7 +117,7 @@ namespace CydaNex.Office
 		{
 
 			// Query text.
-            string cmdText = "DELETE FROM Wsdn_TalbeTra_File WHERE Wsdn_TalbeTra_ID = " + fileId + "";
+            string cmdText = "DELETE FROM Melvovex_TalbeTra_File WHERE Melvovex_TalbeTra_ID = " + fileId + "";
 
 			// Instantiate a database connection class based on the DB vendor, i.e.: SqlConnection.
 			using (OleDbConnection dbConnection = new OleDbConnection( ConfigurationSettings.AppSettings["ConnectionString"] ))

@@ -82,7 +82,7 @@ namespace CydaNex.Office
 				
 				BindDbGridNote();
 				BindDbGridFile();
-				LabelCF.Text="<a HREF=../config/ShowField.aspx?Fid="+Wsdn_TalbeTra_Id.Text+"&Atype=Wsdn_TalbeTra_Knowledge ><B>*自定义字段信息*</B></A>&nbsp;&nbsp;";
+				LabelCF.Text="<a HREF=../config/ShowField.aspx?Fid="+Wsdn_TalbeTra_Id.Text+"&Atype=Melvovex_TalbeTra_Knowledge ><B>*自定义字段信息*</B></A>&nbsp;&nbsp;";
 			}
 
 		}
@@ -187,21 +187,21 @@ namespace CydaNex.Office
 			int id;
 			int.TryParse(tmp_id,out id);
 			
-			sqlstr="select * from  [Wsdn_TalbeTra_Knowledge] where  Wsdn_TalbeTra_Id="+id;
+			sqlstr="select * from  [Melvovex_TalbeTra_Knowledge] where  Melvovex_TalbeTra_Id="+id;
 			try
 			{ 
 				WebHelp.ADOHelper date=new WebHelp.ADOHelper();
 				OleDbDataReader dr=date.ExecuteRead(sqlstr); 
 				while(dr.Read())
 				{
-					Wsdn_TalbeTra_Id.Text=dr["Wsdn_TalbeTra_Id"].ToString();  
-					Wsdn_TalbeTra_Name.Text= dr["Wsdn_TalbeTra_Name"].ToString(); 
-					Wsdn_TalbeTra_Class.Text=dr["Wsdn_TalbeTra_Class"].ToString();
-					Wsdn_TalbeTra_Prior.Text=dr["Wsdn_TalbeTra_Prior"].ToString();
-					Wsdn_TalbeTra_Department.Text=dr["Wsdn_TalbeTra_Department"].ToString();
-					Wsdn_TalbeTra_Info.Text= dr["Wsdn_TalbeTra_Info"].ToString();
+					Wsdn_TalbeTra_Id.Text=dr["Melvovex_TalbeTra_Id"].ToString();  
+					Wsdn_TalbeTra_Name.Text= dr["Melvovex_TalbeTra_Name"].ToString(); 
+					Wsdn_TalbeTra_Class.Text=dr["Melvovex_TalbeTra_Class"].ToString();
+					Wsdn_TalbeTra_Prior.Text=dr["Melvovex_TalbeTra_Prior"].ToString();
+					Wsdn_TalbeTra_Department.Text=dr["Melvovex_TalbeTra_Department"].ToString();
+					Wsdn_TalbeTra_Info.Text= dr["Melvovex_TalbeTra_Info"].ToString();
 					if("Y"==dr["DeleteFlag"].ToString()) DeleteFlag.Checked=true; else DeleteFlag.Checked=false;
-					if("Y"==dr["Wsdn_TalbeTra_IsPublic"].ToString()) Wsdn_TalbeTra_IsPublic.Checked=true; else Wsdn_TalbeTra_IsPublic.Checked=false;
+					if("Y"==dr["Melvovex_TalbeTra_IsPublic"].ToString()) Wsdn_TalbeTra_IsPublic.Checked=true; else Wsdn_TalbeTra_IsPublic.Checked=false;
 					if("Y"==dr["Locked"].ToString()) Locked.Checked=true; else Locked.Checked=false;
 
 				}
@@ -216,7 +216,7 @@ namespace CydaNex.Office
 		private void AddData(string Wsdn_TalbeTra_Name,string Wsdn_TalbeTra_Class,string Wsdn_TalbeTra_Prior,string Wsdn_TalbeTra_Department,string Wsdn_TalbeTra_Info,string Wsdn_TalbeTra_IsPublic,string Locked,string DeleteFlag)
 		{	
 			WebHelp.ADOHelper date=new WebHelp.ADOHelper();
-			string sqlstr="insert into Wsdn_TalbeTra_Knowledge(Wsdn_TalbeTra_Name,Wsdn_TalbeTra_Class,Wsdn_TalbeTra_Prior,Wsdn_TalbeTra_Department,Wsdn_TalbeTra_Info,Wsdn_TalbeTra_IsPublic,Locked,DeleteFlag) values ('"
+			string sqlstr="insert into Melvovex_TalbeTra_Knowledge(Melvovex_TalbeTra_Name,Melvovex_TalbeTra_Class,Melvovex_TalbeTra_Prior,Melvovex_TalbeTra_Department,Melvovex_TalbeTra_Info,Melvovex_TalbeTra_IsPublic,Locked,DeleteFlag) values ('"
 				+Wsdn_TalbeTra_Name.Replace("'","''")+"','"
 				+Wsdn_TalbeTra_Class.Replace("'","''")+"','"
 				+Wsdn_TalbeTra_Prior.Replace("'","''")+"','"
@@ -234,15 +234,15 @@ namespace CydaNex.Office
 		private void EditData(int Wsdn_TalbeTra_Id,string Wsdn_TalbeTra_Name,string Wsdn_TalbeTra_Class,string Wsdn_TalbeTra_Prior,string Wsdn_TalbeTra_Department,string Wsdn_TalbeTra_Info,string Wsdn_TalbeTra_IsPublic,string Locked,string DeleteFlag)
 		{	
 			WebHelp.ADOHelper date=new WebHelp.ADOHelper();
-			string sqlstr="update Wsdn_TalbeTra_Knowledge set Wsdn_TalbeTra_Name='"+Wsdn_TalbeTra_Name.Replace("'","''")+
-				"',Wsdn_TalbeTra_Class='"+Wsdn_TalbeTra_Class.Replace("'","''")+
-				"',Wsdn_TalbeTra_Prior='"+Wsdn_TalbeTra_Prior.Replace("'","''")+
-				"',Wsdn_TalbeTra_Department='"+Wsdn_TalbeTra_Department.Replace("'","''")+
-				"',Wsdn_TalbeTra_Info='"+Wsdn_TalbeTra_Info.Replace("'"," ")+
-				"',Wsdn_TalbeTra_IsPublic='"+Wsdn_TalbeTra_IsPublic+
+			string sqlstr="update Melvovex_TalbeTra_Knowledge set Melvovex_TalbeTra_Name='"+Wsdn_TalbeTra_Name.Replace("'","''")+
+				"',Melvovex_TalbeTra_Class='"+Wsdn_TalbeTra_Class.Replace("'","''")+
+				"',Melvovex_TalbeTra_Prior='"+Wsdn_TalbeTra_Prior.Replace("'","''")+
+				"',Melvovex_TalbeTra_Department='"+Wsdn_TalbeTra_Department.Replace("'","''")+
+				"',Melvovex_TalbeTra_Info='"+Wsdn_TalbeTra_Info.Replace("'"," ")+
+				"',Melvovex_TalbeTra_IsPublic='"+Wsdn_TalbeTra_IsPublic+
 				"',Locked='"+Locked+
 				"',DeleteFlag='"+DeleteFlag+
-				"' where Wsdn_TalbeTra_Id="+Wsdn_TalbeTra_Id+"";
+				"' where Melvovex_TalbeTra_Id="+Wsdn_TalbeTra_Id+"";
 			date.ExecuteUpdate(sqlstr);
 			//记录日志
 			VelsaTor.Include.Include.LogDo(Session["Name"].ToString(),"修改",Session["Department"].ToString(),sqlstr.Replace("'","="));
@@ -253,7 +253,7 @@ namespace CydaNex.Office
 		private bool ValidateCustom()
 		{
 			ArrayList al=new ArrayList();
-			al.Add(new WebHelp.ValidateInfo("主题",Wsdn_TalbeTra_Name.Text,WebHelp.CheckType.NotNull) );
+			al.Add(new WebHelp.ValidateInfo("主题",Wsdn_TalbeTra_Name.Text,WebHelp.CheckType.IsNotEmpty) );
 			
 			DataTable dt=WebHelp.Validator.ValidateList(al);
 			if(dt.Rows.Count>0) 
@@ -286,7 +286,7 @@ namespace CydaNex.Office
 		private void Button6_Click(object sender, System.EventArgs e)
 		{
 			WebHelp.ADOHelper date=new WebHelp.ADOHelper();
-			string sqlstr="insert into Wsdn_TalbeTra_Note(Wsdn_TalbeTra_Name,Wsdn_TalbeTra_Type,Wsdn_TalbeTra_ObjectId,Wsdn_TalbeTra_Employee,Wsdn_TalbeTra_Department,Wsdn_TalbeTra_Time,Wsdn_TalbeTra_Status,DeleteFlag) values ('"
+			string sqlstr="insert into Melvovex_TalbeTra_Note(Melvovex_TalbeTra_Name,Melvovex_TalbeTra_Type,Melvovex_TalbeTra_ObjectId,Melvovex_TalbeTra_Employee,Melvovex_TalbeTra_Department,Melvovex_TalbeTra_Time,Melvovex_TalbeTra_Status,DeleteFlag) values ('"
 				+TextBox1.Text.Replace("'","''")+"','知识库','"
 				+Wsdn_TalbeTra_Id.Text.Replace("'","''")+"','"
 				+Session["Name"] + "','"
@@ -304,8 +304,8 @@ namespace CydaNex.Office
 
 		private void BindDbGridNote()
 		{
-			string selectSQL="select * from Wsdn_TalbeTra_Note where DeleteFlag='N' and Wsdn_TalbeTra_Type='知识库' and Wsdn_TalbeTra_ObjectId='" + Wsdn_TalbeTra_Id.Text.Replace("'","''") + "'";	 
-			selectSQL+=" order by Wsdn_TalbeTra_Time desc";	 
+			string selectSQL="select * from Melvovex_TalbeTra_Note where DeleteFlag='N' and Melvovex_TalbeTra_Type='知识库' and Melvovex_TalbeTra_ObjectId='" + Wsdn_TalbeTra_Id.Text.Replace("'","''") + "'";	 
+			selectSQL+=" order by Melvovex_TalbeTra_Time desc";	 
 			DataSet ds = new DataSet();
 			WebHelp.ADOHelper date=new WebHelp.ADOHelper();
 			ds= date.ExecuteGet(selectSQL);
@@ -327,8 +327,8 @@ namespace CydaNex.Office
 		#region 绑定Select
 		void BindDbGridFile()
 		{ 
-			string selectSQL="select * from Wsdn_TalbeTra_Url where DeleteFlag='N' and Wsdn_TalbeTra_Type='知识库' and Wsdn_TalbeTra_ObjectId='" + Wsdn_TalbeTra_Id.Text.Replace("'","''") + "'";	 
-			selectSQL+=" order by Wsdn_TalbeTra_Time desc";	 
+			string selectSQL="select * from Melvovex_TalbeTra_Url where DeleteFlag='N' and Melvovex_TalbeTra_Type='知识库' and Melvovex_TalbeTra_ObjectId='" + Wsdn_TalbeTra_Id.Text.Replace("'","''") + "'";	 
+			selectSQL+=" order by Melvovex_TalbeTra_Time desc";	 
 			DataSet ds = new DataSet();
 			WebHelp.ADOHelper date=new WebHelp.ADOHelper();
 			ds= date.ExecuteGet(selectSQL);

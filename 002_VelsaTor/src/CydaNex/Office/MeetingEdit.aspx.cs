@@ -1,5 +1,3 @@
-using Infragistics.WebUI.UltraWebGrid;
-using Infragistics.WebUI.UltraWebGrid.ExcelExport;
 using System;
 using System.Collections;
 using System.Data;
@@ -234,9 +232,9 @@ namespace CydaNex.Office
 		private bool ValidateCustom()
 		{
 			System.Collections.ArrayList AlCheck= new ArrayList();
-			AlCheck.Add(new ValidateInfo("会议主题",Melvovex_TalbeTra_Name.Text,CheckType.CheckNoBlank));
-			AlCheck.Add(new ValidateInfo("会议开始时间",Melvovex_TalbeTra_StartTime.Text,CheckType.CheckDate));
-			AlCheck.Add(new ValidateInfo("会议结束时间",Melvovex_TalbeTra_EndTime.Text,CheckType.CheckDate));
+			AlCheck.Add(new ValidateInfo("会议主题",Melvovex_TalbeTra_Name.Text,CheckType.IsNotEmpty));
+			AlCheck.Add(new ValidateInfo("会议开始时间",Melvovex_TalbeTra_StartTime.Text,CheckType.IsDate));
+			AlCheck.Add(new ValidateInfo("会议结束时间",Melvovex_TalbeTra_EndTime.Text,CheckType.IsDate));
 			DataTable errTables= Validator.ValidateList(AlCheck);
 			if(errTables.Rows.Count>0)
 			{

@@ -307,10 +307,10 @@ namespace CydaNex.Office
 		{
 			//检查表单信息
 			ArrayList ValidateInfoList=new ArrayList();
-			ValidateInfoList.Add(new ValidateInfo("讲座名称",Melvovex_TalbeTra_Name.Text,CheckType.BaseCheck));//检查必填字段
-			ValidateInfoList.Add(new ValidateInfo("讲座开始时间",Melvovex_TalbeTra_StartTime.Text,CheckType.DateTimeCheck));
-			ValidateInfoList.Add(new ValidateInfo("讲座结束时间",Melvovex_TalbeTra_EndTime.Text,CheckType.DateTimeCheck));
-			ValidateInfoList.Add(new ValidateInfo("讲座费用",Melvovex_TalbeTra_Pay.Text,CheckType.MoneyCheck));
+			ValidateInfoList.Add(new ValidateInfo("讲座名称",Melvovex_TalbeTra_Name.Text,CheckType.IsNotEmpty));//检查必填字段
+			ValidateInfoList.Add(new ValidateInfo("讲座开始时间",Melvovex_TalbeTra_StartTime.Text,CheckType.IsDate));
+			ValidateInfoList.Add(new ValidateInfo("讲座结束时间",Melvovex_TalbeTra_EndTime.Text,CheckType.IsDate));
+			ValidateInfoList.Add(new ValidateInfo("讲座费用",Melvovex_TalbeTra_Pay.Text,CheckType.IsDecimal));
 			DataTable dt=Validator.ValidateList(ValidateInfoList);
 			if(dt.Rows.Count>0)
 			{

@@ -197,8 +197,8 @@ namespace CydaNex.include
 		private bool ValidateCustom()
 		{
 			System.Collections.ArrayList list=new System.Collections.ArrayList();
-			list.Add(new ValidateInfo("内容",this.Melvovex_TalbeTra_Name.Text,CheckType.Required));
-			list.Add(new ValidateInfo("数值表示",this.Melvovex_TalbeTra_Num.Text,CheckType.Number));
+			list.Add(new ValidateInfo("内容",this.Melvovex_TalbeTra_Name.Text,CheckType.IsNotEmpty));
+			list.Add(new ValidateInfo("数值表示",this.Melvovex_TalbeTra_Num.Text,CheckType.IsDecimal));
 			System.Data.DataTable invalidateList=Validator.ValidateList(list);
 			if(invalidateList.Rows.Count>0)
 			{

@@ -346,7 +346,7 @@ namespace FenneLio.HR
 		private bool ValidateCustom()
 		{
 			ArrayList list = new ArrayList();
-			list.Add(new ValidateInfo("员工",this.Melvovex_TalbeTra_Employee.Text,CheckType.OTHER_ERROR));
+			list.Add(new ValidateInfo("员工",this.Melvovex_TalbeTra_Employee.Text,CheckType.IsNotEmpty));
 			DataTable dtr =Validator.ValidateList(list);
 			if(dtr.Rows.Count>0)
 			{

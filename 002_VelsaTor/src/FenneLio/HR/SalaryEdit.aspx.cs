@@ -330,28 +330,28 @@ namespace FenneLio.HR
 		{
 			//用逐个检查
 			System.Collections.ArrayList validateForm =new System.Collections.ArrayList();
-			validateForm.Add(new ValidateInfo("员工",this.Melvovex_TalbeTra_Employee.Text,CheckType.NonEmpty));
-			validateForm.Add(new ValidateInfo("基本工资不为空",this.StarHR_base.Text,CheckType.NonEmpty));
-			validateForm.Add(new ValidateInfo("奖金",this.StarHR_bonus.Text,CheckType.NonEmpty));
-			validateForm.Add(new ValidateInfo("金额格式错误",this.StarHR_plus1.Text,CheckType.NonEmpty));
-			validateForm.Add(new ValidateInfo("金额格式错误",this.StarHR_plus2.Text,CheckType.NonEmpty));
-			validateForm.Add(new ValidateInfo("金额格式错误",this.StarHR_plus3.Text,CheckType.NonEmpty));
-			validateForm.Add(new ValidateInfo("金额格式错误",this.StarHR_plus4.Text,CheckType.NonEmpty));
-			validateForm.Add(new ValidateInfo("金额格式错误",this.StarHR_reduce1.Text,CheckType.NonEmpty));
-			validateForm.Add(new ValidateInfo("金额格式错误",this.StarHR_reduce2.Text,CheckType.NonEmpty));
-			validateForm.Add(new ValidateInfo("金额格式错误",this.StarHR_reduce3.Text,CheckType.NonEmpty));
-			validateForm.Add(new ValidateInfo("金额格式错误",this.StarHR_reduce4.Text,CheckType.NonEmpty));
+			validateForm.Add(new ValidateInfo("员工",this.Melvovex_TalbeTra_Employee.Text,CheckType.IsNotEmpty));
+			validateForm.Add(new ValidateInfo("基本工资不为空",this.StarHR_base.Text,CheckType.IsNotEmpty));
+			validateForm.Add(new ValidateInfo("奖金",this.StarHR_bonus.Text,CheckType.IsNotEmpty));
+			validateForm.Add(new ValidateInfo("金额格式错误",this.StarHR_plus1.Text,CheckType.IsNotEmpty));
+			validateForm.Add(new ValidateInfo("金额格式错误",this.StarHR_plus2.Text,CheckType.IsNotEmpty));
+			validateForm.Add(new ValidateInfo("金额格式错误",this.StarHR_plus3.Text,CheckType.IsNotEmpty));
+			validateForm.Add(new ValidateInfo("金额格式错误",this.StarHR_plus4.Text,CheckType.IsNotEmpty));
+			validateForm.Add(new ValidateInfo("金额格式错误",this.StarHR_reduce1.Text,CheckType.IsNotEmpty));
+			validateForm.Add(new ValidateInfo("金额格式错误",this.StarHR_reduce2.Text,CheckType.IsNotEmpty));
+			validateForm.Add(new ValidateInfo("金额格式错误",this.StarHR_reduce3.Text,CheckType.IsNotEmpty));
+			validateForm.Add(new ValidateInfo("金额格式错误",this.StarHR_reduce4.Text,CheckType.IsNotEmpty));
 
-			validateForm.Add(new ValidateInfo("基本工资格式错误",this.StarHR_base.Text,CheckType.Currency));
-			validateForm.Add(new ValidateInfo("奖金格式错误",this.StarHR_bonus.Text,CheckType.Currency));
-			validateForm.Add(new ValidateInfo("金额格式错误",this.StarHR_plus1.Text,CheckType.Currency));
-			validateForm.Add(new ValidateInfo("金额格式错误",this.StarHR_plus2.Text,CheckType.Currency));
-			validateForm.Add(new ValidateInfo("金额格式错误",this.StarHR_plus3.Text,CheckType.Currency));
-			validateForm.Add(new ValidateInfo("金额格式错误",this.StarHR_plus4.Text,CheckType.Currency));
-			validateForm.Add(new ValidateInfo("金额格式错误",this.StarHR_reduce1.Text,CheckType.Currency));
-			validateForm.Add(new ValidateInfo("金额格式错误",this.StarHR_reduce2.Text,CheckType.Currency));
-			validateForm.Add(new ValidateInfo("金额格式错误",this.StarHR_reduce3.Text,CheckType.Currency));
-			validateForm.Add(new ValidateInfo("金额格式错误",this.StarHR_reduce4.Text,CheckType.Currency));
+			validateForm.Add(new ValidateInfo("基本工资格式错误",this.StarHR_base.Text,CheckType.IsDecimal));
+			validateForm.Add(new ValidateInfo("奖金格式错误",this.StarHR_bonus.Text,CheckType.IsDecimal));
+			validateForm.Add(new ValidateInfo("金额格式错误",this.StarHR_plus1.Text,CheckType.IsDecimal));
+			validateForm.Add(new ValidateInfo("金额格式错误",this.StarHR_plus2.Text,CheckType.IsDecimal));
+			validateForm.Add(new ValidateInfo("金额格式错误",this.StarHR_plus3.Text,CheckType.IsDecimal));
+			validateForm.Add(new ValidateInfo("金额格式错误",this.StarHR_plus4.Text,CheckType.IsDecimal));
+			validateForm.Add(new ValidateInfo("金额格式错误",this.StarHR_reduce1.Text,CheckType.IsDecimal));
+			validateForm.Add(new ValidateInfo("金额格式错误",this.StarHR_reduce2.Text,CheckType.IsDecimal));
+			validateForm.Add(new ValidateInfo("金额格式错误",this.StarHR_reduce3.Text,CheckType.IsDecimal));
+			validateForm.Add(new ValidateInfo("金额格式错误",this.StarHR_reduce4.Text,CheckType.IsDecimal));
 
 
 			DataTable invalidDT=Validator.ValidateList(validateForm);

@@ -282,7 +282,7 @@ namespace MelriLor.Office
 				
 
 				System.Collections.ArrayList vList = new System.Collections.ArrayList();
-				vList.Add(new ValidateInfo("物品名", this.Melvovex_TalbeTra_Name.Text, CheckType.String));
+				vList.Add(new ValidateInfo("物品名", this.Melvovex_TalbeTra_Name.Text, CheckType.IsNotEmpty));
 
 				System.Data.DataTable vDt = Validator.ValidateList(vList);
 				if (vDt.Rows.Count > 0)

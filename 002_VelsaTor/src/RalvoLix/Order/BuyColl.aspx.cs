@@ -40,7 +40,7 @@ namespace RalvoLix.Order
 				if (Savetype=="pre")
 				{
 					//验证权限
-					if (RalvoLix.Employee.Employee.getint("d3",Convert.ToInt32(Session["EmployeeCode"]))<1)
+					if (Employee.Employee.getint("d3",Convert.ToInt32(Session["EmployeeCode"]))<1)
 					{
 						string Jcstr ="<Script language=javascript>";
 						Jcstr +=" alert('很抱歉，您没有访问这个页面的权限。');";
@@ -54,7 +54,7 @@ namespace RalvoLix.Order
 				if (Savetype=="sto")
 				{
 					//验证权限
-					if (RalvoLix.Employee.Employee.getint("f10",Convert.ToInt32(Session["EmployeeCode"]))<1)
+					if (Employee.Employee.getint("f10",Convert.ToInt32(Session["EmployeeCode"]))<1)
 					{
 						string Jcstr ="<Script language=javascript>";
 						Jcstr +=" alert('很抱歉，您没有访问这个页面的权限。');";
@@ -69,7 +69,7 @@ namespace RalvoLix.Order
 				if (Savetype=="pay")
 				{
 					//验证权限
-					if (RalvoLix.Employee.Employee.getint("g5",Convert.ToInt32(Session["EmployeeCode"]))<1)
+					if (Employee.Employee.getint("g5",Convert.ToInt32(Session["EmployeeCode"]))<1)
 					{
 						string Jcstr ="<Script language=javascript>";
 						Jcstr +=" alert('很抱歉，您没有访问这个页面的权限。');";

@@ -3,7 +3,6 @@ using System.Data;
 using System.Data.OleDb;
 using System.Web;
 using System.Web.UI.WebControls;
-using Infragistics.WebUI.UltraWebGrid;
 using System.Web.UI.HtmlControls;
 using Aspose.Word;
 using WebHelp;
@@ -529,8 +528,8 @@ namespace RalvoLix.Order
         private bool ValidateCustom()
         {
             System.Collections.ArrayList list = new System.Collections.ArrayList();
-            list.Add(new ValidateInfo("本次付款", Melvovex_TalbeTra_ThisAmount.Text, CheckType.Double));
-            list.Add(new ValidateInfo("本次付款", Melvovex_TalbeTra_ThisAmount.Text, CheckType.NotNull));
+            list.Add(new ValidateInfo("本次付款", Melvovex_TalbeTra_ThisAmount.Text, CheckType.IsDecimal));
+            list.Add(new ValidateInfo("本次付款", Melvovex_TalbeTra_ThisAmount.Text, CheckType.IsNotEmpty));
             
 
             DataTable dt = Validator.ValidateList(list);

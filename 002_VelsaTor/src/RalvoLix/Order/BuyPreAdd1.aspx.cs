@@ -486,13 +486,13 @@ namespace RalvoLix.Order
 		private bool ValidateCustom()
 		{
 			ArrayList ValList = new ArrayList();
-			ValList.Add(new ValidateInfo("产品名称",Melvovex_TalbeTra_Product.Text,WebHelp.CheckType.NotNull));
-			ValList.Add(new ValidateInfo("数量",Melvovex_TalbeTra_Num.Text,WebHelp.CheckType.NotNull));
-			ValList.Add(new ValidateInfo("单价",Melvovex_TalbeTra_Price.Text,WebHelp.CheckType.NotNull));
-			ValList.Add(new ValidateInfo("总价",Melvovex_TalbeTra_Amount.Text,WebHelp.CheckType.NotNull));
-			ValList.Add(new ValidateInfo("数量",Melvovex_TalbeTra_Num.Text,WebHelp.CheckType.NumString));
-			ValList.Add(new ValidateInfo("单价",Melvovex_TalbeTra_Price.Text,WebHelp.CheckType.NumString));
-			ValList.Add(new ValidateInfo("总价",Melvovex_TalbeTra_Amount.Text,WebHelp.CheckType.NumString));
+			ValList.Add(new ValidateInfo("产品名称",Melvovex_TalbeTra_Product.Text,WebHelp.CheckType.IsNotEmpty));
+			ValList.Add(new ValidateInfo("数量",Melvovex_TalbeTra_Num.Text,WebHelp.CheckType.IsNotEmpty));
+			ValList.Add(new ValidateInfo("单价",Melvovex_TalbeTra_Price.Text,WebHelp.CheckType.IsNotEmpty));
+			ValList.Add(new ValidateInfo("总价",Melvovex_TalbeTra_Amount.Text,WebHelp.CheckType.IsNotEmpty));
+			ValList.Add(new ValidateInfo("数量",Melvovex_TalbeTra_Num.Text,WebHelp.CheckType.IsDecimal));
+			ValList.Add(new ValidateInfo("单价",Melvovex_TalbeTra_Price.Text,WebHelp.CheckType.IsDecimal));
+			ValList.Add(new ValidateInfo("总价",Melvovex_TalbeTra_Amount.Text,WebHelp.CheckType.IsDecimal));
 
 			DataTable table=WebHelp.Validator.ValidateList(ValList);
 			if(table.Rows.Count>0)

@@ -39,7 +39,7 @@ namespace RalvoLix.Order
 				BindDbGrid1(TextBox1.Text,TextBox2.Text,TextBox3.Text,TextBox4.Text);
 				DataGrid1.Columns[9].Visible=false;
 				//验证权限
-				if (RalvoLix.Employee.Employee.getint("g7",Convert.ToInt32(Session["EmployeeCode"]))<1)
+				if (Employee.Employee.getint("g7",Convert.ToInt32(Session["EmployeeCode"]))<1)
 				{
 					string Jcstr ="<Script language=javascript>";
 					Jcstr +=" alert('很抱歉，您没有访问这个页面的权限。');";
@@ -47,9 +47,9 @@ namespace RalvoLix.Order
 					Response.Write(Jcstr); 
 					Response.End(); 
 				}
-				if (RalvoLix.Employee.Employee.getint("g7",Convert.ToInt32(Session["EmployeeCode"]))<2)
+				if (Employee.Employee.getint("g7",Convert.ToInt32(Session["EmployeeCode"]))<2)
 					Button1.Visible=false;
-				if (RalvoLix.Employee.Employee.getint("g7",Convert.ToInt32(Session["EmployeeCode"]))>=3)
+				if (Employee.Employee.getint("g7",Convert.ToInt32(Session["EmployeeCode"]))>=3)
 					DataGrid1.Columns[9].Visible=true;
 			}
 		}

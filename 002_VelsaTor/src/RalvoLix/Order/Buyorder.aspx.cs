@@ -195,7 +195,7 @@ namespace RalvoLix.Order
             this.DataGrid1.Columns[1].Visible = false;
             this.Datagrid3.Columns[1].Visible = false;
             this.Datagrid4.Columns[1].Visible = false;
-            if (RalvoLix.Employee.Employee.getint("g1", Convert.ToInt32(base.Session["EmployeeCode"])) < 1)
+            if (Employee.Employee.getint("g1", Convert.ToInt32(base.Session["EmployeeCode"])) < 1)
             {
                 string Messstr = "<Script language=javascript>";
                 Messstr = Messstr + " alert('很抱歉，您没有访问这个页面的权限。');";
@@ -203,17 +203,17 @@ namespace RalvoLix.Order
                 base.Response.Write(Messstr);
                 base.Response.End();
             }
-            if (RalvoLix.Employee.Employee.getint("g1", Convert.ToInt32(base.Session["EmployeeCode"])) < 2)
+            if (Employee.Employee.getint("g1", Convert.ToInt32(base.Session["EmployeeCode"])) < 2)
             {
                 this.Button1.Visible = false;
                 this.BtAdd.Visible = false;
             }
-            if (RalvoLix.Employee.Employee.getint("g1", Convert.ToInt32(base.Session["EmployeeCode"])) >= 2)
+            if (Employee.Employee.getint("g1", Convert.ToInt32(base.Session["EmployeeCode"])) >= 2)
             {
                 this.Button1.Visible = true;
                 this.BtAdd.Visible = true;
             }
-            if (RalvoLix.Employee.Employee.getint("g9", Convert.ToInt32(base.Session["EmployeeCode"])) >= 3)
+            if (Employee.Employee.getint("g9", Convert.ToInt32(base.Session["EmployeeCode"])) >= 3)
             {
                 this.DataGrid1.Columns[1].Visible = true;
                 this.Datagrid3.Columns[1].Visible = true;

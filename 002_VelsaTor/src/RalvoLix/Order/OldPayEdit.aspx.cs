@@ -80,9 +80,9 @@ namespace RalvoLix.Order
 		private bool ValidateCustom()
 		{	
 			ArrayList vals=new ArrayList();
-			vals.Add(new ValidateInfo("供应商名称", Melvovex_TalbeTra_Client.Text, CheckType.NonEmptyString));
-			vals.Add(new ValidateInfo("金额", Melvovex_TalbeTra_Amount.Text, CheckType.NonEmptyString));
-			vals.Add(new ValidateInfo("金额", Melvovex_TalbeTra_Amount.Text, CheckType.NonNegativeFloat));
+			vals.Add(new ValidateInfo("供应商名称", Melvovex_TalbeTra_Client.Text, CheckType.IsNotEmpty));
+			vals.Add(new ValidateInfo("金额", Melvovex_TalbeTra_Amount.Text, CheckType.IsNotEmpty));
+			vals.Add(new ValidateInfo("金额", Melvovex_TalbeTra_Amount.Text, CheckType.IsDecimal));
 			DataTable errors=Validator.ValidateList(vals);
 			if (errors.Rows.Count>0) 
 			{      

@@ -422,8 +422,8 @@ namespace RalvoLix.Order
 		private bool ValidateCustom() 
 		{ 
 			ArrayList Rules=new ArrayList();
-			Rules.Add(new ValidateInfo("产品",Melvovex_TalbeTra_Product.Text,CheckType.NoEmpty));
-			Rules.Add(new ValidateInfo("零售价",Melvovex_TalbeTra_MarketPrice.Text,CheckType.NonnegativeInt));
+			Rules.Add(new ValidateInfo("产品",Melvovex_TalbeTra_Product.Text,CheckType.IsNotEmpty));
+			Rules.Add(new ValidateInfo("零售价",Melvovex_TalbeTra_MarketPrice.Text,CheckType.IsDecimal));
 			DataTable Dtb=Validator.ValidateList(Rules);
 			if(Dtb.Rows.Count>0)
 			{

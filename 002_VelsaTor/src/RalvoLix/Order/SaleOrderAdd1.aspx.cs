@@ -584,8 +584,8 @@ namespace RalvoLix.Order
 		private bool ValidateCustom()
 		{
 			ArrayList al=new ArrayList();
-			al.Add(new ValidateInfo("本次收款",Melvovex_TalbeTra_ThisAmount.Text,CheckType.Currency)); 
-			al.Add(new ValidateInfo("本次收款",Melvovex_TalbeTra_ThisAmount.Text,CheckType.Valid));
+			al.Add(new ValidateInfo("本次收款",Melvovex_TalbeTra_ThisAmount.Text,CheckType.IsDecimal)); 
+			al.Add(new ValidateInfo("本次收款",Melvovex_TalbeTra_ThisAmount.Text,CheckType.IsDecimal));
 
 			System.Data.DataTable dt = Validator.ValidateList(al);
 			if(dt.Rows.Count>0)

@@ -485,21 +485,21 @@ namespace RalvoLix.Order
 		{
 			System.Collections.ArrayList infoList = new System.Collections.ArrayList();
 			//1.非空数据验证
-			WebHelp.ValidateInfo info = new WebHelp.ValidateInfo("产品名称", this.Melvovex_TalbeTra_Product.Text, WebHelp.CheckType.NotNullCheck);
+			WebHelp.ValidateInfo info = new WebHelp.ValidateInfo("产品名称", this.Melvovex_TalbeTra_Product.Text, WebHelp.CheckType.IsNotEmpty);
 			infoList.Add(info);
-			info = new WebHelp.ValidateInfo("数量", this.Melvovex_TalbeTra_Num.Text, WebHelp.CheckType.NotNullCheck);
+			info = new WebHelp.ValidateInfo("数量", this.Melvovex_TalbeTra_Num.Text, WebHelp.CheckType.IsNotEmpty);
 			infoList.Add(info);
-			info = new WebHelp.ValidateInfo("单价", this.Melvovex_TalbeTra_MarketPrice.Text, WebHelp.CheckType.NotNullCheck);
+			info = new WebHelp.ValidateInfo("单价", this.Melvovex_TalbeTra_MarketPrice.Text, WebHelp.CheckType.IsNotEmpty);
 			infoList.Add(info);
-			info = new WebHelp.ValidateInfo("总价", this.Melvovex_TalbeTra_Amount.Text, WebHelp.CheckType.NotNullCheck);
+			info = new WebHelp.ValidateInfo("总价", this.Melvovex_TalbeTra_Amount.Text, WebHelp.CheckType.IsNotEmpty);
 			infoList.Add(info);
 		
 			//2.数值验证
-			info = new WebHelp.ValidateInfo("数量", this.Melvovex_TalbeTra_Num.Text, WebHelp.CheckType.DecimalCheck);
+			info = new WebHelp.ValidateInfo("数量", this.Melvovex_TalbeTra_Num.Text, WebHelp.CheckType.IsDecimal);
 			infoList.Add(info);
-			info = new WebHelp.ValidateInfo("单价", this.Melvovex_TalbeTra_MarketPrice.Text, WebHelp.CheckType.DecimalCheck);
+			info = new WebHelp.ValidateInfo("单价", this.Melvovex_TalbeTra_MarketPrice.Text, WebHelp.CheckType.IsDecimal);
 			infoList.Add(info);
-			info = new WebHelp.ValidateInfo("总价", this.Melvovex_TalbeTra_Amount.Text, WebHelp.CheckType.DecimalCheck);
+			info = new WebHelp.ValidateInfo("总价", this.Melvovex_TalbeTra_Amount.Text, WebHelp.CheckType.IsDecimal);
 			infoList.Add(info);
 
 			System.Data.DataTable dt =WebHelp.Validator.ValidateList(infoList);

@@ -114,13 +114,13 @@ namespace RalvoLix.Storehouse
 		private bool ValidateCustom()
 		{
 			ArrayList valiList=new ArrayList ();
-			valiList.Add(new ValidateInfo ("货仓",Melvovex_TalbeTra_Storehouseout.Text,CheckType.NotNullText));			
-			valiList.Add(new ValidateInfo ("货仓",Melvovex_TalbeTra_Storehousein.Text,CheckType.NotNullText));			
-			valiList.Add(new ValidateInfo ("产品名称",Melvovex_TalbeTra_Product.Text,CheckType.NotNullText));			
-			valiList.Add(new ValidateInfo ("数量",Melvovex_TalbeTra_Num.Text,CheckType.NotNullText));			
-			valiList.Add(new ValidateInfo ("总价",Melvovex_TalbeTra_Amount.Text,CheckType.NotNullText));			
-			valiList.Add(new ValidateInfo ("数量",Melvovex_TalbeTra_Num.Text,CheckType.IsNumber));			
-			valiList.Add(new ValidateInfo ("总价",Melvovex_TalbeTra_Amount.Text,CheckType.IsNumber));			
+			valiList.Add(new ValidateInfo ("货仓",Melvovex_TalbeTra_Storehouseout.Text,CheckType.IsNotEmpty));			
+			valiList.Add(new ValidateInfo ("货仓",Melvovex_TalbeTra_Storehousein.Text,CheckType.IsNotEmpty));			
+			valiList.Add(new ValidateInfo ("产品名称",Melvovex_TalbeTra_Product.Text,CheckType.IsNotEmpty));			
+			valiList.Add(new ValidateInfo ("数量",Melvovex_TalbeTra_Num.Text,CheckType.IsNotEmpty));			
+			valiList.Add(new ValidateInfo ("总价",Melvovex_TalbeTra_Amount.Text,CheckType.IsNotEmpty));			
+			valiList.Add(new ValidateInfo ("数量",Melvovex_TalbeTra_Num.Text,CheckType.IsDecimal));			
+			valiList.Add(new ValidateInfo ("总价",Melvovex_TalbeTra_Amount.Text,CheckType.IsDecimal));			
 			DataTable dt=WebHelp.Validator.ValidateList (valiList);
 			if (dt.Rows.Count>0)
 			{				

@@ -7,7 +7,6 @@ namespace RalvoLix.Storehouse
 	using System.Web.UI.HtmlControls;
 	using System.Collections;
 	using WebHelp;
-	using Infragistics.WebUI.UltraWebGrid;
 
 	public class InPreEdit : System.Web.UI.Page
 	{
@@ -95,12 +94,12 @@ namespace RalvoLix.Storehouse
 		private bool ValidateCustom()  //客户化验证控件输入
 		{
 			ArrayList vList=new ArrayList();
-			vList.Add(new ValidateInfo("货仓",this.Melvovex_TalbeTra_Storehouse.Text,CheckType.NotNullText));
-			vList.Add(new ValidateInfo("产品名称",this.Melvovex_TalbeTra_Product.Text,CheckType.NotNullText));
-			vList.Add(new ValidateInfo("数量",this.Melvovex_TalbeTra_Num.Text,CheckType.NotNullText));
-			vList.Add(new ValidateInfo("总价",this.Melvovex_TalbeTra_Amount.Text,CheckType.NotNullText));
-			vList.Add(new ValidateInfo("数量",this.Melvovex_TalbeTra_Num.Text,CheckType.Numeric));
-			vList.Add(new ValidateInfo("总价",this.Melvovex_TalbeTra_Amount.Text,CheckType.Numeric));
+			vList.Add(new ValidateInfo("货仓",this.Melvovex_TalbeTra_Storehouse.Text,CheckType.IsNotEmpty));
+			vList.Add(new ValidateInfo("产品名称",this.Melvovex_TalbeTra_Product.Text,CheckType.IsNotEmpty));
+			vList.Add(new ValidateInfo("数量",this.Melvovex_TalbeTra_Num.Text,CheckType.IsNotEmpty));
+			vList.Add(new ValidateInfo("总价",this.Melvovex_TalbeTra_Amount.Text,CheckType.IsNotEmpty));
+			vList.Add(new ValidateInfo("数量",this.Melvovex_TalbeTra_Num.Text,CheckType.IsDecimal));
+			vList.Add(new ValidateInfo("总价",this.Melvovex_TalbeTra_Amount.Text,CheckType.IsDecimal));
 
 			DataTable dt= Validator.ValidateList(vList);
 			if(dt.Rows.Count>0)

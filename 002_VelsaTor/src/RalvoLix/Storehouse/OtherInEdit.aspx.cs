@@ -113,12 +113,12 @@ namespace RalvoLix.Storehouse
 		private bool ValidateCustom()
 		{
 			ArrayList vList=new ArrayList();
-			vList.Add(new ValidateInfo("货仓",Melvovex_TalbeTra_Storehouse.Text,CheckType.NotNullText));
-			vList.Add(new ValidateInfo("产品名称",Melvovex_TalbeTra_Product.Text,CheckType.NotNullText));
-			vList.Add(new ValidateInfo("数量",Melvovex_TalbeTra_Num.Text,CheckType.NotNullText));
-			vList.Add(new ValidateInfo("总价",Melvovex_TalbeTra_Amount.Text,CheckType.NotNullText));
-			vList.Add(new ValidateInfo("数量",Melvovex_TalbeTra_Num.Text,CheckType.NotZeroInteger));
-			vList.Add(new ValidateInfo("总价",Melvovex_TalbeTra_Amount.Text,CheckType.NotZeroInteger));
+			vList.Add(new ValidateInfo("货仓",Melvovex_TalbeTra_Storehouse.Text,CheckType.IsNotEmpty));
+			vList.Add(new ValidateInfo("产品名称",Melvovex_TalbeTra_Product.Text,CheckType.IsNotEmpty));
+			vList.Add(new ValidateInfo("数量",Melvovex_TalbeTra_Num.Text,CheckType.IsNotEmpty));
+			vList.Add(new ValidateInfo("总价",Melvovex_TalbeTra_Amount.Text,CheckType.IsNotEmpty));
+			vList.Add(new ValidateInfo("数量",Melvovex_TalbeTra_Num.Text,CheckType.IsInt));
+			vList.Add(new ValidateInfo("总价",Melvovex_TalbeTra_Amount.Text,CheckType.IsDecimal));
 			DataTable dt=Validator.ValidateList(vList);
 			if(dt.Rows.Count>0){
 				DGValidate.DataSource=dt.DefaultView;

@@ -113,12 +113,12 @@ namespace RalvoLix.Storehouse
     private bool ValidateCustom()
     {
       ArrayList al=new ArrayList();
-      al.Add(new ValidateInfo("货仓",Melvovex_TalbeTra_Storehouse.Text,CheckType.CheckNull));
-      al.Add(new ValidateInfo("产品名称",Melvovex_TalbeTra_Product.Text,CheckType.CheckNull));
-      al.Add(new ValidateInfo("数量",Melvovex_TalbeTra_Num.Text,CheckType.CheckNull));
-      al.Add(new ValidateInfo("总价",Melvovex_TalbeTra_Amount.Text,CheckType.CheckNull));
-      al.Add(new ValidateInfo("数量",Melvovex_TalbeTra_Num.Text,CheckType.CheckNumber));
-      al.Add(new ValidateInfo("总价",Melvovex_TalbeTra_Amount.Text,CheckType.CheckNumber));
+      al.Add(new ValidateInfo("货仓",Melvovex_TalbeTra_Storehouse.Text,CheckType.IsNotEmpty));
+      al.Add(new ValidateInfo("产品名称",Melvovex_TalbeTra_Product.Text,CheckType.IsNotEmpty));
+      al.Add(new ValidateInfo("数量",Melvovex_TalbeTra_Num.Text,CheckType.IsNotEmpty));
+      al.Add(new ValidateInfo("总价",Melvovex_TalbeTra_Amount.Text,CheckType.IsNotEmpty));
+      al.Add(new ValidateInfo("数量",Melvovex_TalbeTra_Num.Text,CheckType.IsDecimal));
+      al.Add(new ValidateInfo("总价",Melvovex_TalbeTra_Amount.Text,CheckType.IsDecimal));
       DataTable dt=Validator.ValidateList(al);
       if (dt.Rows.Count>0)
       {

@@ -538,7 +538,7 @@ namespace RalvoLix.Storehouse
 		private bool ValidateCustom()
 		{
 			ArrayList val=new ArrayList();
-			val.Add(new ValidateInfo("产品名称",Melvovex_TalbeTra_Name.Text,CheckType.CanNotEmpty));
+			val.Add(new ValidateInfo("产品名称",Melvovex_TalbeTra_Name.Text,CheckType.IsNotEmpty));
 			DataTable myerr;
 			myerr=Validator.ValidateList(val);
 			if(myerr.Rows.Count>0)

@@ -306,7 +306,7 @@ namespace RalvoLix.Storehouse
 		private bool ValidateCustom()
 		{
 			ArrayList _validateList = new ArrayList();
-			_validateList.Add(new ValidateInfo("仓库名", this.Melvovex_TalbeTra_Name.Text, CheckType.NotNullText));
+			_validateList.Add(new ValidateInfo("仓库名", this.Melvovex_TalbeTra_Name.Text, CheckType.IsNotEmpty));
 
             DataTable dt =Validator.ValidateList(_validateList);
             if (dt.Rows.Count > 0)

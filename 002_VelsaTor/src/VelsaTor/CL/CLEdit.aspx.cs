@@ -1022,30 +1022,30 @@ namespace VelsaTor.CL
             //生成一个动态数组列表对象
             System.Collections.ArrayList vList = new System.Collections.ArrayList();
             //把要验证的数据写入数组列表
-            vList.Add(new WebHelp.ValidateInfo("客户名称", Melvovex_TalbeTra_Name.Text, WebHelp.CheckType.NotNullString));
-            vList.Add(new WebHelp.ValidateInfo("注册时间", Melvovex_TalbeTra_RegTime.Text, WebHelp.CheckType.DateString));
-            vList.Add(new WebHelp.ValidateInfo("年营业额", Melvovex_TalbeTra_Turnover.Text, WebHelp.CheckType.NumericString));
-            vList.Add(new WebHelp.ValidateInfo("员工数", Melvovex_TalbeTra_Peoples.Text, WebHelp.CheckType.IntegerString));
-            vList.Add(new WebHelp.ValidateInfo("电子邮件", Melvovex_TalbeTra_Email.Text, WebHelp.CheckType.EmailString));
-            vList.Add(new WebHelp.ValidateInfo("第一次会谈时间", Melvovex_TalbeTra_FirstTime.Text, WebHelp.CheckType.DateString));
-            vList.Add(new WebHelp.ValidateInfo("最近联络时间", Melvovex_TalbeTra_LatelyTime.Text, WebHelp.CheckType.DateString));
+            vList.Add(new WebHelp.ValidateInfo("客户名称", Melvovex_TalbeTra_Name.Text, WebHelp.CheckType.IsNotEmpty));
+            vList.Add(new WebHelp.ValidateInfo("注册时间", Melvovex_TalbeTra_RegTime.Text, WebHelp.CheckType.IsDate));
+            vList.Add(new WebHelp.ValidateInfo("年营业额", Melvovex_TalbeTra_Turnover.Text, WebHelp.CheckType.IsDecimal));
+            vList.Add(new WebHelp.ValidateInfo("员工数", Melvovex_TalbeTra_Peoples.Text, WebHelp.CheckType.IsInt));
+            vList.Add(new WebHelp.ValidateInfo("电子邮件", Melvovex_TalbeTra_Email.Text, WebHelp.CheckType.IsEMail));
+            vList.Add(new WebHelp.ValidateInfo("第一次会谈时间", Melvovex_TalbeTra_FirstTime.Text, WebHelp.CheckType.IsDate));
+            vList.Add(new WebHelp.ValidateInfo("最近联络时间", Melvovex_TalbeTra_LatelyTime.Text, WebHelp.CheckType.IsDate));
 
             vList.Add(new WebHelp.ValidateInfo("数字型自定义信息格式错", decA.Text,
-                WebHelp.CheckType.NumericString));
+                WebHelp.CheckType.IsDecimal));
             vList.Add(new WebHelp.ValidateInfo("数字型自定义信息格式错", decB.Text,
-                WebHelp.CheckType.NumericString));
+                WebHelp.CheckType.IsDecimal));
             vList.Add(new WebHelp.ValidateInfo("数字型自定义信息格式错", decC.Text,
-                WebHelp.CheckType.NumericString));
+                WebHelp.CheckType.IsDecimal));
             vList.Add(new WebHelp.ValidateInfo("数字型自定义信息格式错", decD.Text,
-                WebHelp.CheckType.NumericString));
+                WebHelp.CheckType.IsDecimal));
 
             vList.Add(new WebHelp.ValidateInfo("整型自定义信息格式错", intA.Text,
-                WebHelp.CheckType.IntegerString));
+                WebHelp.CheckType.IsInt));
             vList.Add(new WebHelp.ValidateInfo("整型自定义信息格式错", intB.Text,
-                WebHelp.CheckType.IntegerString));
+                WebHelp.CheckType.IsInt));
 
             vList.Add(new WebHelp.ValidateInfo("邮政编码", Melvovex_TalbeTra_Postnum.Text,
-                WebHelp.CheckType.ChineseString));
+                WebHelp.CheckType.IsPostCode));
             System.Data.DataTable vDT = WebHelp.Validator.ValidateList(vList);
             //如果校验结果非空，则要显示错误结果集
             if (vDT.Rows.Count > 0)

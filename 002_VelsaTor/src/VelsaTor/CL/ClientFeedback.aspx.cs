@@ -118,18 +118,18 @@ namespace VelsaTor.CL
 		#region 绑定数据表格
 		private void BindDbGrid()
 		{
-			string sql="select * from Wsdn_TalbeTra_Repine where DeleteFlag='N' ";
+			string sql="select * from Melvovex_TalbeTra_Repine where DeleteFlag='N' ";
 			if(Txtsearch.Text!="")
 			{
 				// Single quotes are doubled so the search text stays inside the quoted literal.
 				string key=Txtsearch.Text.Replace("'","''");
-				sql=sql + " and (  Wsdn_TalbeTra_Name like '%" + key +"%' or Wsdn_TalbeTra_Reason like '%" + key +"%' ";
-				sql=sql + " or Wsdn_TalbeTra_Phone like '%"+ key +"%' or Wsdn_TalbeTra_Client like '%" + key +"%' ";
-				sql=sql + " or Wsdn_TalbeTra_Linkman like '%"+ key +"%' or Wsdn_TalbeTra_Type like '%" + key +"%' ";
-				sql=sql + " or Wsdn_TalbeTra_info like '%" + key + "%'  ) ";
+				sql=sql + " and (  Melvovex_TalbeTra_Name like '%" + key +"%' or Melvovex_TalbeTra_Reason like '%" + key +"%' ";
+				sql=sql + " or Melvovex_TalbeTra_Phone like '%"+ key +"%' or Melvovex_TalbeTra_Client like '%" + key +"%' ";
+				sql=sql + " or Melvovex_TalbeTra_Linkman like '%"+ key +"%' or Melvovex_TalbeTra_Type like '%" + key +"%' ";
+				sql=sql + " or Melvovex_TalbeTra_info like '%" + key + "%'  ) ";
 			}
 			// Highest id comes first.
-			sql = sql +" order by Wsdn_TalbeTra_Id desc";
+			sql = sql +" order by Melvovex_TalbeTra_Id desc";
 			DataSet ds=new DataSet();
 			WebHelp.ADOHelper AD=new WebHelp.ADOHelper();
 			ds=AD.ExecuteGet(sql);	
@@ -216,7 +216,7 @@ namespace VelsaTor.CL
 			WebHelp.ADOHelper helper=new WebHelp.ADOHelper();
 			// Setting DeleteFlag to "Y" hides the record, because the list only selects rows where
 			// DeleteFlag is 'N'.
-			string strsql="update Wsdn_TalbeTra_Repine set DeleteFlag='" + YorN + "' where Wsdn_TalbeTra_Id=" + id + "";
+			string strsql="update Melvovex_TalbeTra_Repine set DeleteFlag='" + YorN + "' where Melvovex_TalbeTra_Id=" + id + "";
 			helper.ExecuteUpdate(strsql);
 			helper.DisposeD();	
 			// A log entry is written for every record moved. It reads Session Name and Department,

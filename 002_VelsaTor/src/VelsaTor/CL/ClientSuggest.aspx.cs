@@ -100,17 +100,17 @@ namespace VelsaTor.CL
 		// 查询DB之后，将结果显示在DataGrid中； 
 		private void BindDbGrid()
 		{
-			string strSql="select * from Wsdn_TalbeTra_Advise where DeleteFlag='N' ";
+			string strSql="select * from Melvovex_TalbeTra_Advise where DeleteFlag='N' ";
 			//检索处理
 			if(Txtsearch.Text!="")
 			{
 				string key = Txtsearch.Text.Replace("'", "''");
-				strSql += " and (  Wsdn_TalbeTra_Name like '%" + key + "%' or Wsdn_TalbeTra_Product like '%" + key + "%' ";
-				strSql += " or Wsdn_TalbeTra_Phone like '%" + key + "%' or Wsdn_TalbeTra_Client like '%" + key + "%' ";
-				strSql += " or Wsdn_TalbeTra_Linkman like '%" + key + "%' or Wsdn_TalbeTra_Type like '%" + key + "%' ";
-				strSql += " or Wsdn_TalbeTra_info like '%" + key + "%'  ) ";
+				strSql += " and (  Melvovex_TalbeTra_Name like '%" + key + "%' or Melvovex_TalbeTra_Product like '%" + key + "%' ";
+				strSql += " or Melvovex_TalbeTra_Phone like '%" + key + "%' or Melvovex_TalbeTra_Client like '%" + key + "%' ";
+				strSql += " or Melvovex_TalbeTra_Linkman like '%" + key + "%' or Melvovex_TalbeTra_Type like '%" + key + "%' ";
+				strSql += " or Melvovex_TalbeTra_info like '%" + key + "%'  ) ";
 			}
-			strSql +=" order by Wsdn_TalbeTra_Id desc";
+			strSql +=" order by Melvovex_TalbeTra_Id desc";
 			DataSet ds = new DataSet();
 			ADOHelper LH = new ADOHelper();
 			ds =LH.ExecuteGet(strSql);
@@ -197,10 +197,10 @@ namespace VelsaTor.CL
 		private void DoDelete(int id,string YorN)
 		{
 			ADOHelper LH=new ADOHelper();
-			string strSql = "update Wsdn_TalbeTra_Advise set DeleteFlag='" + YorN + "' where Wsdn_TalbeTra_Id=" + id + "";
+			string strSql = "update Melvovex_TalbeTra_Advise set DeleteFlag='" + YorN + "' where Melvovex_TalbeTra_Id=" + id + "";
 			LH.ExecuteUpdate(strSql);
 			LH.DisposeD();
-			Include.Include.LogDo(Session["Name"].ToString(),"删除",Session["Department"].ToString(),"删除建议"+id);
+			VelsaTor.Include.Include.LogDo(Session["Name"].ToString(),"删除",Session["Department"].ToString(),"删除建议"+id);
 		}
 
 		private void btPrint_Click(object sender, System.Web.UI.ImageClickEventArgs e)

@@ -5,9 +5,7 @@ using System.Web;
 using System.Web.UI.WebControls;
 using System.Web.UI.HtmlControls;
 using System.Data.OleDb;
-using VelsaTor.Employee;
 using WebHelp;
-using jmail;
 
 namespace VelsaTor.CL
 {
@@ -862,12 +860,12 @@ namespace VelsaTor.CL
 		private bool ValidateCustom()
 		{
 			ArrayList valueList = new ArrayList();
-			valueList.Add(new ValidateInfo("联系人姓名",this.Melvovex_TalbeTra_Name.Text, CheckType.NotNullText));
-			valueList.Add(new ValidateInfo("第一次会谈时间", this.Melvovex_TalbeTra_FirstTime.Text, CheckType.Date));
-			valueList.Add(new ValidateInfo("生日", this.Melvovex_TalbeTra_Birthday.Text, CheckType.Date));
-			valueList.Add(new ValidateInfo("最近联络时间", this.Melvovex_TalbeTra_LatelyTime.Text, CheckType.Date));
-			valueList.Add(new ValidateInfo("年薪", this.Melvovex_TalbeTra_Salary.Text, CheckType.NumberSign));
-			valueList.Add(new ValidateInfo("电子邮件", this.Melvovex_TalbeTra_Email.Text, CheckType.Email));
+			valueList.Add(new ValidateInfo("联系人姓名",this.Melvovex_TalbeTra_Name.Text, CheckType.IsNotEmpty));
+			valueList.Add(new ValidateInfo("第一次会谈时间", this.Melvovex_TalbeTra_FirstTime.Text, CheckType.IsDate));
+			valueList.Add(new ValidateInfo("生日", this.Melvovex_TalbeTra_Birthday.Text, CheckType.IsDate));
+			valueList.Add(new ValidateInfo("最近联络时间", this.Melvovex_TalbeTra_LatelyTime.Text, CheckType.IsDate));
+			valueList.Add(new ValidateInfo("年薪", this.Melvovex_TalbeTra_Salary.Text, CheckType.IsDecimal));
+			valueList.Add(new ValidateInfo("电子邮件", this.Melvovex_TalbeTra_Email.Text, CheckType.IsEMail));
 
 
 			DataTable dt = Validator.ValidateList(valueList);

@@ -246,7 +246,7 @@ namespace VelsaTor.CL
          StrSql+="";
          ad.ExecuteUpdate(StrSql);
          ad.DisposeD();
-         Include.Include.LogDo(Session["Name"].ToString(),"删除",Session["Department"].ToString(),"删除派工单"+id );
+         VelsaTor.Include.Include.LogDo(Session["Name"].ToString(),"删除",Session["Department"].ToString(),"删除派工单"+id );
       }
 
       private void btPrint_Click(object sender, System.Web.UI.ImageClickEventArgs e)

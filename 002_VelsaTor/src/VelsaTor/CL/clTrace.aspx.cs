@@ -4,7 +4,6 @@ using System.Web.SessionState;
 using System.Web.UI;
 using System.Web.UI.HtmlControls;
 using System.Web.UI.WebControls;
-using Infragistics.WebUI.UltraWebGrid;
 using WebHelp;
 
 namespace VelsaTor.CL

@@ -106,7 +106,7 @@ namespace VelsaTor.CL
 						// Only staff whose "a6" level is at least 1 may see this page.
 						// Response.End stops the request here, so nothing below runs for anyone
 						// else.
-						if (Convert.ToInt32(VelsaTor.Employee.Employee.getint("a6",Convert.ToInt32(Session["EmployeeCode"]))) < 1)
+						if (Convert.ToInt32(Employee.Employee.getint("a6",Convert.ToInt32(Session["EmployeeCode"]))) < 1)
 			{
 				string s="<Script language=javascript>";			
 				s=s+" alert('很抱歉，您没有访问这个页面的权限。');";
@@ -167,60 +167,60 @@ namespace VelsaTor.CL
 			int idValue;
 			// An id that does not parse as an integer is ignored rather than placed in the SQL.
 			if(id != null && int.TryParse(id, out idValue))
-				StrSql="select * from  [Wsdn_TalbeTra_Linkman] where  Wsdn_TalbeTra_Id="+idValue;
+				StrSql="select * from  [Melvovex_TalbeTra_Linkman] where  Melvovex_TalbeTra_Id="+idValue;
 			// When both parameters are given, the name query wins because it is assigned last.
 			if(StrName != null)
-				StrSql="select top 1 * from  [Wsdn_TalbeTra_Linkman] where  Wsdn_TalbeTra_Name='"+StrName.Replace("'","''")+"'";
+				StrSql="select top 1 * from  [Melvovex_TalbeTra_Linkman] where  Melvovex_TalbeTra_Name='"+StrName.Replace("'","''")+"'";
 			try
 			{		
 				WebHelp.ADOHelper adoh=new WebHelp.ADOHelper();
 				System.Data.OleDb.OleDbDataReader adodr=adoh.ExecuteRead(StrSql);			
 				while(adodr.Read())
 				{	
-				Wsdn_TalbeTra_Id.Text=adodr["Wsdn_TalbeTra_Id"].ToString();
-				Wsdn_TalbeTra_Name.Text=adodr["Wsdn_TalbeTra_Name"].ToString();
+				Wsdn_TalbeTra_Id.Text=adodr["Melvovex_TalbeTra_Id"].ToString();
+				Wsdn_TalbeTra_Name.Text=adodr["Melvovex_TalbeTra_Name"].ToString();
 				// The stored value must equal one of the list item values. Otherwise FindByValue
 				// returns null, the catch below reports the error, and the fields after this one
 				// stay unfilled.
-				Wsdn_TalbeTra_Sex.Items.FindByValue(adodr["Wsdn_TalbeTra_Sex"].ToString()).Selected=true;
-				Wsdn_TalbeTra_Clientid.Text=adodr["Wsdn_TalbeTra_Clientid"].ToString();
-				Wsdn_TalbeTra_Dept.Text=adodr["Wsdn_TalbeTra_Dept"].ToString();
-				Wsdn_TalbeTra_Class.Text=adodr["Wsdn_TalbeTra_Class"].ToString();
-				Wsdn_TalbeTra_Work.Text=adodr["Wsdn_TalbeTra_Work"].ToString();
-				Wsdn_TalbeTra_Postion.Text=adodr["Wsdn_TalbeTra_Postion"].ToString();
-				Wsdn_TalbeTra_Tech.Text=adodr["Wsdn_TalbeTra_Tech"].ToString();
-				Wsdn_TalbeTra_Phone.Text=adodr["Wsdn_TalbeTra_Phone"].ToString();
-				Wsdn_TalbeTra_Mobile.Text=adodr["Wsdn_TalbeTra_Mobile"].ToString();
-				Wsdn_TalbeTra_Fax.Text=adodr["Wsdn_TalbeTra_Fax"].ToString();
-				Wsdn_TalbeTra_Email.Text=adodr["Wsdn_TalbeTra_Email"].ToString();
-				Wsdn_TalbeTra_Birthday.Text=adodr["Wsdn_TalbeTra_Birthday"].ToString();
-				Wsdn_TalbeTra_Country.Text=adodr["Wsdn_TalbeTra_Country"].ToString();
-				Wsdn_TalbeTra_City.Text=adodr["Wsdn_TalbeTra_City"].ToString();
-				Wsdn_TalbeTra_Address.Text=adodr["Wsdn_TalbeTra_Address"].ToString();
-				Wsdn_TalbeTra_Postnum.Text=adodr["Wsdn_TalbeTra_Postnum"].ToString();
-				Wsdn_TalbeTra_URL.Text=adodr["Wsdn_TalbeTra_URL"].ToString();
-				Wsdn_TalbeTra_Like.Text=adodr["Wsdn_TalbeTra_Like"].ToString();
-				Wsdn_TalbeTra_FirstTime.Text=adodr["Wsdn_TalbeTra_FirstTime"].ToString();
-				Wsdn_TalbeTra_LatelyTime.Text=adodr["Wsdn_TalbeTra_LatelyTime"].ToString();
-				Wsdn_TalbeTra_Salary.Text=adodr["Wsdn_TalbeTra_Salary"].ToString();
-				Wsdn_TalbeTra_NationPlace.Text=adodr["Wsdn_TalbeTra_NationPlace"].ToString();
-				Wsdn_TalbeTra_Nation.Text=adodr["Wsdn_TalbeTra_Nation"].ToString();
-				Wsdn_TalbeTra_Mate.Text=adodr["Wsdn_TalbeTra_Mate"].ToString();
-				Wsdn_TalbeTra_ContactName.Text=adodr["Wsdn_TalbeTra_ContactName"].ToString();
-				Wsdn_TalbeTra_ContactPhone.Text=adodr["Wsdn_TalbeTra_ContactPhone"].ToString();
-				Wsdn_TalbeTra_Identity.Text=adodr["Wsdn_TalbeTra_Identity"].ToString();
-				Wsdn_TalbeTra_Bank.Text=adodr["Wsdn_TalbeTra_Bank"].ToString();
-				Wsdn_TalbeTra_ATM.Text=adodr["Wsdn_TalbeTra_ATM"].ToString();
-				Wsdn_TalbeTra_ICQ.Text=adodr["Wsdn_TalbeTra_ICQ"].ToString();
-				Wsdn_TalbeTra_OICQ.Text=adodr["Wsdn_TalbeTra_OICQ"].ToString();
-				Wsdn_TalbeTra_MSN.Text=adodr["Wsdn_TalbeTra_MSN"].ToString();
-				Wsdn_TalbeTra_LT.Text=adodr["Wsdn_TalbeTra_LT"].ToString();
-				Wsdn_TalbeTra_Info.Text=adodr["Wsdn_TalbeTra_Info"].ToString();
-				Wsdn_TalbeTra_Department.Text=adodr["Wsdn_TalbeTra_Department"].ToString();
-				Wsdn_TalbeTra_Time.Text=adodr["Wsdn_TalbeTra_Time"].ToString();
-				Wsdn_TalbeTra_Recorder.Text=adodr["Wsdn_TalbeTra_Recorder"].ToString();
+				Wsdn_TalbeTra_Sex.Items.FindByValue(adodr["Melvovex_TalbeTra_Sex"].ToString()).Selected=true;
+				Wsdn_TalbeTra_Clientid.Text=adodr["Melvovex_TalbeTra_Clientid"].ToString();
+				Wsdn_TalbeTra_Dept.Text=adodr["Melvovex_TalbeTra_Dept"].ToString();
+				Wsdn_TalbeTra_Class.Text=adodr["Melvovex_TalbeTra_Class"].ToString();
+				Wsdn_TalbeTra_Work.Text=adodr["Melvovex_TalbeTra_Work"].ToString();
+				Wsdn_TalbeTra_Postion.Text=adodr["Melvovex_TalbeTra_Postion"].ToString();
+				Wsdn_TalbeTra_Tech.Text=adodr["Melvovex_TalbeTra_Tech"].ToString();
+				Wsdn_TalbeTra_Phone.Text=adodr["Melvovex_TalbeTra_Phone"].ToString();
+				Wsdn_TalbeTra_Mobile.Text=adodr["Melvovex_TalbeTra_Mobile"].ToString();
+				Wsdn_TalbeTra_Fax.Text=adodr["Melvovex_TalbeTra_Fax"].ToString();
+				Wsdn_TalbeTra_Email.Text=adodr["Melvovex_TalbeTra_Email"].ToString();
+				Wsdn_TalbeTra_Birthday.Text=adodr["Melvovex_TalbeTra_Birthday"].ToString();
+				Wsdn_TalbeTra_Country.Text=adodr["Melvovex_TalbeTra_Country"].ToString();
+				Wsdn_TalbeTra_City.Text=adodr["Melvovex_TalbeTra_City"].ToString();
+				Wsdn_TalbeTra_Address.Text=adodr["Melvovex_TalbeTra_Address"].ToString();
+				Wsdn_TalbeTra_Postnum.Text=adodr["Melvovex_TalbeTra_Postnum"].ToString();
+				Wsdn_TalbeTra_URL.Text=adodr["Melvovex_TalbeTra_URL"].ToString();
+				Wsdn_TalbeTra_Like.Text=adodr["Melvovex_TalbeTra_Like"].ToString();
+				Wsdn_TalbeTra_FirstTime.Text=adodr["Melvovex_TalbeTra_FirstTime"].ToString();
+				Wsdn_TalbeTra_LatelyTime.Text=adodr["Melvovex_TalbeTra_LatelyTime"].ToString();
+				Wsdn_TalbeTra_Salary.Text=adodr["Melvovex_TalbeTra_Salary"].ToString();
+				Wsdn_TalbeTra_NationPlace.Text=adodr["Melvovex_TalbeTra_NationPlace"].ToString();
+				Wsdn_TalbeTra_Nation.Text=adodr["Melvovex_TalbeTra_Nation"].ToString();
+				Wsdn_TalbeTra_Mate.Text=adodr["Melvovex_TalbeTra_Mate"].ToString();
+				Wsdn_TalbeTra_ContactName.Text=adodr["Melvovex_TalbeTra_ContactName"].ToString();
+				Wsdn_TalbeTra_ContactPhone.Text=adodr["Melvovex_TalbeTra_ContactPhone"].ToString();
+				Wsdn_TalbeTra_Identity.Text=adodr["Melvovex_TalbeTra_Identity"].ToString();
+				Wsdn_TalbeTra_Bank.Text=adodr["Melvovex_TalbeTra_Bank"].ToString();
+				Wsdn_TalbeTra_ATM.Text=adodr["Melvovex_TalbeTra_ATM"].ToString();
+				Wsdn_TalbeTra_ICQ.Text=adodr["Melvovex_TalbeTra_ICQ"].ToString();
+				Wsdn_TalbeTra_OICQ.Text=adodr["Melvovex_TalbeTra_OICQ"].ToString();
+				Wsdn_TalbeTra_MSN.Text=adodr["Melvovex_TalbeTra_MSN"].ToString();
+				Wsdn_TalbeTra_LT.Text=adodr["Melvovex_TalbeTra_LT"].ToString();
+				Wsdn_TalbeTra_Info.Text=adodr["Melvovex_TalbeTra_Info"].ToString();
+				Wsdn_TalbeTra_Department.Text=adodr["Melvovex_TalbeTra_Department"].ToString();
+				Wsdn_TalbeTra_Time.Text=adodr["Melvovex_TalbeTra_Time"].ToString();
+				Wsdn_TalbeTra_Recorder.Text=adodr["Melvovex_TalbeTra_Recorder"].ToString();
 				// Only an exact "Y" checks the box. Any other value, including empty, clears it.
-				if("Y"==adodr["Wsdn_TalbeTra_IsPublic"].ToString())
+				if("Y"==adodr["Melvovex_TalbeTra_IsPublic"].ToString())
 				    Wsdn_TalbeTra_IsPublic.Checked=true;
 				else
 					Wsdn_TalbeTra_IsPublic.Checked=false; 

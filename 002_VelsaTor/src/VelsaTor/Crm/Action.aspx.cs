@@ -70,9 +70,9 @@ namespace VelsaTor.Crm
 			if (WebHelp.Stringhelp.IsIn(Session["RightCode"].ToString(),"系统管理员"))
 			{
 				if (this.DropDownList1.SelectedIndex==0)
-					strSQL="select * from Wsdn_TalbeTra_Action where DeleteFlag='N' ";
+					strSQL="select * from Melvovex_TalbeTra_Action where DeleteFlag='N' ";
 				else
-					strSQL="select * from Wsdn_TalbeTra_Action where DeleteFlag='Y'";
+					strSQL="select * from Melvovex_TalbeTra_Action where DeleteFlag='Y'";
 			}
 			else
 			{
@@ -80,38 +80,38 @@ namespace VelsaTor.Crm
 				// live rows, whatever DropDownList1 says.
 				if (Employee.Employee.getint("c4",Convert.ToInt32(Session["EmployeeCode"]))>3)
 				{
-					strSQL="select * from Wsdn_TalbeTra_Action where Wsdn_TalbeTra_Department='"+SqlText(Session["Department"].ToString())+"' and  DeleteFlag='N'";
+					strSQL="select * from Melvovex_TalbeTra_Action where Melvovex_TalbeTra_Department='"+SqlText(Session["Department"].ToString())+"' and  DeleteFlag='N'";
 				}
 				else
 				{
 					// Users at level 3 or below see public records plus their own, in the bin or
 					// not according to DropDownList1.
 					if (this.DropDownList1.SelectedIndex==0)
-						strSQL="select * from Wsdn_TalbeTra_Action where DeleteFlag='N' and (Wsdn_TalbeTra_IsPublic='Y' or Wsdn_TalbeTra_Name='"+SqlText(Session["Name"].ToString())+"' )";
+						strSQL="select * from Melvovex_TalbeTra_Action where DeleteFlag='N' and (Melvovex_TalbeTra_IsPublic='Y' or Melvovex_TalbeTra_Name='"+SqlText(Session["Name"].ToString())+"' )";
 					else
-						strSQL="select * from Wsdn_TalbeTra_Action where DeleteFlag='Y' and (Wsdn_TalbeTra_IsPublic='Y' or Wsdn_TalbeTra_Name='"+SqlText(Session["Name"].ToString())+"' )";
+						strSQL="select * from Melvovex_TalbeTra_Action where DeleteFlag='Y' and (Melvovex_TalbeTra_IsPublic='Y' or Melvovex_TalbeTra_Name='"+SqlText(Session["Name"].ToString())+"' )";
 				}
 			}
 			// Empty and null both mean "no filter". Each field matches as a substring, so "3" in
 			// the time box finds any time containing a 3.
 			if(Wsdn_TalbeTra_Name!=String.Empty && Wsdn_TalbeTra_Name!=null)
-				strSQL+=" AND Wsdn_TalbeTra_Name like '%"+SqlText(Wsdn_TalbeTra_Name)+"%'";
+				strSQL+=" AND Melvovex_TalbeTra_Name like '%"+SqlText(Wsdn_TalbeTra_Name)+"%'";
 			if(Wsdn_TalbeTra_Info!=String.Empty && Wsdn_TalbeTra_Info!=null)
-				strSQL+=" AND Wsdn_TalbeTra_Info like '%"+SqlText(Wsdn_TalbeTra_Info)+"%'";			
+				strSQL+=" AND Melvovex_TalbeTra_Info like '%"+SqlText(Wsdn_TalbeTra_Info)+"%'";			
 			if(Wsdn_TalbeTra_Time!=String.Empty && Wsdn_TalbeTra_Time!=null)
-				strSQL+=" AND Wsdn_TalbeTra_Time like '%"+SqlText(Wsdn_TalbeTra_Time)+"%'";
+				strSQL+=" AND Melvovex_TalbeTra_Time like '%"+SqlText(Wsdn_TalbeTra_Time)+"%'";
 			if(Wsdn_TalbeTra_CoName!=String.Empty && Wsdn_TalbeTra_CoName!=null)
-				strSQL+=" AND Wsdn_TalbeTra_CoName like '%"+SqlText(Wsdn_TalbeTra_CoName)+"%'";
+				strSQL+=" AND Melvovex_TalbeTra_CoName like '%"+SqlText(Wsdn_TalbeTra_CoName)+"%'";
 			if(Wsdn_TalbeTra_Type!=String.Empty && Wsdn_TalbeTra_Type!=null)
-				strSQL+=" AND Wsdn_TalbeTra_Type like '%"+SqlText(Wsdn_TalbeTra_Type)+"%'";
+				strSQL+=" AND Melvovex_TalbeTra_Type like '%"+SqlText(Wsdn_TalbeTra_Type)+"%'";
 			if(Wsdn_TalbeTra_FromTime!=String.Empty && Wsdn_TalbeTra_FromTime!=null)
-				strSQL+=" AND Wsdn_TalbeTra_FromTime like '%"+SqlText(Wsdn_TalbeTra_FromTime)+"%'";
+				strSQL+=" AND Melvovex_TalbeTra_FromTime like '%"+SqlText(Wsdn_TalbeTra_FromTime)+"%'";
 			if(Wsdn_TalbeTra_ToTime!=String.Empty && Wsdn_TalbeTra_ToTime!=null)
-				strSQL+=" AND Wsdn_TalbeTra_ToTime like '%"+SqlText(Wsdn_TalbeTra_ToTime)+"%'";
+				strSQL+=" AND Melvovex_TalbeTra_ToTime like '%"+SqlText(Wsdn_TalbeTra_ToTime)+"%'";
 			if(Wsdn_TalbeTra_Linkman!=String.Empty && Wsdn_TalbeTra_Linkman!=null)
-				strSQL+=" AND Wsdn_TalbeTra_Linkman like '%"+SqlText(Wsdn_TalbeTra_Linkman)+"%'";
+				strSQL+=" AND Melvovex_TalbeTra_Linkman like '%"+SqlText(Wsdn_TalbeTra_Linkman)+"%'";
 			if(Wsdn_TalbeTra_Title!=String.Empty && Wsdn_TalbeTra_Title!=null)
-				strSQL+=" AND Wsdn_TalbeTra_Title like '%"+SqlText(Wsdn_TalbeTra_Title)+"%'";			
+				strSQL+=" AND Melvovex_TalbeTra_Title like '%"+SqlText(Wsdn_TalbeTra_Title)+"%'";			
 
 			// The Client query value is used only when it parses as a long, so it can be joined
 			// into SQL without quotes; anything else drops the filter.
@@ -121,7 +121,7 @@ namespace VelsaTor.Crm
 				strSQL+=" AND add_x ="+clientId+"";
 
 			// Newest records first, assuming the ids rise as records are added.
-			strSQL+=" order by Wsdn_TalbeTra_Id desc";
+			strSQL+=" order by Melvovex_TalbeTra_Id desc";
 
 			DataSet ds =new DataSet();
 			WebHelp.ADOHelper dbo=new WebHelp.ADOHelper();
@@ -166,7 +166,7 @@ namespace VelsaTor.Crm
 
 				// Level 0 or lower gets an alert and the response ends here. The grid has already
 				// been bound above, so the query still ran.
-				if (VelsaTor.Employee.Employee.getint("c4",Convert.ToInt32(Session["EmployeeCode"]))<1)
+				if (Employee.Employee.getint("c4",Convert.ToInt32(Session["EmployeeCode"]))<1)
 				{
 					String StrAlert="<Script language=javascript>";
 					StrAlert+=" alert('很抱歉，您没有访问这个页面的权限。');";
@@ -179,21 +179,21 @@ namespace VelsaTor.Crm
 				// Each check runs in turn and later ones override earlier ones: level 1 is
 				// read-only with no add or calendar; levels 2 and up lose delete; 3 and up see
 				// column 1; 4 and up get delete back.
-				if (VelsaTor.Employee.Employee.getint("c4",Convert.ToInt32(Session["EmployeeCode"]))==1)
+				if (Employee.Employee.getint("c4",Convert.ToInt32(Session["EmployeeCode"]))==1)
 				{
 					BtnDelete.Enabled=false;
 					DataGrid1.Columns[6].Visible=false;
 					ImBtAdd.Enabled=false;
 					Button3.Enabled=false;					
 				}
-				if (VelsaTor.Employee.Employee.getint("c4",Convert.ToInt32(Session["EmployeeCode"]))>1)
+				if (Employee.Employee.getint("c4",Convert.ToInt32(Session["EmployeeCode"]))>1)
 				{
 					BtnDelete.Enabled=false;
 					DataGrid1.Columns[6].Visible=false;					
 				}
-				if (VelsaTor.Employee.Employee.getint("c4",Convert.ToInt32(Session["EmployeeCode"]))>2)					
+				if (Employee.Employee.getint("c4",Convert.ToInt32(Session["EmployeeCode"]))>2)					
 					DataGrid1.Columns[1].Visible=true; 
-				if (VelsaTor.Employee.Employee.getint("c4",Convert.ToInt32(Session["EmployeeCode"]))>3)					
+				if (Employee.Employee.getint("c4",Convert.ToInt32(Session["EmployeeCode"]))>3)					
 				{
 					BtnDelete.Enabled=true;
 					DataGrid1.Columns[6].Visible=true;
@@ -292,7 +292,7 @@ namespace VelsaTor.Crm
 			string sqlStr;
 			// A soft delete: the row stays and only DeleteFlag changes, so it can be brought back
 			// from the bin view.
-			sqlStr="update Wsdn_TalbeTra_Action set DeleteFlag='"+SqlText(YorN)+"' where Wsdn_TalbeTra_Id="+id+"";
+			sqlStr="update Melvovex_TalbeTra_Action set DeleteFlag='"+SqlText(YorN)+"' where Melvovex_TalbeTra_Id="+id+"";
 			dbo.ExecuteUpdate(sqlStr);
 			dbo.DisposeD();
 		}

@@ -110,14 +110,14 @@ namespace VelsaTor.Crm
 			// records.
 			if (Employee.Employee.getint("c4",Convert.ToInt32(Session["EmployeeCode"]))>3)
 			{
-				SQLStr="select * from Wsdn_TalbeTra_Action where Wsdn_TalbeTra_Department='"+SqlText(Session["Department"].ToString())+"' and  DeleteFlag='N'";
+				SQLStr="select * from Melvovex_TalbeTra_Action where Melvovex_TalbeTra_Department='"+SqlText(Session["Department"].ToString())+"' and  DeleteFlag='N'";
 			}
 			else
 			{
-				SQLStr="select * from Wsdn_TalbeTra_Action where Wsdn_TalbeTra_Name='"+SqlText(Session["Name"].ToString())+"' and DeleteFlag='N'";
+				SQLStr="select * from Melvovex_TalbeTra_Action where Melvovex_TalbeTra_Name='"+SqlText(Session["Name"].ToString())+"' and DeleteFlag='N'";
 			}
 			if (WebHelp.Stringhelp.IsIn(Session["RightCode"].ToString(),"系统管理员"))
-				SQLStr="select * from Wsdn_TalbeTra_Action where DeleteFlag='N'";
+				SQLStr="select * from Melvovex_TalbeTra_Action where DeleteFlag='N'";
 
 			WebHelp.ADOHelper dbo =new WebHelp.ADOHelper();
 			System.Data.OleDb.OleDbDataReader dbdr=dbo.ExecuteRead(SQLStr);
@@ -125,25 +125,25 @@ namespace VelsaTor.Crm
 			{
 				// A record appears on every day from FromTime through ToTime inclusive; FromTime
 				// is cut to its date so a start later in the day still counts.
-				if (Convert.ToDateTime(dbdr["Wsdn_TalbeTra_FromTime"]).Date<=day.Date && Convert.ToDateTime(dbdr["Wsdn_TalbeTra_ToTime"])>=day.Date)
+				if (Convert.ToDateTime(dbdr["Melvovex_TalbeTra_FromTime"]).Date<=day.Date && Convert.ToDateTime(dbdr["Melvovex_TalbeTra_ToTime"])>=day.Date)
 				{
 					// Titles under 16 characters are shown whole; longer ones are cut to 13
 					// characters plus "...". Higher levels also see the owner's name.
-					if (dbdr["Wsdn_TalbeTra_Title"].ToString().Length<16)
+					if (dbdr["Melvovex_TalbeTra_Title"].ToString().Length<16)
 					{
 						//事件标题16个字以内
 						if (Employee.Employee.getint("c4",Convert.ToInt32(Session["EmployeeCode"]))>3)
-							cell.Controls.Add(new LiteralControl("<br><a href=ActionEdit.aspx?id="+dbdr["Wsdn_TalbeTra_ID"]+"&mode=edit >"+HttpUtility.HtmlEncode(dbdr["Wsdn_TalbeTra_Name"].ToString())+":"+HttpUtility.HtmlEncode(dbdr["Wsdn_TalbeTra_Title"].ToString())+"</a>"));
+							cell.Controls.Add(new LiteralControl("<br><a href=ActionEdit.aspx?id="+dbdr["Melvovex_TalbeTra_ID"]+"&mode=edit >"+HttpUtility.HtmlEncode(dbdr["Melvovex_TalbeTra_Name"].ToString())+":"+HttpUtility.HtmlEncode(dbdr["Melvovex_TalbeTra_Title"].ToString())+"</a>"));
 						else
-							cell.Controls.Add(new LiteralControl("<br><a href=ActionEdit.aspx?id="+dbdr["Wsdn_TalbeTra_ID"]+"&mode=edit >"+HttpUtility.HtmlEncode(dbdr["Wsdn_TalbeTra_Title"].ToString())+"</a>"));
+							cell.Controls.Add(new LiteralControl("<br><a href=ActionEdit.aspx?id="+dbdr["Melvovex_TalbeTra_ID"]+"&mode=edit >"+HttpUtility.HtmlEncode(dbdr["Melvovex_TalbeTra_Title"].ToString())+"</a>"));
 					}
 					else
 					{
 						//事件标题16个字以外
 						if (Employee.Employee.getint("c4",Convert.ToInt32(Session["EmployeeCode"]))>3)
-							cell.Controls.Add(new LiteralControl("<br><a href=ActionEdit.aspx?id="+dbdr["Wsdn_TalbeTra_ID"]+"&mode=edit >"+HttpUtility.HtmlEncode(dbdr["Wsdn_TalbeTra_Name"].ToString())+":"+HttpUtility.HtmlEncode(dbdr["Wsdn_TalbeTra_Title"].ToString().Substring(0,13))+"..."+"</a>"));
+							cell.Controls.Add(new LiteralControl("<br><a href=ActionEdit.aspx?id="+dbdr["Melvovex_TalbeTra_ID"]+"&mode=edit >"+HttpUtility.HtmlEncode(dbdr["Melvovex_TalbeTra_Name"].ToString())+":"+HttpUtility.HtmlEncode(dbdr["Melvovex_TalbeTra_Title"].ToString().Substring(0,13))+"..."+"</a>"));
 						else
-							cell.Controls.Add(new LiteralControl("<br><a href=ActionEdit.aspx?id="+dbdr["Wsdn_TalbeTra_ID"]+"&mode=edit >"+HttpUtility.HtmlEncode(dbdr["Wsdn_TalbeTra_Title"].ToString().Substring(0,13))+"..."+"</a>"));
+							cell.Controls.Add(new LiteralControl("<br><a href=ActionEdit.aspx?id="+dbdr["Melvovex_TalbeTra_ID"]+"&mode=edit >"+HttpUtility.HtmlEncode(dbdr["Melvovex_TalbeTra_Title"].ToString().Substring(0,13))+"..."+"</a>"));
 					}
 
 				}

@@ -186,7 +186,7 @@ namespace VelsaTor.Crm
 					// The id is kept in ViewState, and EditData takes it from there, not from the
 					// text box, on the save postback. If the id is missing, Convert.ToInt32 gives
 					// 0.
-					ViewState["Wsdn_TalbeTra_Id"] = Wsdn_TalbeTra_Id.Text;
+					ViewState["Melvovex_TalbeTra_Id"] = Wsdn_TalbeTra_Id.Text;
 
 
 				}
@@ -206,7 +206,7 @@ namespace VelsaTor.Crm
 				Imagebutton3.Visible = (Wsdn_TalbeTra_ToTime.Text !="") ;
 				// The link carries the record id. In add mode the id is empty and the label is
 				// hidden.
-				LabelCF.Text="<a HREF=../config/ShowField.aspx?Fid="+Wsdn_TalbeTra_Id.Text+"&Atype=Wsdn_TalbeTra_Action ><B>*自定义字段信息*</B></A>&nbsp;&nbsp;";
+				LabelCF.Text="<a HREF=../config/ShowField.aspx?Fid="+Wsdn_TalbeTra_Id.Text+"&Atype=Melvovex_TalbeTra_Action ><B>*自定义字段信息*</B></A>&nbsp;&nbsp;";
 			}
 		}
 
@@ -293,7 +293,7 @@ namespace VelsaTor.Crm
 				}
 				else 
 				{
-					EditData(Convert.ToInt32(ViewState["Wsdn_TalbeTra_Id"]), 
+					EditData(Convert.ToInt32(ViewState["Melvovex_TalbeTra_Id"]), 
 						Wsdn_TalbeTra_Name.Text, 
 						Wsdn_TalbeTra_Title.Text, 
 						Wsdn_TalbeTra_Time.Text, 
@@ -486,9 +486,9 @@ namespace VelsaTor.Crm
 			string strsql = "";
 			string myId = Request.QueryString["id"];
 			strsql = "select * from " 
-				+ " [Wsdn_TalbeTra_Action]"
+				+ " [Melvovex_TalbeTra_Action]"
 				+ " where "
-				+ " Wsdn_TalbeTra_Id=" + SqlNumber(myId);
+				+ " Melvovex_TalbeTra_Id=" + SqlNumber(myId);
 
 			try 
 			{
@@ -499,24 +499,24 @@ namespace VelsaTor.Crm
 				while(myReader.Read())
 				{
 					
-					Wsdn_TalbeTra_Id.Text =myReader["Wsdn_TalbeTra_Id"].ToString();
-					Wsdn_TalbeTra_Name.Text =myReader["Wsdn_TalbeTra_Name"].ToString();
-					Wsdn_TalbeTra_Title.Text =myReader["Wsdn_TalbeTra_Title"].ToString();
-					Wsdn_TalbeTra_Time.Text =myReader["Wsdn_TalbeTra_Time"].ToString();
-					Wsdn_TalbeTra_CoName.Text =myReader["Wsdn_TalbeTra_CoName"].ToString();
-					Wsdn_TalbeTra_Type.Text =myReader["Wsdn_TalbeTra_Type"].ToString();
-					Wsdn_TalbeTra_Way.Text =myReader["Wsdn_TalbeTra_Way"].ToString();
-					Wsdn_TalbeTra_Rate.Text =myReader["Wsdn_TalbeTra_Rate"].ToString();
-					Wsdn_TalbeTra_FromTime.Text =myReader["Wsdn_TalbeTra_FromTime"].ToString();
-					Wsdn_TalbeTra_Prior.Text =myReader["Wsdn_TalbeTra_Prior"].ToString();
-					Wsdn_TalbeTra_ToTime.Text =myReader["Wsdn_TalbeTra_ToTime"].ToString();
-					Wsdn_TalbeTra_Client.Text =myReader["Wsdn_TalbeTra_Client"].ToString();
+					Wsdn_TalbeTra_Id.Text =myReader["Melvovex_TalbeTra_Id"].ToString();
+					Wsdn_TalbeTra_Name.Text =myReader["Melvovex_TalbeTra_Name"].ToString();
+					Wsdn_TalbeTra_Title.Text =myReader["Melvovex_TalbeTra_Title"].ToString();
+					Wsdn_TalbeTra_Time.Text =myReader["Melvovex_TalbeTra_Time"].ToString();
+					Wsdn_TalbeTra_CoName.Text =myReader["Melvovex_TalbeTra_CoName"].ToString();
+					Wsdn_TalbeTra_Type.Text =myReader["Melvovex_TalbeTra_Type"].ToString();
+					Wsdn_TalbeTra_Way.Text =myReader["Melvovex_TalbeTra_Way"].ToString();
+					Wsdn_TalbeTra_Rate.Text =myReader["Melvovex_TalbeTra_Rate"].ToString();
+					Wsdn_TalbeTra_FromTime.Text =myReader["Melvovex_TalbeTra_FromTime"].ToString();
+					Wsdn_TalbeTra_Prior.Text =myReader["Melvovex_TalbeTra_Prior"].ToString();
+					Wsdn_TalbeTra_ToTime.Text =myReader["Melvovex_TalbeTra_ToTime"].ToString();
+					Wsdn_TalbeTra_Client.Text =myReader["Melvovex_TalbeTra_Client"].ToString();
 					Wsdn_TalbeTra_Clientid.Text =myReader["add_x"].ToString();
-					Wsdn_TalbeTra_Linkman.Text =myReader["Wsdn_TalbeTra_Linkman"].ToString();
+					Wsdn_TalbeTra_Linkman.Text =myReader["Melvovex_TalbeTra_Linkman"].ToString();
 					Wsdn_TalbeTra_Linkmanid.Text =myReader["add_y"].ToString();
-					Wsdn_TalbeTra_Project.Text =myReader["Wsdn_TalbeTra_Project"].ToString();
-					Wsdn_TalbeTra_Department.Text =myReader["Wsdn_TalbeTra_Department"].ToString();
-					Wsdn_TalbeTra_Info.Text =myReader["Wsdn_TalbeTra_Info"].ToString();
+					Wsdn_TalbeTra_Project.Text =myReader["Melvovex_TalbeTra_Project"].ToString();
+					Wsdn_TalbeTra_Department.Text =myReader["Melvovex_TalbeTra_Department"].ToString();
+					Wsdn_TalbeTra_Info.Text =myReader["Melvovex_TalbeTra_Info"].ToString();
 					// FindByValue returns null when the stored value is not in the list. Setting
 					// Selected on null then throws, and the catch below shows the message in Msg.
 					BeforeDay.Items.FindByValue(myReader["BeforeDay"].ToString()).Selected =true;
@@ -530,7 +530,7 @@ namespace VelsaTor.Crm
 					
 						this.DeleteFlag.Checked = false ;
 					//===============
-					if ("Y" == myReader["Wsdn_TalbeTra_IsPublic"].ToString()) 
+					if ("Y" == myReader["Melvovex_TalbeTra_IsPublic"].ToString()) 
 						this.Wsdn_TalbeTra_IsPublic.Checked = true ;
 					else
 						this.Wsdn_TalbeTra_IsPublic.Checked = false ;
@@ -590,29 +590,29 @@ namespace VelsaTor.Crm
 			ADOHelper DataOperate = new ADOHelper();
 			string strsql ;
 			strsql = "insert into "
-				+ " Wsdn_TalbeTra_Action("
-				+ " Wsdn_TalbeTra_Name,"
-				+ " Wsdn_TalbeTra_Title,"
-				+ " Wsdn_TalbeTra_Time,"
-				+ " Wsdn_TalbeTra_CoName,"
-				+ " Wsdn_TalbeTra_Type,"
-				+ " Wsdn_TalbeTra_Way,"
-				+ " Wsdn_TalbeTra_FromTime,"
-				+ " Wsdn_TalbeTra_ToTime,"
-				+ " Wsdn_TalbeTra_Rate,"
-				+ " Wsdn_TalbeTra_Prior,"
-				+ " Wsdn_TalbeTra_Client,"
+				+ " Melvovex_TalbeTra_Action("
+				+ " Melvovex_TalbeTra_Name,"
+				+ " Melvovex_TalbeTra_Title,"
+				+ " Melvovex_TalbeTra_Time,"
+				+ " Melvovex_TalbeTra_CoName,"
+				+ " Melvovex_TalbeTra_Type,"
+				+ " Melvovex_TalbeTra_Way,"
+				+ " Melvovex_TalbeTra_FromTime,"
+				+ " Melvovex_TalbeTra_ToTime,"
+				+ " Melvovex_TalbeTra_Rate,"
+				+ " Melvovex_TalbeTra_Prior,"
+				+ " Melvovex_TalbeTra_Client,"
 				+ " add_x,"
-				+ " Wsdn_TalbeTra_Linkman,"
+				+ " Melvovex_TalbeTra_Linkman,"
 				+ " add_y,"
-				+ " Wsdn_TalbeTra_Project,"
-				+ " Wsdn_TalbeTra_Department,"
-				+ " Wsdn_TalbeTra_Info,"
+				+ " Melvovex_TalbeTra_Project,"
+				+ " Melvovex_TalbeTra_Department,"
+				+ " Melvovex_TalbeTra_Info,"
 				+ " BeforeDay,"
 				+ " BeforeHour,"
 				+ " BeforeMinute,"
 				+ " IsNotify,"
-				+ " Wsdn_TalbeTra_IsPublic,"
+				+ " Melvovex_TalbeTra_IsPublic,"
 				+ " DeleteFlag)"
 				+ " values ("
 				+ "'" + SqlText(Wsdn_TalbeTra_Name) + "',"
@@ -648,31 +648,31 @@ namespace VelsaTor.Crm
 			ADOHelper DataOperate = new ADOHelper();
 			string strsql ;
 
-			strsql = "update Wsdn_TalbeTra_Action set "
-				+ " Wsdn_TalbeTra_Name='" + SqlText(Wsdn_TalbeTra_Name) + "',"
-				+ "Wsdn_TalbeTra_Time='" + SqlText(Wsdn_TalbeTra_Time) + "',"
-				+ "Wsdn_TalbeTra_CoName='" + SqlText(Wsdn_TalbeTra_CoName) + "',"
-				+ "Wsdn_TalbeTra_Title='" + SqlText(Wsdn_TalbeTra_Title) + "',"
-				+ "Wsdn_TalbeTra_Way='" + SqlText(Wsdn_TalbeTra_Way) + "',"
-				+ "Wsdn_TalbeTra_Type='" + SqlText(Wsdn_TalbeTra_Type) + "',"
-				+ "Wsdn_TalbeTra_FromTime='" + SqlText(Wsdn_TalbeTra_FromTime) + "',"
-				+ "Wsdn_TalbeTra_Rate='" + SqlText(Wsdn_TalbeTra_Rate) + "',"
-				+ "Wsdn_TalbeTra_Prior='" + SqlText(Wsdn_TalbeTra_Prior) + "',"
-				+ "Wsdn_TalbeTra_ToTime='" + SqlText(Wsdn_TalbeTra_ToTime) + "',"
-				+ "Wsdn_TalbeTra_Client='" + SqlText(Wsdn_TalbeTra_Client) + "',"
+			strsql = "update Melvovex_TalbeTra_Action set "
+				+ " Melvovex_TalbeTra_Name='" + SqlText(Wsdn_TalbeTra_Name) + "',"
+				+ "Melvovex_TalbeTra_Time='" + SqlText(Wsdn_TalbeTra_Time) + "',"
+				+ "Melvovex_TalbeTra_CoName='" + SqlText(Wsdn_TalbeTra_CoName) + "',"
+				+ "Melvovex_TalbeTra_Title='" + SqlText(Wsdn_TalbeTra_Title) + "',"
+				+ "Melvovex_TalbeTra_Way='" + SqlText(Wsdn_TalbeTra_Way) + "',"
+				+ "Melvovex_TalbeTra_Type='" + SqlText(Wsdn_TalbeTra_Type) + "',"
+				+ "Melvovex_TalbeTra_FromTime='" + SqlText(Wsdn_TalbeTra_FromTime) + "',"
+				+ "Melvovex_TalbeTra_Rate='" + SqlText(Wsdn_TalbeTra_Rate) + "',"
+				+ "Melvovex_TalbeTra_Prior='" + SqlText(Wsdn_TalbeTra_Prior) + "',"
+				+ "Melvovex_TalbeTra_ToTime='" + SqlText(Wsdn_TalbeTra_ToTime) + "',"
+				+ "Melvovex_TalbeTra_Client='" + SqlText(Wsdn_TalbeTra_Client) + "',"
 				+ "add_x=" + SqlNumber(Wsdn_TalbeTra_Clientid) + ","
-				+ "Wsdn_TalbeTra_Linkman='" + SqlText(Wsdn_TalbeTra_Linkman) + "',"
+				+ "Melvovex_TalbeTra_Linkman='" + SqlText(Wsdn_TalbeTra_Linkman) + "',"
 				+ "add_y=" + SqlNumber(Wsdn_TalbeTra_Linkmanid) + ","
-				+ "Wsdn_TalbeTra_Project='" + SqlText(Wsdn_TalbeTra_Project) + "',"
-				+ "Wsdn_TalbeTra_Department='" + SqlText(Wsdn_TalbeTra_Department) + "',"
-				+ "Wsdn_TalbeTra_Info='" + Wsdn_TalbeTra_Info.Replace("'"," ") + "',"
+				+ "Melvovex_TalbeTra_Project='" + SqlText(Wsdn_TalbeTra_Project) + "',"
+				+ "Melvovex_TalbeTra_Department='" + SqlText(Wsdn_TalbeTra_Department) + "',"
+				+ "Melvovex_TalbeTra_Info='" + Wsdn_TalbeTra_Info.Replace("'"," ") + "',"
 				+ "BeforeDay=" + BeforeDay + ","
 				+ "BeforeHour=" + BeforeHour + ","
 				+ "BeforeMinute=" + BeforeMinute + ","
 				+ "IsNotify='" + SqlText(IsNotify) + "',"
-				+ "Wsdn_TalbeTra_IsPublic='" + SqlText(Wsdn_TalbeTra_IsPublic) + "',"
+				+ "Melvovex_TalbeTra_IsPublic='" + SqlText(Wsdn_TalbeTra_IsPublic) + "',"
 				+ "DeleteFlag='" + SqlText(DeleteFlag) + "'"
-				+ " where Wsdn_TalbeTra_Id=" + Wsdn_TalbeTra_Id + "";
+				+ " where Melvovex_TalbeTra_Id=" + Wsdn_TalbeTra_Id + "";
 
 			DataOperate.ExecuteUpdate(strsql);
 			DataOperate.DisposeD();
@@ -684,10 +684,10 @@ namespace VelsaTor.Crm
 		private bool ValidateCustom() 
 		{
 			ArrayList ValidateInfoList = new ArrayList();
-			ValidateInfoList.Add(new ValidateInfo("员工ID",Wsdn_TalbeTra_Name.Text,CheckType.CanNotNull)); 
-			ValidateInfoList.Add(new ValidateInfo("开始时间",Wsdn_TalbeTra_FromTime.Text,CheckType.DateTime)); 
-			ValidateInfoList.Add(new ValidateInfo("结束时间",Wsdn_TalbeTra_ToTime.Text,CheckType.DateTime)); 
-			ValidateInfoList.Add(new ValidateInfo("行动标题",Wsdn_TalbeTra_Title.Text,CheckType.CanNotNull)); 
+			ValidateInfoList.Add(new ValidateInfo("员工ID",Wsdn_TalbeTra_Name.Text,CheckType.IsNotEmpty)); 
+			ValidateInfoList.Add(new ValidateInfo("开始时间",Wsdn_TalbeTra_FromTime.Text,CheckType.IsDate)); 
+			ValidateInfoList.Add(new ValidateInfo("结束时间",Wsdn_TalbeTra_ToTime.Text,CheckType.IsDate)); 
+			ValidateInfoList.Add(new ValidateInfo("行动标题",Wsdn_TalbeTra_Title.Text,CheckType.IsNotEmpty)); 
 			// The validator returns one row for each failed rule. The owner name and title must
 			// not be empty, and the start and end times must be date-times.
 			DataTable Dt = WebHelp.Validator.ValidateList(ValidateInfoList);

@@ -264,8 +264,8 @@ namespace VelsaTor.Crm
 		{
 			//在此处添加自定义的验证
 			System.Collections.ArrayList al=new System.Collections.ArrayList();
-			al.Add(new WebHelp.ValidateInfo("投诉情况",Melvovex_TalbeTra_Reason.Text,WebHelp.CheckType.TxtBox));
-			al.Add(new WebHelp.ValidateInfo("投诉类型",Melvovex_TalbeTra_Type.Text,WebHelp.CheckType.TxtBox));
+			al.Add(new WebHelp.ValidateInfo("投诉情况",Melvovex_TalbeTra_Reason.Text,WebHelp.CheckType.IsNotEmpty));
+			al.Add(new WebHelp.ValidateInfo("投诉类型",Melvovex_TalbeTra_Type.Text,WebHelp.CheckType.IsNotEmpty));
 			DataTable dt=WebHelp.Validator.ValidateList(al);
 
 			if(dt.Rows.Count>0)

@@ -4,7 +4,6 @@ using System.Web;
 using System.Web.UI.WebControls;
 using System.Web.UI.HtmlControls;
 using System.Collections;
-using Infragistics.WebUI.UltraWebGrid;
 
 namespace VelsaTor.Crm
 {
@@ -235,7 +234,7 @@ namespace VelsaTor.Crm
 		private bool ValidateCustom()
 		{
 			System.Collections.ArrayList infos = new System.Collections.ArrayList();
-			infos.Add(new WebHelp.ValidateInfo("建议类型", Melvovex_TalbeTra_Type.Text, WebHelp.CheckType.String));
+			infos.Add(new WebHelp.ValidateInfo("建议类型", Melvovex_TalbeTra_Type.Text, WebHelp.CheckType.IsNotEmpty));
 			System.Data.DataTable dt = WebHelp.Validator.ValidateList(infos);
 			if (dt.Rows.Count > 0)
 			{

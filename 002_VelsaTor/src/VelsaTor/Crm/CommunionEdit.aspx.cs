@@ -336,10 +336,10 @@ namespace VelsaTor.Crm
 		private bool ValidateCustom()
 		{
 			ArrayList ValidateList = new ArrayList();
-			ValidateList.Add(new ValidateInfo("标题", Melvovex_TalbeTra_Name.Text, CheckType.NotNullCheck));
-			ValidateList.Add(new ValidateInfo("客户", Melvovex_TalbeTra_Client.Text, CheckType.NotNullCheck));
-			ValidateList.Add(new ValidateInfo("时间", Melvovex_TalbeTra_OTime.Text, CheckType.DateTimeCheck));
-			ValidateList.Add(new ValidateInfo("时间", Melvovex_TalbeTra_OTime1.Text, CheckType.DateTimeCheck));
+			ValidateList.Add(new ValidateInfo("标题", Melvovex_TalbeTra_Name.Text, CheckType.IsNotEmpty));
+			ValidateList.Add(new ValidateInfo("客户", Melvovex_TalbeTra_Client.Text, CheckType.IsNotEmpty));
+			ValidateList.Add(new ValidateInfo("时间", Melvovex_TalbeTra_OTime.Text, CheckType.IsDate));
+			ValidateList.Add(new ValidateInfo("时间", Melvovex_TalbeTra_OTime1.Text, CheckType.IsDate));
 			DataTable ValidateTable = Validator.ValidateList(ValidateList);
 			if (ValidateTable.Rows.Count > 0)
 			{

@@ -166,7 +166,7 @@ namespace VelsaTor.Crm
 		private void AddProject(string Wsdn_TalbeTra_Project,string Wsdn_TalbeTra_Client,string Wsdn_TalbeTra_Clientid,string Wsdn_TalbeTra_Employee,string Wsdn_TalbeTra_Order,double SumCount,string StartTime,string EndTime,string DeleteFlag,string Info)
 		{
 			string strSQL="";
-			strSQL="Insert into [Wsdn_TalbeTra_Project] (Wsdn_TalbeTra_Project,Wsdn_TalbeTra_Client,add_x,Wsdn_TalbeTra_Employee,Wsdn_TalbeTra_Order,SumCount,StartTime,EndTime,DeleteFlag,Info) VALUES ('"+SqlText(Wsdn_TalbeTra_Project)+"','"+SqlText(Wsdn_TalbeTra_Client)+"',"+SqlNumber(Wsdn_TalbeTra_Clientid)+",'"+SqlText(Wsdn_TalbeTra_Employee)+"','"+SqlText(Wsdn_TalbeTra_Order)+"',"+SumCount+",'"+SqlText(StartTime)+"','"+SqlText(EndTime)+"','"+SqlText(DeleteFlag)+"','"+SqlText(Info)+"')";
+			strSQL="Insert into [Melvovex_TalbeTra_Project] (Melvovex_TalbeTra_Project,Melvovex_TalbeTra_Client,add_x,Melvovex_TalbeTra_Employee,Melvovex_TalbeTra_Order,SumCount,StartTime,EndTime,DeleteFlag,Info) VALUES ('"+SqlText(Wsdn_TalbeTra_Project)+"','"+SqlText(Wsdn_TalbeTra_Client)+"',"+SqlNumber(Wsdn_TalbeTra_Clientid)+",'"+SqlText(Wsdn_TalbeTra_Employee)+"','"+SqlText(Wsdn_TalbeTra_Order)+"',"+SumCount+",'"+SqlText(StartTime)+"','"+SqlText(EndTime)+"','"+SqlText(DeleteFlag)+"','"+SqlText(Info)+"')";
 			Trace.Write("sql",strSQL);
 			ADOHelper myDB = new ADOHelper();
 			myDB.ExecuteUpdate(strSQL);
@@ -174,7 +174,7 @@ namespace VelsaTor.Crm
 		private void EditProject(string ProjectId,string Wsdn_TalbeTra_Project,string Wsdn_TalbeTra_Client,string Wsdn_TalbeTra_Clientid,string Wsdn_TalbeTra_Employee,string Wsdn_TalbeTra_Order,double SumCount,string StartTime,string EndTime,string DeleteFlag,string Info)
 		{
 			string strSQL="";
-			strSQL="update [Wsdn_TalbeTra_Project] set Wsdn_TalbeTra_Project='"+SqlText(Wsdn_TalbeTra_Project)+"',Wsdn_TalbeTra_Client='"+SqlText(Wsdn_TalbeTra_Client)+"',add_x="+SqlNumber(Wsdn_TalbeTra_Clientid)+",Wsdn_TalbeTra_Employee='"+SqlText(Wsdn_TalbeTra_Employee)+"',Wsdn_TalbeTra_Order='"+SqlText(Wsdn_TalbeTra_Order)+"',SumCount="+SumCount+",StartTime='"+SqlText(StartTime)+"',EndTime='"+SqlText(EndTime)+"',DeleteFlag='"+SqlText(DeleteFlag)+"',Info='"+SqlText(Info)+"'  where ProjectId='"+SqlText(ProjectId)+"'";
+			strSQL="update [Melvovex_TalbeTra_Project] set Melvovex_TalbeTra_Project='"+SqlText(Wsdn_TalbeTra_Project)+"',Melvovex_TalbeTra_Client='"+SqlText(Wsdn_TalbeTra_Client)+"',add_x="+SqlNumber(Wsdn_TalbeTra_Clientid)+",Melvovex_TalbeTra_Employee='"+SqlText(Wsdn_TalbeTra_Employee)+"',Melvovex_TalbeTra_Order='"+SqlText(Wsdn_TalbeTra_Order)+"',SumCount="+SumCount+",StartTime='"+SqlText(StartTime)+"',EndTime='"+SqlText(EndTime)+"',DeleteFlag='"+SqlText(DeleteFlag)+"',Info='"+SqlText(Info)+"'  where ProjectId='"+SqlText(ProjectId)+"'";
 			Trace.Write("sql",strSQL);
 			try
 			{
@@ -190,11 +190,11 @@ namespace VelsaTor.Crm
 		private bool ValidateCustom()
 		{
 			System.Collections.ArrayList valiList=new System.Collections.ArrayList();
-			valiList.Add(new ValidateInfo("项目名称",Wsdn_TalbeTra_Project.Text,CheckType.NotNullText));
-			valiList.Add(new ValidateInfo("项目开始日期",StartTime.Text,CheckType.DateTimeText));
-			valiList.Add(new ValidateInfo("项目结束日期",EndTime.Text,CheckType.DateTimeText));
-			valiList.Add(new ValidateInfo("项目估计总账",SumCount.Text,CheckType.NotNullText));
-			valiList.Add(new ValidateInfo("项目估计总账",SumCount.Text,CheckType.IntegerText));
+			valiList.Add(new ValidateInfo("项目名称",Wsdn_TalbeTra_Project.Text,CheckType.IsNotEmpty));
+			valiList.Add(new ValidateInfo("项目开始日期",StartTime.Text,CheckType.IsDate));
+			valiList.Add(new ValidateInfo("项目结束日期",EndTime.Text,CheckType.IsDate));
+			valiList.Add(new ValidateInfo("项目估计总账",SumCount.Text,CheckType.IsNotEmpty));
+			valiList.Add(new ValidateInfo("项目估计总账",SumCount.Text,CheckType.IsInt));
 			System.Data.DataTable dt=Validator.ValidateList(valiList);
 			if(dt.Rows.Count>0)
 			{
@@ -214,8 +214,8 @@ namespace VelsaTor.Crm
 			string strSQL="";
 			string uid=Request.QueryString["ID"];
 			string StrName=Request.QueryString["StrName"];
-			if(uid!=null) strSQL="select * from  [Wsdn_TalbeTra_Project] where  ProjectId="+SqlNumber(uid);
-			if(StrName!=null) strSQL="select top 1 * from  [Wsdn_TalbeTra_Project] where  Wsdn_TalbeTra_Project='"+SqlText(StrName)+"'";
+			if(uid!=null) strSQL="select * from  [Melvovex_TalbeTra_Project] where  ProjectId="+SqlNumber(uid);
+			if(StrName!=null) strSQL="select top 1 * from  [Melvovex_TalbeTra_Project] where  Melvovex_TalbeTra_Project='"+SqlText(StrName)+"'";
 				try
 				{
 					ADOHelper myDB = new ADOHelper();
@@ -223,11 +223,11 @@ namespace VelsaTor.Crm
 					while (dr.Read())
 					{
 						ProjectId.Text=dr["ProjectId"].ToString();
-						Wsdn_TalbeTra_Project.Text=dr["Wsdn_TalbeTra_Project"].ToString();
-						Wsdn_TalbeTra_Client.Text=dr["Wsdn_TalbeTra_Client"].ToString();
+						Wsdn_TalbeTra_Project.Text=dr["Melvovex_TalbeTra_Project"].ToString();
+						Wsdn_TalbeTra_Client.Text=dr["Melvovex_TalbeTra_Client"].ToString();
 						Wsdn_TalbeTra_Clientid.Text=dr["add_x"].ToString();
-						Wsdn_TalbeTra_Employee.Text=dr["Wsdn_TalbeTra_Employee"].ToString();
-						Wsdn_TalbeTra_Order.Text=dr["Wsdn_TalbeTra_Order"].ToString();
+						Wsdn_TalbeTra_Employee.Text=dr["Melvovex_TalbeTra_Employee"].ToString();
+						Wsdn_TalbeTra_Order.Text=dr["Melvovex_TalbeTra_Order"].ToString();
 						SumCount.Text=dr["SumCount"].ToString();
 						StartTime.Text=dr["StartTime"].ToString();
 						EndTime.Text=dr["EndTime"].ToString();
@@ -405,7 +405,7 @@ namespace VelsaTor.Crm
 		private void Button6_Click(object sender, System.EventArgs e)
 		{
 			ADOHelper myDB = new ADOHelper();
-			String StrSQL="insert into Wsdn_TalbeTra_Note(Wsdn_TalbeTra_Name,Wsdn_TalbeTra_Type,Wsdn_TalbeTra_ObjectId,Wsdn_TalbeTra_Employee,Wsdn_TalbeTra_Department,Wsdn_TalbeTra_Time,Wsdn_TalbeTra_Status,DeleteFlag) values ('"+SqlText(TextBox1.Text)+"','项目','"+SqlText(ProjectId.Text)+"','"+SqlText(Convert.ToString(Session["Name"]))+"','"+SqlText(Convert.ToString(Session["Department"]))+"','"+DateTime.Now.ToString()+"','备忘','N')";
+			String StrSQL="insert into Melvovex_TalbeTra_Note(Melvovex_TalbeTra_Name,Melvovex_TalbeTra_Type,Melvovex_TalbeTra_ObjectId,Melvovex_TalbeTra_Employee,Melvovex_TalbeTra_Department,Melvovex_TalbeTra_Time,Melvovex_TalbeTra_Status,DeleteFlag) values ('"+SqlText(TextBox1.Text)+"','项目','"+SqlText(ProjectId.Text)+"','"+SqlText(Convert.ToString(Session["Name"]))+"','"+SqlText(Convert.ToString(Session["Department"]))+"','"+DateTime.Now.ToString()+"','备忘','N')";
 			myDB.ExecuteUpdate(StrSQL);
 			myDB.DisposeD();
 			Msg.Text="已成功发表备忘！";
@@ -415,8 +415,8 @@ namespace VelsaTor.Crm
 
 		private void BindDbGridNote()
 		{
-			string strSQL="select * from Wsdn_TalbeTra_Note where DeleteFlag='N' and Wsdn_TalbeTra_Type='项目' and Wsdn_TalbeTra_ObjectId='"+SqlText(ProjectId.Text)+"'";
-			strSQL+=" order by Wsdn_TalbeTra_Time desc";
+			string strSQL="select * from Melvovex_TalbeTra_Note where DeleteFlag='N' and Melvovex_TalbeTra_Type='项目' and Melvovex_TalbeTra_ObjectId='"+SqlText(ProjectId.Text)+"'";
+			strSQL+=" order by Melvovex_TalbeTra_Time desc";
 
 			System.Data.DataSet dsCustomers=new System.Data.DataSet();
 			ADOHelper myDB = new ADOHelper();
@@ -435,8 +435,8 @@ namespace VelsaTor.Crm
 
 		private void BindDbGridFile()
 		{
-			string strSQL="select * from Wsdn_TalbeTra_Url where DeleteFlag='N' and Wsdn_TalbeTra_Type='项目' and Wsdn_TalbeTra_ObjectId='"+SqlText(ProjectId.Text)+"'";
-			strSQL+=" order by Wsdn_TalbeTra_Time desc";
+			string strSQL="select * from Melvovex_TalbeTra_Url where DeleteFlag='N' and Melvovex_TalbeTra_Type='项目' and Melvovex_TalbeTra_ObjectId='"+SqlText(ProjectId.Text)+"'";
+			strSQL+=" order by Melvovex_TalbeTra_Time desc";
 
 			System.Data.DataSet dsCustomers=new System.Data.DataSet();
 			ADOHelper myDB = new ADOHelper();

@@ -114,14 +114,14 @@ namespace VelsaTor.Crm
         private string getclientname(int id)
         {
             string strsql = "";
-            strsql = "select Wsdn_TalbeTra_name from  [Wsdn_TalbeTra_Client] where Wsdn_TalbeTra_Id=" + id + "";
+            strsql = "select Melvovex_TalbeTra_name from  [Melvovex_TalbeTra_Client] where Melvovex_TalbeTra_Id=" + id + "";
 
             try
             {
                 ADOHelper helper = new ADOHelper();
                 OleDbDataReader dr = helper.ExecuteRead(strsql);
                 if (dr.Read())
-                    return dr["Wsdn_TalbeTra_name"].ToString();
+                    return dr["Melvovex_TalbeTra_name"].ToString();
                 else
                     return "未知";
 
@@ -344,7 +344,7 @@ namespace VelsaTor.Crm
             string _id = Request.QueryString["id"];
             int recordId;
             int.TryParse(_id, out recordId);
-            strsql = "select * from  [Wsdn_TalbeTra_Service] where  Wsdn_TalbeTra_Id=" + recordId;
+            strsql = "select * from  [Melvovex_TalbeTra_Service] where  Melvovex_TalbeTra_Id=" + recordId;
 
             try
             {
@@ -352,29 +352,29 @@ namespace VelsaTor.Crm
                 OleDbDataReader dr = helper.ExecuteRead(strsql);
                 while (dr.Read())
                 {
-                    Wsdn_TalbeTra_Id.Text = dr["Wsdn_TalbeTra_Id"].ToString();
-                    Wsdn_TalbeTra_Name.Text = dr["Wsdn_TalbeTra_Name"].ToString();
-                    Wsdn_TalbeTra_Title.Text = dr["Wsdn_TalbeTra_Title"].ToString();
-                    Wsdn_TalbeTra_Time.Text = dr["Wsdn_TalbeTra_Time"].ToString();
-                    Wsdn_TalbeTra_CoName.Text = dr["Wsdn_TalbeTra_CoName"].ToString();
-                    Wsdn_TalbeTra_Type.Text = dr["Wsdn_TalbeTra_Type"].ToString();
-                    Wsdn_TalbeTra_Way.Text = dr["Wsdn_TalbeTra_Way"].ToString();
-                    Wsdn_TalbeTra_Rate.Text = dr["Wsdn_TalbeTra_Rate"].ToString();
-                    Wsdn_TalbeTra_Money.Text = dr["Wsdn_TalbeTra_Money"].ToString();
-                    Wsdn_TalbeTra_FromTime.Text = dr["Wsdn_TalbeTra_FromTime"].ToString();
-                    Wsdn_TalbeTra_Prior.Text = dr["Wsdn_TalbeTra_Prior"].ToString();
-                    Wsdn_TalbeTra_ToTime.Text = dr["Wsdn_TalbeTra_ToTime"].ToString();
-                    Wsdn_TalbeTra_Client.Text = dr["Wsdn_TalbeTra_Client"].ToString();
+                    Wsdn_TalbeTra_Id.Text = dr["Melvovex_TalbeTra_Id"].ToString();
+                    Wsdn_TalbeTra_Name.Text = dr["Melvovex_TalbeTra_Name"].ToString();
+                    Wsdn_TalbeTra_Title.Text = dr["Melvovex_TalbeTra_Title"].ToString();
+                    Wsdn_TalbeTra_Time.Text = dr["Melvovex_TalbeTra_Time"].ToString();
+                    Wsdn_TalbeTra_CoName.Text = dr["Melvovex_TalbeTra_CoName"].ToString();
+                    Wsdn_TalbeTra_Type.Text = dr["Melvovex_TalbeTra_Type"].ToString();
+                    Wsdn_TalbeTra_Way.Text = dr["Melvovex_TalbeTra_Way"].ToString();
+                    Wsdn_TalbeTra_Rate.Text = dr["Melvovex_TalbeTra_Rate"].ToString();
+                    Wsdn_TalbeTra_Money.Text = dr["Melvovex_TalbeTra_Money"].ToString();
+                    Wsdn_TalbeTra_FromTime.Text = dr["Melvovex_TalbeTra_FromTime"].ToString();
+                    Wsdn_TalbeTra_Prior.Text = dr["Melvovex_TalbeTra_Prior"].ToString();
+                    Wsdn_TalbeTra_ToTime.Text = dr["Melvovex_TalbeTra_ToTime"].ToString();
+                    Wsdn_TalbeTra_Client.Text = dr["Melvovex_TalbeTra_Client"].ToString();
                     Wsdn_TalbeTra_Clientid.Text = dr["add_x"].ToString();
-                    Wsdn_TalbeTra_Linkman.Text = dr["Wsdn_TalbeTra_Linkman"].ToString();
-                    Wsdn_TalbeTra_Project.Text = dr["Wsdn_TalbeTra_Project"].ToString();
-                    Wsdn_TalbeTra_Department.Text = dr["Wsdn_TalbeTra_Department"].ToString();
-                    Wsdn_TalbeTra_Info.Text = dr["Wsdn_TalbeTra_Info"].ToString();
+                    Wsdn_TalbeTra_Linkman.Text = dr["Melvovex_TalbeTra_Linkman"].ToString();
+                    Wsdn_TalbeTra_Project.Text = dr["Melvovex_TalbeTra_Project"].ToString();
+                    Wsdn_TalbeTra_Department.Text = dr["Melvovex_TalbeTra_Department"].ToString();
+                    Wsdn_TalbeTra_Info.Text = dr["Melvovex_TalbeTra_Info"].ToString();
                     if ("Y" == dr["DeleteFlag"].ToString())
                         DeleteFlag.Checked = true;
                     else
                         DeleteFlag.Checked = false;
-                    if ("Y" == dr["Wsdn_TalbeTra_IsPublic"].ToString())
+                    if ("Y" == dr["Melvovex_TalbeTra_IsPublic"].ToString())
                         Wsdn_TalbeTra_IsPublic.Checked = true;
                     else
                         Wsdn_TalbeTra_IsPublic.Checked = false;
@@ -391,7 +391,7 @@ namespace VelsaTor.Crm
         {
             ADOHelper helper = new ADOHelper();
             string strsql = "";
-            strsql = "insert into Wsdn_TalbeTra_Service(Wsdn_TalbeTra_Name,Wsdn_TalbeTra_CoName,Wsdn_TalbeTra_Title,Wsdn_TalbeTra_Time,Wsdn_TalbeTra_Type,Wsdn_TalbeTra_Way,Wsdn_TalbeTra_Rate,Wsdn_TalbeTra_FromTime,Wsdn_TalbeTra_ToTime,Wsdn_TalbeTra_Money,Wsdn_TalbeTra_Prior,Wsdn_TalbeTra_Client,add_x,Wsdn_TalbeTra_Linkman,Wsdn_TalbeTra_Project,Wsdn_TalbeTra_Department,Wsdn_TalbeTra_Info,Wsdn_TalbeTra_IsPublic,DeleteFlag) values ('" + SqlText(Wsdn_TalbeTra_Name) + "','" + SqlText(Wsdn_TalbeTra_CoName) + "','" + SqlText(Wsdn_TalbeTra_Title) + "','" + SqlText(Wsdn_TalbeTra_Time) + "','" + SqlText(Wsdn_TalbeTra_Type) + "','" + SqlText(Wsdn_TalbeTra_Way) + "','" + SqlText(Wsdn_TalbeTra_Rate) + "','" + SqlText(Wsdn_TalbeTra_FromTime) + "','" + SqlText(Wsdn_TalbeTra_ToTime) + "'," + Wsdn_TalbeTra_Money + ",'" + SqlText(Wsdn_TalbeTra_Prior) + "','" + SqlText(Wsdn_TalbeTra_Client) + "'," + SqlId(Wsdn_TalbeTra_Clientid) + ",'" + SqlText(Wsdn_TalbeTra_Linkman) + "','" + SqlText(Wsdn_TalbeTra_Project) + "','" + SqlText(Wsdn_TalbeTra_Department) + "','" + Wsdn_TalbeTra_Info.Replace("'", " ") + "','" + SqlText(Wsdn_TalbeTra_IsPublic) + "','" + SqlText(DeleteFlag) + "')";
+            strsql = "insert into Melvovex_TalbeTra_Service(Melvovex_TalbeTra_Name,Melvovex_TalbeTra_CoName,Melvovex_TalbeTra_Title,Melvovex_TalbeTra_Time,Melvovex_TalbeTra_Type,Melvovex_TalbeTra_Way,Melvovex_TalbeTra_Rate,Melvovex_TalbeTra_FromTime,Melvovex_TalbeTra_ToTime,Melvovex_TalbeTra_Money,Melvovex_TalbeTra_Prior,Melvovex_TalbeTra_Client,add_x,Melvovex_TalbeTra_Linkman,Melvovex_TalbeTra_Project,Melvovex_TalbeTra_Department,Melvovex_TalbeTra_Info,Melvovex_TalbeTra_IsPublic,DeleteFlag) values ('" + SqlText(Wsdn_TalbeTra_Name) + "','" + SqlText(Wsdn_TalbeTra_CoName) + "','" + SqlText(Wsdn_TalbeTra_Title) + "','" + SqlText(Wsdn_TalbeTra_Time) + "','" + SqlText(Wsdn_TalbeTra_Type) + "','" + SqlText(Wsdn_TalbeTra_Way) + "','" + SqlText(Wsdn_TalbeTra_Rate) + "','" + SqlText(Wsdn_TalbeTra_FromTime) + "','" + SqlText(Wsdn_TalbeTra_ToTime) + "'," + Wsdn_TalbeTra_Money + ",'" + SqlText(Wsdn_TalbeTra_Prior) + "','" + SqlText(Wsdn_TalbeTra_Client) + "'," + SqlId(Wsdn_TalbeTra_Clientid) + ",'" + SqlText(Wsdn_TalbeTra_Linkman) + "','" + SqlText(Wsdn_TalbeTra_Project) + "','" + SqlText(Wsdn_TalbeTra_Department) + "','" + Wsdn_TalbeTra_Info.Replace("'", " ") + "','" + SqlText(Wsdn_TalbeTra_IsPublic) + "','" + SqlText(DeleteFlag) + "')";
             helper.ExecuteUpdate(strsql);
             helper.DisposeD();
             Msg.Text = "已成功添加记录";
@@ -400,7 +400,7 @@ namespace VelsaTor.Crm
         {
             ADOHelper helper = new ADOHelper();
             string strsql = "";
-            strsql = "update Wsdn_TalbeTra_Service set Wsdn_TalbeTra_Name='" + SqlText(Wsdn_TalbeTra_Name) + "',Wsdn_TalbeTra_CoName='" + SqlText(Wsdn_TalbeTra_CoName) + "',Wsdn_TalbeTra_Title='" + SqlText(Wsdn_TalbeTra_Title) + "',Wsdn_TalbeTra_Time='" + SqlText(Wsdn_TalbeTra_Time) + "',Wsdn_TalbeTra_Type='" + SqlText(Wsdn_TalbeTra_Type) + "',Wsdn_TalbeTra_Way='" + SqlText(Wsdn_TalbeTra_Way) + "',Wsdn_TalbeTra_FromTime='" + SqlText(Wsdn_TalbeTra_FromTime) + "',Wsdn_TalbeTra_ToTime='" + SqlText(Wsdn_TalbeTra_ToTime) + "',Wsdn_TalbeTra_Rate='" + SqlText(Wsdn_TalbeTra_Rate) + "',Wsdn_TalbeTra_Money=" + Wsdn_TalbeTra_Money + ",Wsdn_TalbeTra_Prior='" + SqlText(Wsdn_TalbeTra_Prior) + "',Wsdn_TalbeTra_Client='" + SqlText(Wsdn_TalbeTra_Client) + "',add_x=" + SqlId(Wsdn_TalbeTra_Clientid) + ",Wsdn_TalbeTra_Linkman='" + SqlText(Wsdn_TalbeTra_Linkman) + "',Wsdn_TalbeTra_Project='" + SqlText(Wsdn_TalbeTra_Project) + "',Wsdn_TalbeTra_Department='" + SqlText(Wsdn_TalbeTra_Department) + "',Wsdn_TalbeTra_Info='" + Wsdn_TalbeTra_Info.Replace("'", " ") + "',Wsdn_TalbeTra_IsPublic='" + SqlText(Wsdn_TalbeTra_IsPublic) + "',DeleteFlag='" + SqlText(DeleteFlag) + "' where Wsdn_TalbeTra_Id=" + Wsdn_TalbeTra_Id + " and Wsdn_TalbeTra_Name='" + SqlText(Session["Name"].ToString()) + "'";
+            strsql = "update Melvovex_TalbeTra_Service set Melvovex_TalbeTra_Name='" + SqlText(Wsdn_TalbeTra_Name) + "',Melvovex_TalbeTra_CoName='" + SqlText(Wsdn_TalbeTra_CoName) + "',Melvovex_TalbeTra_Title='" + SqlText(Wsdn_TalbeTra_Title) + "',Melvovex_TalbeTra_Time='" + SqlText(Wsdn_TalbeTra_Time) + "',Melvovex_TalbeTra_Type='" + SqlText(Wsdn_TalbeTra_Type) + "',Melvovex_TalbeTra_Way='" + SqlText(Wsdn_TalbeTra_Way) + "',Melvovex_TalbeTra_FromTime='" + SqlText(Wsdn_TalbeTra_FromTime) + "',Melvovex_TalbeTra_ToTime='" + SqlText(Wsdn_TalbeTra_ToTime) + "',Melvovex_TalbeTra_Rate='" + SqlText(Wsdn_TalbeTra_Rate) + "',Melvovex_TalbeTra_Money=" + Wsdn_TalbeTra_Money + ",Melvovex_TalbeTra_Prior='" + SqlText(Wsdn_TalbeTra_Prior) + "',Melvovex_TalbeTra_Client='" + SqlText(Wsdn_TalbeTra_Client) + "',add_x=" + SqlId(Wsdn_TalbeTra_Clientid) + ",Melvovex_TalbeTra_Linkman='" + SqlText(Wsdn_TalbeTra_Linkman) + "',Melvovex_TalbeTra_Project='" + SqlText(Wsdn_TalbeTra_Project) + "',Melvovex_TalbeTra_Department='" + SqlText(Wsdn_TalbeTra_Department) + "',Melvovex_TalbeTra_Info='" + Wsdn_TalbeTra_Info.Replace("'", " ") + "',Melvovex_TalbeTra_IsPublic='" + SqlText(Wsdn_TalbeTra_IsPublic) + "',DeleteFlag='" + SqlText(DeleteFlag) + "' where Melvovex_TalbeTra_Id=" + Wsdn_TalbeTra_Id + " and Melvovex_TalbeTra_Name='" + SqlText(Session["Name"].ToString()) + "'";
 
             helper.ExecuteUpdate(strsql);
             helper.DisposeD();
@@ -419,12 +419,12 @@ namespace VelsaTor.Crm
         private bool ValidateCustom()
         {
             ArrayList arrayList = new ArrayList();//用arraylist传值
-            arrayList.Add(new ValidateInfo("员工ID", Wsdn_TalbeTra_Name.Text, CheckType.NotNullText));//是否不为空
-            arrayList.Add(new ValidateInfo("开始时间", Wsdn_TalbeTra_FromTime.Text, CheckType.NotNullText));//是否不为空
-            arrayList.Add(new ValidateInfo("开始时间", Wsdn_TalbeTra_FromTime.Text, CheckType.Date));
-            arrayList.Add(new ValidateInfo("结束时间", Wsdn_TalbeTra_ToTime.Text, CheckType.Date));
-            arrayList.Add(new ValidateInfo("问题简述", Wsdn_TalbeTra_Title.Text, CheckType.NotNullText));//是否不为空
-            arrayList.Add(new ValidateInfo("客户", Wsdn_TalbeTra_Client.Text, CheckType.NotNullText));//是否不为空
+            arrayList.Add(new ValidateInfo("员工ID", Wsdn_TalbeTra_Name.Text, CheckType.IsNotEmpty));//是否不为空
+            arrayList.Add(new ValidateInfo("开始时间", Wsdn_TalbeTra_FromTime.Text, CheckType.IsDate));//是否不为空
+            arrayList.Add(new ValidateInfo("开始时间", Wsdn_TalbeTra_FromTime.Text, CheckType.IsDate));
+            arrayList.Add(new ValidateInfo("结束时间", Wsdn_TalbeTra_ToTime.Text, CheckType.IsDate));
+            arrayList.Add(new ValidateInfo("问题简述", Wsdn_TalbeTra_Title.Text, CheckType.IsNotEmpty));//是否不为空
+            arrayList.Add(new ValidateInfo("客户", Wsdn_TalbeTra_Client.Text, CheckType.IsNotEmpty));//是否不为空
             DataTable dtError = Validator.ValidateList(arrayList);//进行验证，并返回错误表
             if (dtError.Rows.Count > 0)//如果有错?
             {

@@ -329,8 +329,8 @@ namespace VelsaTor.Crm
 		private bool ValidateCustom()
 		{
 			ArrayList al = new ArrayList();
-			al.Add( new ValidateInfo("派工原因", Melvovex_TalbeTra_Reason.Text, CheckType.CannotNull ) );
-			al.Add( new ValidateInfo("派工服务类型", Melvovex_TalbeTra_Type.Text, CheckType.CannotNull ) );
+			al.Add( new ValidateInfo("派工原因", Melvovex_TalbeTra_Reason.Text, CheckType.IsNotEmpty ) );
+			al.Add( new ValidateInfo("派工服务类型", Melvovex_TalbeTra_Type.Text, CheckType.IsNotEmpty ) );
 			DataTable dt = Validator.ValidateList( al );
 			
 			if( dt.Rows.Count > 0 )

@@ -34,7 +34,7 @@ namespace VelsaTor.Crm
 			Response.Clear();
 			
 			// Pages listing projects require an "a7" level of at least 1.
-			if (Convert.ToInt32(VelsaTor.Employee.Employee.getint("a7",Convert.ToInt32(Session["EmployeeCode"]))) < 1)
+			if (Convert.ToInt32(Employee.Employee.getint("a7",Convert.ToInt32(Session["EmployeeCode"]))) < 1)
 			{
 				string s="<Script language=javascript>";			
 				s=s+" alert('很抱歉，您没有访问这个页面的权限。');";
@@ -63,7 +63,7 @@ namespace VelsaTor.Crm
 				DataGrid1.Columns[9].Visible=false;
 				Button2.Visible=false;
 
-				if (Convert.ToInt32(VelsaTor.Employee.Employee.getint("a7",Convert.ToInt32(Session["EmployeeCode"]))) < 1)
+				if (Convert.ToInt32(Employee.Employee.getint("a7",Convert.ToInt32(Session["EmployeeCode"]))) < 1)
 				{
 					string s="<Script language=javascript>";			
 					s=s+" alert('很抱歉，您没有访问这个页面的权限。');";
@@ -72,14 +72,14 @@ namespace VelsaTor.Crm
 					Response.End();
 				}
 									
-				if (Convert.ToInt32(VelsaTor.Employee.Employee.getint("a7",Convert.ToInt32(Session["EmployeeCode"]))) >= 2)
+				if (Convert.ToInt32(Employee.Employee.getint("a7",Convert.ToInt32(Session["EmployeeCode"]))) >= 2)
 					Button2.Visible=true; 
-				if (Convert.ToInt32(VelsaTor.Employee.Employee.getint("a7",Convert.ToInt32(Session["EmployeeCode"]))) >= 3)
+				if (Convert.ToInt32(Employee.Employee.getint("a7",Convert.ToInt32(Session["EmployeeCode"]))) >= 3)
 				{
 					Button2.Visible=true;					
 					DataGrid1.Columns[1].Visible=true;					
 				}	
-				if (Convert.ToInt32(VelsaTor.Employee.Employee.getint("a7",Convert.ToInt32(Session["EmployeeCode"]))) > 3)
+				if (Convert.ToInt32(Employee.Employee.getint("a7",Convert.ToInt32(Session["EmployeeCode"]))) > 3)
 				{
 					Button2.Visible=true;
 					DataGrid1.Columns[1].Visible=true;					
@@ -109,7 +109,7 @@ namespace VelsaTor.Crm
 		/// </summary>
 		private void BindDbGrid()
 		{
-			string StrSql="select * from Wsdn_TalbeTra_Project where DeleteFlag='N' ";
+			string StrSql="select * from Melvovex_TalbeTra_Project where DeleteFlag='N' ";
 			string Client = Request.QueryString["Client"];
 			int ClientId;
 			// The client filter applies only when the Client value parses as an integer.
@@ -140,13 +140,13 @@ namespace VelsaTor.Crm
 		/// </summary>
 		private void FindData(string ProjectName,string Client,string Employee)
 		{
-			string StrSql="select * from Wsdn_TalbeTra_Project where DeleteFlag='N'";
+			string StrSql="select * from Melvovex_TalbeTra_Project where DeleteFlag='N'";
 			if(ProjectName!=string.Empty && ProjectName!=null)
-				StrSql=StrSql+" AND Wsdn_TalbeTra_Project='"+ProjectName.Replace("'","''")+"'";
+				StrSql=StrSql+" AND Melvovex_TalbeTra_Project='"+ProjectName.Replace("'","''")+"'";
 			if(Client!=string.Empty && Client!=null)
-				StrSql=StrSql+" AND Wsdn_TalbeTra_Client like '"+Client.Replace("'","''")+"'";
+				StrSql=StrSql+" AND Melvovex_TalbeTra_Client like '"+Client.Replace("'","''")+"'";
 			if(Employee!=string.Empty && Employee!=null)
-				StrSql=StrSql+" AND Wsdn_TalbeTra_Employee like '"+Employee.Replace("'","''")+"'";
+				StrSql=StrSql+" AND Melvovex_TalbeTra_Employee like '"+Employee.Replace("'","''")+"'";
 			// The client limit from the query string is kept during a search as well.
 			string Client1 = Request.QueryString["Client"];
 			int ClientId;

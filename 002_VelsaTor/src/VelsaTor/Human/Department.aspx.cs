@@ -2,7 +2,6 @@ using System;
 using System.Data;
 using System.Data.OleDb;
 using WebHelp;
-using WebSite;
 using System.Web;
 using System.Web.UI;
 using System.Web.UI.WebControls;

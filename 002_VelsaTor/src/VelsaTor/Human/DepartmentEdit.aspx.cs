@@ -201,8 +201,8 @@ namespace VelsaTor.Human
 		private bool ValidateCustom()
 		{
 		    ArrayList al=new ArrayList();
-			al.Add(new ValidateInfo("部门名称",Name.Text,CheckType.CanNotEmpty));
-			al.Add(new ValidateInfo("成立时间",Btime.Text,CheckType.YMDDate));
+			al.Add(new ValidateInfo("部门名称",Name.Text,CheckType.IsNotEmpty));
+			al.Add(new ValidateInfo("成立时间",Btime.Text,CheckType.IsDate));
 			System.Data.DataTable  objDT=Validator.ValidateList(al);
 			if(objDT.Rows.Count>0)
 			{

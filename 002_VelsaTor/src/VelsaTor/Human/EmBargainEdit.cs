@@ -7,7 +7,6 @@ using System.Web;
 using System.Web.UI;
 using System.Web.UI.WebControls;
 using System.Web.UI.HtmlControls;
-using Aspose;
 using System.Data.SqlClient;
 #endregion
 
@@ -285,30 +284,30 @@ namespace VelsaTor.Human
 			ID=Request.QueryString["id"];
 			int idValue;
 			int.TryParse(ID,out idValue);
-			strSql="select * from  [Wsdn_TalbeTra_BargainEm] where  Wsdn_TalbeTra_Id="+idValue;
+			strSql="select * from  [Melvovex_TalbeTra_BargainEm] where  Melvovex_TalbeTra_Id="+idValue;
 			try
 			{
 				WebHelp.ADOHelper con = new WebHelp.ADOHelper();
 				OleDbDataReader dr=con.ExecuteRead(strSql);
 				while(dr.Read())
 				{
-					Wsdn_TalbeTra_Id.Text=dr["Wsdn_TalbeTra_Id"].ToString();
-					Wsdn_TalbeTra_Project.Text=dr["Wsdn_TalbeTra_Project"].ToString();
-					Wsdn_TalbeTra_subscribe.Text=dr["Wsdn_TalbeTra_subscribe"].ToString();
-					Wsdn_TalbeTra_A.Text=dr["Wsdn_TalbeTra_A"].ToString();
-					Wsdn_TalbeTra_B.Text=dr["Wsdn_TalbeTra_B"].ToString();
-					Wsdn_TalbeTra_Aagent.Text=dr["Wsdn_TalbeTra_Aagent"].ToString();
-					Wsdn_TalbeTra_Bagent.Text=dr["Wsdn_TalbeTra_Bagent"].ToString();
-					Wsdn_TalbeTra_ASignDate.Text=dr["Wsdn_TalbeTra_ASignDate"].ToString();
-					Wsdn_TalbeTra_BSginDate.Text=dr["Wsdn_TalbeTra_BSginDate"].ToString();
+					Wsdn_TalbeTra_Id.Text=dr["Melvovex_TalbeTra_Id"].ToString();
+					Wsdn_TalbeTra_Project.Text=dr["Melvovex_TalbeTra_Project"].ToString();
+					Wsdn_TalbeTra_subscribe.Text=dr["Melvovex_TalbeTra_subscribe"].ToString();
+					Wsdn_TalbeTra_A.Text=dr["Melvovex_TalbeTra_A"].ToString();
+					Wsdn_TalbeTra_B.Text=dr["Melvovex_TalbeTra_B"].ToString();
+					Wsdn_TalbeTra_Aagent.Text=dr["Melvovex_TalbeTra_Aagent"].ToString();
+					Wsdn_TalbeTra_Bagent.Text=dr["Melvovex_TalbeTra_Bagent"].ToString();
+					Wsdn_TalbeTra_ASignDate.Text=dr["Melvovex_TalbeTra_ASignDate"].ToString();
+					Wsdn_TalbeTra_BSginDate.Text=dr["Melvovex_TalbeTra_BSginDate"].ToString();
                     add_x.Text = dr["add_x"].ToString();
-					Wsdn_TalbeTra_Info.Text=dr["Wsdn_TalbeTra_Info"].ToString();
-					Wsdn_TalbeTra_Department.Text=dr["Wsdn_TalbeTra_Department"].ToString();
+					Wsdn_TalbeTra_Info.Text=dr["Melvovex_TalbeTra_Info"].ToString();
+					Wsdn_TalbeTra_Department.Text=dr["Melvovex_TalbeTra_Department"].ToString();
 					if("Y"==dr["DeleteFlag"].ToString())
 						DeleteFlag.Checked=true;
 					else
 						DeleteFlag.Checked=false;
-                    if ("Y" == dr["Wsdn_TalbeTra_IsPublic"].ToString())
+                    if ("Y" == dr["Melvovex_TalbeTra_IsPublic"].ToString())
                         Wsdn_TalbeTra_IsPublic.Checked = true;
                     else
                         Wsdn_TalbeTra_IsPublic.Checked = false;
@@ -332,7 +331,7 @@ namespace VelsaTor.Human
 		{
 			WebHelp.ADOHelper con = new WebHelp.ADOHelper();
 			string addSql;
-			addSql="insert into Wsdn_TalbeTra_BargainEm(Wsdn_TalbeTra_Project,Wsdn_TalbeTra_subscribe,Wsdn_TalbeTra_A,Wsdn_TalbeTra_B,Wsdn_TalbeTra_Aagent,Wsdn_TalbeTra_Bagent,Wsdn_TalbeTra_ASignDate,Wsdn_TalbeTra_BSginDate,add_x,Wsdn_TalbeTra_Info,Wsdn_TalbeTra_Department,Wsdn_TalbeTra_IsPublic,DeleteFlag) values ('"+SqlText(Wsdn_TalbeTra_Project)+"','"+SqlText(Wsdn_TalbeTra_subscribe)+"','"+SqlText(Wsdn_TalbeTra_A)+"','"+SqlText(Wsdn_TalbeTra_B)+"','"+SqlText(Wsdn_TalbeTra_Aagent)+"','"+SqlText(Wsdn_TalbeTra_Bagent)+"','"+SqlText(Wsdn_TalbeTra_ASignDate)+"','"+SqlText(Wsdn_TalbeTra_BSginDate)+"','"+SqlText(add_x)+"','"+Wsdn_TalbeTra_Info.Replace("'"," ")+"','"+SqlText(Wsdn_TalbeTra_Department)+"','"+SqlText(Wsdn_TalbeTra_IsPublic)+"','"+SqlText(DeleteFlag)+"')";
+			addSql="insert into Melvovex_TalbeTra_BargainEm(Melvovex_TalbeTra_Project,Melvovex_TalbeTra_subscribe,Melvovex_TalbeTra_A,Melvovex_TalbeTra_B,Melvovex_TalbeTra_Aagent,Melvovex_TalbeTra_Bagent,Melvovex_TalbeTra_ASignDate,Melvovex_TalbeTra_BSginDate,add_x,Melvovex_TalbeTra_Info,Melvovex_TalbeTra_Department,Melvovex_TalbeTra_IsPublic,DeleteFlag) values ('"+SqlText(Wsdn_TalbeTra_Project)+"','"+SqlText(Wsdn_TalbeTra_subscribe)+"','"+SqlText(Wsdn_TalbeTra_A)+"','"+SqlText(Wsdn_TalbeTra_B)+"','"+SqlText(Wsdn_TalbeTra_Aagent)+"','"+SqlText(Wsdn_TalbeTra_Bagent)+"','"+SqlText(Wsdn_TalbeTra_ASignDate)+"','"+SqlText(Wsdn_TalbeTra_BSginDate)+"','"+SqlText(add_x)+"','"+Wsdn_TalbeTra_Info.Replace("'"," ")+"','"+SqlText(Wsdn_TalbeTra_Department)+"','"+SqlText(Wsdn_TalbeTra_IsPublic)+"','"+SqlText(DeleteFlag)+"')";
 			con.ExecuteUpdate(addSql);
 			VelsaTor.Include.Include.LogDo(Session["Name"].ToString(),"添加",Session["Department"].ToString(),addSql.Replace("'","="));
 			con.DisposeD();
@@ -342,7 +341,7 @@ namespace VelsaTor.Human
 		{
 			WebHelp.ADOHelper con = new WebHelp.ADOHelper();
 			string editSql;
-			editSql="update Wsdn_TalbeTra_BargainEm set Wsdn_TalbeTra_Project='"+SqlText(Wsdn_TalbeTra_Project)+"',Wsdn_TalbeTra_subscribe='"+SqlText(Wsdn_TalbeTra_subscribe)+"',Wsdn_TalbeTra_A='"+SqlText(Wsdn_TalbeTra_A)+"',Wsdn_TalbeTra_B='"+SqlText(Wsdn_TalbeTra_B)+"',Wsdn_TalbeTra_Aagent='"+SqlText(Wsdn_TalbeTra_Aagent)+"',Wsdn_TalbeTra_Bagent='"+SqlText(Wsdn_TalbeTra_Bagent)+"',Wsdn_TalbeTra_ASignDate='"+SqlText(Wsdn_TalbeTra_ASignDate)+"',Wsdn_TalbeTra_BSginDate='"+SqlText(Wsdn_TalbeTra_BSginDate)+"',add_x='"+SqlText(add_x)+"',Wsdn_TalbeTra_Info='"+Wsdn_TalbeTra_Info.Replace("'"," ")+"',Wsdn_TalbeTra_Department='"+SqlText(Wsdn_TalbeTra_Department)+"',Wsdn_TalbeTra_IsPublic='"+SqlText(Wsdn_TalbeTra_IsPublic)+"',DeleteFlag='"+SqlText(DeleteFlag)+"' where Wsdn_TalbeTra_Id="+Wsdn_TalbeTra_Id+"";
+			editSql="update Melvovex_TalbeTra_BargainEm set Melvovex_TalbeTra_Project='"+SqlText(Wsdn_TalbeTra_Project)+"',Melvovex_TalbeTra_subscribe='"+SqlText(Wsdn_TalbeTra_subscribe)+"',Melvovex_TalbeTra_A='"+SqlText(Wsdn_TalbeTra_A)+"',Melvovex_TalbeTra_B='"+SqlText(Wsdn_TalbeTra_B)+"',Melvovex_TalbeTra_Aagent='"+SqlText(Wsdn_TalbeTra_Aagent)+"',Melvovex_TalbeTra_Bagent='"+SqlText(Wsdn_TalbeTra_Bagent)+"',Melvovex_TalbeTra_ASignDate='"+SqlText(Wsdn_TalbeTra_ASignDate)+"',Melvovex_TalbeTra_BSginDate='"+SqlText(Wsdn_TalbeTra_BSginDate)+"',add_x='"+SqlText(add_x)+"',Melvovex_TalbeTra_Info='"+Wsdn_TalbeTra_Info.Replace("'"," ")+"',Melvovex_TalbeTra_Department='"+SqlText(Wsdn_TalbeTra_Department)+"',Melvovex_TalbeTra_IsPublic='"+SqlText(Wsdn_TalbeTra_IsPublic)+"',DeleteFlag='"+SqlText(DeleteFlag)+"' where Melvovex_TalbeTra_Id="+Wsdn_TalbeTra_Id+"";
 			con.ExecuteUpdate(editSql);
 			VelsaTor.Include.Include.LogDo(Session["Name"].ToString(),"修改",Session["Department"].ToString(),editSql.Replace("'","="));
 			con.DisposeD();
@@ -356,9 +355,9 @@ namespace VelsaTor.Human
 		private Boolean ValidateCustom()
 		{
 			ArrayList validateList = new ArrayList();
-			validateList.Add(new WebHelp.ValidateInfo("项目名称", Wsdn_TalbeTra_Project.Text, WebHelp.CheckType.NotNull));
-			validateList.Add(new WebHelp.ValidateInfo("甲方签字日期", Wsdn_TalbeTra_ASignDate.Text, WebHelp.CheckType.DateTime));
-			validateList.Add(new WebHelp.ValidateInfo("乙方签字日期", Wsdn_TalbeTra_BSginDate.Text, WebHelp.CheckType.DateTime));
+			validateList.Add(new WebHelp.ValidateInfo("项目名称", Wsdn_TalbeTra_Project.Text, WebHelp.CheckType.IsNotEmpty));
+			validateList.Add(new WebHelp.ValidateInfo("甲方签字日期", Wsdn_TalbeTra_ASignDate.Text, WebHelp.CheckType.IsDate));
+			validateList.Add(new WebHelp.ValidateInfo("乙方签字日期", Wsdn_TalbeTra_BSginDate.Text, WebHelp.CheckType.IsDate));
 			DataTable dt =  WebHelp.Validator.ValidateList(validateList);
 			if (dt.Rows.Count>0)
 			{
@@ -401,8 +400,8 @@ namespace VelsaTor.Human
         }
         private void BindDbGridFile()
         {
-            string mySql = "select * from Wsdn_TalbeTra_Url where DeleteFlag='N' and Wsdn_TalbeTra_Type='人事合同' and Wsdn_TalbeTra_ObjectId='"+SqlText(Wsdn_TalbeTra_Id.Text)+"'";
-            mySql = mySql + " order by Wsdn_TalbeTra_Time desc";
+            string mySql = "select * from Melvovex_TalbeTra_Url where DeleteFlag='N' and Melvovex_TalbeTra_Type='人事合同' and Melvovex_TalbeTra_ObjectId='"+SqlText(Wsdn_TalbeTra_Id.Text)+"'";
+            mySql = mySql + " order by Melvovex_TalbeTra_Time desc";
             DataSet ds = new DataSet();
             WebHelp.ADOHelper con = new WebHelp.ADOHelper();
             ds = con.ExecuteGet(mySql);

@@ -6,9 +6,7 @@ using System.Web.SessionState;
 using System.Web.UI;
 using System.Web.UI.WebControls;
 using System.Web.UI.HtmlControls;
-using Aspose;
 using System.Data.SqlClient;
-using VelsaTor.Employee;
 #endregion
 namespace VelsaTor.Human
 {

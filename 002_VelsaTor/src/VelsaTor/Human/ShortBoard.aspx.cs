@@ -52,7 +52,7 @@ namespace VelsaTor.Human
                 Btsearch.Enabled=false;
 
                 //按操作权限设置显示内容
-                if (VelsaTor.Employee.Employee.getint("b6",System.Convert.ToInt32(Session["EmployeeCode"]))<1)
+                if (Employee.Employee.getint("b6",System.Convert.ToInt32(Session["EmployeeCode"]))<1)
                 {
                     string strScript="<Script language=javascript>";
                     strScript+=" alert('很抱歉，您没有访问这个页面的权限。');";
@@ -61,18 +61,18 @@ namespace VelsaTor.Human
                     Response.End();
                 }
 
-                if (VelsaTor.Employee.Employee.getint("b6",System.Convert.ToInt32(Session["EmployeeCode"]))== 1)
+                if (Employee.Employee.getint("b6",System.Convert.ToInt32(Session["EmployeeCode"]))== 1)
                 {//1为只读
                     Btsearch.Enabled=true;
                     btHelp.Visible=true;
                 }
-                if (VelsaTor.Employee.Employee.getint("b6",System.Convert.ToInt32(Session["EmployeeCode"]))== 2)
+                if (Employee.Employee.getint("b6",System.Convert.ToInt32(Session["EmployeeCode"]))== 2)
                 {//2为添加数据
                     ImBtAdd.Visible=true;
                     Btsearch.Enabled=true;
                     btHelp.Visible=true;
                 }
-                if (VelsaTor.Employee.Employee.getint("b6",System.Convert.ToInt32(Session["EmployeeCode"]))> 2)
+                if (Employee.Employee.getint("b6",System.Convert.ToInt32(Session["EmployeeCode"]))> 2)
                 {
                     DataGrid1.Columns[0].Visible=true;//选择列
                     ImBtAdd.Visible=true;
@@ -82,7 +82,7 @@ namespace VelsaTor.Human
                     Btfresh.Visible=true;
                     Btsearch.Enabled=true;
                 }
-                if (VelsaTor.Employee.Employee.getint("b6",System.Convert.ToInt32(Session["EmployeeCode"]))> 3)
+                if (Employee.Employee.getint("b6",System.Convert.ToInt32(Session["EmployeeCode"]))> 3)
                 {//删除
                     DataGrid1.Columns[9].Visible=true;//删除
                     BtnDelete.Visible=true;

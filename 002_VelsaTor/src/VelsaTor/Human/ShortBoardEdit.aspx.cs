@@ -412,7 +412,7 @@ namespace VelsaTor.Human
 		private bool ValidateCustom()
 		{
 			ArrayList alItems=new ArrayList();
-			alItems.Add(new ValidateInfo("短版简述",this.Melvovex_TalbeTra_Title.Text,CheckType.NotNullAndSpace));
+			alItems.Add(new ValidateInfo("短版简述",this.Melvovex_TalbeTra_Title.Text,CheckType.IsNotEmpty));
 		
 			DataTable dtErrors = Validator.ValidateList(alItems);
 			if (dtErrors.Rows.Count > 0) 

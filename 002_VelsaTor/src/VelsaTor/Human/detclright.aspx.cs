@@ -79,7 +79,7 @@ namespace VelsaTor.Human
             string id = Request.QueryString["id"] ;
             int empId;
             if (id != null && int.TryParse(id, out empId))
-                sSql = "select * from  [Wsdn_TalbeTra_Employee] where  Wsdn_TalbeTra_Id=" + empId;
+                sSql = "select * from  [Melvovex_TalbeTra_Employee] where  Melvovex_TalbeTra_Id=" + empId;
             try
             {
                 //执行sql
@@ -88,7 +88,7 @@ namespace VelsaTor.Human
                 read=db.ExecuteRead(sSql);
                 while(read.Read())
                 {
-                    Label1.Text=read["Wsdn_TalbeTra_name"].ToString()+"("+read["Wsdn_TalbeTra_OldName"].ToString()+")";
+                    Label1.Text=read["Melvovex_TalbeTra_name"].ToString()+"("+read["Melvovex_TalbeTra_OldName"].ToString()+")";
                     right.Text=read["h9"].ToString();
                     if (read["h8"].ToString()=="1")
                         Panel1.Enabled=true;
@@ -122,7 +122,7 @@ namespace VelsaTor.Human
             if (!int.TryParse(Request.QueryString["id"], out empId))
                 return;
             WebHelp.ADOHelper db=new WebHelp.ADOHelper();
-            string tsql="update Wsdn_TalbeTra_Employee set SCITY='"+SqlText(SCITY.Text)+"',SAREA='"+SqlText(SAREA.Text)+"',STYPE='"+SqlText(STYPE.Text)+"',SHY='"+SqlText(SHY.Text)+"',SXZ='"+SqlText(SXZ.Text)+"',SSY='"+SqlText(SSY.Text)+"',h8='"+h8.SelectedIndex+"' where Wsdn_TalbeTra_Id="+empId+"";
+            string tsql="update Melvovex_TalbeTra_Employee set SCITY='"+SqlText(SCITY.Text)+"',SAREA='"+SqlText(SAREA.Text)+"',STYPE='"+SqlText(STYPE.Text)+"',SHY='"+SqlText(SHY.Text)+"',SXZ='"+SqlText(SXZ.Text)+"',SSY='"+SqlText(SSY.Text)+"',h8='"+h8.SelectedIndex+"' where Melvovex_TalbeTra_Id="+empId+"";
             db.ExecuteUpdate(tsql);
             db.DisposeD();
             Msg.Text="已成功保存设置";

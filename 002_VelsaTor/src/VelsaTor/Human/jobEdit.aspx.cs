@@ -342,7 +342,7 @@ namespace VelsaTor.Human
 		private bool ValidateCustom()
 		{
 			ArrayList v =new ArrayList ();
-			v.Add(new ValidateInfo ("姓名", this.name.Text ,CheckType.NotNullString  )); 
+			v.Add(new ValidateInfo ("姓名", this.name.Text ,CheckType.IsNotEmpty  )); 
 			DataTable dt=Validator.ValidateList(v);
 			if (dt.Rows .Count >0)
 			{

@@ -35,17 +35,17 @@ namespace VelsaTor.include
 		{
 			if(!Page.IsPostBack)
 			{
-                if (VelsaTor.Employee.Employee.getint("a1", Convert.ToInt32(Session["EmployeeCode"])) > 1)
+                if (Employee.Employee.getint("a1", Convert.ToInt32(Session["EmployeeCode"])) > 1)
                      BindDbGrid();
-                if (VelsaTor.Employee.Employee.getint("a6", Convert.ToInt32(Session["EmployeeCode"])) > 1)
+                if (Employee.Employee.getint("a6", Convert.ToInt32(Session["EmployeeCode"])) > 1)
                     BindDbGrid1();
-                if (VelsaTor.Employee.Employee.getint("a9", Convert.ToInt32(Session["EmployeeCode"])) > 1)
+                if (Employee.Employee.getint("a9", Convert.ToInt32(Session["EmployeeCode"])) > 1)
 				      BindDbGrid3();
-                if (VelsaTor.Employee.Employee.getint("a8", Convert.ToInt32(Session["EmployeeCode"])) > 1)
+                if (Employee.Employee.getint("a8", Convert.ToInt32(Session["EmployeeCode"])) > 1)
 				       BindDbGrid4();
-                if (VelsaTor.Employee.Employee.getint("a12", Convert.ToInt32(Session["EmployeeCode"])) > 1)
+                if (Employee.Employee.getint("a12", Convert.ToInt32(Session["EmployeeCode"])) > 1)
 				       BindDbGrid5();
-                if (VelsaTor.Employee.Employee.getint("a13", Convert.ToInt32(Session["EmployeeCode"])) > 1)
+                if (Employee.Employee.getint("a13", Convert.ToInt32(Session["EmployeeCode"])) > 1)
 				       BindDbGrid6();
 				BindDbGrid7();
 			}
@@ -54,27 +54,27 @@ namespace VelsaTor.include
 		private void BindDbGrid()
 		{
 			string sql = "";
-            if (VelsaTor.Employee.Employee.getint("h8", Convert.ToInt32(Session["EmployeeCode"])) == 0)
+            if (Employee.Employee.getint("h8", Convert.ToInt32(Session["EmployeeCode"])) == 0)
 			{
                 sql = "select top 10 * from Melvovex_TalbeTra_Client where DeleteFlag='N' and (Melvovex_TalbeTra_IsPublic='Y' or Melvovex_TalbeTra_Employee='" + Session["Name"].ToString().Replace("'", "''") + "' )";
-                if (VelsaTor.Employee.Employee.getint("a1", Convert.ToInt32(Session["EmployeeCode"])) > 3)
+                if (Employee.Employee.getint("a1", Convert.ToInt32(Session["EmployeeCode"])) > 3)
                     sql = "select top 10 * from Melvovex_TalbeTra_Client where DeleteFlag='N' and (Melvovex_TalbeTra_IsPublic='Y' or Melvovex_TalbeTra_Department='" + Session["Department"].ToString().Replace("'", "''") + "' )";
 			}
-            if (1 == VelsaTor.Employee.Employee.getint("h8", Convert.ToInt32(Session["EmployeeCode"])))
+            if (1 == Employee.Employee.getint("h8", Convert.ToInt32(Session["EmployeeCode"])))
 			{
 				sql = "select top 10 * from Melvovex_TalbeTra_Client where DeleteFlag='N' and (Melvovex_TalbeTra_IsPublic='Y' or Melvovex_TalbeTra_Department='" + Session["Department"].ToString().Replace("'", "''") + "' )";
-                if (VelsaTor.Employee.Employee.getstring("SCITY", Convert.ToInt32(Session["EmployeeCode"])) != "")
-                    sql = sql + " and Melvovex_TalbeTra_City in ('" + VelsaTor.Employee.Employee.getstring("SCITY", Convert.ToInt32(Session["EmployeeCode"])) + "')  ";
-                if (VelsaTor.Employee.Employee.getstring("SAREA", Convert.ToInt32(Session["EmployeeCode"])) != "")
-                    sql = sql + " and Melvovex_TalbeTra_Region in ('" + VelsaTor.Employee.Employee.getstring("SAREA", Convert.ToInt32(Session["EmployeeCode"])) + "')  ";
-                if (VelsaTor.Employee.Employee.getstring("STYPE", Convert.ToInt32(Session["EmployeeCode"])) != "")
-                    sql = sql + " and Melvovex_TalbeTra_ClinetType in ('" + VelsaTor.Employee.Employee.getstring("STYPE", Convert.ToInt32(Session["EmployeeCode"])) + "')  ";
-                if (VelsaTor.Employee.Employee.getstring("SHY", Convert.ToInt32(Session["EmployeeCode"])) != "")
-                    sql = sql + " and Melvovex_TalbeTra_Vocation in ('" + VelsaTor.Employee.Employee.getstring("SHY", Convert.ToInt32(Session["EmployeeCode"])) + "')  ";
-                if (VelsaTor.Employee.Employee.getstring("SXZ", Convert.ToInt32(Session["EmployeeCode"])) != "")
-                    sql = sql + " and Melvovex_TalbeTra_Character in ('" + VelsaTor.Employee.Employee.getstring("SXZ", Convert.ToInt32(Session["EmployeeCode"])) + "')  ";
-                if (VelsaTor.Employee.Employee.getstring("SSY", Convert.ToInt32(Session["EmployeeCode"])) != "")
-                    sql = sql + " and Melvovex_TalbeTra_Relation in ('" + VelsaTor.Employee.Employee.getstring("SSY", Convert.ToInt32(Session["EmployeeCode"])) + "')  ";
+                if (Employee.Employee.getstring("SCITY", Convert.ToInt32(Session["EmployeeCode"])) != "")
+                    sql = sql + " and Melvovex_TalbeTra_City in ('" + Employee.Employee.getstring("SCITY", Convert.ToInt32(Session["EmployeeCode"])) + "')  ";
+                if (Employee.Employee.getstring("SAREA", Convert.ToInt32(Session["EmployeeCode"])) != "")
+                    sql = sql + " and Melvovex_TalbeTra_Region in ('" + Employee.Employee.getstring("SAREA", Convert.ToInt32(Session["EmployeeCode"])) + "')  ";
+                if (Employee.Employee.getstring("STYPE", Convert.ToInt32(Session["EmployeeCode"])) != "")
+                    sql = sql + " and Melvovex_TalbeTra_ClinetType in ('" + Employee.Employee.getstring("STYPE", Convert.ToInt32(Session["EmployeeCode"])) + "')  ";
+                if (Employee.Employee.getstring("SHY", Convert.ToInt32(Session["EmployeeCode"])) != "")
+                    sql = sql + " and Melvovex_TalbeTra_Vocation in ('" + Employee.Employee.getstring("SHY", Convert.ToInt32(Session["EmployeeCode"])) + "')  ";
+                if (Employee.Employee.getstring("SXZ", Convert.ToInt32(Session["EmployeeCode"])) != "")
+                    sql = sql + " and Melvovex_TalbeTra_Character in ('" + Employee.Employee.getstring("SXZ", Convert.ToInt32(Session["EmployeeCode"])) + "')  ";
+                if (Employee.Employee.getstring("SSY", Convert.ToInt32(Session["EmployeeCode"])) != "")
+                    sql = sql + " and Melvovex_TalbeTra_Relation in ('" + Employee.Employee.getstring("SSY", Convert.ToInt32(Session["EmployeeCode"])) + "')  ";
 
 			}
 			if (WebHelp.Stringhelp.IsIn(Session["RightCode"].ToString(), "系统管理员"))

@@ -33,13 +33,13 @@ namespace VelsaTor.include
 		{
 			if(!Page.IsPostBack)
 			{
-				if(VelsaTor.Employee.Employee.getint("g1",Convert.ToInt32(Session["EmployeeCode"]) ) > 1)
+				if(Employee.Employee.getint("g1",Convert.ToInt32(Session["EmployeeCode"]) ) > 1)
 				   BindDbGrid2();
-				if(VelsaTor.Employee.Employee.getint("g9",Convert.ToInt32(Session["EmployeeCode"]) ) > 1)
+				if(Employee.Employee.getint("g9",Convert.ToInt32(Session["EmployeeCode"]) ) > 1)
 				   BindDbGrid1();
 				BindDbGrid4();
 
-                if (VelsaTor.Employee.Employee.getint("a1", Convert.ToInt32(Session["EmployeeCode"])) > 1)
+                if (Employee.Employee.getint("a1", Convert.ToInt32(Session["EmployeeCode"])) > 1)
 				   BindDbGrid5();
 				BindDbGrid7();
 			}
@@ -126,27 +126,27 @@ namespace VelsaTor.include
 		private void BindDbGrid5()
 		{
 			string sql = "";
-            if (VelsaTor.Employee.Employee.getint("h8", Convert.ToInt32(Session["EmployeeCode"])) == 0)
+            if (Employee.Employee.getint("h8", Convert.ToInt32(Session["EmployeeCode"])) == 0)
 			{
                 sql = "select  top 10  * from Melvovex_TalbeTra_Client where DeleteFlag='N' and (Melvovex_TalbeTra_IsPublic='Y' or Melvovex_TalbeTra_Employee='" + Session["Name"].ToString().Replace("'", "''") + "' )";
-                if (VelsaTor.Employee.Employee.getint("a1", Convert.ToInt32(Session["EmployeeCode"])) > 3)
+                if (Employee.Employee.getint("a1", Convert.ToInt32(Session["EmployeeCode"])) > 3)
                     sql = "select  top 10  * from Melvovex_TalbeTra_Client where DeleteFlag='N' and (Melvovex_TalbeTra_IsPublic='Y' or Melvovex_TalbeTra_Department='" + Session["Department"].ToString().Replace("'", "''") + "' )";
 			}
-            if (1 == VelsaTor.Employee.Employee.getint("h8", Convert.ToInt32(Session["EmployeeCode"])))
+            if (1 == Employee.Employee.getint("h8", Convert.ToInt32(Session["EmployeeCode"])))
 			{
                 sql = "select  top 10  * from Melvovex_TalbeTra_Client where DeleteFlag='N' and (Melvovex_TalbeTra_IsPublic='Y' or Melvovex_TalbeTra_Department='" + Session["Department"].ToString().Replace("'", "''") + "' )";
-                if (VelsaTor.Employee.Employee.getstring("SCITY", Convert.ToInt32(Session["EmployeeCode"])) != "")
-                    sql = sql + " and Melvovex_TalbeTra_City in ('" + VelsaTor.Employee.Employee.getstring("SCITY", Convert.ToInt32(Session["EmployeeCode"])) + "')  ";
-                if (VelsaTor.Employee.Employee.getstring("SAREA", Convert.ToInt32(Session["EmployeeCode"])) != "")
-                    sql = sql + " and Melvovex_TalbeTra_Region in ('" + VelsaTor.Employee.Employee.getstring("SAREA", Convert.ToInt32(Session["EmployeeCode"])) + "')  ";
-                if (VelsaTor.Employee.Employee.getstring("STYPE", Convert.ToInt32(Session["EmployeeCode"])) != "")
-                    sql = sql + " and Melvovex_TalbeTra_ClinetType in ('" + VelsaTor.Employee.Employee.getstring("STYPE", Convert.ToInt32(Session["EmployeeCode"])) + "')  ";
-                if (VelsaTor.Employee.Employee.getstring("SHY", Convert.ToInt32(Session["EmployeeCode"])) != "")
-                    sql = sql + " and Melvovex_TalbeTra_Vocation in ('" + VelsaTor.Employee.Employee.getstring("SHY", Convert.ToInt32(Session["EmployeeCode"])) + "')  ";
-                if (VelsaTor.Employee.Employee.getstring("SXZ", Convert.ToInt32(Session["EmployeeCode"])) != "")
-                    sql = sql + " and Melvovex_TalbeTra_Character in ('" + VelsaTor.Employee.Employee.getstring("SXZ", Convert.ToInt32(Session["EmployeeCode"])) + "')  ";
-                if (VelsaTor.Employee.Employee.getstring("SSY", Convert.ToInt32(Session["EmployeeCode"])) != "")
-                    sql = sql + " and Melvovex_TalbeTra_Relation in ('" + VelsaTor.Employee.Employee.getstring("SSY", Convert.ToInt32(Session["EmployeeCode"])) + "')  ";
+                if (Employee.Employee.getstring("SCITY", Convert.ToInt32(Session["EmployeeCode"])) != "")
+                    sql = sql + " and Melvovex_TalbeTra_City in ('" + Employee.Employee.getstring("SCITY", Convert.ToInt32(Session["EmployeeCode"])) + "')  ";
+                if (Employee.Employee.getstring("SAREA", Convert.ToInt32(Session["EmployeeCode"])) != "")
+                    sql = sql + " and Melvovex_TalbeTra_Region in ('" + Employee.Employee.getstring("SAREA", Convert.ToInt32(Session["EmployeeCode"])) + "')  ";
+                if (Employee.Employee.getstring("STYPE", Convert.ToInt32(Session["EmployeeCode"])) != "")
+                    sql = sql + " and Melvovex_TalbeTra_ClinetType in ('" + Employee.Employee.getstring("STYPE", Convert.ToInt32(Session["EmployeeCode"])) + "')  ";
+                if (Employee.Employee.getstring("SHY", Convert.ToInt32(Session["EmployeeCode"])) != "")
+                    sql = sql + " and Melvovex_TalbeTra_Vocation in ('" + Employee.Employee.getstring("SHY", Convert.ToInt32(Session["EmployeeCode"])) + "')  ";
+                if (Employee.Employee.getstring("SXZ", Convert.ToInt32(Session["EmployeeCode"])) != "")
+                    sql = sql + " and Melvovex_TalbeTra_Character in ('" + Employee.Employee.getstring("SXZ", Convert.ToInt32(Session["EmployeeCode"])) + "')  ";
+                if (Employee.Employee.getstring("SSY", Convert.ToInt32(Session["EmployeeCode"])) != "")
+                    sql = sql + " and Melvovex_TalbeTra_Relation in ('" + Employee.Employee.getstring("SSY", Convert.ToInt32(Session["EmployeeCode"])) + "')  ";
 			}
 
 			if (WebHelp.Stringhelp.IsIn(Session["RightCode"].ToString(), "系统管理员"))

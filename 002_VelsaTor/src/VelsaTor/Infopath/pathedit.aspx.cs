@@ -345,7 +345,7 @@ namespace VelsaTor.Infopath
 				OleDbDataReader dr =oledb.ExecuteRead (strSql);
 				while(dr.Read ())
 				{
-			    t1.Text=dr["t1"].ToString();t2.Text=dr["t2"].ToString();t3.Text=dr["t3"].ToString();t4.Text=dr["t4"].ToString();t5.Text=dr["t5"].ToString();t6.Text=dr["t6"].ToString();t7.Text=dr["t7"].ToString();t8.Text=dr["t8"].ToString();t9.Text=dr["t9"].ToString();t10.Text=dr["t10"].ToString();t11.Text=dr["t11"].ToString();t12.Text=dr["t12"].ToString();Wsdn_TalbeTra_Info.Text=dr["Wsdn_TalbeTra_Info"].ToString();Wsdn_TalbeTra_Name.Text=dr["Wsdn_TalbeTra_Name"].ToString();Wsdn_TalbeTra_Time.Text=dr["Wsdn_TalbeTra_Time"].ToString();infoId=Convert.ToInt32(dr["Id"].ToString());
+			    t1.Text=dr["t1"].ToString();t2.Text=dr["t2"].ToString();t3.Text=dr["t3"].ToString();t4.Text=dr["t4"].ToString();t5.Text=dr["t5"].ToString();t6.Text=dr["t6"].ToString();t7.Text=dr["t7"].ToString();t8.Text=dr["t8"].ToString();t9.Text=dr["t9"].ToString();t10.Text=dr["t10"].ToString();t11.Text=dr["t11"].ToString();t12.Text=dr["t12"].ToString();Wsdn_TalbeTra_Info.Text=dr["Melvovex_TalbeTra_Info"].ToString();Wsdn_TalbeTra_Name.Text=dr["Melvovex_TalbeTra_Name"].ToString();Wsdn_TalbeTra_Time.Text=dr["Melvovex_TalbeTra_Time"].ToString();infoId=Convert.ToInt32(dr["Id"].ToString());
 				    Id.Text=dr["Id"].ToString();
 				}
 				oledb.DisposeD();
@@ -360,7 +360,7 @@ namespace VelsaTor.Infopath
 		private void AddData(string t1,string t2,string t3,string t4,string t5,string t6,string t7,string t8,string t9,string t10,string t11,string t12,int pid,string Wsdn_TalbeTra_Info)
 		{		
 			WebHelp.ADOHelper oledb= new WebHelp.ADOHelper();
-			string strSql ="insert into infopath(t1,t2,t3,t4,t5,t6,t7,t8,t9,t10,t11,t12,pid,Wsdn_TalbeTra_Info,Wsdn_TalbeTra_name,Wsdn_TalbeTra_time) values ('"+SqlText(t1)+"','"+SqlText(t2)+"','"+SqlText(t3)+"','"+SqlText(t4)+"','"+SqlText(t5)+"','"+SqlText(t6)+"','"+SqlText(t7)+"','"+SqlText(t8)+"','"+SqlText(t9)+"','"+SqlText(t10)+"','"+SqlText(t11)+"','"+SqlText(t12)+"',"+pid+",'"+Wsdn_TalbeTra_Info.Replace("'"," ")+"','"+ SqlText(Session["Name"].ToString())+"','"+DateTime.Now.ToString() +"')";
+			string strSql ="insert into infopath(t1,t2,t3,t4,t5,t6,t7,t8,t9,t10,t11,t12,pid,Melvovex_TalbeTra_Info,Melvovex_TalbeTra_name,Melvovex_TalbeTra_time) values ('"+SqlText(t1)+"','"+SqlText(t2)+"','"+SqlText(t3)+"','"+SqlText(t4)+"','"+SqlText(t5)+"','"+SqlText(t6)+"','"+SqlText(t7)+"','"+SqlText(t8)+"','"+SqlText(t9)+"','"+SqlText(t10)+"','"+SqlText(t11)+"','"+SqlText(t12)+"',"+pid+",'"+Wsdn_TalbeTra_Info.Replace("'"," ")+"','"+ SqlText(Session["Name"].ToString())+"','"+DateTime.Now.ToString() +"')";
 			oledb.ExecuteUpdate (strSql);
 			oledb.DisposeD();	
 			Msg.Text="已成功添加记录";
@@ -368,7 +368,7 @@ namespace VelsaTor.Infopath
 		private void EditData(int Id,string t1,string t2,string t3,string t4,string t5,string t6,string t7,string t8,string t9,string t10,string t11,string t12,string Wsdn_TalbeTra_Info)
 		{		
 			WebHelp.ADOHelper oledb= new WebHelp.ADOHelper();
-			string strSql ="update infopath set t1='"+SqlText(t1)+"',t2='"+SqlText(t2)+"',t3='"+SqlText(t3)+"',t4='"+SqlText(t4)+"',t5='"+SqlText(t5)+"',t6='"+SqlText(t6)+"',t7='"+SqlText(t7)+"',t8='"+SqlText(t8)+"',t9='"+SqlText(t9)+"',t10='"+SqlText(t10)+"',t11='"+SqlText(t11)+"',t12='"+SqlText(t12)+"',Wsdn_TalbeTra_Info='"+Wsdn_TalbeTra_Info.Replace("'"," ")+"' where Id="+Id+"";
+			string strSql ="update infopath set t1='"+SqlText(t1)+"',t2='"+SqlText(t2)+"',t3='"+SqlText(t3)+"',t4='"+SqlText(t4)+"',t5='"+SqlText(t5)+"',t6='"+SqlText(t6)+"',t7='"+SqlText(t7)+"',t8='"+SqlText(t8)+"',t9='"+SqlText(t9)+"',t10='"+SqlText(t10)+"',t11='"+SqlText(t11)+"',t12='"+SqlText(t12)+"',Melvovex_TalbeTra_Info='"+Wsdn_TalbeTra_Info.Replace("'"," ")+"' where Id="+Id+"";
 			oledb.ExecuteUpdate (strSql);
 			oledb.DisposeD();	
 			Msg.Text="已成功修改记录";
@@ -376,7 +376,7 @@ namespace VelsaTor.Infopath
 		private void Button6_Click(object sender, System.EventArgs e)
 		{
 			WebHelp.ADOHelper ado = new WebHelp.ADOHelper();
-			string strSql="insert into Wsdn_TalbeTra_Note(Wsdn_TalbeTra_Name,Wsdn_TalbeTra_Type,Wsdn_TalbeTra_ObjectId,Wsdn_TalbeTra_Employee,Wsdn_TalbeTra_Department,Wsdn_TalbeTra_Time,Wsdn_TalbeTra_Status,DeleteFlag) values ('"+SqlText(TextBox1.Text)+"','随心所欲','"+SqlText(Id.Text)+"','"+SqlText(Convert.ToString(Session["Name"]))+"','"+SqlText(Convert.ToString(Session["Department"]))+"','"+DateTime .Now.ToString()+"','评论','N')";
+			string strSql="insert into Melvovex_TalbeTra_Note(Melvovex_TalbeTra_Name,Melvovex_TalbeTra_Type,Melvovex_TalbeTra_ObjectId,Melvovex_TalbeTra_Employee,Melvovex_TalbeTra_Department,Melvovex_TalbeTra_Time,Melvovex_TalbeTra_Status,DeleteFlag) values ('"+SqlText(TextBox1.Text)+"','随心所欲','"+SqlText(Id.Text)+"','"+SqlText(Convert.ToString(Session["Name"]))+"','"+SqlText(Convert.ToString(Session["Department"]))+"','"+DateTime .Now.ToString()+"','评论','N')";
 			ado.ExecuteUpdate (strSql);     
 			ado.DisposeD();
 			Msg.Text="已成功发表评论！";
@@ -388,8 +388,8 @@ namespace VelsaTor.Infopath
 		}
 		private void BindDbGridNote()
 		{
-			string strSql="select * from Wsdn_TalbeTra_Note where DeleteFlag='N' and Wsdn_TalbeTra_Type='"+"随心所欲"+"' and Wsdn_TalbeTra_ObjectId='"+SqlText(Id.Text)+"'";
-			strSql=strSql+" order by Wsdn_TalbeTra_Time desc";
+			string strSql="select * from Melvovex_TalbeTra_Note where DeleteFlag='N' and Melvovex_TalbeTra_Type='"+"随心所欲"+"' and Melvovex_TalbeTra_ObjectId='"+SqlText(Id.Text)+"'";
+			strSql=strSql+" order by Melvovex_TalbeTra_Time desc";
 			DataSet ds=new DataSet();
 			WebHelp.ADOHelper ado = new WebHelp.ADOHelper();
 			ds= ado.ExecuteGet(strSql);
@@ -400,8 +400,8 @@ namespace VelsaTor.Infopath
 		}
 		private void BindDbGridFile()
 		{
-			string strSql="select * from Wsdn_TalbeTra_Url where DeleteFlag='N' and Wsdn_TalbeTra_Type='"+"随心所欲"+"' and Wsdn_TalbeTra_ObjectId='"+SqlText(Id.Text)+"'";
-			strSql=strSql+" order by Wsdn_TalbeTra_Time desc";
+			string strSql="select * from Melvovex_TalbeTra_Url where DeleteFlag='N' and Melvovex_TalbeTra_Type='"+"随心所欲"+"' and Melvovex_TalbeTra_ObjectId='"+SqlText(Id.Text)+"'";
+			strSql=strSql+" order by Melvovex_TalbeTra_Time desc";
 			DataSet ds=new DataSet();
 			WebHelp.ADOHelper ado = new WebHelp.ADOHelper();
 			ds= ado.ExecuteGet(strSql);
@@ -413,7 +413,7 @@ namespace VelsaTor.Infopath
 		private void DataGridFile_DeleteCommand(object source, System.Web.UI.WebControls.DataGridCommandEventArgs e)
 		{
 			WebHelp.ADOHelper ado = new WebHelp.ADOHelper();
-			string strSql="delete  from Wsdn_TalbeTra_Url where  Wsdn_TalbeTra_Id="+Convert.ToInt32(e.Item .Cells[0].Text.Trim());
+			string strSql="delete  from Melvovex_TalbeTra_Url where  Melvovex_TalbeTra_Id="+Convert.ToInt32(e.Item .Cells[0].Text.Trim());
 			ado.ExecuteUpdate (strSql);       
 			ado.DisposeD();
 			BindDbGridFile();

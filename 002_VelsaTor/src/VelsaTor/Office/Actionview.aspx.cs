@@ -3,7 +3,6 @@ using System.Web;
 using System.Web.UI.WebControls;
 using System.Web.UI.HtmlControls;
 using WebHelp;
-using StarCompanyInfo;
 using Employee;
 namespace VelsaTor.Office
 {

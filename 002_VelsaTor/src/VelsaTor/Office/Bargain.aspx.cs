@@ -51,7 +51,7 @@ namespace VelsaTor.Office
 				
 				Btsearch.Enabled = false;
 				
-				if (VelsaTor.Employee.Employee.getint("a11",Convert.ToInt32(Session["EmployeeCode"])) <1)
+				if (Employee.Employee.getint("a11",Convert.ToInt32(Session["EmployeeCode"])) <1)
 				{
 					string message;
 					message="<Script language=javascript>";
@@ -60,18 +60,18 @@ namespace VelsaTor.Office
 					Response.Write(message);
 					Response.End();
 				}
-				if (VelsaTor.Employee.Employee.getint("a11",Convert.ToInt32(Session["EmployeeCode"])) ==1)
+				if (Employee.Employee.getint("a11",Convert.ToInt32(Session["EmployeeCode"])) ==1)
 				{
 					Btsearch.Enabled = true;
 					btHelp.Visible=true;
 				}
-				if (VelsaTor.Employee.Employee.getint("a11",Convert.ToInt32(Session["EmployeeCode"])) ==2)
+				if (Employee.Employee.getint("a11",Convert.ToInt32(Session["EmployeeCode"])) ==2)
 				{
 					ImBtAdd.Visible=true;
 					Btsearch.Enabled = true;
 					btHelp.Visible=true;
 				}
-				if (VelsaTor.Employee.Employee.getint("a11",Convert.ToInt32(Session["EmployeeCode"])) >2)
+				if (Employee.Employee.getint("a11",Convert.ToInt32(Session["EmployeeCode"])) >2)
 				{
 					DataGrid1.Columns[0].Visible = true;
 					ImBtAdd.Visible=true;
@@ -81,7 +81,7 @@ namespace VelsaTor.Office
 					Btfresh.Visible=true;
 					Btsearch.Enabled = true;
 				}
-				if (VelsaTor.Employee.Employee.getint("a11",Convert.ToInt32(Session["EmployeeCode"])) >3)
+				if (Employee.Employee.getint("a11",Convert.ToInt32(Session["EmployeeCode"])) >3)
 				{
 					DataGrid1.Columns[9].Visible = true; 
 					BtnDelete.Visible=true;

@@ -387,9 +387,9 @@ namespace VelsaTor.Office
 		private bool ValidateCustom()
 		{
 			System.Collections.ArrayList validatelist=new System.Collections.ArrayList();
-			validatelist.Add(new ValidateInfo("项目名称",Melvovex_TalbeTra_Project.Text,CheckType.NotNullText));
-			validatelist.Add(new ValidateInfo("甲方签字日期",Melvovex_TalbeTra_ASignDate.Text,CheckType.DateTimeText));
-			validatelist.Add(new ValidateInfo("乙方签字日期",Melvovex_TalbeTra_BSginDate.Text,CheckType.DateTimeText));
+			validatelist.Add(new ValidateInfo("项目名称",Melvovex_TalbeTra_Project.Text,CheckType.IsNotEmpty));
+			validatelist.Add(new ValidateInfo("甲方签字日期",Melvovex_TalbeTra_ASignDate.Text,CheckType.IsDate));
+			validatelist.Add(new ValidateInfo("乙方签字日期",Melvovex_TalbeTra_BSginDate.Text,CheckType.IsDate));
 			System.Data.DataTable validatetable=WebHelp.Validator.ValidateList(validatelist);
 			if(validatetable.Rows.Count>0)
 			{

@@ -7,8 +7,6 @@ using System.Web.UI;
 using System.Web.SessionState;
 using System.Web.UI.WebControls;
 using System.Web.UI.HtmlControls;
-using Infragistics.WebUI.UltraWebGrid;
-using Infragistics.Excel;
 
 
 namespace VelsaTor.Office
@@ -56,7 +54,7 @@ namespace VelsaTor.Office
 				Btoutput.Visible=false;
 				Btfresh.Visible=false;
 				Btsearch.Enabled=false;
-				if(VelsaTor.Employee.Employee.getint("c7",Convert.ToInt32(Session["EmployeeCode"]))<1)
+				if(Employee.Employee.getint("c7",Convert.ToInt32(Session["EmployeeCode"]))<1)
 				{
 					string str="<Script language=javascript>";
 					str+=" alert('很抱歉，您没有访问这个页面的权限。');";
@@ -64,18 +62,18 @@ namespace VelsaTor.Office
 					Response.Write(str);
 					Response.End();
 				}
-				if(VelsaTor.Employee.Employee.getint("c7",Convert.ToInt32(Session["EmployeeCode"]))==1)
+				if(Employee.Employee.getint("c7",Convert.ToInt32(Session["EmployeeCode"]))==1)
 				{
 					Btsearch.Enabled=true;
 					btHelp.Visible=true;
 				}
-				if(VelsaTor.Employee.Employee.getint("c7",Convert.ToInt32(Session["EmployeeCode"]))==2)
+				if(Employee.Employee.getint("c7",Convert.ToInt32(Session["EmployeeCode"]))==2)
 				{
 					ImBtAdd.Visible=true;
 					Btsearch.Enabled=true;
 					btHelp.Visible=true;
 				}
-				if(VelsaTor.Employee.Employee.getint("c7",Convert.ToInt32(Session["EmployeeCode"]))>2)
+				if(Employee.Employee.getint("c7",Convert.ToInt32(Session["EmployeeCode"]))>2)
 				{
 					DataGrid1.Columns[0].Visible=true;
 					ImBtAdd.Visible=true;
@@ -85,7 +83,7 @@ namespace VelsaTor.Office
 					Btfresh.Visible=true;
 					Btsearch.Enabled=true;
 				}
-				if(VelsaTor.Employee.Employee.getint("c7",Convert.ToInt32(Session["EmployeeCode"]))>3)
+				if(Employee.Employee.getint("c7",Convert.ToInt32(Session["EmployeeCode"]))>3)
 				{
 					DataGrid1.Columns[6].Visible=true;
 					BtnDelete.Visible=true;
@@ -110,18 +108,18 @@ namespace VelsaTor.Office
 			string selectSQL;    
 			
 			if(WebHelp.Stringhelp.IsIn(Session["RightCode"].ToString(),"系统管理员"))
-				selectSQL="select * from Wsdn_TalbeTra_Knowledge where DeleteFlag='N' ";
+				selectSQL="select * from Melvovex_TalbeTra_Knowledge where DeleteFlag='N' ";
 			else
-				selectSQL="select * from Wsdn_TalbeTra_Knowledge where DeleteFlag='N' and (Wsdn_TalbeTra_IsPublic='Y' or Wsdn_TalbeTra_Department='" + Session["Department"].ToString() + "' )";
+				selectSQL="select * from Melvovex_TalbeTra_Knowledge where DeleteFlag='N' and (Melvovex_TalbeTra_IsPublic='Y' or Melvovex_TalbeTra_Department='" + Session["Department"].ToString() + "' )";
 
 			if(Txtsearch.Text!="")
 			{
 				string key=Txtsearch.Text.Replace("'","''");
-				selectSQL+=" and (  Wsdn_TalbeTra_Name like '%"+key+"%' or Wsdn_TalbeTra_Class like '%"+key+"%' "; 
-				selectSQL+=" or Wsdn_TalbeTra_Department like '%"+key+"%' or Wsdn_TalbeTra_Prior like '%"+key+"%' "; 
-				selectSQL+=" or Wsdn_TalbeTra_info like '%"+key+"%'  ) "; 
+				selectSQL+=" and (  Melvovex_TalbeTra_Name like '%"+key+"%' or Melvovex_TalbeTra_Class like '%"+key+"%' "; 
+				selectSQL+=" or Melvovex_TalbeTra_Department like '%"+key+"%' or Melvovex_TalbeTra_Prior like '%"+key+"%' "; 
+				selectSQL+=" or Melvovex_TalbeTra_info like '%"+key+"%'  ) "; 
 			} 
-			selectSQL+=" order by Wsdn_TalbeTra_Id desc";	 
+			selectSQL+=" order by Melvovex_TalbeTra_Id desc";	 
 			DataSet ds = new DataSet();
 			WebHelp.ADOHelper date=new WebHelp.ADOHelper();
 			ds= date.ExecuteGet(selectSQL);
@@ -203,7 +201,7 @@ namespace VelsaTor.Office
 		private void DoDelete(int id,string YorN)
 		{	WebHelp.ADOHelper date=new WebHelp.ADOHelper(); 
 			string sqlstr;
-			sqlstr="update Wsdn_TalbeTra_Knowledge set DeleteFlag='"+YorN+"' where Wsdn_TalbeTra_Id=" + id + "";
+			sqlstr="update Melvovex_TalbeTra_Knowledge set DeleteFlag='"+YorN+"' where Melvovex_TalbeTra_Id=" + id + "";
 			date.ExecuteUpdate(sqlstr);
 			date.DisposeD();	
 			VelsaTor.Include.Include.LogDo(Session["Name"].ToString(),"删除",Session["Department"].ToString(),"删除知识库"+ id + "");

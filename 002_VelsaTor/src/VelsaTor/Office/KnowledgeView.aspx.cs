@@ -31,7 +31,7 @@ namespace VelsaTor.Office
 		{
 			// Access level "c7" below 1 denies the page. Response.End stops the request here, so
 			// ReadData never runs for a denied user.
-			if (VelsaTor.Employee.Employee.getint("c7",Convert.ToInt32(Session["EmployeeCode"]))<1)
+			if (Employee.Employee.getint("c7",Convert.ToInt32(Session["EmployeeCode"]))<1)
 			{
 			string  strScript;
 			strScript = "<Script language=javascript>";

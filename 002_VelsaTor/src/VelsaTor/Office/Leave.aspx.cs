@@ -7,9 +7,6 @@ using System.Web.UI;
 using System.Web.UI.WebControls;
 using System.Web.UI.HtmlControls;
 using WebHelp;
-using VelsaTor.Sales;
-using VelsaTor.CustomerManager;
-using VelsaTor.Product;
 using VelsaTor.Include;
 namespace VelsaTor.Office
 {
@@ -63,7 +60,7 @@ namespace VelsaTor.Office
 				Btsearch.Enabled = false;
 				// Response.End halts the request, so none of the level checks below run for a
 				// denied user.
-				if (VelsaTor.Employee.Employee.getint("c9",Convert.ToInt32(Session["EmployeeCode"]))<1)
+				if (Employee.Employee.getint("c9",Convert.ToInt32(Session["EmployeeCode"]))<1)
 				{
 				string  strScript;
 				strScript = "<Script language=javascript>";
@@ -72,18 +69,18 @@ namespace VelsaTor.Office
 				Response.Write(strScript);
 				Response.End();
 				}
-				if (VelsaTor.Employee.Employee.getint("c9",Convert.ToInt32(Session["EmployeeCode"]))==1)
+				if (Employee.Employee.getint("c9",Convert.ToInt32(Session["EmployeeCode"]))==1)
 				{
 					Btsearch.Enabled  = true;
 					btHelp.Visible = true;
 				}
-				if (VelsaTor.Employee.Employee.getint("c9",Convert.ToInt32(Session["EmployeeCode"]))==2)
+				if (Employee.Employee.getint("c9",Convert.ToInt32(Session["EmployeeCode"]))==2)
 				{
 					ImBtAdd.Visible = true;
 					Btsearch.Enabled  = true;
 					btHelp.Visible = true;
 				}
-				if (VelsaTor.Employee.Employee.getint("c9",Convert.ToInt32(Session["EmployeeCode"]))>2)
+				if (Employee.Employee.getint("c9",Convert.ToInt32(Session["EmployeeCode"]))>2)
 				{
 					DataGrid1.Columns[0].Visible = true;
 					ImBtAdd.Visible = true;
@@ -93,7 +90,7 @@ namespace VelsaTor.Office
 					Btfresh.Visible = true;
 					Btsearch.Enabled  = true;
 				}
-				if (VelsaTor.Employee.Employee.getint("c9",Convert.ToInt32(Session["EmployeeCode"]))>3)
+				if (Employee.Employee.getint("c9",Convert.ToInt32(Session["EmployeeCode"]))>3)
 				{
 					DataGrid1.Columns[10].Visible = true;
 					BtnDelete.Visible = true;

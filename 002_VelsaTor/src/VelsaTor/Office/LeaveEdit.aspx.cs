@@ -369,11 +369,11 @@ namespace VelsaTor.Office
 		private bool ValidateCustom()
 		{
 			ArrayList arryList=new ArrayList();
-			arryList.Add(new ValidateInfo("请假事由",Melvovex_TalbeTra_Title.Text,CheckType.NotNullTextBox));
-			arryList.Add(new ValidateInfo("发表日期",Melvovex_TalbeTra_Time.Text,CheckType.String));
-			arryList.Add(new ValidateInfo("请假开始时间",Melvovex_TalbeTra_StartTime.Text,CheckType.String));
-			arryList.Add(new ValidateInfo("请假结束时间",Melvovex_TalbeTra_EndTime.Text,CheckType.String));
-			arryList.Add(new ValidateInfo("请假开始时间",Melvovex_TalbeTra_StartTime.Text,CheckType.NotNullTextBox));
+			arryList.Add(new ValidateInfo("请假事由",Melvovex_TalbeTra_Title.Text,CheckType.IsNotEmpty));
+			arryList.Add(new ValidateInfo("发表日期",Melvovex_TalbeTra_Time.Text,CheckType.IsDate));
+			arryList.Add(new ValidateInfo("请假开始时间",Melvovex_TalbeTra_StartTime.Text,CheckType.IsDate));
+			arryList.Add(new ValidateInfo("请假结束时间",Melvovex_TalbeTra_EndTime.Text,CheckType.IsDate));
+			arryList.Add(new ValidateInfo("请假开始时间",Melvovex_TalbeTra_StartTime.Text,CheckType.IsDate));
 			
 			DataTable ErrTable=Validator.ValidateList(arryList);
 			if (ErrTable.Rows.Count>0)

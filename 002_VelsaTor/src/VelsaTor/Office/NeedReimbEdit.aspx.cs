@@ -338,8 +338,8 @@ namespace VelsaTor.Office
 		{
 			ArrayList mylist = new ArrayList();
 
-			mylist.Add(new ValidateInfo("申请报销事由",Melvovex_TalbeTra_Title.Text, CheckType.NotNullText));
-			mylist.Add(new ValidateInfo("发表日期",Melvovex_TalbeTra_Time.Text, CheckType.DateTimeType));
+			mylist.Add(new ValidateInfo("申请报销事由",Melvovex_TalbeTra_Title.Text, CheckType.IsNotEmpty));
+			mylist.Add(new ValidateInfo("发表日期",Melvovex_TalbeTra_Time.Text, CheckType.IsDate));
 			
 			DataTable dtValidate = Validator.ValidateList(mylist);
 			

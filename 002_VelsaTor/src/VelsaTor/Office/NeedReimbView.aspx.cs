@@ -4,8 +4,6 @@ using System.Web.UI.WebControls;
 using System.Web.UI.HtmlControls;
 using WebHelp;
 using System.Data.OleDb;
-using Infragistics.WebUI.UltraWebGrid;
-using Infragistics.WebUI.Shared;
 
 namespace VelsaTor.Office
 {

@@ -328,9 +328,9 @@ namespace VelsaTor.Office
 		private bool ValidateCustom()
 		{
 			System.Collections.ArrayList infos=new System.Collections.ArrayList();
-			infos.Add(new WebHelp.ValidateInfo("通知简述",Melvovex_TalbeTra_Title.Text,WebHelp.CheckType.StrType));
-			infos.Add(new WebHelp.ValidateInfo("发表日期",Melvovex_TalbeTra_Time.Text,WebHelp.CheckType.DateTimeType));
-			infos.Add(new WebHelp.ValidateInfo("提醒时间",NotifyTime.Text,WebHelp.CheckType.DateTimeType));
+			infos.Add(new WebHelp.ValidateInfo("通知简述",Melvovex_TalbeTra_Title.Text,WebHelp.CheckType.IsNotEmpty));
+			infos.Add(new WebHelp.ValidateInfo("发表日期",Melvovex_TalbeTra_Time.Text,WebHelp.CheckType.IsDate));
+			infos.Add(new WebHelp.ValidateInfo("提醒时间",NotifyTime.Text,WebHelp.CheckType.IsDate));
 			DataTable dt=WebHelp.Validator.ValidateList(infos);
 			if(dt.Rows.Count>0)
 			{

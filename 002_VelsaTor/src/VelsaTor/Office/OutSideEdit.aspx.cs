@@ -330,11 +330,11 @@ namespace VelsaTor.Office
   private bool ValidateCustom()
   {
    ArrayList TextVaildate=new ArrayList();
-   TextVaildate.Add(new ValidateInfo("外出事由",Melvovex_TalbeTra_Title.Text,CheckType.NotNullText));	
-   TextVaildate.Add(new ValidateInfo("发表日期",Melvovex_TalbeTra_Time.Text,CheckType.DateTimeType));   
-   TextVaildate.Add(new ValidateInfo("外出开始时间",Melvovex_TalbeTra_StartTime.Text,CheckType.DateTimeType));   
-   TextVaildate.Add(new ValidateInfo("外出结束时间",Melvovex_TalbeTra_EndTime.Text,CheckType.DateTimeType));
-   TextVaildate.Add(new ValidateInfo("外出开始时间",Melvovex_TalbeTra_StartTime.Text,CheckType.NotNullText));   
+   TextVaildate.Add(new ValidateInfo("外出事由",Melvovex_TalbeTra_Title.Text,CheckType.IsNotEmpty));	
+   TextVaildate.Add(new ValidateInfo("发表日期",Melvovex_TalbeTra_Time.Text,CheckType.IsDate));   
+   TextVaildate.Add(new ValidateInfo("外出开始时间",Melvovex_TalbeTra_StartTime.Text,CheckType.IsDate));   
+   TextVaildate.Add(new ValidateInfo("外出结束时间",Melvovex_TalbeTra_EndTime.Text,CheckType.IsDate));
+   TextVaildate.Add(new ValidateInfo("外出开始时间",Melvovex_TalbeTra_StartTime.Text,CheckType.IsDate));   
   
    DataTable dtResult=Validator.ValidateList(TextVaildate);
    if(dtResult.Rows.Count>0)

@@ -101,19 +101,19 @@ namespace VelsaTor.Office
 			// Administrators see every live entry; others see public ones and their own
 			// department's.
 			if (WebHelp.Stringhelp.IsIn(Session["RightCode"].ToString(),"系统管理员")==true)
-				StrUpdate = "select * from Wsdn_TalbeTra_ChairTalk where DeleteFlag='N' " ;
+				StrUpdate = "select * from Melvovex_TalbeTra_ChairTalk where DeleteFlag='N' " ;
 			else
-				StrUpdate = "select * from Wsdn_TalbeTra_ChairTalk where DeleteFlag='N' and (Wsdn_TalbeTra_IsPublic='Y' or Wsdn_TalbeTra_Department='"+Session["Department"].ToString().Replace("'","''")+"' )" ;
+				StrUpdate = "select * from Melvovex_TalbeTra_ChairTalk where DeleteFlag='N' and (Melvovex_TalbeTra_IsPublic='Y' or Melvovex_TalbeTra_Department='"+Session["Department"].ToString().Replace("'","''")+"' )" ;
 			if (this.Txtsearch.Text != "" )
 			{
 				// Single quotes are doubled so the keyword stays inside the string literal.
 				string Keyword = this.Txtsearch.Text.Replace("'","''");
-				StrUpdate += " and (  Wsdn_TalbeTra_Name like '%" + Keyword + "%' or Wsdn_TalbeTra_JionMan like '%" + Keyword + "%' " ;
-				StrUpdate += " or Wsdn_TalbeTra_Department like '%" + Keyword + "%' or Wsdn_TalbeTra_ChairMan like '%" + Keyword + "%' " ;
-				StrUpdate += " or Wsdn_TalbeTra_StartTime like '%" + Keyword + "%' or Wsdn_TalbeTra_Pay like '%" + Keyword + "%' " ;
-				StrUpdate += " or Wsdn_TalbeTra_info like '%"+Keyword + "%'  ) " ;
+				StrUpdate += " and (  Melvovex_TalbeTra_Name like '%" + Keyword + "%' or Melvovex_TalbeTra_JionMan like '%" + Keyword + "%' " ;
+				StrUpdate += " or Melvovex_TalbeTra_Department like '%" + Keyword + "%' or Melvovex_TalbeTra_ChairMan like '%" + Keyword + "%' " ;
+				StrUpdate += " or Melvovex_TalbeTra_StartTime like '%" + Keyword + "%' or Melvovex_TalbeTra_Pay like '%" + Keyword + "%' " ;
+				StrUpdate += " or Melvovex_TalbeTra_info like '%"+Keyword + "%'  ) " ;
 			}
-			StrUpdate += " order by Wsdn_TalbeTra_Id desc";			
+			StrUpdate += " order by Melvovex_TalbeTra_Id desc";			
 		
 			System.Data.DataSet MyDataSet = new System.Data.DataSet();
 			
@@ -205,7 +205,7 @@ namespace VelsaTor.Office
 			WebHelp.ADOHelper myHelper = new WebHelp.ADOHelper();
 			// Setting DeleteFlag to "Y" takes the row out of the list, because BindDbGrid only
 			// selects rows with 'N'.
-			string strSp = "update Wsdn_TalbeTra_ChairTalk set DeleteFlag='"+YorN+"' where Wsdn_TalbeTra_Id="+id+"";
+			string strSp = "update Melvovex_TalbeTra_ChairTalk set DeleteFlag='"+YorN+"' where Melvovex_TalbeTra_Id="+id+"";
 			myHelper.ExecuteUpdate(strSp);
 			myHelper.DisposeD();
 

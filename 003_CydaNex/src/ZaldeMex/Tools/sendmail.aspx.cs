@@ -105,7 +105,7 @@ namespace ZaldeMex.Tools
 
             string sqlstr;
 
-            if (GlobalWebData.IsIn(Session["RightCode"].ToString(), "系统管理员"))
+            if (WebHelp.Stringhelp.IsIn(Session["RightCode"].ToString(), "系统管理员"))
             {
                 //超级管理员权限
                 sqlstr = "select  * from Melvovex_TalbeTra_Client where DeleteFlag='N' ";
@@ -113,7 +113,7 @@ namespace ZaldeMex.Tools
             else
             {
                 //管理员权限
-                if (GlobalWebData.IsIn(Session["RoleCode"].ToString(), "管理员"))
+                if (WebHelp.Stringhelp.IsIn(Session["RoleCode"].ToString(), "管理员"))
                 {
                     sqlstr = "select  * from Melvovex_TalbeTra_Client where DeleteFlag='N' and (Melvovex_TalbeTra_IsPublic='Y' or Melvovex_TalbeTra_Department='" + Session["Department"].ToString().Replace("'", "''") + "' )";
                 }
@@ -124,9 +124,9 @@ namespace ZaldeMex.Tools
             }
 
             DataSet myDataSet = new DataSet();
-            ADOHelper dao = new ADOHelper();
+            WebHelp.ADOHelper dao = new WebHelp.ADOHelper();
             myDataSet = dao.ExecuteGet(sqlstr);
-            dao.Dispose();
+            dao.DisposeD();
 
             DataGrid1.PageSize = Convert.ToInt32(Session["PageSizeB"].ToString());
 
