@@ -16,8 +16,8 @@ namespace CydaNex.include
 		{
             // StrTime must be present and parseable by DateTime.Parse, or the page throws before
             // any output.
-            string dFLastReceiveDate = Request.QueryString["StrTime"];
-            DateTime dFLastReceiveDate1 = System.DateTime.Parse(Request.QueryString["StrTime"].ToString());
+            string dFLastReceiveDate = Request.QueryString["StrTime"].Trim('\'');
+            DateTime dFLastReceiveDate1 = System.DateTime.Parse(dFLastReceiveDate);
             // Each Calc method reads the clock again, so a date right at the boundary can fall
             // through to the short status text.
             if (dFLastReceiveDate1 > System.DateTime.Now)

@@ -1,0 +1,8 @@
+<%@ Page language="c#" AutoEventWireup="false" Inherits="VelsaTor.body" %>
+<%@ Register TagPrefix="uc1" TagName="Css" Src="include/Css.ascx" %>
+<html>
+<head><meta http-equiv="Content-Type" content="text/html; charset=utf-8"><title></title></head>
+<body>
+<uc1:Css id="Css1" runat="server" />
+</body>
+</html>

@@ -1,0 +1,9 @@
+<%@ Page language="c#" AutoEventWireup="false" Inherits="CydaNex.Logout" %>
+<html>
+<head><meta http-equiv="Content-Type" content="text/html; charset=utf-8"><title>退出</title></head>
+<body>
+<form id="Form1" method="post" runat="server">
+	<asp:Label id="Label1" runat="server" /> <asp:Label id="Label2" runat="server" />
+</form>
+</body>
+</html>
