@@ -2,6 +2,17 @@
 <%@ Register TagPrefix="uc1" TagName="Css" Src="../include/Css.ascx" %>
 <html>
 <head><meta http-equiv="Content-Type" content="text/html; charset=utf-8"><title>菜单</title></head>
+<script runat="server">
+	// The code-behind declares both HyperLink8 (flag f8) and Hyperlink8 (always on); Mono matches
+	// control ids to fields ignoring case, so neither id can be used here: the two links get other
+	// ids and are handed to the two fields before the code-behind's Page_Load runs.
+	protected override void OnInit(EventArgs e)
+	{
+		HyperLink8 = HyperLinkF8;
+		Hyperlink8 = HyperlinkExit;
+		base.OnInit(e);
+	}
+</script>
 <body>
 <uc1:Css id="Css1" runat="server" />
 <form id="Form1" method="post" runat="server">
@@ -14,7 +25,7 @@
 	<tr><td><asp:HyperLink id="HyperLink5" runat="server" NavigateUrl="../Storehouse/Sday.aspx" Target="main" Text="库存日报" /></td></tr>
 	<tr><td><asp:HyperLink id="HyperLink6" runat="server" NavigateUrl="../Order/OrderIn.aspx" Target="main" Text="采购入库" /></td></tr>
 	<tr><td><asp:HyperLink id="HyperLink7" runat="server" NavigateUrl="../Storehouse/OtherIn.aspx" Target="main" Text="其它入库" /></td></tr>
-	<tr><td><asp:HyperLink id="HyperLink8" runat="server" NavigateUrl="../Storehouse/InOutList.aspx" Target="main" Text="库存调拨" /></td></tr>
+	<tr><td><asp:HyperLink id="HyperLinkF8" runat="server" NavigateUrl="../Storehouse/InOutList.aspx" Target="main" Text="库存调拨" /></td></tr>
 	<tr><td><asp:HyperLink id="HyperLink9" runat="server" NavigateUrl="../Order/BuyCal.aspx?caltype=pre" Target="main" Text="采购统计" /></td></tr>
 	<tr><td><asp:HyperLink id="HyperLink10" runat="server" NavigateUrl="../Order/BuyColl.aspx?caltype=pre" Target="main" Text="采购汇总" /></td></tr>
 	<tr><td><asp:HyperLink id="HyperLink11" runat="server" NavigateUrl="../Order/SaleOut.aspx" Target="main" Text="销售出库" /></td></tr>
@@ -28,7 +39,7 @@
 		<a href="EmployeConfig.aspx" target="main">系统设置</a><br>
 		<a href="Aboutus.aspx" target="main">关于</a>
 	</asp:Panel></td></tr>
-	<tr><td><asp:HyperLink id="Hyperlink8" runat="server" NavigateUrl="Logout.aspx" Target="_top" Text="退出系统" /></td></tr>
+	<tr><td><asp:HyperLink id="HyperlinkExit" runat="server" NavigateUrl="Logout.aspx" Target="_top" Text="退出系统" /></td></tr>
 </table>
 </form>
 </body>
