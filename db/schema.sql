@@ -142,7 +142,8 @@ CREATE TABLE Melvovex_TalbeTra_Employee (
 	g14 INT DEFAULT 0,
 	g15 INT DEFAULT 0,
 	g16 INT DEFAULT 0,
-	h8 INT DEFAULT 0
+	h8 INT DEFAULT 0,
+	h9 INT DEFAULT 0
 );
 
 CREATE TABLE Melvovex_TalbeTra_LogLogin (
@@ -159,6 +160,1173 @@ CREATE TABLE Melvovex_TalbeTra_LogDo (
 	Melvovex_TalbeTra_Type NVARCHAR(50),
 	Melvovex_TalbeTra_Department NVARCHAR(50),
 	Melvovex_TalbeTra_Info NTEXT
+);
+
+-- Income: used by RalvoLix/Order.
+CREATE TABLE Income (
+	Melvovex_TalbeTra_Id NVARCHAR(50),
+	Melvovex_TalbeTra_Time DATETIME,
+	amount DECIMAL(18,2) DEFAULT 0,
+	num DECIMAL(18,2) DEFAULT 0,
+	Taxrate DECIMAL(18,2) DEFAULT 0,
+	TaxAmount DECIMAL(18,2) DEFAULT 0,
+	backamount DECIMAL(18,2) DEFAULT 0,
+	otheramount DECIMAL(18,2) DEFAULT 0,
+	Benifit DECIMAL(18,2) DEFAULT 0
+);
+
+-- infopath: used by VelsaTor/Infopath.
+CREATE TABLE infopath (
+	Id INTEGER PRIMARY KEY AUTOINCREMENT,
+	Melvovex_TalbeTra_Info NTEXT,
+	Melvovex_TalbeTra_Name NVARCHAR(200),
+	Melvovex_TalbeTra_Time DATETIME,
+	t1 NVARCHAR(100),
+	t2 NVARCHAR(100),
+	t3 NVARCHAR(100),
+	t4 NVARCHAR(100),
+	t5 NVARCHAR(100),
+	t6 NVARCHAR(100),
+	t7 NVARCHAR(100),
+	t8 NVARCHAR(100),
+	t9 NVARCHAR(100),
+	t10 NVARCHAR(100),
+	t11 NVARCHAR(100),
+	t12 NVARCHAR(100),
+	pid INT,
+	DeleteFlag NCHAR(1) DEFAULT 'N'
+);
+
+-- InfopathConfig: used by VelsaTor/Infopath.
+CREATE TABLE InfopathConfig (
+	Id INTEGER PRIMARY KEY AUTOINCREMENT,
+	name NVARCHAR(200),
+	l1 NVARCHAR(100),
+	l2 NVARCHAR(100),
+	l3 NVARCHAR(100),
+	l4 NVARCHAR(100),
+	l5 NVARCHAR(100),
+	l6 NVARCHAR(100),
+	l7 NVARCHAR(100),
+	l8 NVARCHAR(100),
+	l9 NVARCHAR(100),
+	l10 NVARCHAR(100),
+	l11 NVARCHAR(100),
+	l12 NVARCHAR(100)
+);
+
+-- Melvovex_TalbeTra_Action: used by CydaNex/include, VelsaTor/Crm, VelsaTor/Include, VelsaTor/Office.
+CREATE TABLE Melvovex_TalbeTra_Action (
+	Melvovex_TalbeTra_Id INTEGER PRIMARY KEY AUTOINCREMENT,
+	Melvovex_TalbeTra_Name NVARCHAR(200),
+	Melvovex_TalbeTra_Title NVARCHAR(200),
+	Melvovex_TalbeTra_Time DATETIME,
+	Melvovex_TalbeTra_CoName NVARCHAR(100),
+	Melvovex_TalbeTra_Type NVARCHAR(100),
+	Melvovex_TalbeTra_Way NVARCHAR(100),
+	Melvovex_TalbeTra_FromTime DATETIME,
+	Melvovex_TalbeTra_ToTime DATETIME,
+	Melvovex_TalbeTra_Rate NVARCHAR(50),
+	Melvovex_TalbeTra_Prior NVARCHAR(100),
+	Melvovex_TalbeTra_Client NVARCHAR(100),
+	Melvovex_TalbeTra_Linkman NVARCHAR(100),
+	Melvovex_TalbeTra_Project NVARCHAR(100),
+	Melvovex_TalbeTra_Department NVARCHAR(100),
+	Melvovex_TalbeTra_Info NTEXT,
+	add_x INT,
+	add_y INT,
+	BeforeDay INT,
+	BeforeHour INT,
+	BeforeMinute INT,
+	IsNotify NCHAR(1) DEFAULT 'N',
+	Melvovex_TalbeTra_IsPublic NCHAR(1) DEFAULT 'N',
+	DeleteFlag NCHAR(1) DEFAULT 'N'
+);
+
+-- Melvovex_TalbeTra_Advise: used by VelsaTor/CL, VelsaTor/Crm, VelsaTor/Include.
+CREATE TABLE Melvovex_TalbeTra_Advise (
+	Melvovex_TalbeTra_Id INTEGER PRIMARY KEY AUTOINCREMENT,
+	Melvovex_TalbeTra_Client NVARCHAR(100),
+	Melvovex_TalbeTra_Linkman NVARCHAR(100),
+	Melvovex_TalbeTra_Time DATETIME,
+	Melvovex_TalbeTra_Phone NVARCHAR(100),
+	Melvovex_TalbeTra_Type NVARCHAR(100),
+	Melvovex_TalbeTra_Employee NVARCHAR(100),
+	Melvovex_TalbeTra_Product NVARCHAR(100),
+	Melvovex_TalbeTra_Prior NVARCHAR(100),
+	Melvovex_TalbeTra_Info NTEXT,
+	Melvovex_TalbeTra_Name NVARCHAR(200),
+	add_x INT,
+	IsAccept NCHAR(1) DEFAULT 'N',
+	DeleteFlag NCHAR(1) DEFAULT 'N'
+);
+
+-- Melvovex_TalbeTra_Bargain: used by CydaNex/include, VelsaTor/Office.
+CREATE TABLE Melvovex_TalbeTra_Bargain (
+	Melvovex_TalbeTra_Id INTEGER PRIMARY KEY AUTOINCREMENT,
+	Melvovex_TalbeTra_Project NVARCHAR(100),
+	Melvovex_TalbeTra_subscribe NVARCHAR(100),
+	Melvovex_TalbeTra_A NVARCHAR(100),
+	Melvovex_TalbeTra_B NVARCHAR(100),
+	Melvovex_TalbeTra_Aagent NVARCHAR(100),
+	Melvovex_TalbeTra_Bagent NVARCHAR(100),
+	Melvovex_TalbeTra_ASignDate DATETIME,
+	Melvovex_TalbeTra_BSginDate DATETIME,
+	Melvovex_TalbeTra_Info NTEXT,
+	Melvovex_TalbeTra_Department NVARCHAR(100),
+	add_x INT,
+	Melvovex_TalbeTra_IsPublic NCHAR(1) DEFAULT 'N',
+	DeleteFlag NCHAR(1) DEFAULT 'N'
+);
+
+-- Melvovex_TalbeTra_BargainEm: used by CydaNex/Employee, CydaNex/include, VelsaTor/Human.
+CREATE TABLE Melvovex_TalbeTra_BargainEm (
+	Melvovex_TalbeTra_Id INTEGER PRIMARY KEY AUTOINCREMENT,
+	Melvovex_TalbeTra_Project NVARCHAR(100),
+	Melvovex_TalbeTra_subscribe NVARCHAR(100),
+	Melvovex_TalbeTra_A NVARCHAR(100),
+	Melvovex_TalbeTra_B NVARCHAR(100),
+	Melvovex_TalbeTra_Aagent NVARCHAR(100),
+	Melvovex_TalbeTra_Bagent NVARCHAR(100),
+	Melvovex_TalbeTra_ASignDate DATETIME,
+	Melvovex_TalbeTra_BSginDate DATETIME,
+	Melvovex_TalbeTra_Info NTEXT,
+	Melvovex_TalbeTra_Department NVARCHAR(100),
+	add_x INT,
+	Melvovex_TalbeTra_IsPublic NCHAR(1) DEFAULT 'N',
+	DeleteFlag NCHAR(1) DEFAULT 'N'
+);
+
+-- Melvovex_TalbeTra_BuyOrder: used by RalvoLix/Order, VelsaTor/Config, VelsaTor/Include.
+CREATE TABLE Melvovex_TalbeTra_BuyOrder (
+	id INTEGER PRIMARY KEY AUTOINCREMENT,
+	Melvovex_TalbeTra_Id NVARCHAR(50),
+	Melvovex_TalbeTra_SEmployee NVARCHAR(100),
+	Melvovex_TalbeTra_SDepartment NVARCHAR(100),
+	Melvovex_TalbeTra_Storehouse NVARCHAR(100),
+	Melvovex_TalbeTra_STime DATETIME,
+	Melvovex_TalbeTra_SInfo NVARCHAR(500),
+	Melvovex_TalbeTra_Oldid NVARCHAR(50),
+	Melvovex_TalbeTra_Client NVARCHAR(100),
+	Melvovex_TalbeTra_Clientid INT,
+	Melvovex_TalbeTra_Employee NVARCHAR(100),
+	Melvovex_TalbeTra_Time DATETIME,
+	Melvovex_TalbeTra_Info NTEXT,
+	Melvovex_TalbeTra_Department NVARCHAR(100),
+	Melvovex_TalbeTra_TranType NVARCHAR(100),
+	Melvovex_TalbeTra_OEmployee NVARCHAR(100),
+	Melvovex_TalbeTra_ODepartment NVARCHAR(100),
+	Melvovex_TalbeTra_OTime DATETIME,
+	Melvovex_TalbeTra_Type NVARCHAR(100),
+	Melvovex_TalbeTra_Number NVARCHAR(100),
+	Melvovex_TalbeTra_OInfo NTEXT,
+	IsBuyPre NCHAR(1) DEFAULT 'N',
+	IsOrderIn NCHAR(1) DEFAULT 'N',
+	IsBuyOrder NCHAR(1) DEFAULT 'N',
+	ShipName NVARCHAR(100),
+	ShipPostalCode NVARCHAR(100),
+	Checked NCHAR(1) DEFAULT 'N',
+	checkman NVARCHAR(100),
+	IsPublic INT DEFAULT 0,
+	DeleteFlag NCHAR(1) DEFAULT 'N'
+);
+
+-- Melvovex_TalbeTra_BuyOrderDetail: used by RalvoLix/Order, VelsaTor/Config.
+CREATE TABLE Melvovex_TalbeTra_BuyOrderDetail (
+	Melvovex_TalbeTra_Id INTEGER PRIMARY KEY AUTOINCREMENT,
+	Melvovex_TalbeTra_FId NVARCHAR(50),
+	Melvovex_TalbeTra_Amount DECIMAL(18,2) DEFAULT 0,
+	Melvovex_TalbeTra_ThisAmount DECIMAL(18,2) DEFAULT 0,
+	Melvovex_TalbeTra_PayAmount DECIMAL(18,2) DEFAULT 0,
+	Melvovex_TalbeTra_UnAmount DECIMAL(18,2) DEFAULT 0,
+	Melvovex_TalbeTra_OInfo NTEXT,
+	Melvovex_TalbeTra_Product NVARCHAR(100),
+	Melvovex_TalbeTra_Unit NVARCHAR(100),
+	Melvovex_TalbeTra_Spec NVARCHAR(100),
+	Melvovex_TalbeTra_Productid INT,
+	Melvovex_TalbeTra_Num DECIMAL(18,2) DEFAULT 0,
+	Melvovex_TalbeTra_Price DECIMAL(18,2) DEFAULT 0,
+	Melvovex_TalbeTra_Info NTEXT,
+	Melvovex_TalbeTra_SInfo NVARCHAR(500),
+	IsPay NCHAR(1) DEFAULT 'N',
+	huoqi NVARCHAR(100),
+	thisin DECIMAL(18,2) DEFAULT 0,
+	IsInStorehouse NCHAR(1) DEFAULT 'N',
+	DeleteFlag NCHAR(1) DEFAULT 'N'
+);
+
+-- Melvovex_TalbeTra_ChairTalk: used by CydaNex/Office, VelsaTor/Office.
+CREATE TABLE Melvovex_TalbeTra_ChairTalk (
+	Melvovex_TalbeTra_Id INTEGER PRIMARY KEY AUTOINCREMENT,
+	Melvovex_TalbeTra_Department NVARCHAR(100),
+	Melvovex_TalbeTra_Name NVARCHAR(200),
+	Melvovex_TalbeTra_JionMan NVARCHAR(500),
+	Melvovex_TalbeTra_ChairMan NVARCHAR(100),
+	Melvovex_TalbeTra_StartTime DATETIME,
+	Melvovex_TalbeTra_Pay DECIMAL(18,2) DEFAULT 0,
+	Melvovex_TalbeTra_Info NTEXT,
+	Melvovex_TalbeTra_Address NVARCHAR(200),
+	Melvovex_TalbeTra_EndTime DATETIME,
+	Melvovex_TalbeTra_IsPublic NCHAR(1) DEFAULT 'N',
+	DeleteFlag NCHAR(1) DEFAULT 'N'
+);
+
+-- Melvovex_TalbeTra_Client: used by LansaTix/Crm, RalvoLix/Analyse, RalvoLix/Storehouse, VelsaTor/CL, VelsaTor/Crm, VelsaTor/Include, VelsaTor/Office, ZaldeMex/Tools.
+CREATE TABLE Melvovex_TalbeTra_Client (
+	Melvovex_TalbeTra_Id INTEGER PRIMARY KEY AUTOINCREMENT,
+	Melvovex_TalbeTra_Name NVARCHAR(200),
+	Melvovex_TalbeTra_Linkman NVARCHAR(100),
+	Melvovex_TalbeTra_ClinetType NVARCHAR(100),
+	Melvovex_TalbeTra_Character NVARCHAR(100),
+	Melvovex_TalbeTra_Vocation NVARCHAR(100),
+	Melvovex_TalbeTra_Relation NVARCHAR(100),
+	Melvovex_TalbeTra_Employee NVARCHAR(100),
+	Melvovex_TalbeTra_FirstTime DATETIME,
+	Melvovex_TalbeTra_LatelyTime DATETIME,
+	Melvovex_TalbeTra_Country NVARCHAR(100),
+	Melvovex_TalbeTra_Provine NVARCHAR(100),
+	Melvovex_TalbeTra_Region NVARCHAR(100),
+	Melvovex_TalbeTra_City NVARCHAR(100),
+	Melvovex_TalbeTra_Phone NVARCHAR(100),
+	Melvovex_TalbeTra_Fax NVARCHAR(100),
+	Melvovex_TalbeTra_Email NVARCHAR(100),
+	Melvovex_TalbeTra_URL NVARCHAR(200),
+	Melvovex_TalbeTra_Address NVARCHAR(200),
+	Melvovex_TalbeTra_Postnum NVARCHAR(100),
+	Melvovex_TalbeTra_Mproduct NVARCHAR(100),
+	Melvovex_TalbeTra_Muser NVARCHAR(100),
+	Melvovex_TalbeTra_Pdetp NVARCHAR(100),
+	Melvovex_TalbeTra_Mdept NVARCHAR(100),
+	Melvovex_TalbeTra_Corporation NVARCHAR(100),
+	Melvovex_TalbeTra_Manager NVARCHAR(100),
+	Melvovex_TalbeTra_Peoples INT,
+	Melvovex_TalbeTra_Turnover DECIMAL(18,2) DEFAULT 0,
+	Melvovex_TalbeTra_RegTime DATETIME,
+	Melvovex_TalbeTra_Bank NVARCHAR(100),
+	Melvovex_TalbeTra_BankAccount NVARCHAR(100),
+	Melvovex_TalbeTra_Fstatus NVARCHAR(100),
+	Melvovex_TalbeTra_Farea NVARCHAR(100),
+	Melvovex_TalbeTra_Tax NVARCHAR(100),
+	Melvovex_TalbeTra_Info NTEXT,
+	Melvovex_TalbeTra_Department NVARCHAR(100),
+	Melvovex_TalbeTra_Time DATETIME,
+	Melvovex_TalbeTra_Recorder NVARCHAR(100),
+	strA NVARCHAR(100),
+	strB NVARCHAR(100),
+	strC NVARCHAR(100),
+	strD NVARCHAR(100),
+	strE NVARCHAR(100),
+	strF NVARCHAR(100),
+	strG NVARCHAR(100),
+	strH NVARCHAR(100),
+	decA DECIMAL(18,2) DEFAULT 0,
+	decB DECIMAL(18,2) DEFAULT 0,
+	decC DECIMAL(18,2) DEFAULT 0,
+	decD DECIMAL(18,2) DEFAULT 0,
+	intA INT,
+	intB INT,
+	IsProvide INT DEFAULT 0,
+	IsCompany INT DEFAULT 0,
+	IsClient INT DEFAULT 0,
+	IsOther INT DEFAULT 0,
+	dateA NVARCHAR(100),
+	dateB NVARCHAR(100),
+	Melvovex_TalbeTra_IsPublic NCHAR(1) DEFAULT 'N',
+	DeleteFlag NCHAR(1) DEFAULT 'N',
+	Locked NCHAR(1) DEFAULT 'N'
+);
+
+-- Melvovex_TalbeTra_Communion: used by VelsaTor/CL, VelsaTor/Crm, VelsaTor/Include.
+CREATE TABLE Melvovex_TalbeTra_Communion (
+	Melvovex_TalbeTra_Id INTEGER PRIMARY KEY AUTOINCREMENT,
+	Melvovex_TalbeTra_Name NVARCHAR(200),
+	Melvovex_TalbeTra_OId NVARCHAR(50),
+	Melvovex_TalbeTra_Type NVARCHAR(100),
+	Melvovex_TalbeTra_Class NVARCHAR(100),
+	Melvovex_TalbeTra_Client NVARCHAR(100),
+	Melvovex_TalbeTra_Linkman NVARCHAR(100),
+	Melvovex_TalbeTra_Time DATETIME,
+	Melvovex_TalbeTra_Department NVARCHAR(100),
+	Melvovex_TalbeTra_Employee NVARCHAR(100),
+	Melvovex_TalbeTra_Phone NVARCHAR(100),
+	Melvovex_TalbeTra_Address NVARCHAR(200),
+	Melvovex_TalbeTra_Postnum NVARCHAR(100),
+	Melvovex_TalbeTra_OTime DATETIME,
+	Melvovex_TalbeTra_Address1 NVARCHAR(100),
+	Melvovex_TalbeTra_Postnum1 NVARCHAR(100),
+	Melvovex_TalbeTra_OTime1 NVARCHAR(100),
+	Melvovex_TalbeTra_Info NTEXT,
+	add_x INT,
+	Melvovex_TalbeTra_IsPublic NCHAR(1) DEFAULT 'N',
+	DeleteFlag NCHAR(1) DEFAULT 'N'
+);
+
+-- Melvovex_TalbeTra_Company: used by CydaNex/Config, VelsaTor/Tools.
+CREATE TABLE Melvovex_TalbeTra_Company (
+	Melvovex_TalbeTra_Email NVARCHAR(100),
+	Melvovex_TalbeTra_SmtpPassword NVARCHAR(100),
+	Melvovex_TalbeTra_Smtp NVARCHAR(100),
+	Melvovex_TalbeTra_Name NVARCHAR(200),
+	Melvovex_TalbeTra_Director NVARCHAR(100),
+	Melvovex_TalbeTra_BuildTime DATETIME,
+	Melvovex_TalbeTra_Phone NVARCHAR(100),
+	Melvovex_TalbeTra_Fax NVARCHAR(100),
+	Melvovex_TalbeTra_Address NVARCHAR(200),
+	Melvovex_TalbeTra_Postnum NVARCHAR(100),
+	Melvovex_TalbeTra_URL NVARCHAR(200),
+	Melvovex_TalbeTra_Linkman NVARCHAR(100),
+	Melvovex_TalbeTra_Info NTEXT,
+	Melvovex_TalbeTra_Manager NVARCHAR(100),
+	tip NVARCHAR(100),
+	Tax DECIMAL(18,2) DEFAULT 0
+);
+
+-- Melvovex_TalbeTra_Config: used by CydaNex/include, FenneLio/HR, MelriLor/Office, RalvoLix/Storehouse, VelsaTor/Include.
+CREATE TABLE Melvovex_TalbeTra_Config (
+	Melvovex_TalbeTra_Id INTEGER PRIMARY KEY AUTOINCREMENT,
+	Melvovex_TalbeTra_Name NVARCHAR(200),
+	Melvovex_TalbeTra_Ctype NVARCHAR(100),
+	Melvovex_TalbeTra_Num DECIMAL(18,2) DEFAULT 0,
+	Melvovex_TalbeTra_Info NTEXT,
+	DeleteFlag NCHAR(1) DEFAULT 'N'
+);
+
+-- Melvovex_TalbeTra_ConfigType: used by CydaNex/include, VelsaTor/Include.
+CREATE TABLE Melvovex_TalbeTra_ConfigType (
+	Melvovex_TalbeTra_Ctype NVARCHAR(100)
+);
+
+-- Melvovex_TalbeTra_DepartMent: used by CydaNex/Department, CydaNex/Employee, VelsaTor/Human.
+CREATE TABLE Melvovex_TalbeTra_DepartMent (
+	DepartmentCode INTEGER PRIMARY KEY AUTOINCREMENT,
+	Name NVARCHAR(200),
+	Manager NVARCHAR(100),
+	Phone NVARCHAR(100),
+	Fax NVARCHAR(100),
+	Address NVARCHAR(200),
+	Postnum NVARCHAR(100),
+	Btime DATETIME,
+	Info NTEXT,
+	DeleteFlag NCHAR(1) DEFAULT 'N'
+);
+
+-- Melvovex_TalbeTra_DepartTask: used by CydaNex/include, VelsaTor/DepPlanEdit, VelsaTor/Human.
+CREATE TABLE Melvovex_TalbeTra_DepartTask (
+	Melvovex_TalbeTra_Id INTEGER PRIMARY KEY AUTOINCREMENT,
+	Melvovex_TalbeTra_Name NVARCHAR(200),
+	Melvovex_TalbeTra_Author NVARCHAR(100),
+	Melvovex_TalbeTra_Prior NVARCHAR(100),
+	Melvovex_TalbeTra_Department NVARCHAR(100),
+	Melvovex_TalbeTra_TO NVARCHAR(500),
+	Melvovex_TalbeTra_Time DATETIME,
+	Melvovex_TalbeTra_StartTime DATETIME,
+	Melvovex_TalbeTra_EndTime DATETIME,
+	Melvovex_TalbeTra_Client NVARCHAR(100),
+	Melvovex_TalbeTra_Linkman NVARCHAR(100),
+	Melvovex_TalbeTra_Percent INT,
+	Melvovex_TalbeTra_Problem NTEXT,
+	Melvovex_TalbeTra_Info NTEXT,
+	add_x INT,
+	Melvovex_TalbeTra_IsPublic NCHAR(1) DEFAULT 'N',
+	DeleteFlag NCHAR(1) DEFAULT 'N'
+);
+
+-- Melvovex_TalbeTra_Field: used by VelsaTor/CL.
+CREATE TABLE Melvovex_TalbeTra_Field (
+	Atype NVARCHAR(100)
+);
+
+-- Melvovex_TalbeTra_File: used by CydaNex/Office, CydaNex/include.
+CREATE TABLE Melvovex_TalbeTra_File (
+	Melvovex_TalbeTra_Id INTEGER PRIMARY KEY AUTOINCREMENT,
+	Melvovex_TalbeTra_Name NVARCHAR(200),
+	Melvovex_TalbeTra_Size INT,
+	Melvovex_TalbeTra_ContentType NVARCHAR(100),
+	Melvovex_TalbeTra_Ole NVARCHAR(100),
+	Melvovex_TalbeTra_Department NVARCHAR(100),
+	Melvovex_TalbeTra_IsPublic NCHAR(1) DEFAULT 'N',
+	DeleteFlag NCHAR(1) DEFAULT 'N'
+);
+
+-- Melvovex_TalbeTra_Help: used by VelsaTor/Help.
+CREATE TABLE Melvovex_TalbeTra_Help (
+	Melvovex_TalbeTra_Id INTEGER PRIMARY KEY AUTOINCREMENT,
+	Melvovex_TalbeTra_Info NTEXT,
+	Melvovex_TalbeTra_Title NVARCHAR(200),
+	Melvovex_TalbeTra_Sname NVARCHAR(100),
+	DeleteFlag NCHAR(1) DEFAULT 'N'
+);
+
+-- Melvovex_TalbeTra_Image: used by CydaNex/Office, VelsaTor/Office.
+CREATE TABLE Melvovex_TalbeTra_Image (
+	Melvovex_TalbeTra_Id INTEGER PRIMARY KEY AUTOINCREMENT,
+	Melvovex_TalbeTra_Department NVARCHAR(100),
+	Melvovex_TalbeTra_Name NVARCHAR(200),
+	Melvovex_TalbeTra_ContentType NVARCHAR(100),
+	Melvovex_TalbeTra_Size INT,
+	Melvovex_TalbeTra_Info NTEXT,
+	Melvovex_TalbeTra_Class NVARCHAR(100),
+	Melvovex_TalbeTra_Time DATETIME,
+	Melvovex_TalbeTra_Employee NVARCHAR(100),
+	Melvovex_TalbeTra_Client NVARCHAR(100),
+	Melvovex_TalbeTra_Linkman NVARCHAR(100),
+	Melvovex_TalbeTra_Project NVARCHAR(100),
+	Melvovex_TalbeTra_Prior NVARCHAR(100),
+	Melvovex_TalbeTra_Uploader NVARCHAR(100),
+	Melvovex_TalbeTra_IsPublic NCHAR(1) DEFAULT 'N',
+	DeleteFlag NCHAR(1) DEFAULT 'N'
+);
+
+-- Melvovex_TalbeTra_Job: used by VelsaTor/Human.
+CREATE TABLE Melvovex_TalbeTra_Job (
+	Id INTEGER PRIMARY KEY AUTOINCREMENT,
+	code NVARCHAR(100),
+	name NVARCHAR(200),
+	jobtype NVARCHAR(100),
+	joblevel NVARCHAR(100),
+	phone NVARCHAR(100),
+	email NVARCHAR(100),
+	mobile NVARCHAR(100),
+	address NVARCHAR(200),
+	homepage NVARCHAR(100),
+	pingjia1 NVARCHAR(100),
+	jobs NVARCHAR(100),
+	goodat NVARCHAR(100),
+	other NVARCHAR(100),
+	sex NVARCHAR(100),
+	age NVARCHAR(100),
+	hukou NVARCHAR(100),
+	DeleteFlag NCHAR(1) DEFAULT 'N'
+);
+
+-- Melvovex_TalbeTra_Knowledge: used by CydaNex/Office, CydaNex/include, VelsaTor/Office.
+CREATE TABLE Melvovex_TalbeTra_Knowledge (
+	Melvovex_TalbeTra_Id INTEGER PRIMARY KEY AUTOINCREMENT,
+	Melvovex_TalbeTra_Department NVARCHAR(100),
+	Melvovex_TalbeTra_Name NVARCHAR(200),
+	Melvovex_TalbeTra_Class NVARCHAR(100),
+	Melvovex_TalbeTra_Prior NVARCHAR(100),
+	Melvovex_TalbeTra_Info NTEXT,
+	Melvovex_TalbeTra_IsPublic NCHAR(1) DEFAULT 'N',
+	DeleteFlag NCHAR(1) DEFAULT 'N',
+	Locked NCHAR(1) DEFAULT 'N'
+);
+
+-- Melvovex_TalbeTra_Leave: used by VelsaTor/Office.
+CREATE TABLE Melvovex_TalbeTra_Leave (
+	Melvovex_TalbeTra_Id INTEGER PRIMARY KEY AUTOINCREMENT,
+	Melvovex_TalbeTra_Department NVARCHAR(100),
+	Melvovex_TalbeTra_Title NVARCHAR(200),
+	Melvovex_TalbeTra_Author NVARCHAR(100),
+	Melvovex_TalbeTra_Time DATETIME,
+	Melvovex_TalbeTra_Info NTEXT,
+	Melvovex_TalbeTra_Type NVARCHAR(100),
+	Melvovex_TalbeTra_StartTime DATETIME,
+	Melvovex_TalbeTra_EndTime DATETIME,
+	Melvovex_TalbeTra_OKTime DATETIME,
+	Melvovex_TalbeTra_OKMan NVARCHAR(100),
+	Melvovex_TalbeTra_IsChecked NCHAR(1) DEFAULT 'N',
+	Melvovex_TalbeTra_IsPublic NCHAR(1) DEFAULT 'N',
+	DeleteFlag NCHAR(1) DEFAULT 'N'
+);
+
+-- Melvovex_TalbeTra_Linkman: used by VelsaTor/CL, VelsaTor/Include.
+CREATE TABLE Melvovex_TalbeTra_Linkman (
+	Melvovex_TalbeTra_Id INTEGER PRIMARY KEY AUTOINCREMENT,
+	Melvovex_TalbeTra_Name NVARCHAR(200),
+	Melvovex_TalbeTra_Sex NVARCHAR(100),
+	Melvovex_TalbeTra_Client NVARCHAR(100),
+	Melvovex_TalbeTra_Clientid INT,
+	Melvovex_TalbeTra_Dept NVARCHAR(100),
+	Melvovex_TalbeTra_Class NVARCHAR(100),
+	Melvovex_TalbeTra_Work NVARCHAR(100),
+	Melvovex_TalbeTra_Postion NVARCHAR(100),
+	Melvovex_TalbeTra_Tech NVARCHAR(100),
+	Melvovex_TalbeTra_Phone NVARCHAR(100),
+	Melvovex_TalbeTra_Mobile NVARCHAR(100),
+	Melvovex_TalbeTra_Fax NVARCHAR(100),
+	Melvovex_TalbeTra_Email NVARCHAR(100),
+	Melvovex_TalbeTra_Birthday DATETIME,
+	Melvovex_TalbeTra_Country NVARCHAR(100),
+	Melvovex_TalbeTra_City NVARCHAR(100),
+	Melvovex_TalbeTra_Address NVARCHAR(200),
+	Melvovex_TalbeTra_Postnum NVARCHAR(100),
+	Melvovex_TalbeTra_URL NVARCHAR(200),
+	Melvovex_TalbeTra_Like NVARCHAR(100),
+	Melvovex_TalbeTra_FirstTime DATETIME,
+	Melvovex_TalbeTra_LatelyTime DATETIME,
+	Melvovex_TalbeTra_Salary DECIMAL(18,2) DEFAULT 0,
+	Melvovex_TalbeTra_NationPlace NVARCHAR(100),
+	Melvovex_TalbeTra_Nation NVARCHAR(100),
+	Melvovex_TalbeTra_Mate NVARCHAR(100),
+	Melvovex_TalbeTra_ContactName NVARCHAR(100),
+	Melvovex_TalbeTra_ContactPhone NVARCHAR(100),
+	Melvovex_TalbeTra_Identity NVARCHAR(100),
+	Melvovex_TalbeTra_Bank NVARCHAR(100),
+	Melvovex_TalbeTra_ATM NVARCHAR(100),
+	Melvovex_TalbeTra_ICQ NVARCHAR(100),
+	Melvovex_TalbeTra_OICQ NVARCHAR(100),
+	Melvovex_TalbeTra_MSN NVARCHAR(100),
+	Melvovex_TalbeTra_LT NVARCHAR(100),
+	Melvovex_TalbeTra_Department NVARCHAR(100),
+	Melvovex_TalbeTra_Time DATETIME,
+	Melvovex_TalbeTra_Recorder NVARCHAR(100),
+	Melvovex_TalbeTra_Info NTEXT,
+	Melvovex_TalbeTra_IsMailList NCHAR(1) DEFAULT 'N',
+	Melvovex_TalbeTra_IsWeb NCHAR(1) DEFAULT 'N',
+	Melvovex_TalbeTra_IsPublic NCHAR(1) DEFAULT 'N',
+	DeleteFlag NCHAR(1) DEFAULT 'N',
+	Locked NCHAR(1) DEFAULT 'N'
+);
+
+-- Melvovex_TalbeTra_Meeting: used by CydaNex/Office, CydaNex/include, VelsaTor/Office.
+CREATE TABLE Melvovex_TalbeTra_Meeting (
+	Melvovex_TalbeTra_Id INTEGER PRIMARY KEY AUTOINCREMENT,
+	Melvovex_TalbeTra_Department NVARCHAR(100),
+	Melvovex_TalbeTra_Name NVARCHAR(200),
+	Melvovex_TalbeTra_Prior NVARCHAR(100),
+	Melvovex_TalbeTra_Chair NVARCHAR(100),
+	Melvovex_TalbeTra_StartTime DATETIME,
+	Melvovex_TalbeTra_People NVARCHAR(500),
+	Melvovex_TalbeTra_Info NTEXT,
+	Melvovex_TalbeTra_EndTime DATETIME,
+	Melvovex_TalbeTra_IsPublic NCHAR(1) DEFAULT 'N',
+	DeleteFlag NCHAR(1) DEFAULT 'N',
+	Locked NCHAR(1) DEFAULT 'N'
+);
+
+-- Melvovex_TalbeTra_Message: used by CydaNex/Message, CydaNex/include, VelsaTor/Include.
+CREATE TABLE Melvovex_TalbeTra_Message (
+	Melvovex_TalbeTra_Id INTEGER PRIMARY KEY AUTOINCREMENT,
+	Melvovex_TalbeTra_IsChecked NCHAR(1) DEFAULT 'N',
+	Melvovex_TalbeTra_Status NVARCHAR(100),
+	Melvovex_TalbeTra_To NVARCHAR(500),
+	Melvovex_TalbeTra_From NVARCHAR(100),
+	Melvovex_TalbeTra_Readtime DATETIME,
+	Melvovex_TalbeTra_Title NVARCHAR(200),
+	Melvovex_TalbeTra_Time DATETIME,
+	Melvovex_TalbeTra_Type NVARCHAR(100),
+	Melvovex_TalbeTra_Email NVARCHAR(100),
+	Melvovex_TalbeTra_Info NTEXT
+);
+
+-- Melvovex_TalbeTra_NeedReimb: used by VelsaTor/Office.
+CREATE TABLE Melvovex_TalbeTra_NeedReimb (
+	Melvovex_TalbeTra_Id INTEGER PRIMARY KEY AUTOINCREMENT,
+	Melvovex_TalbeTra_Type NVARCHAR(100),
+	Melvovex_TalbeTra_Title NVARCHAR(200),
+	Melvovex_TalbeTra_Author NVARCHAR(100),
+	Melvovex_TalbeTra_Time DATETIME,
+	Melvovex_TalbeTra_Info NTEXT,
+	Melvovex_TalbeTra_Department NVARCHAR(100),
+	Melvovex_TalbeTra_OKTime DATETIME,
+	Melvovex_TalbeTra_OKMan NVARCHAR(100),
+	Melvovex_TalbeTra_IsChecked NCHAR(1) DEFAULT 'N',
+	Melvovex_TalbeTra_IsPublic NCHAR(1) DEFAULT 'N',
+	DeleteFlag NCHAR(1) DEFAULT 'N'
+);
+
+-- Melvovex_TalbeTra_Note: used by CydaNex/Employee, CydaNex/Office, FenneLio/HR, RalvoLix/Order, RalvoLix/Storehouse, VelsaTor/CL, VelsaTor/Crm, VelsaTor/DepPlanEdit, VelsaTor/Infopath, VelsaTor/Office, VelsaTor/PlanEdit.
+CREATE TABLE Melvovex_TalbeTra_Note (
+	Melvovex_TalbeTra_Id INTEGER PRIMARY KEY AUTOINCREMENT,
+	Melvovex_TalbeTra_Name NVARCHAR(200),
+	Melvovex_TalbeTra_Type NVARCHAR(100),
+	Melvovex_TalbeTra_ObjectId NVARCHAR(50),
+	Melvovex_TalbeTra_Employee NVARCHAR(100),
+	Melvovex_TalbeTra_Department NVARCHAR(100),
+	Melvovex_TalbeTra_Time DATETIME,
+	Melvovex_TalbeTra_Status NVARCHAR(100),
+	pihao NVARCHAR(100),
+	DeleteFlag NCHAR(1) DEFAULT 'N'
+);
+
+-- Melvovex_TalbeTra_Notes: used by CydaNex/include, VelsaTor/Include, VelsaTor/Office.
+CREATE TABLE Melvovex_TalbeTra_Notes (
+	Melvovex_TalbeTra_Id INTEGER PRIMARY KEY AUTOINCREMENT,
+	Melvovex_TalbeTra_Department NVARCHAR(100),
+	Melvovex_TalbeTra_Title NVARCHAR(200),
+	Melvovex_TalbeTra_Author NVARCHAR(100),
+	Melvovex_TalbeTra_Time DATETIME,
+	Melvovex_TalbeTra_Info NTEXT,
+	Melvovex_TalbeTra_IsChecked NCHAR(1) DEFAULT 'N',
+	NotifyTime DATETIME,
+	Melvovex_TalbeTra_IsPublic NCHAR(1) DEFAULT 'N',
+	DeleteFlag NCHAR(1) DEFAULT 'N'
+);
+
+-- Melvovex_TalbeTra_Object: used by MelriLor/Office, VelsaTor/EmpEdit.
+CREATE TABLE Melvovex_TalbeTra_Object (
+	Melvovex_TalbeTra_Id INTEGER PRIMARY KEY AUTOINCREMENT,
+	Melvovex_TalbeTra_Name NVARCHAR(200),
+	Melvovex_TalbeTra_Ser NVARCHAR(100),
+	Melvovex_TalbeTra_Type NVARCHAR(100),
+	Melvovex_TalbeTra_Employee NVARCHAR(100),
+	Melvovex_TalbeTra_DepartMent NVARCHAR(100),
+	Melvovex_TalbeTra_Num DECIMAL(18,2) DEFAULT 0,
+	Melvovex_TalbeTra_Price DECIMAL(18,2) DEFAULT 0,
+	Melvovex_TalbeTra_Time DATETIME,
+	Melvovex_TalbeTra_Info NTEXT,
+	Melvovex_TalbeTra_IsPublic NCHAR(1) DEFAULT 'N',
+	DeleteFlag NCHAR(1) DEFAULT 'N'
+);
+
+-- Melvovex_TalbeTra_ObjectLog: used by MelriLor/Office.
+CREATE TABLE Melvovex_TalbeTra_ObjectLog (
+	Melvovex_TalbeTra_Id INTEGER PRIMARY KEY AUTOINCREMENT,
+	Melvovex_TalbeTra_ObjectId NVARCHAR(50),
+	Melvovex_TalbeTra_Employee NVARCHAR(100),
+	Melvovex_TalbeTra_DepartMent NVARCHAR(100),
+	Melvovex_TalbeTra_Num DECIMAL(18,2) DEFAULT 0,
+	Melvovex_TalbeTra_StartTime DATETIME,
+	Melvovex_TalbeTra_EndTime DATETIME,
+	Melvovex_TalbeTra_Time DATETIME,
+	Melvovex_TalbeTra_State NVARCHAR(100),
+	Melvovex_TalbeTra_Rate NVARCHAR(50),
+	Melvovex_TalbeTra_Info NTEXT,
+	DeleteFlag NCHAR(1) DEFAULT 'N'
+);
+
+-- Melvovex_TalbeTra_OutSide: used by VelsaTor/Office.
+CREATE TABLE Melvovex_TalbeTra_OutSide (
+	Melvovex_TalbeTra_Id INTEGER PRIMARY KEY AUTOINCREMENT,
+	Melvovex_TalbeTra_Title NVARCHAR(200),
+	Melvovex_TalbeTra_Author NVARCHAR(100),
+	Melvovex_TalbeTra_Time DATETIME,
+	Melvovex_TalbeTra_StartTime DATETIME,
+	Melvovex_TalbeTra_EndTime DATETIME,
+	Melvovex_TalbeTra_Info NTEXT,
+	Melvovex_TalbeTra_Department NVARCHAR(100),
+	Melvovex_TalbeTra_OKTime DATETIME,
+	Melvovex_TalbeTra_OKMan NVARCHAR(100),
+	Melvovex_TalbeTra_IsChecked NCHAR(1) DEFAULT 'N',
+	Melvovex_TalbeTra_IsPublic NCHAR(1) DEFAULT 'N',
+	DeleteFlag NCHAR(1) DEFAULT 'N'
+);
+
+-- Melvovex_TalbeTra_PayPre: used by RalvoLix/Order.
+CREATE TABLE Melvovex_TalbeTra_PayPre (
+	Melvovex_TalbeTra_Id INTEGER PRIMARY KEY AUTOINCREMENT,
+	Melvovex_TalbeTra_Client NVARCHAR(100),
+	Melvovex_TalbeTra_Amount DECIMAL(18,2) DEFAULT 0,
+	Melvovex_TalbeTra_Time DATETIME,
+	Melvovex_TalbeTra_Employee NVARCHAR(100),
+	Melvovex_TalbeTra_Class NVARCHAR(100),
+	Melvovex_TalbeTra_Department NVARCHAR(100),
+	Melvovex_TalbeTra_Info NTEXT,
+	DeleteFlag NCHAR(1) DEFAULT 'N'
+);
+
+-- Melvovex_TalbeTra_PriceReport: used by RalvoLix/Order, VelsaTor/Config, VelsaTor/Include.
+CREATE TABLE Melvovex_TalbeTra_PriceReport (
+	id INTEGER PRIMARY KEY AUTOINCREMENT,
+	Melvovex_TalbeTra_Department NVARCHAR(100),
+	Melvovex_TalbeTra_Id NVARCHAR(50),
+	Melvovex_TalbeTra_Client NVARCHAR(100),
+	Melvovex_TalbeTra_Clientid INT,
+	Melvovex_TalbeTra_Employee NVARCHAR(100),
+	Melvovex_TalbeTra_Time DATETIME,
+	Melvovex_TalbeTra_Info NTEXT,
+	Melvovex_TalbeTra_IsPublic NCHAR(1) DEFAULT 'N',
+	DeleteFlag NCHAR(1) DEFAULT 'N'
+);
+
+-- Melvovex_TalbeTra_PriceReportDetail: used by RalvoLix/Order, VelsaTor/Config.
+CREATE TABLE Melvovex_TalbeTra_PriceReportDetail (
+	Melvovex_TalbeTra_Id INTEGER PRIMARY KEY AUTOINCREMENT,
+	Melvovex_TalbeTra_FId NVARCHAR(50),
+	Melvovex_TalbeTra_Product NVARCHAR(100),
+	Melvovex_TalbeTra_Unit NVARCHAR(100),
+	Melvovex_TalbeTra_Spec NVARCHAR(100),
+	Melvovex_TalbeTra_MarketPrice DECIMAL(18,2) DEFAULT 0,
+	Melvovex_TalbeTra_PId INT,
+	Melvovex_TalbeTra_Info NTEXT,
+	Melvovex_TalbeTra_AgentPrice DECIMAL(18,2) DEFAULT 0,
+	psize NVARCHAR(100),
+	packing NVARCHAR(100),
+	price1 DECIMAL(18,2) DEFAULT 0,
+	price2 DECIMAL(18,2) DEFAULT 0,
+	price3 DECIMAL(18,2) DEFAULT 0,
+	base1 NVARCHAR(100),
+	base2 NVARCHAR(100),
+	Huoqi NVARCHAR(100),
+	DeleteFlag NCHAR(1) DEFAULT 'N'
+);
+
+-- Melvovex_TalbeTra_Product: used by RalvoLix/Order, RalvoLix/Storehouse, VelsaTor/Include.
+CREATE TABLE Melvovex_TalbeTra_Product (
+	Melvovex_TalbeTra_Id INTEGER PRIMARY KEY AUTOINCREMENT,
+	Melvovex_TalbeTra_Department NVARCHAR(100),
+	Melvovex_TalbeTra_Name NVARCHAR(200),
+	Melvovex_TalbeTra_Sname NVARCHAR(100),
+	Melvovex_TalbeTra_Spec NVARCHAR(100),
+	Melvovex_TalbeTra_Code NVARCHAR(100),
+	Melvovex_TalbeTra_Info NTEXT,
+	Melvovex_TalbeTra_Type NVARCHAR(100),
+	Melvovex_TalbeTra_Unit NVARCHAR(100),
+	Melvovex_TalbeTra_From NVARCHAR(100),
+	Melvovex_TalbeTra_St INT,
+	Melvovex_TalbeTra_StTop INT,
+	Melvovex_TalbeTra_StBottom INT,
+	Melvovex_TalbeTra_CostPrice DECIMAL(18,2) DEFAULT 0,
+	Melvovex_TalbeTra_MarketPrice DECIMAL(18,2) DEFAULT 0,
+	Melvovex_TalbeTra_AgentPrice DECIMAL(18,2) DEFAULT 0,
+	Melvovex_TalbeTra_Price1 DECIMAL(18,2) DEFAULT 0,
+	Melvovex_TalbeTra_Price2 DECIMAL(18,2) DEFAULT 0,
+	Melvovex_TalbeTra_Price3 DECIMAL(18,2) DEFAULT 0,
+	Melvovex_TalbeTra_Price4 DECIMAL(18,2) DEFAULT 0,
+	Melvovex_TalbeTra_IsService NCHAR(1) DEFAULT 'N',
+	band NVARCHAR(100),
+	pihao NVARCHAR(100),
+	ProviderID NVARCHAR(100),
+	CompanyID NVARCHAR(100),
+	pack NVARCHAR(100),
+	minnum NVARCHAR(100),
+	minpack NVARCHAR(100),
+	csize NVARCHAR(100),
+	Gw NVARCHAR(100),
+	Str1 NVARCHAR(100),
+	Imageurl NVARCHAR(100),
+	BigImageurl NVARCHAR(100),
+	Melvovex_TalbeTra_IsPublic NCHAR(1) DEFAULT 'N',
+	DeleteFlag NCHAR(1) DEFAULT 'N'
+);
+
+-- Melvovex_TalbeTra_ProductInOut: used by RalvoLix/Order, VelsaTor/Storehouse.
+CREATE TABLE Melvovex_TalbeTra_ProductInOut (
+	Melvovex_TalbeTra_Id NVARCHAR(50),
+	Melvovex_TalbeTra_Time DATETIME,
+	Melvovex_TalbeTra_Product NVARCHAR(100),
+	Melvovex_TalbeTra_Employee NVARCHAR(100),
+	mID INT,
+	num DECIMAL(18,2) DEFAULT 0,
+	BoxNo NVARCHAR(100)
+);
+
+-- Melvovex_TalbeTra_Project: used by VelsaTor/Crm.
+CREATE TABLE Melvovex_TalbeTra_Project (
+	ProjectId INTEGER PRIMARY KEY AUTOINCREMENT,
+	Melvovex_TalbeTra_Project NVARCHAR(100),
+	Melvovex_TalbeTra_Client NVARCHAR(100),
+	Melvovex_TalbeTra_Employee NVARCHAR(100),
+	Melvovex_TalbeTra_Order NVARCHAR(100),
+	add_x INT,
+	SumCount DECIMAL(18,2) DEFAULT 0,
+	StartTime DATETIME,
+	EndTime DATETIME,
+	Info NTEXT,
+	DeleteFlag NCHAR(1) DEFAULT 'N'
+);
+
+-- Melvovex_TalbeTra_Repine: used by VelsaTor/CL, VelsaTor/Crm, VelsaTor/Include.
+CREATE TABLE Melvovex_TalbeTra_Repine (
+	Melvovex_TalbeTra_Id INTEGER PRIMARY KEY AUTOINCREMENT,
+	Melvovex_TalbeTra_Client NVARCHAR(100),
+	Melvovex_TalbeTra_Linkman NVARCHAR(100),
+	Melvovex_TalbeTra_Address NVARCHAR(200),
+	Melvovex_TalbeTra_Phone NVARCHAR(100),
+	Melvovex_TalbeTra_Time DATETIME,
+	Melvovex_TalbeTra_Info NTEXT,
+	Melvovex_TalbeTra_Reason NVARCHAR(500),
+	Melvovex_TalbeTra_Employee NVARCHAR(100),
+	Melvovex_TalbeTra_Product NVARCHAR(100),
+	Melvovex_TalbeTra_ProductSer NVARCHAR(100),
+	Melvovex_TalbeTra_BuyTime DATETIME,
+	Melvovex_TalbeTra_StartTime DATETIME,
+	Melvovex_TalbeTra_EndTime DATETIME,
+	Melvovex_TalbeTra_Rate NVARCHAR(50),
+	Melvovex_TalbeTra_Type NVARCHAR(100),
+	Melvovex_TalbeTra_Way NVARCHAR(100),
+	Melvovex_TalbeTra_FeedBack NTEXT,
+	Melvovex_TalbeTra_Name NVARCHAR(200),
+	add_x INT,
+	Melvovex_TalbeTra_IsPublic NCHAR(1) DEFAULT 'N',
+	DeleteFlag NCHAR(1) DEFAULT 'N'
+);
+
+-- Melvovex_TalbeTra_Sale: used by RalvoLix/Order, VelsaTor/Config, VelsaTor/Include.
+CREATE TABLE Melvovex_TalbeTra_Sale (
+	id INTEGER PRIMARY KEY AUTOINCREMENT,
+	Melvovex_TalbeTra_Id NVARCHAR(50),
+	Melvovex_TalbeTra_Oldid NVARCHAR(50),
+	Melvovex_TalbeTra_Client NVARCHAR(100),
+	Melvovex_TalbeTra_Clientid INT,
+	Melvovex_TalbeTra_Employee NVARCHAR(100),
+	Melvovex_TalbeTra_Time DATETIME,
+	Melvovex_TalbeTra_Info NTEXT,
+	Melvovex_TalbeTra_Department NVARCHAR(100),
+	Melvovex_TalbeTra_OEmployee NVARCHAR(100),
+	Melvovex_TalbeTra_ODepartment NVARCHAR(100),
+	Melvovex_TalbeTra_OTime DATETIME,
+	Melvovex_TalbeTra_Type NVARCHAR(100),
+	Melvovex_TalbeTra_Number NVARCHAR(100),
+	Melvovex_TalbeTra_OInfo NTEXT,
+	Melvovex_TalbeTra_SEmployee NVARCHAR(100),
+	Melvovex_TalbeTra_SDepartment NVARCHAR(100),
+	Melvovex_TalbeTra_Storehouse NVARCHAR(100),
+	Melvovex_TalbeTra_STime DATETIME,
+	Melvovex_TalbeTra_OutType NVARCHAR(100),
+	Melvovex_TalbeTra_TranType NVARCHAR(100),
+	Melvovex_TalbeTra_Address NVARCHAR(200),
+	Melvovex_TalbeTra_SInfo NVARCHAR(500),
+	IsPre NCHAR(1) DEFAULT 'N',
+	IsOut NCHAR(1) DEFAULT 'N',
+	IsSale NCHAR(1) DEFAULT 'N',
+	Checked NCHAR(1) DEFAULT 'N',
+	checkman NVARCHAR(100),
+	IsPublic INT DEFAULT 0,
+	DeleteFlag NCHAR(1) DEFAULT 'N'
+);
+
+-- Melvovex_TalbeTra_SaleDetail: used by RalvoLix/Order, VelsaTor/Config.
+CREATE TABLE Melvovex_TalbeTra_SaleDetail (
+	Melvovex_TalbeTra_Id INTEGER PRIMARY KEY AUTOINCREMENT,
+	Melvovex_TalbeTra_FId NVARCHAR(50),
+	Melvovex_TalbeTra_Amount DECIMAL(18,2) DEFAULT 0,
+	Melvovex_TalbeTra_PayAmount DECIMAL(18,2) DEFAULT 0,
+	Melvovex_TalbeTra_Num DECIMAL(18,2) DEFAULT 0,
+	Melvovex_TalbeTra_Product NVARCHAR(100),
+	Melvovex_TalbeTra_Spec NVARCHAR(100),
+	Melvovex_TalbeTra_Productid INT,
+	Melvovex_TalbeTra_ThisAmount DECIMAL(18,2) DEFAULT 0,
+	Melvovex_TalbeTra_UnAmount DECIMAL(18,2) DEFAULT 0,
+	Melvovex_TalbeTra_OInfo NTEXT,
+	Melvovex_TalbeTra_SInfo NVARCHAR(500),
+	Melvovex_TalbeTra_Unit NVARCHAR(100),
+	Melvovex_TalbeTra_Price DECIMAL(18,2) DEFAULT 0,
+	Melvovex_TalbeTra_Info NTEXT,
+	IsInStorehouse NCHAR(1) DEFAULT 'N',
+	IsPay NCHAR(1) DEFAULT 'N',
+	thisin DECIMAL(18,2) DEFAULT 0,
+	huoqi NVARCHAR(100),
+	DeleteFlag NCHAR(1) DEFAULT 'N'
+);
+
+-- Melvovex_TalbeTra_SaleProduct: used by RalvoLix/Order, VelsaTor/Config.
+CREATE TABLE Melvovex_TalbeTra_SaleProduct (
+	Id INTEGER PRIMARY KEY AUTOINCREMENT,
+	Melvovex_TalbeTra_Id NVARCHAR(50),
+	Melvovex_TalbeTra_Productid INT,
+	Melvovex_TalbeTra_Product NVARCHAR(100),
+	Melvovex_TalbeTra_Spec NVARCHAR(100),
+	Melvovex_TalbeTra_OId NVARCHAR(50),
+	Melvovex_TalbeTra_Time DATETIME,
+	Melvovex_TalbeTra_Num DECIMAL(18,2) DEFAULT 0,
+	Melvovex_TalbeTra_Amount DECIMAL(18,2) DEFAULT 0,
+	Melvovex_TalbeTra_Type NVARCHAR(100),
+	Melvovex_TalbeTra_Class NVARCHAR(100),
+	Melvovex_TalbeTra_TType NVARCHAR(100),
+	Melvovex_TalbeTra_TNumber NVARCHAR(100),
+	Melvovex_TalbeTra_Client NVARCHAR(100),
+	Melvovex_TalbeTra_Clientid INT,
+	Melvovex_TalbeTra_Employee NVARCHAR(100),
+	Melvovex_TalbeTra_Department NVARCHAR(100),
+	Melvovex_TalbeTra_Info NTEXT,
+	DetailID INT,
+	Melvovex_TalbeTra_IsPublic NCHAR(1) DEFAULT 'N',
+	DeleteFlag NCHAR(1) DEFAULT 'N'
+);
+
+-- Melvovex_TalbeTra_SaleProductCancel: used by RalvoLix/Order, VelsaTor/Config.
+CREATE TABLE Melvovex_TalbeTra_SaleProductCancel (
+	id INTEGER PRIMARY KEY AUTOINCREMENT,
+	Melvovex_TalbeTra_Productid INT,
+	Melvovex_TalbeTra_Product NVARCHAR(100),
+	Melvovex_TalbeTra_Id NVARCHAR(50),
+	Melvovex_TalbeTra_Spec NVARCHAR(100),
+	Melvovex_TalbeTra_OId NVARCHAR(50),
+	Melvovex_TalbeTra_Time DATETIME,
+	Melvovex_TalbeTra_Num DECIMAL(18,2) DEFAULT 0,
+	Melvovex_TalbeTra_Amount DECIMAL(18,2) DEFAULT 0,
+	Melvovex_TalbeTra_Type NVARCHAR(100),
+	Melvovex_TalbeTra_Class NVARCHAR(100),
+	Melvovex_TalbeTra_TType NVARCHAR(100),
+	Melvovex_TalbeTra_TNumber NVARCHAR(100),
+	Melvovex_TalbeTra_Client NVARCHAR(100),
+	Melvovex_TalbeTra_Clientid INT,
+	Melvovex_TalbeTra_Employee NVARCHAR(100),
+	Melvovex_TalbeTra_Department NVARCHAR(100),
+	Melvovex_TalbeTra_Info NTEXT,
+	DetailID INT,
+	Melvovex_TalbeTra_IsPublic NCHAR(1) DEFAULT 'N',
+	DeleteFlag NCHAR(1) DEFAULT 'N'
+);
+
+-- Melvovex_TalbeTra_Service: used by VelsaTor/CL, VelsaTor/Crm, VelsaTor/Include.
+CREATE TABLE Melvovex_TalbeTra_Service (
+	Melvovex_TalbeTra_Id INTEGER PRIMARY KEY AUTOINCREMENT,
+	Melvovex_TalbeTra_Name NVARCHAR(200),
+	Melvovex_TalbeTra_CoName NVARCHAR(100),
+	Melvovex_TalbeTra_Title NVARCHAR(200),
+	Melvovex_TalbeTra_Time DATETIME,
+	Melvovex_TalbeTra_Type NVARCHAR(100),
+	Melvovex_TalbeTra_Way NVARCHAR(100),
+	Melvovex_TalbeTra_Rate NVARCHAR(50),
+	Melvovex_TalbeTra_FromTime DATETIME,
+	Melvovex_TalbeTra_ToTime DATETIME,
+	Melvovex_TalbeTra_Money DECIMAL(18,2) DEFAULT 0,
+	Melvovex_TalbeTra_Prior NVARCHAR(100),
+	Melvovex_TalbeTra_Client NVARCHAR(100),
+	Melvovex_TalbeTra_Linkman NVARCHAR(100),
+	Melvovex_TalbeTra_Project NVARCHAR(100),
+	Melvovex_TalbeTra_Department NVARCHAR(100),
+	Melvovex_TalbeTra_Info NTEXT,
+	add_x INT,
+	Melvovex_TalbeTra_IsPublic NCHAR(1) DEFAULT 'N',
+	DeleteFlag NCHAR(1) DEFAULT 'N'
+);
+
+-- Melvovex_TalbeTra_ShortBoard: used by CydaNex/Employee, VelsaTor/Human.
+CREATE TABLE Melvovex_TalbeTra_ShortBoard (
+	Melvovex_TalbeTra_Id INTEGER PRIMARY KEY AUTOINCREMENT,
+	Melvovex_TalbeTra_Department NVARCHAR(100),
+	Melvovex_TalbeTra_Title NVARCHAR(200),
+	Melvovex_TalbeTra_Author NVARCHAR(100),
+	Melvovex_TalbeTra_Time DATETIME,
+	Melvovex_TalbeTra_Prior NVARCHAR(100),
+	Melvovex_TalbeTra_Rate NVARCHAR(50),
+	Melvovex_TalbeTra_Employee NVARCHAR(100),
+	Melvovex_TalbeTra_Info NTEXT,
+	Melvovex_TalbeTra_IsCompany NCHAR(1) DEFAULT 'N',
+	Melvovex_TalbeTra_IsPublic NCHAR(1) DEFAULT 'N',
+	DeleteFlag NCHAR(1) DEFAULT 'N'
+);
+
+-- Melvovex_TalbeTra_Storehouse: used by RalvoLix/Storehouse.
+CREATE TABLE Melvovex_TalbeTra_Storehouse (
+	Melvovex_TalbeTra_Id INTEGER PRIMARY KEY AUTOINCREMENT,
+	Melvovex_TalbeTra_Name NVARCHAR(200),
+	Melvovex_TalbeTra_Type NVARCHAR(100),
+	Melvovex_TalbeTra_Employee NVARCHAR(100),
+	Melvovex_TalbeTra_Phone NVARCHAR(100),
+	Melvovex_TalbeTra_Fax NVARCHAR(100),
+	Melvovex_TalbeTra_Address NVARCHAR(200),
+	DeleteFlag NCHAR(1) DEFAULT 'N'
+);
+
+-- Melvovex_TalbeTra_StoreProduct: used by RalvoLix/Order, RalvoLix/Storehouse, VelsaTor/Config, VelsaTor/Storehouse.
+CREATE TABLE Melvovex_TalbeTra_StoreProduct (
+	Id INTEGER PRIMARY KEY AUTOINCREMENT,
+	Melvovex_TalbeTra_Type NVARCHAR(100),
+	Melvovex_TalbeTra_Num DECIMAL(18,2) DEFAULT 0,
+	Melvovex_TalbeTra_Product NVARCHAR(100),
+	Melvovex_TalbeTra_Productid INT,
+	Melvovex_TalbeTra_Spec NVARCHAR(100),
+	Melvovex_TalbeTra_Storehouse NVARCHAR(100),
+	Melvovex_TalbeTra_Class NVARCHAR(100),
+	Melvovex_TalbeTra_Storehouseid INT,
+	Melvovex_TalbeTra_Amount DECIMAL(18,2) DEFAULT 0,
+	Melvovex_TalbeTra_Time DATETIME,
+	Melvovex_TalbeTra_Employee NVARCHAR(100),
+	Melvovex_TalbeTra_Department NVARCHAR(100),
+	Melvovex_TalbeTra_Info NTEXT,
+	Melvovex_TalbeTra_Id NVARCHAR(50),
+	Melvovex_TalbeTra_OId NVARCHAR(50),
+	Melvovex_TalbeTra_Client NVARCHAR(100),
+	Melvovex_TalbeTra_Clientid INT,
+	BuyOrderDetailID INT,
+	Melvovex_TalbeTra_IsPublic NCHAR(1) DEFAULT 'N',
+	DeleteFlag NCHAR(1) DEFAULT 'N'
+);
+
+-- Melvovex_TalbeTra_StoreProductCancel: used by RalvoLix/Storehouse, VelsaTor/Config.
+CREATE TABLE Melvovex_TalbeTra_StoreProductCancel (
+	Id INTEGER PRIMARY KEY AUTOINCREMENT,
+	Melvovex_TalbeTra_Type NVARCHAR(100),
+	Melvovex_TalbeTra_Num DECIMAL(18,2) DEFAULT 0,
+	Melvovex_TalbeTra_Product NVARCHAR(100),
+	Melvovex_TalbeTra_Productid INT,
+	Melvovex_TalbeTra_Spec NVARCHAR(100),
+	Melvovex_TalbeTra_Storehouse NVARCHAR(100),
+	Melvovex_TalbeTra_Class NVARCHAR(100),
+	Melvovex_TalbeTra_Storehouseid INT,
+	Melvovex_TalbeTra_Amount DECIMAL(18,2) DEFAULT 0,
+	Melvovex_TalbeTra_Time DATETIME,
+	Melvovex_TalbeTra_Employee NVARCHAR(100),
+	Melvovex_TalbeTra_Department NVARCHAR(100),
+	Melvovex_TalbeTra_Info NTEXT,
+	Melvovex_TalbeTra_Id NVARCHAR(50),
+	Melvovex_TalbeTra_OId NVARCHAR(50),
+	Melvovex_TalbeTra_Client NVARCHAR(100),
+	Melvovex_TalbeTra_Clientid INT,
+	BuyOrderDetailID INT,
+	Melvovex_TalbeTra_IsPublic NCHAR(1) DEFAULT 'N',
+	DeleteFlag NCHAR(1) DEFAULT 'N'
+);
+
+-- Melvovex_TalbeTra_Task: used by CydaNex/Employee, CydaNex/include, VelsaTor/Human, VelsaTor/Include, VelsaTor/Plan, VelsaTor/PlanEdit.
+CREATE TABLE Melvovex_TalbeTra_Task (
+	Melvovex_TalbeTra_Id INTEGER PRIMARY KEY AUTOINCREMENT,
+	Melvovex_TalbeTra_To NVARCHAR(500),
+	Melvovex_TalbeTra_From NVARCHAR(100),
+	Melvovex_TalbeTra_Name NVARCHAR(200),
+	Melvovex_TalbeTra_Value NVARCHAR(100),
+	Melvovex_TalbeTra_Time DATETIME,
+	Melvovex_TalbeTra_Prior NVARCHAR(100),
+	Melvovex_TalbeTra_StartTime DATETIME,
+	Melvovex_TalbeTra_EndTime DATETIME,
+	Melvovex_TalbeTra_Linkman NVARCHAR(100),
+	Melvovex_TalbeTra_Client NVARCHAR(100),
+	Melvovex_TalbeTra_Percent INT,
+	Melvovex_TalbeTra_Problem NTEXT,
+	Melvovex_TalbeTra_Info NTEXT,
+	Melvovex_TalbeTra_WriteTime DATETIME,
+	Melvovex_TalbeTra_IsChecked NCHAR(1) DEFAULT 'N',
+	add_x INT,
+	Melvovex_TalbeTra_IsPublic NCHAR(1) DEFAULT 'N',
+	DeleteFlag NCHAR(1) DEFAULT 'N'
+);
+
+-- Melvovex_TalbeTra_Url: used by CydaNex/Employee, CydaNex/Message, CydaNex/Office, FenneLio/HR, MelriLor/Office, PROJECT/UserControls, RalvoLix/Order, RalvoLix/Storehouse, VelsaTor/CL, VelsaTor/Crm, VelsaTor/DepPlanEdit, VelsaTor/EmpEdit, VelsaTor/Human, VelsaTor/Infopath, VelsaTor/Office, VelsaTor/PlanEdit.
+CREATE TABLE Melvovex_TalbeTra_Url (
+	Melvovex_TalbeTra_Id INTEGER PRIMARY KEY AUTOINCREMENT,
+	Melvovex_TalbeTra_Type NVARCHAR(100),
+	Melvovex_TalbeTra_ObjectId NVARCHAR(50),
+	Melvovex_TalbeTra_Time DATETIME,
+	Melvovex_TalbeTra_Name NVARCHAR(200),
+	Melvovex_TalbeTra_URL NVARCHAR(200),
+	Melvovex_TalbeTra_Employee NVARCHAR(100),
+	Melvovex_TalbeTra_Department NVARCHAR(100),
+	Melvovex_TalbeTra_Status NVARCHAR(100),
+	DeleteFlag NCHAR(1) DEFAULT 'N'
+);
+
+-- Melvovex_TalbeTra_WorkForm: used by VelsaTor/CL, VelsaTor/Crm.
+CREATE TABLE Melvovex_TalbeTra_WorkForm (
+	Id INTEGER PRIMARY KEY AUTOINCREMENT,
+	Melvovex_TalbeTra_Address NVARCHAR(200),
+	Melvovex_TalbeTra_MoneyInfo NVARCHAR(500),
+	Melvovex_TalbeTra_Info NTEXT,
+	Melvovex_TalbeTra_Client NVARCHAR(100),
+	Melvovex_TalbeTra_Reason NVARCHAR(500),
+	Melvovex_TalbeTra_Type NVARCHAR(100),
+	Melvovex_TalbeTra_Linkman NVARCHAR(100),
+	Melvovex_TalbeTra_Way NVARCHAR(100),
+	Melvovex_TalbeTra_Phone NVARCHAR(100),
+	Melvovex_TalbeTra_PerTime NVARCHAR(100),
+	Melvovex_TalbeTra_StartTime DATETIME,
+	Melvovex_TalbeTra_EndTime DATETIME,
+	Melvovex_TalbeTra_Employee NVARCHAR(100),
+	Melvovex_TalbeTra_Product NVARCHAR(100),
+	Melvovex_TalbeTra_ProductSer NVARCHAR(100),
+	Melvovex_TalbeTra_BuyTime DATETIME,
+	Melvovex_TalbeTra_ProductInfo NVARCHAR(500),
+	Melvovex_TalbeTra_Money DECIMAL(18,2) DEFAULT 0,
+	Melvovex_TalbeTra_FeedBack NTEXT,
+	Melvovex_TalbeTra_Time DATETIME,
+	add_x INT,
+	Isback NCHAR(1) DEFAULT 'N',
+	IsComplete NCHAR(1) DEFAULT 'N',
+	Melvovex_TalbeTra_IsPublic NCHAR(1) DEFAULT 'N',
+	DeleteFlag NCHAR(1) DEFAULT 'N',
+	Locked NCHAR(1) DEFAULT 'N'
+);
+
+-- Melvovex_TalbeTra_WorkLogs: used by CydaNex/Employee, CydaNex/include, VelsaTor/Human.
+CREATE TABLE Melvovex_TalbeTra_WorkLogs (
+	Melvovex_TalbeTra_Id INTEGER PRIMARY KEY AUTOINCREMENT,
+	Melvovex_TalbeTra_Department NVARCHAR(100),
+	Melvovex_TalbeTra_Name NVARCHAR(200),
+	Melvovex_TalbeTra_Time DATETIME,
+	Melvovex_TalbeTra_CoName NVARCHAR(100),
+	Melvovex_TalbeTra_Result NVARCHAR(500),
+	Melvovex_TalbeTra_Way NVARCHAR(100),
+	Melvovex_TalbeTra_From NVARCHAR(100),
+	Melvovex_TalbeTra_FromTime DATETIME,
+	Melvovex_TalbeTra_To NVARCHAR(500),
+	Melvovex_TalbeTra_ToTime DATETIME,
+	Melvovex_TalbeTra_Client NVARCHAR(100),
+	Melvovex_TalbeTra_Linkman NVARCHAR(100),
+	Melvovex_TalbeTra_Money DECIMAL(18,2) DEFAULT 0,
+	Melvovex_TalbeTra_Info NTEXT,
+	add_x INT,
+	Melvovex_TalbeTra_IsPublic NCHAR(1) DEFAULT 'N',
+	DeleteFlag NCHAR(1) DEFAULT 'N'
+);
+
+-- StarHR_Pay: used by FenneLio/HR.
+CREATE TABLE StarHR_Pay (
+	StarHR_id INTEGER PRIMARY KEY AUTOINCREMENT,
+	Melvovex_TalbeTra_Employee NVARCHAR(100),
+	StarHR_year NVARCHAR(20),
+	StarHR_month NVARCHAR(20),
+	StarHR_week NVARCHAR(20),
+	StarHR_writeman NVARCHAR(100),
+	StarHR_time DATETIME,
+	StarHR_base DECIMAL(18,2) DEFAULT 0,
+	StarHR_bonus DECIMAL(18,2) DEFAULT 0,
+	StarHR_plus1 DECIMAL(18,2) DEFAULT 0,
+	StarHR_plus2 DECIMAL(18,2) DEFAULT 0,
+	StarHR_plus3 DECIMAL(18,2) DEFAULT 0,
+	StarHR_plus4 DECIMAL(18,2) DEFAULT 0,
+	StarHR_reduce1 DECIMAL(18,2) DEFAULT 0,
+	StarHR_reduce2 DECIMAL(18,2) DEFAULT 0,
+	StarHR_reduce3 DECIMAL(18,2) DEFAULT 0,
+	StarHR_reduce4 DECIMAL(18,2) DEFAULT 0,
+	StarHR_real DECIMAL(18,2) DEFAULT 0,
+	StarHR_fromtime DATETIME,
+	StarHR_totime DATETIME,
+	DeleteFlag NCHAR(1) DEFAULT 'N',
+	Locked NCHAR(1) DEFAULT 'N'
+);
+
+-- StarHR_PayType: used by FenneLio/HR.
+CREATE TABLE StarHR_PayType (
+	StarHR_plus1 NVARCHAR(100),
+	StarHR_plus2 NVARCHAR(100),
+	StarHR_plus3 NVARCHAR(100),
+	StarHR_plus4 NVARCHAR(100),
+	StarHR_plus5 NVARCHAR(100),
+	StarHR_plus6 NVARCHAR(100),
+	StarHR_plus7 NVARCHAR(100),
+	StarHR_plus8 NVARCHAR(100),
+	StarHR_plus9 NVARCHAR(100),
+	StarHR_reduce1 NVARCHAR(100),
+	StarHR_reduce2 NVARCHAR(100),
+	StarHR_reduce3 NVARCHAR(100),
+	StarHR_reduce4 NVARCHAR(100),
+	StarHR_reduce5 NVARCHAR(100),
+	StarHR_reduce6 NVARCHAR(100),
+	StarHR_reduce7 NVARCHAR(100),
+	StarHR_reduce8 NVARCHAR(100),
+	StarHR_reduce9 NVARCHAR(100)
+);
+
+-- StarHR_Porf: used by FenneLio/HR.
+CREATE TABLE StarHR_Porf (
+	StarHR_id INTEGER PRIMARY KEY AUTOINCREMENT,
+	Melvovex_TalbeTra_Employee NVARCHAR(100),
+	StarHR_year NVARCHAR(20),
+	StarHR_month NVARCHAR(20),
+	StarHR_week NVARCHAR(20),
+	StarHR_writeman NVARCHAR(100),
+	StarHR_main NVARCHAR(500),
+	StarHR_ex1 NVARCHAR(500),
+	StarHR_time DATETIME,
+	StarHR_rate NVARCHAR(50),
+	StarHR_mainrate NVARCHAR(50),
+	StarHR_ex1rate NVARCHAR(50),
+	StarHR_ex2 NVARCHAR(500),
+	StarHR_ex2rate NVARCHAR(50),
+	StarHR_ex3 NVARCHAR(500),
+	StarHR_ex3rate NVARCHAR(50),
+	StarHR_ex4 NVARCHAR(500),
+	StarHR_ex4rate NVARCHAR(50),
+	StarHR_good NTEXT,
+	StarHR_bad NTEXT,
+	StarHR_fromtime DATETIME,
+	StarHR_totime DATETIME,
+	DeleteFlag NCHAR(1) DEFAULT 'N',
+	Locked NCHAR(1) DEFAULT 'N'
+);
+
+-- StarHR_ProfType: used by FenneLio/HR.
+CREATE TABLE StarHR_ProfType (
+	StarHR_ex1 NVARCHAR(100),
+	StarHR_ex2 NVARCHAR(100),
+	StarHR_ex3 NVARCHAR(100),
+	StarHR_ex4 NVARCHAR(100),
+	StarHR_ex5 NVARCHAR(100),
+	StarHR_ex6 NVARCHAR(100)
 );
 
 -- The account that the login page names: every right at the highest level the code tests.
