@@ -1332,3 +1332,10 @@ CREATE TABLE StarHR_ProfType (
 -- The account that the login page names: every right at the highest level the code tests.
 INSERT INTO Melvovex_TalbeTra_Employee (Melvovex_TalbeTra_Name, Melvovex_TalbeTra_Sex, PassWord, RightCode, RoleCode, Melvovex_TalbeTra_Department, a1, a2, a3, a4, a6, a7, a8, a9, a10, a11, a12, a13, a14, b1, b2, b3, b4, b5, b6, b7, b8, b9, b10, c1, c2, c3, c4, c6, c7, c8, c9, c10, c11, d1, d3, d4, e1, e2, e3, e4, e5, f1, f2, f3, f4, f5, f6, f7, f8, f9, f10, f11, f12, f13, f14, f15, g1, g4, g5, g6, g7, g8, g9, g11, g12, g13, g14, g15, g16, h8)
 VALUES ('admin', '男', '1234', '客户,人事,办公,采购,销售,仓管,财务,系统管理员', '管理员', '总经理室', 4, 4, 4, 4, 4, 4, 4, 4, 4, 4, 4, 4, 4, 4, 4, 4, 4, 4, 4, 4, 4, 4, 4, 4, 4, 4, 4, 4, 4, 4, 4, 4, 4, 4, 4, 4, 4, 4, 4, 4, 4, 4, 4, 4, 4, 4, 4, 4, 4, 4, 4, 4, 4, 4, 4, 4, 4, 4, 4, 4, 4, 4, 4, 4, 4, 4, 4, 4, 4, 1);
+
+-- issue4 begin
+-- A first work task for admin, from the day the database is made to a week later: the welcome
+-- dashboard's task calendar and the alerts bar (新工作任务) show it.
+INSERT INTO Melvovex_TalbeTra_Task (Melvovex_TalbeTra_To, Melvovex_TalbeTra_From, Melvovex_TalbeTra_Name, Melvovex_TalbeTra_Time, Melvovex_TalbeTra_Prior, Melvovex_TalbeTra_StartTime, Melvovex_TalbeTra_EndTime, Melvovex_TalbeTra_Percent, Melvovex_TalbeTra_Info, Melvovex_TalbeTra_IsChecked, Melvovex_TalbeTra_IsPublic, DeleteFlag)
+VALUES ('admin', 'admin', '熟悉系统：设置部门、员工与权限', datetime('now', 'localtime'), '一般', date('now', 'localtime') || ' 09:00:00', date('now', 'localtime', '+7 days') || ' 18:00:00', 0, '登录后先在人事模块建立部门与员工，再为员工分配权限。', 'N', 'N', 'N');
+-- issue4 end
