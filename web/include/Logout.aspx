@@ -1,7 +1,9 @@
 <%@ Page language="c#" AutoEventWireup="false" Inherits="CydaNex.Logout" %>
+<%@ Register TagPrefix="uc1" TagName="Css" Src="../include/Css.ascx" %>
 <html>
 <head><meta http-equiv="Content-Type" content="text/html; charset=utf-8"><title>退出</title></head>
 <body>
+<uc1:Css id="Css1" runat="server" />
 <form id="Form1" method="post" runat="server">
 	<asp:Label id="Label1" runat="server" /> <asp:Label id="Label2" runat="server" />
 </form>
