@@ -1,0 +1,42 @@
+<%@ Page language="c#" AutoEventWireup="false" Inherits="VelsaTor.Human.Logs" %>
+<%@ Register TagPrefix="uc1" TagName="Css" Src="../include/Css.ascx" %>
+<html>
+<head><meta http-equiv="Content-Type" content="text/html; charset=utf-8"><title></title>
+<script language="javascript">var winprint=window.print; function print(){ winprint.call(window); return false; }</script></head>
+<body>
+<uc1:Css id="Css1" runat="server" />
+<form id="Form1" method="post" runat="server">
+	<asp:Label id="Label1" runat="server" /><br>
+	<asp:Label id="Msg" runat="server" /><br>
+	关键字 <asp:TextBox id="Txtsearch" runat="server" /><br>
+	<asp:Button id="Btsearch" runat="server" Text="搜索" /><br>
+	<asp:ImageButton id="ImBtAdd" runat="server" ImageUrl="../images/blank.gif" AlternateText="新增" ToolTip="新增" BorderWidth="1px" Width="60px" Height="20px" /><br>
+	<asp:ImageButton id="BtnDelete" runat="server" ImageUrl="../images/blank.gif" AlternateText="删除" ToolTip="删除" BorderWidth="1px" Width="60px" Height="20px" /><br>
+	<asp:ImageButton id="btPrint" runat="server" ImageUrl="../images/blank.gif" AlternateText="打印" ToolTip="打印" BorderWidth="1px" Width="60px" Height="20px" /><br>
+	<asp:ImageButton id="btHelp" runat="server" ImageUrl="../images/blank.gif" AlternateText="帮助" ToolTip="帮助" BorderWidth="1px" Width="60px" Height="20px" /><br>
+	<asp:ImageButton id="Btoutput" runat="server" ImageUrl="../images/blank.gif" AlternateText="导出Word" ToolTip="导出Word" BorderWidth="1px" Width="60px" Height="20px" /><br>
+	<asp:ImageButton id="Btfresh" runat="server" ImageUrl="../images/blank.gif" AlternateText="刷新" ToolTip="刷新" BorderWidth="1px" Width="60px" Height="20px" /><br>
+	<asp:Label id="thisid" runat="server" /><br>
+	<asp:Label id="Lgrid" runat="server" /><br>
+	<asp:Button id="Button3" runat="server" Text="日历" /><br>
+	<asp:Button id="Btpage" runat="server" Text="转到" /><br>
+	<asp:Label id="Label3" runat="server" /><br>
+	页码 <asp:DropDownList id="Tbpage" runat="server"></asp:DropDownList><br>
+	<asp:Label id="Label2" runat="server" /><br>
+	<asp:DataGrid id="DataGrid1" runat="server" AutoGenerateColumns="False" AllowPaging="True" Width="100%" >
+	<Columns>
+		<asp:TemplateColumn HeaderText="选择"><ItemTemplate><asp:CheckBox id="ChkDelete" runat="server" /><asp:TextBox id="TextBox1" runat="server" style="display:none" CssClass='<%# DataBinder.Eval(Container.DataItem,"Melvovex_TalbeTra_Id") %>' AccessKey='<%# DataBinder.Eval(Container.DataItem,"DeleteFlag") %>' /></ItemTemplate></asp:TemplateColumn>
+		<asp:BoundColumn DataField="Melvovex_TalbeTra_Id" HeaderText="编号"></asp:BoundColumn>
+		<asp:BoundColumn DataField="Melvovex_TalbeTra_Name" HeaderText="日志主题"></asp:BoundColumn>
+		<asp:BoundColumn DataField="Melvovex_TalbeTra_Time" HeaderText="日期"></asp:BoundColumn>
+		<asp:BoundColumn DataField="Melvovex_TalbeTra_From" HeaderText="填写人"></asp:BoundColumn>
+		<asp:BoundColumn DataField="Melvovex_TalbeTra_Client" HeaderText="相关客户"></asp:BoundColumn>
+		<asp:BoundColumn DataField="Melvovex_TalbeTra_Department" HeaderText="部门"></asp:BoundColumn>
+		<asp:HyperLinkColumn HeaderText="查看" Text="查看" DataNavigateUrlField="Melvovex_TalbeTra_Id" DataNavigateUrlFormatString="LogsView.aspx?id={0}" Target="_blank"></asp:HyperLinkColumn>
+		<asp:ButtonColumn Text="修改" HeaderText="修改" CommandName="Select"></asp:ButtonColumn>
+	</Columns>
+	<PagerStyle Mode="NumericPages"></PagerStyle>
+</asp:DataGrid><br>
+</form>
+</body>
+</html>
