@@ -54,7 +54,7 @@ namespace CydaNex.include
 			if (HasBargain())
 			{
 				Hl2.Text = "有到期人事合同";
-				Hl2.NavigateUrl = "../human/Embargain.aspx";
+				Hl2.NavigateUrl = "../Human/EmBargain.aspx";
 				Hl2.Target = "main";
 				Image2.Visible = true;
 			}

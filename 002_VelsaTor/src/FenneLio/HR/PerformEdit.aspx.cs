@@ -233,16 +233,16 @@ namespace FenneLio.HR
 			{
 				AddData(Melvovex_TalbeTra_Employee.Text,StarHR_year.Text,StarHR_month.Text,StarHR_week.Text,StarHR_writeman.Text,StarHR_main.Text,StarHR_ex1.Text,StarHR_time.Text,StarHR_rate.SelectedValue,StarHR_mainrate.SelectedValue,StarHR_ex1rate.SelectedValue,StarHR_ex2.Text,StarHR_ex2rate.SelectedValue,StarHR_ex3.Text,StarHR_ex3rate.SelectedValue,StarHR_ex4.Text,StarHR_ex4rate.SelectedValue,StarHR_good.Text,StarHR_bad.Text,StarHR_fromtime.Text,StarHR_totime.Text,Locked.Checked?"Y":"N",DeleteFlag.Checked?"Y":"N");
 				Session["posttype"] ="a";
-				Session["postnew"]="../human/PerformEdit.aspx?mode=add";
-				Session["postlist"]="../human/Perform.aspx";
+				Session["postnew"]="../Human/PerformEdit.aspx?mode=add";
+				Session["postlist"]="../Human/Perform.aspx";
 				Response.Redirect("../include/Isok.aspx");
 			}
 			else
 			{
 				EditData(Convert.ToInt32(StarHR_id.Text),Melvovex_TalbeTra_Employee.Text,StarHR_year.Text,StarHR_month.Text,StarHR_week.Text,StarHR_writeman.Text,StarHR_main.Text,StarHR_ex1.Text,StarHR_time.Text,StarHR_rate.SelectedValue,StarHR_mainrate.SelectedValue,StarHR_ex1rate.SelectedValue,StarHR_ex2.Text,StarHR_ex2rate.SelectedValue,StarHR_ex3.Text,StarHR_ex3rate.SelectedValue,StarHR_ex4.Text,StarHR_ex4rate.SelectedValue,StarHR_good.Text,StarHR_bad.Text,StarHR_fromtime.Text,StarHR_totime.Text,Locked.Checked?"Y":"N",DeleteFlag.Checked?"Y":"N");
 				Session["posttype"] ="e";
-				Session["postnew"]="../human/PerformEdit.aspx?mode=add";
-				Session["postlist"]="../human/Perform.aspx";
+				Session["postnew"]="../Human/PerformEdit.aspx?mode=add";
+				Session["postlist"]="../Human/Perform.aspx";
 				Response.Redirect("../include/Isok.aspx");
 			}
 		}
@@ -252,8 +252,8 @@ namespace FenneLio.HR
 			if(!ValidateCustom()) return;
 			AddData(Melvovex_TalbeTra_Employee.Text,StarHR_year.Text,StarHR_month.Text,StarHR_week.Text,StarHR_writeman.Text,StarHR_main.Text,StarHR_ex1.Text,StarHR_time.Text,StarHR_rate.SelectedValue,StarHR_mainrate.SelectedValue,StarHR_ex1rate.SelectedValue,StarHR_ex2.Text,StarHR_ex2rate.SelectedValue,StarHR_ex3.Text,StarHR_ex3rate.SelectedValue,StarHR_ex4.Text,StarHR_ex4rate.SelectedValue,StarHR_good.Text,StarHR_bad.Text,StarHR_fromtime.Text,StarHR_totime.Text,Locked.Checked?"Y":"N",DeleteFlag.Checked?"Y":"N");
 			Session["posttype"] ="c";
-			Session["postnew"]="../human/PerformEdit.aspx?mode=add";
-			Session["postlist"]="../human/Perform.aspx";
+			Session["postnew"]="../Human/PerformEdit.aspx?mode=add";
+			Session["postlist"]="../Human/Perform.aspx";
 			Response.Redirect("../include/Isok.aspx");
 		}
 

@@ -211,8 +211,8 @@ namespace FenneLio.HR
 					Convert.ToDecimal(this.StarHR_reduce3.Text),Convert.ToDecimal(this.StarHR_reduce4.Text),Convert.ToDecimal(this.StarHR_real.Text),this.StarHR_fromtime.Text,this.StarHR_totime.Text,
 					this.Locked.Checked?"Y":"N",this.DeleteFlag.Checked?"Y":"N");
 				Session["posttype"]="a";
-				Session["postnew"]="../human/SalaryEdit.aspx?mode=add";
-				Session["postlist"]="../human/Salary.aspx";
+				Session["postnew"]="../Human/SalaryEdit.aspx?mode=add";
+				Session["postlist"]="../Human/Salary.aspx";
 				Response.Redirect("../include/Isok.aspx");
 			}
 			else
@@ -223,8 +223,8 @@ namespace FenneLio.HR
 					Convert.ToDecimal(this.StarHR_reduce3.Text),Convert.ToDecimal(this.StarHR_reduce4.Text),Convert.ToDecimal(this.StarHR_real.Text),this.StarHR_fromtime.Text,this.StarHR_totime.Text,
 					this.Locked.Checked?"Y":"N",this.DeleteFlag.Checked?"Y":"N");
 				Session["posttype"]="e";
-				Session["postnew"]="../human/SalaryEdit.aspx?mode=add";
-				Session["postlist"]="../human/Salary.aspx";
+				Session["postnew"]="../Human/SalaryEdit.aspx?mode=add";
+				Session["postlist"]="../Human/Salary.aspx";
 				Response.Redirect("../include/Isok.aspx");
 			}
 		}
@@ -239,8 +239,8 @@ namespace FenneLio.HR
 				Convert.ToDecimal(this.StarHR_reduce3.Text),Convert.ToDecimal(this.StarHR_reduce4.Text),Convert.ToDecimal(this.StarHR_real.Text),this.StarHR_fromtime.Text,this.StarHR_totime.Text,
 				this.Locked.Checked?"Y":"N",this.DeleteFlag.Checked?"Y":"N");
 			Session["posttype"]="c";
-			Session["postnew"]="../human/SalaryEdit.aspx?mode=add";
-			Session["postlist"]="../human/Salary.aspx";
+			Session["postnew"]="../Human/SalaryEdit.aspx?mode=add";
+			Session["postlist"]="../Human/Salary.aspx";
 			Response.Redirect("../include/Isok.aspx");
 		}
 
