@@ -37,7 +37,7 @@
 		<asp:BoundColumn DataField="Melvovex_TalbeTra_EndTime" HeaderText="结束时间"></asp:BoundColumn>
 		<asp:BoundColumn DataField="Melvovex_TalbeTra_Percent" HeaderText="完成百分比"></asp:BoundColumn>
 		<asp:BoundColumn DataField="Melvovex_TalbeTra_Prior" HeaderText="优先级"></asp:BoundColumn>
-		<asp:BoundColumn DataField="Melvovex_TalbeTra_Status" HeaderText="状态"></asp:BoundColumn>
+		<asp:BoundColumn DataField="Melvovex_TalbeTra_IsChecked" HeaderText="已审核"></asp:BoundColumn>
 		<asp:HyperLinkColumn HeaderText="查看" Text="查看" DataNavigateUrlField="Melvovex_TalbeTra_Id" DataNavigateUrlFormatString="PlanView.aspx?id={0}" Target="_blank"></asp:HyperLinkColumn>
 		<asp:HyperLinkColumn HeaderText="修改" Text="修改" DataNavigateUrlField="Melvovex_TalbeTra_Id" DataNavigateUrlFormatString="PlanEdit.aspx?mode=edit&id={0}"></asp:HyperLinkColumn>
 	</Columns>

@@ -146,7 +146,7 @@ namespace VelsaTor
 					Labelinfo.Visible=false;
 					BtSubmit.Enabled=false;
 					Btcopy.Enabled=false;
-					if(Session["Name"].ToString().IndexOf(Melvovex_TalbeTra_Employee.Text)>0)
+					if(Melvovex_TalbeTra_Employee.Text.IndexOf(Session["Name"].ToString())>=0)
 					{
 						Label1.Enabled=true;
 						Melvovex_TalbeTra_Percent.Enabled=true;
