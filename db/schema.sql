@@ -1332,3 +1332,19 @@ CREATE TABLE StarHR_ProfType (
 -- The account that the login page names: every right at the highest level the code tests.
 INSERT INTO Melvovex_TalbeTra_Employee (Melvovex_TalbeTra_Name, Melvovex_TalbeTra_Sex, PassWord, RightCode, RoleCode, Melvovex_TalbeTra_Department, a1, a2, a3, a4, a6, a7, a8, a9, a10, a11, a12, a13, a14, b1, b2, b3, b4, b5, b6, b7, b8, b9, b10, c1, c2, c3, c4, c6, c7, c8, c9, c10, c11, d1, d3, d4, e1, e2, e3, e4, e5, f1, f2, f3, f4, f5, f6, f7, f8, f9, f10, f11, f12, f13, f14, f15, g1, g4, g5, g6, g7, g8, g9, g11, g12, g13, g14, g15, g16, h8)
 VALUES ('admin', '男', '1234', '客户,人事,办公,采购,销售,仓管,财务,系统管理员', '管理员', '总经理室', 4, 4, 4, 4, 4, 4, 4, 4, 4, 4, 4, 4, 4, 4, 4, 4, 4, 4, 4, 4, 4, 4, 4, 4, 4, 4, 4, 4, 4, 4, 4, 4, 4, 4, 4, 4, 4, 4, 4, 4, 4, 4, 4, 4, 4, 4, 4, 4, 4, 4, 4, 4, 4, 4, 4, 4, 4, 4, 4, 4, 4, 4, 4, 4, 4, 4, 4, 4, 4, 1);
+
+-- issue8 begin
+-- People: the contract's expiry date (add_x) is a date that Embargain compares with DATEDIFF and
+-- EmBargainEdit reads back as text; the INT column turned '2026-12-14' into 2026.
+ALTER TABLE Melvovex_TalbeTra_BargainEm DROP COLUMN add_x;
+ALTER TABLE Melvovex_TalbeTra_BargainEm ADD COLUMN add_x DATETIME;
+-- The one setup row each of SalarySetup/SalaryEdit and PerfSetup/PerformEdit reads and updates.
+INSERT INTO StarHR_PayType (StarHR_plus1, StarHR_plus2, StarHR_plus3, StarHR_plus4, StarHR_plus5, StarHR_plus6, StarHR_plus7, StarHR_plus8, StarHR_plus9, StarHR_reduce1, StarHR_reduce2, StarHR_reduce3, StarHR_reduce4, StarHR_reduce5, StarHR_reduce6, StarHR_reduce7, StarHR_reduce8, StarHR_reduce9)
+VALUES ('岗位津贴', '加班费', '交通补贴', '餐费补贴', '', '', '', '', '', '养老保险', '医疗保险', '住房公积金', '个人所得税', '', '', '', '', '');
+INSERT INTO StarHR_ProfType (StarHR_ex1, StarHR_ex2, StarHR_ex3, StarHR_ex4, StarHR_ex5, StarHR_ex6) VALUES ('工作态度', '团队合作', '出勤', '学习能力', '', '');
+-- The grades a performance rating chooses from (Perform, PerformEdit).
+INSERT INTO Melvovex_TalbeTra_Config (Melvovex_TalbeTra_Name, Melvovex_TalbeTra_Ctype) VALUES ('优秀', '绩效评定等级');
+INSERT INTO Melvovex_TalbeTra_Config (Melvovex_TalbeTra_Name, Melvovex_TalbeTra_Ctype) VALUES ('良好', '绩效评定等级');
+INSERT INTO Melvovex_TalbeTra_Config (Melvovex_TalbeTra_Name, Melvovex_TalbeTra_Ctype) VALUES ('合格', '绩效评定等级');
+INSERT INTO Melvovex_TalbeTra_Config (Melvovex_TalbeTra_Name, Melvovex_TalbeTra_Ctype) VALUES ('不合格', '绩效评定等级');
+-- issue8 end

@@ -47,7 +47,7 @@
 	<asp:Label id="Label12" runat="server" /><br>
 	作者 <asp:TextBox id="Melvovex_TalbeTra_Author" runat="server" /><br>
 	<asp:Label id="Label38" runat="server" /><br>
-	TextBox1 <asp:TextBox id="TextBox1" runat="server" /><br>
+	留言 <asp:TextBox id="TextBox1" runat="server" TextMode="MultiLine" Width="400px" /><br>
 	<asp:Button id="Button6" runat="server" Text="发表留言" /><br>
 	<asp:DataGrid id="DataGridNote" runat="server" AutoGenerateColumns="False" AllowPaging="True" Width="100%" >
 	<Columns>

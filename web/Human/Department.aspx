@@ -25,9 +25,9 @@
 	<asp:Label id="Label2" runat="server" /><br>
 	<asp:Label id="Label3" runat="server" /><br>
 	<asp:Label id="Label5" runat="server" /><br>
-	TextBox1 <asp:TextBox id="TextBox1" runat="server" /><br>
-	TextBox2 <asp:TextBox id="TextBox2" runat="server" /><br>
-	TextBox3 <asp:TextBox id="TextBox3" runat="server" /><br>
+	部门编号 <asp:TextBox id="TextBox1" runat="server" /><br>
+	部门名称 <asp:TextBox id="TextBox2" runat="server" /><br>
+	部门经理 <asp:TextBox id="TextBox3" runat="server" /><br>
 	<asp:Label id="Lgrid" runat="server" /><br>
 	<asp:Label id="Label1" runat="server" /><br>
 </form>

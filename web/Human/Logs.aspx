@@ -27,10 +27,10 @@
 	<Columns>
 		<asp:TemplateColumn HeaderText="选择"><ItemTemplate><asp:CheckBox id="ChkDelete" runat="server" /><asp:TextBox id="TextBox1" runat="server" style="display:none" CssClass='<%# DataBinder.Eval(Container.DataItem,"Melvovex_TalbeTra_Id") %>' AccessKey='<%# DataBinder.Eval(Container.DataItem,"DeleteFlag") %>' /></ItemTemplate></asp:TemplateColumn>
 		<asp:BoundColumn DataField="Melvovex_TalbeTra_Id" HeaderText="编号"></asp:BoundColumn>
-		<asp:BoundColumn DataField="Melvovex_TalbeTra_Name" HeaderText="日志主题"></asp:BoundColumn>
+		<asp:BoundColumn DataField="Melvovex_TalbeTra_Name" HeaderText="员工"></asp:BoundColumn>
 		<asp:BoundColumn DataField="Melvovex_TalbeTra_Time" HeaderText="日期"></asp:BoundColumn>
-		<asp:BoundColumn DataField="Melvovex_TalbeTra_From" HeaderText="填写人"></asp:BoundColumn>
-		<asp:BoundColumn DataField="Melvovex_TalbeTra_Client" HeaderText="相关客户"></asp:BoundColumn>
+		<asp:BoundColumn DataField="Melvovex_TalbeTra_CoName" HeaderText="联系单位"></asp:BoundColumn>
+		<asp:BoundColumn DataField="Melvovex_TalbeTra_Result" HeaderText="工作内容"></asp:BoundColumn>
 		<asp:BoundColumn DataField="Melvovex_TalbeTra_Department" HeaderText="部门"></asp:BoundColumn>
 		<asp:HyperLinkColumn HeaderText="查看" Text="查看" DataNavigateUrlField="Melvovex_TalbeTra_Id" DataNavigateUrlFormatString="LogsView.aspx?id={0}" Target="_blank"></asp:HyperLinkColumn>
 		<asp:ButtonColumn Text="修改" HeaderText="修改" CommandName="Select"></asp:ButtonColumn>

@@ -51,7 +51,7 @@
 	填写时间 <asp:TextBox id="Melvovex_TalbeTra_WriteTime" runat="server" /><br>
 	PrintList <asp:DropDownList id="PrintList" runat="server"><asp:ListItem Value="0">网页打印</asp:ListItem><asp:ListItem Value="1">导出Word</asp:ListItem></asp:DropDownList><br>
 	<asp:Label id="Label38" runat="server" /><br>
-	TextBox1 <asp:TextBox id="TextBox1" runat="server" /><br>
+	留言 <asp:TextBox id="TextBox1" runat="server" TextMode="MultiLine" Width="400px" /><br>
 	<asp:Button id="Button6" runat="server" Text="发表留言" /><br>
 	<asp:DataGrid id="DataGridNote" runat="server" AutoGenerateColumns="False" AllowPaging="True" Width="100%" >
 	<Columns>

@@ -37,7 +37,7 @@
 	<asp:Label id="Msg" runat="server" /><br>
 	<asp:DataGrid id="DGValidate" runat="server" AutoGenerateColumns="True" AllowPaging="True" Width="100%"></asp:DataGrid><br>
 	<asp:Label id="Label35" runat="server" /><br>
-	TextBox1 <asp:TextBox id="TextBox1" runat="server" /><br>
+	留言 <asp:TextBox id="TextBox1" runat="server" TextMode="MultiLine" Width="400px" /><br>
 	<asp:Button id="Button6" runat="server" Text="发表留言" /><br>
 	<asp:DataGrid id="DataGridNote" runat="server" AutoGenerateColumns="False" AllowPaging="True" Width="100%" >
 	<Columns>

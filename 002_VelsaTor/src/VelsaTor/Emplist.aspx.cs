@@ -351,7 +351,7 @@ namespace VelsaTor
 			//本周
 			if(RadioButtonList1.SelectedIndex==2)
 			{
-				sqlstring+=" and DATEPART([Day], Melvovex_TalbeTra_Birthday) - DATEPART([Day], GETDATE())<=7 and DATEPART([month], Melvovex_TalbeTra_Birthday) = DATEPART([month], GETDATE())";
+				sqlstring+=" and DATEPART([Day], Melvovex_TalbeTra_Birthday) - DATEPART([Day], GETDATE()) between 0 and 7 and DATEPART([month], Melvovex_TalbeTra_Birthday) = DATEPART([month], GETDATE())";
 				Labelbirth.Text="本周生日员工";
 			}
 			
