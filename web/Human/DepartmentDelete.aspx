@@ -6,7 +6,7 @@
 <uc1:Css id="Css1" runat="server" />
 <form id="Form1" method="post" runat="server">
 	<asp:Label id="Label1" runat="server" /><br>
-	留言 <asp:TextBox id="TextBox1" runat="server" TextMode="MultiLine" Width="400px" /><br>
+	部门编号 <asp:TextBox id="TextBox1" runat="server" ReadOnly="True" /><br>
 	<asp:Button id="Button1" runat="server" Text="确定删除" /><br>
 	<asp:Label id="Label2" runat="server" /><br>
 	<asp:Button id="Button2" runat="server" Text="返回" /><br>
