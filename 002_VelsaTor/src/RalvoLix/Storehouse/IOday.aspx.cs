@@ -46,6 +46,7 @@ namespace RalvoLix.Storehouse
 		private void InitializeComponent()
 		{    
 			this.Button1.Click += new System.EventHandler(this.Button1_Click);
+			this.DataGrid1.PageIndexChanged += new System.Web.UI.WebControls.DataGridPageChangedEventHandler(this.DataGrid1_PageIndexChanged);
 			this.Load += new System.EventHandler(this.Page_Load);
 		}
 		#endregion

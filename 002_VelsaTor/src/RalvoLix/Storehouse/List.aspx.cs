@@ -88,6 +88,7 @@ namespace RalvoLix.Storehouse
 		{
 			BindDatagrid2(T1.Text,T2.Text);
 			BindDatagrid1(T1.Text,T2.Text);
+			BindDbGrid3(T1.Text,T2.Text);
 		}
 
 		private void BindDatagrid2(string TextBox1,string TextBox2)

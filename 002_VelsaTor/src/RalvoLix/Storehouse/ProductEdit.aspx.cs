@@ -730,7 +730,7 @@ namespace RalvoLix.Storehouse
 					string fname=DateTime.Now.GetHashCode() +"_"+System.IO.Path.GetFileName(MyFile.FileName);
 					string strExtend=System.IO.Path.GetExtension(fname).ToLower();
      
-					if((strType=="image/gif" || strType =="image/pjpeg") && (strExtend==".gif" || strExtend==".jpg" || strExtend==".jpeg")){  
+					if((strType=="image/gif" || strType =="image/pjpeg" || strType =="image/jpeg") && (strExtend==".gif" || strExtend==".jpg" || strExtend==".jpeg")){  
 
 					strResult.Append(fname+"<BR>");
 					//保存上传的文件  

@@ -78,11 +78,11 @@ namespace RalvoLix.Storehouse
 			}
 			if(TextBox2!=string.Empty && TextBox2!=null)
 			{
-				commText=commText+ " AND DATEPART(m,Melvovex_TalbeTra_Time)<= '"+SqlStr(TextBox2) +"'";
+				commText=commText+ " AND (DATEPART(m,Melvovex_TalbeTra_Time)<= '"+SqlStr(TextBox2) +"' OR DATEPART(yy,Melvovex_TalbeTra_Time)< '"+SqlStr(TextBox1)+"')";
 			}
 			if(TextBox3!=string.Empty && TextBox3!=null)
 			{
-				commText=commText+ " AND DATEPART(d,Melvovex_TalbeTra_Time)<= '"+SqlStr(TextBox3)+"'";
+				commText=commText+ " AND (DATEPART(d,Melvovex_TalbeTra_Time)<= '"+SqlStr(TextBox3)+"' OR DATEPART(m,Melvovex_TalbeTra_Time)< '"+SqlStr(TextBox2)+"' OR DATEPART(yy,Melvovex_TalbeTra_Time)< '"+SqlStr(TextBox1)+"')";
 			}
 
 			if(TextBox4!=string.Empty && TextBox4!=null)
@@ -137,6 +137,7 @@ namespace RalvoLix.Storehouse
 		private void InitializeComponent()
 		{    
 			this.Button1.Click += new System.EventHandler(this.Button1_Click);
+			this.DataGrid1.PageIndexChanged += new System.Web.UI.WebControls.DataGridPageChangedEventHandler(this.DataGrid1_PageIndexChanged);
 			this.DataGrid1.DeleteCommand += new System.Web.UI.WebControls.DataGridCommandEventHandler(this.DataGrid1_DeleteCommand);
 			this.Load += new System.EventHandler(this.Page_Load);
 

@@ -76,7 +76,7 @@ namespace RalvoLix.Storehouse
 			}
 			if(TextBox2!=string.Empty && TextBox2!=null)
 			{
-				commText=commText+ " AND DATEPART(m,Melvovex_TalbeTra_Time)<= '"+SqlStr(TextBox2)+"'";
+				commText=commText+ " AND (DATEPART(m,Melvovex_TalbeTra_Time)<= '"+SqlStr(TextBox2)+"' OR DATEPART(yy,Melvovex_TalbeTra_Time)< '"+SqlStr(TextBox1)+"')";
 			}
 
 			if(TextBox3!=string.Empty && TextBox3!=null)

@@ -156,7 +156,7 @@ namespace RalvoLix.Storehouse
 
 
                 if(Employee.Employee.getint("f1",Convert.ToInt32(Session["EmployeeCode"]))>=3)
-                    this.BtnDelete.Visible = true;
+                    this.BtnDelete.Visible = this.BtnDelete.Enabled = true;
 
 
                 

@@ -1,0 +1,31 @@
+<%@ Page language="c#" AutoEventWireup="false" Inherits="RalvoLix.Storehouse.IOday" %>
+<%@ Register TagPrefix="uc1" TagName="Css" Src="../include/Css.ascx" %>
+<html>
+<head><meta http-equiv="Content-Type" content="text/html; charset=utf-8"><title>日出入库明细</title></head>
+<body>
+<uc1:Css id="Css1" runat="server" />
+<form id="Form1" method="post" runat="server">
+	<asp:Label id="Label1" runat="server" Font-Bold="True">日出入库明细</asp:Label><br>
+	<asp:TextBox id="TextBox1" runat="server" Width="50" />年 <asp:TextBox id="TextBox2" runat="server" Width="30" />月 <asp:TextBox id="TextBox3" runat="server" Width="30" />日<br>
+	<asp:Label id="Label2" runat="server">并且：</asp:Label><asp:DropDownList id="DropDownList1" runat="server"><asp:ListItem Value="Melvovex_TalbeTra_Product">产品名称</asp:ListItem><asp:ListItem Value="Melvovex_TalbeTra_Storehouse">仓库</asp:ListItem><asp:ListItem Value="Melvovex_TalbeTra_Spec">规格</asp:ListItem><asp:ListItem Value="Melvovex_TalbeTra_Class">类别</asp:ListItem><asp:ListItem Value="Melvovex_TalbeTra_Employee">经手人</asp:ListItem></asp:DropDownList>
+	<asp:TextBox id="TextBox4" runat="server" />
+	<asp:Button id="Button1" runat="server" Text="统计" /><br>
+	<asp:DataGrid id="DataGrid1" runat="server" AutoGenerateColumns="False" AllowPaging="True" ShowFooter="True" Width="100%" CellPadding="3" BorderWidth="1">
+		<PagerStyle Mode="NumericPages"></PagerStyle>
+		<Columns>
+			<asp:BoundColumn DataField="Id" HeaderText="编号"></asp:BoundColumn>
+			<asp:BoundColumn DataField="Melvovex_TalbeTra_Storehouse" HeaderText="仓库"></asp:BoundColumn>
+			<asp:BoundColumn DataField="Melvovex_TalbeTra_Product" HeaderText="产品名称"></asp:BoundColumn>
+			<asp:BoundColumn DataField="Melvovex_TalbeTra_Spec" HeaderText="规格"></asp:BoundColumn>
+			<asp:BoundColumn DataField="Melvovex_TalbeTra_Num" HeaderText="数量"></asp:BoundColumn>
+			<asp:BoundColumn DataField="Melvovex_TalbeTra_Amount" HeaderText="金额"></asp:BoundColumn>
+			<asp:BoundColumn DataField="Melvovex_TalbeTra_Class" HeaderText="类别"></asp:BoundColumn>
+			<asp:BoundColumn DataField="Melvovex_TalbeTra_Type" HeaderText="出入"></asp:BoundColumn>
+			<asp:BoundColumn DataField="Melvovex_TalbeTra_Time" HeaderText="时间"></asp:BoundColumn>
+			<asp:BoundColumn DataField="Melvovex_TalbeTra_Employee" HeaderText="经手人"></asp:BoundColumn>
+		</Columns>
+	</asp:DataGrid>
+	<asp:Label id="Lgrid" runat="server" />
+</form>
+</body>
+</html>
