@@ -92,12 +92,12 @@ namespace RalvoLix.Storehouse
 				string info=Melvovex_TalbeTra_Info.Text.Replace("'","''");
 				string num=decimal.Parse(Melvovex_TalbeTra_Num.Text.Trim(),NumberStyles.Float,CultureInfo.InvariantCulture).ToString(CultureInfo.InvariantCulture);
 				string amount=decimal.Parse(Melvovex_TalbeTra_Amount.Text.Trim(),NumberStyles.Float,CultureInfo.InvariantCulture).ToString(CultureInfo.InvariantCulture);
-				sql="insert into Melvovex_TalbeTra_StoreProduct(Melvovex_TalbeTra_Storehouse,Melvovex_TalbeTra_Product,Melvovex_TalbeTra_Num,Melvovex_TalbeTra_Amount,Melvovex_TalbeTra_Time,Melvovex_TalbeTra_Employee," + 
-					"Melvovex_TalbeTra_Class,Melvovex_TalbeTra_Type,Melvovex_TalbeTra_Department,Melvovex_TalbeTra_Info,DeleteFlag) values ('"+Melvovex_TalbeTra_Storehousein.Text.Replace("'","''")+"','"+product+"',"+
+				sql="insert into Melvovex_TalbeTra_StoreProduct(Melvovex_TalbeTra_Storehouse,Melvovex_TalbeTra_Product,Melvovex_TalbeTra_Productid,Melvovex_TalbeTra_Spec,Melvovex_TalbeTra_Num,Melvovex_TalbeTra_Amount,Melvovex_TalbeTra_Time,Melvovex_TalbeTra_Employee," + 
+					"Melvovex_TalbeTra_Class,Melvovex_TalbeTra_Type,Melvovex_TalbeTra_Department,Melvovex_TalbeTra_Info,DeleteFlag) values ('"+Melvovex_TalbeTra_Storehousein.Text.Replace("'","''")+"','"+product+"','"+Melvovex_TalbeTra_Productid.Text.Replace("'","''")+"','"+Melvovex_TalbeTra_Spec.Text.Replace("'","''")+"',"+
 					num+","+amount+",'"+DateTime.Now.ToString()+"','"+employee+"'" +   
 					",'调拨入库','+','"+department+"','"+info+"','N')";
 
-				sql2="insert into Melvovex_TalbeTra_StoreProduct(Melvovex_TalbeTra_Storehouse,Melvovex_TalbeTra_Product,Melvovex_TalbeTra_Num,Melvovex_TalbeTra_Amount,Melvovex_TalbeTra_Time,Melvovex_TalbeTra_Employee,Melvovex_TalbeTra_Class,Melvovex_TalbeTra_Type,Melvovex_TalbeTra_Department,Melvovex_TalbeTra_Info,DeleteFlag) values ('"+Melvovex_TalbeTra_Storehouseout.Text.Replace("'","''")+"','"+product+"',"+
+				sql2="insert into Melvovex_TalbeTra_StoreProduct(Melvovex_TalbeTra_Storehouse,Melvovex_TalbeTra_Product,Melvovex_TalbeTra_Productid,Melvovex_TalbeTra_Spec,Melvovex_TalbeTra_Num,Melvovex_TalbeTra_Amount,Melvovex_TalbeTra_Time,Melvovex_TalbeTra_Employee,Melvovex_TalbeTra_Class,Melvovex_TalbeTra_Type,Melvovex_TalbeTra_Department,Melvovex_TalbeTra_Info,DeleteFlag) values ('"+Melvovex_TalbeTra_Storehouseout.Text.Replace("'","''")+"','"+product+"','"+Melvovex_TalbeTra_Productid.Text.Replace("'","''")+"','"+Melvovex_TalbeTra_Spec.Text.Replace("'","''")+"',"+
 					num+","+amount+",'"+DateTime.Now.ToString()+"','"+employee+"'" +   
 					",'调拨出库','-','"+department+"','"+info+"','N')";
 				MyAdo.ExecuteUpdate(sql);
