@@ -43,9 +43,20 @@ namespace Enterprise.Tests
 		/// <summary>The table row of a grid that holds the text.</summary>
 		private static string Row(Page p, string text)
 		{
-			foreach (Match m in Regex.Matches(p.Body, "<tr[^>]*>(?:(?!</tr>).)*</tr>", RegexOptions.Singleline))
+			return Row(p.Body, text);
+		}
+
+		private static string Row(string html, string text)
+		{
+			foreach (Match m in Regex.Matches(html, "<tr[^>]*>(?:(?!</tr>).)*</tr>", RegexOptions.Singleline))
 				if (m.Value.Contains(text)) return m.Value;
 			return null;
+		}
+
+		/// <summary>The html of one grid.</summary>
+		private static string Grid(Page p, string id)
+		{
+			return Regex.Match(p.Body, "<table[^>]*id=\"" + id + "\".*?</table>", RegexOptions.Singleline).Value;
 		}
 
 		/// <summary>The __EVENTTARGET of a grid link (ButtonColumn) in the row that holds the text.</summary>
@@ -117,7 +128,7 @@ namespace Enterprise.Tests
 			Page refused = b.Post(add, "BtSubmit", F("Melvovex_TalbeTra_Name", ""));
 			Assert.Contains("仓库名", Row(refused, "不能为空"));
 			b.Post(add, "BtSubmit", F("Melvovex_TalbeTra_Name", "东仓W", "Melvovex_TalbeTra_Employee", "张三", "Melvovex_TalbeTra_Phone", "111"));
-			Assert.Equal("已成功添加记录", Span(b.Post(add, "BtSubmit", F("Melvovex_TalbeTra_Name", "西仓W", "Melvovex_TalbeTra_Address", "西街"))), "Msg"));
+			Assert.Equal("已成功添加记录", Span(b.Post(add, "BtSubmit", F("Melvovex_TalbeTra_Name", "西仓W", "Melvovex_TalbeTra_Address", "西街")), "Msg"));
 			long east = N("select Melvovex_TalbeTra_Id from Melvovex_TalbeTra_Storehouse where Melvovex_TalbeTra_Name='东仓W'");
 
 			Page list = b.Get("Storehouse/StoreHouse.aspx");
@@ -125,7 +136,7 @@ namespace Enterprise.Tests
 			Assert.Contains("西仓W", list.Body);
 			Page found = b.Post(list, "Button1", F("Melvovex_TalbeTra_Name", "东仓"));
 			Assert.Contains("东仓W", found.Body);
-			Assert.DoesNotContain("西仓W", found.Body);
+			Assert.DoesNotContain("西仓W", Grid(found, "DataGrid1"));
 
 			Page edit = b.Get("Storehouse/StoreHouseEdit.aspx?mode=edit&id=" + east);
 			Assert.Equal("张三", Field(edit, "Melvovex_TalbeTra_Employee"));
@@ -145,7 +156,7 @@ namespace Enterprise.Tests
 			string box = Regex.Match(Row(list, "西仓W"), "name=\"([^\"]*ChkDelete)\"").Groups[1].Value;
 			Page binned = b.Post(list, "BtnDelete", F("Melvovex_TalbeTra_Name", "西仓W", box, "on"));
 			Assert.Equal("Y", Q("select DeleteFlag from Melvovex_TalbeTra_Storehouse where Melvovex_TalbeTra_Name='西仓W'"));
-			Assert.DoesNotContain("西仓W", binned.Body);
+			Assert.DoesNotContain("西仓W", Grid(binned, "DataGrid1"));
 			Page bin = b.Post(binned, "Button1", F("Melvovex_TalbeTra_Name", "西仓W", "DropDownList1", "Y"));
 			Assert.Contains("西仓W", bin.Body);
 			b.Post(bin, "BtnDelete", F("Melvovex_TalbeTra_Name", "西仓W", "DropDownList1", "Y"));
@@ -169,10 +180,10 @@ namespace Enterprise.Tests
 			Assert.Contains("齿轮P", list.Body);
 			Page type2 = b.Post(list, null, F("__EVENTTARGET", "ListBox1", "ListBox1", made));
 			Assert.Contains("齿轮P", type2.Body);
-			Assert.DoesNotContain("链条P", type2.Body);
+			Assert.DoesNotContain("链条P", Grid(type2, "DataGrid1"));
 			Page found = b.Post(list, "Btsearch", F("Txtsearch", "Z20"));
 			Assert.Contains("齿轮P", found.Body);
-			Assert.DoesNotContain("链条P", found.Body);
+			Assert.DoesNotContain("链条P", Grid(found, "DataGrid1"));
 			Page opened = b.Post(list, null, F("__EVENTTARGET", Target(list, "齿轮P", "查看")));
 			Assert.Contains("ProductEdit.aspx?mode=edit&id=" + gear, opened.Body);
 
@@ -278,7 +289,7 @@ namespace Enterprise.Tests
 				Assert.Contains(c[2], list.Body);
 				Assert.DoesNotContain(c[3], list.Body);
 				Page after = b.Post(list, null, F("__EVENTTARGET", Target(list, c[2], "删除"), "DropDownList1", "Melvovex_TalbeTra_Product", "TextBox1", "期初品M"));
-				Assert.DoesNotContain(c[2], after.Body);
+				Assert.DoesNotContain(c[2], Grid(after, "DataGrid1"));
 				Assert.Contains(c[1], after.Body);
 			}
 			Assert.Equal(2L, N("select count(*) from Melvovex_TalbeTra_StoreProduct where DeleteFlag='Y' and Melvovex_TalbeTra_Productid=" + id));
@@ -305,8 +316,8 @@ namespace Enterprise.Tests
 
 			Page num = b.Get("Storehouse/ProductNum.aspx");
 			Page byHouse = b.Post(num, "Button3", F("Textbox2", "调拨品T", "T5", "", "T6", ""));
-			Assert.Matches(">源仓T</td><td>6<", Regex.Replace(Row(byHouse, "源仓T"), "\\s", ""));
-			Assert.Matches(">目标仓T</td><td>4<", Regex.Replace(Row(byHouse, "目标仓T"), "\\s", ""));
+			Assert.Matches(">源仓T</td><td>6<", Regex.Replace(Row(Grid(byHouse, "Datagrid2"), "源仓T"), "\\s", ""));
+			Assert.Matches(">目标仓T</td><td>4<", Regex.Replace(Row(Grid(byHouse, "Datagrid2"), "目标仓T"), "\\s", ""));
 		}
 
 		[Fact]
@@ -325,8 +336,8 @@ namespace Enterprise.Tests
 			Page range = b.Post(sum, "Button1", F("Melvovex_TalbeTra_Id", id.ToString(), "TextBox1", "2000-01-01", "TextBox2", "2000-12-31"));
 			Assert.DoesNotContain("仓K", range.Body);
 			Page num = b.Post(b.Get("Storehouse/ProductNum.aspx"), "Button2", F("Textbox1", "库存品K", "T3", "", "T4", ""));
-			Assert.Matches(">库存品K</td><td>11<", Regex.Replace(Row(num, "库存品K"), "\\s", ""));
-			Assert.Contains("ProductEdit.aspx?mode=edit&id=" + id, b.Post(num, null, F("__EVENTTARGET", Target(num, "库存品K", "查看"), "Textbox1", "库存品K")).Body);
+			Assert.Matches(">库存品K</td><td>11<", Regex.Replace(Row(Grid(num, "Datagrid3"), "库存品K"), "\\s", ""));
+			Assert.Contains("ProductEdit.aspx?mode=edit&id=" + id, b.Post(num, null, F("__EVENTTARGET", Target(num, ">11<", "查看"), "Textbox1", "库存品K")).Body);
 		}
 
 		[Fact]
@@ -341,9 +352,9 @@ namespace Enterprise.Tests
 				Assert.Contains("退一R" + c[0], list.Body);
 				Assert.DoesNotContain(c[0] == "销售退货" ? "采购退货" : "销售退货", list.Body);
 				Page found = b.Post(list, "Button1", F("DropDownList1", "Melvovex_TalbeTra_Product", "TextBox1", "退二R"));
-				Assert.DoesNotContain("退一R", found.Body);
+				Assert.DoesNotContain("退一R", Grid(found, "DataGrid1"));
 				Page after = b.Post(found, null, F("__EVENTTARGET", Target(found, "退二R", "删除"), "DropDownList1", "Melvovex_TalbeTra_Product", "TextBox1", "退二R"));
-				Assert.DoesNotContain("退二R", after.Body);
+				Assert.DoesNotContain("退二R", Grid(after, "DataGrid1"));
 				Assert.Equal(0L, N("select count(*) from Melvovex_TalbeTra_StoreProductCancel where Melvovex_TalbeTra_Product='退二R" + c[0] + "'"));
 			}
 		}
@@ -412,7 +423,7 @@ namespace Enterprise.Tests
 			Assert.Contains("BOX-L2", box.Body);
 			Page one = b.Post(box, "Button1", F("BoxNo", "BOX-L1"));
 			Assert.Contains("BOX-L1", one.Body);
-			Assert.DoesNotContain("BOX-L2", one.Body);
+			Assert.DoesNotContain("BOX-L2", Grid(one, "Datagrid2"));
 		}
 
 		[Fact]
