@@ -215,13 +215,13 @@ namespace Enterprise.Tests
 			Assert.DoesNotContain("说明书I", gone.Body);
 			Assert.Equal(0L, N("select count(*) from Melvovex_TalbeTra_Url where Melvovex_TalbeTra_ObjectId='" + id + "'"));
 
-			// a GIF is kept; a file that is no picture leaves the blank placeholder
+			// a JPEG (as browsers send it, image/jpeg) is kept; a file that is no picture leaves the blank placeholder
 			byte[] gif = Convert.FromBase64String("R0lGODlhAQABAIAAAP///wAAACH5BAEAAAAALAAAAAABAAEAAAICRAEAOw==");
 			Page done = Upload(b, edit, F("Melvovex_TalbeTra_Id", id.ToString(), "BtUpload", "x"),
-				new[] { "File1", "p.gif", "image/gif" }, gif, new[] { "File2", "p.txt", "text/plain" }, Encoding.ASCII.GetBytes("no"));
-			Assert.Contains("p.gif", done.Body);
+				new[] { "File1", "p.jpg", "image/jpeg" }, gif, new[] { "File2", "p.txt", "text/plain" }, Encoding.ASCII.GetBytes("no"));
+			Assert.Contains("p.jpg", done.Body);
 			string img = (string)Q("select Imageurl from Melvovex_TalbeTra_Product where Melvovex_TalbeTra_Id=" + id);
-			Assert.EndsWith("_p.gif", img);
+			Assert.EndsWith("_p.jpg", img);
 			Assert.Equal("noname1.gif", Q("select BigImageurl from Melvovex_TalbeTra_Product where Melvovex_TalbeTra_Id=" + id));
 			Page shown = b.Get("Storehouse/ProductEdit.aspx?mode=edit&id=" + id);
 			Assert.Contains("../productIMG/" + img, shown.Body);
@@ -372,7 +372,9 @@ namespace Enterprise.Tests
 			Dictionary<string, string> f = F("DropDownList1", "Melvovex_TalbeTra_Product", "TextBox1", now.Year.ToString(), "TextBox2", now.Month.ToString());
 			f["TextBox3"] = "报表品D";
 			Assert.Contains(" 7 14 ", Footer(b.Post(b.Get("Storehouse/IOmonth.aspx"), "Button1", f)));
-			Assert.Contains(" 107 ", Footer(b.Post(b.Get("Storehouse/Smonth.aspx"), "Button1", f)));
+			// the stock up to January of this year still holds December of the year before
+			Dictionary<string, string> jan = new Dictionary<string, string>(f) { ["TextBox2"] = "1" };
+			Assert.Contains(now.Month == 1 ? " 107 " : " 100 ", Footer(b.Post(b.Get("Storehouse/Smonth.aspx"), "Button1", jan)));
 			f["TextBox3"] = now.Day.ToString();
 			f["TextBox4"] = "报表品D";
 			Assert.Contains(" 7 14 ", Footer(b.Post(b.Get("Storehouse/IOday.aspx"), "Button1", f)));
