@@ -171,7 +171,7 @@ namespace Enterprise.Tests
 			Page add = b.Get("Storehouse/ProductEdit.aspx?mode=add&thisid=" + made);
 			Assert.Equal("成品", Field(add, "TypeName"));
 			Assert.Contains("产品名称", Row(b.Post(add, "BtSubmit", F("Melvovex_TalbeTra_Type", made)), "不能为空"));
-			b.Post(add, "BtSubmit", F("Melvovex_TalbeTra_Name", "齿轮P", "Melvovex_TalbeTra_Type", made, "Melvovex_TalbeTra_Spec", "Z20", "Melvovex_TalbeTra_CostPrice", "7.5", "Melvovex_TalbeTra_IsPublic", "on"));
+			b.Post(add, "BtSubmit", F("Melvovex_TalbeTra_Name", "齿轮P", "Melvovex_TalbeTra_Type", made, "Melvovex_TalbeTra_Spec", "Z20", "Melvovex_TalbeTra_CostPrice", "7.5", "Melvovex_TalbeTra_IsPublic", "on", "ProviderID", Field(add, "ProviderID"), "CompanyID", Field(add, "CompanyID")));
 			Assert.Equal("已成功添加记录", Span(b.Post(add, "BtSubmit", F("Melvovex_TalbeTra_Name", "链条P", "Melvovex_TalbeTra_Type", "0", "Melvovex_TalbeTra_IsPublic", "on")), "Msg"));
 			long gear = N("select Melvovex_TalbeTra_Id from Melvovex_TalbeTra_Product where Melvovex_TalbeTra_Name='齿轮P'");
 			Assert.Equal(7.5, Convert.ToDouble(Q("select Melvovex_TalbeTra_CostPrice from Melvovex_TalbeTra_Product where Melvovex_TalbeTra_Id=" + gear)));
@@ -189,6 +189,8 @@ namespace Enterprise.Tests
 
 			Page edit = b.Get("Storehouse/ProductEdit.aspx?mode=edit&id=" + gear);
 			Assert.Equal("Z20", Field(edit, "Melvovex_TalbeTra_Spec"));
+			Assert.Equal("成品", Field(edit, "TypeName"));
+			Assert.Equal("", Span(edit, "Msg"));
 			Dictionary<string, string> f = F("Melvovex_TalbeTra_Id", gear.ToString(), "Melvovex_TalbeTra_Name", "齿轮P", "Melvovex_TalbeTra_Type", made, "Melvovex_TalbeTra_Spec", "Z30", "ProviderID", "0", "CompanyID", "0", "Melvovex_TalbeTra_IsPublic", "on");
 			Assert.Equal("已成功修改记录", Span(b.Post(edit, "BtSubmit", f), "Msg"));
 			Assert.Equal("Z30", Q("select Melvovex_TalbeTra_Spec from Melvovex_TalbeTra_Product where Melvovex_TalbeTra_Id=" + gear));

@@ -18,8 +18,8 @@
 		<tr><td><asp:Label id="Label5" runat="server">单位</asp:Label></td><td><asp:TextBox id="Melvovex_TalbeTra_Unit" runat="server" /></td></tr>
 		<tr><td><asp:Label id="Label4" runat="server">规格</asp:Label></td><td><asp:TextBox id="Melvovex_TalbeTra_Spec" runat="server" /></td></tr>
 		<tr><td><asp:Label id="Label7" runat="server">产地</asp:Label></td><td><asp:TextBox id="Melvovex_TalbeTra_From" runat="server" /></td></tr>
-		<tr><td><asp:Label id="Label6" runat="server">供应商</asp:Label></td><td><asp:TextBox id="Providername" runat="server" /> 编号<asp:TextBox id="ProviderID" runat="server" Width="40" /></td></tr>
-		<tr><td><asp:Label id="Label8" runat="server">生产商</asp:Label></td><td><asp:TextBox id="Companyname" runat="server" /> 编号<asp:TextBox id="CompanyID" runat="server" Width="40" /></td></tr>
+		<tr><td><asp:Label id="Label6" runat="server">供应商</asp:Label></td><td><asp:TextBox id="Providername" runat="server" /> 编号<asp:TextBox id="ProviderID" runat="server" Width="40" Text="0" /></td></tr>
+		<tr><td><asp:Label id="Label8" runat="server">生产商</asp:Label></td><td><asp:TextBox id="Companyname" runat="server" /> 编号<asp:TextBox id="CompanyID" runat="server" Width="40" Text="0" /></td></tr>
 		<tr><td><asp:Label id="Label9" runat="server">条形码</asp:Label></td><td><asp:TextBox id="Melvovex_TalbeTra_Code" runat="server" /></td></tr>
 		<tr><td><asp:Label id="Label10" runat="server">批号</asp:Label></td><td><asp:TextBox id="pihao" runat="server" /></td></tr>
 		<tr><td>品牌</td><td><asp:TextBox id="band" runat="server" /></td></tr>
