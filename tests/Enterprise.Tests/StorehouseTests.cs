@@ -131,7 +131,7 @@ namespace Enterprise.Tests
 			Assert.Equal("已成功添加记录", Span(b.Post(add, "BtSubmit", F("Melvovex_TalbeTra_Name", "西仓W", "Melvovex_TalbeTra_Address", "西街")), "Msg"));
 			long east = N("select Melvovex_TalbeTra_Id from Melvovex_TalbeTra_Storehouse where Melvovex_TalbeTra_Name='东仓W'");
 
-			Page list = b.Get("Storehouse/StoreHouse.aspx");
+			Page list = b.Get("Storehouse/Storehouse.aspx");
 			Assert.Contains("StoreHouseEdit.aspx?mode=edit&amp;id=" + east, list.Body);
 			Assert.Contains("西仓W", list.Body);
 			Page found = b.Post(list, "Button1", F("Melvovex_TalbeTra_Name", "东仓"));
@@ -148,11 +148,11 @@ namespace Enterprise.Tests
 			Page print = b.Post(edit, "BtPrint", f);
 			Assert.Equal(302, print.Status);
 			Assert.EndsWith("include/PrintInfo.aspx", print.Location);
-			Assert.Contains("StoreHouse.aspx", b.Post(edit, "Button2", f).Location);
+			Assert.Contains("Storehouse.aspx", b.Post(edit, "Button2", f).Location);
 
 			// recycle bin: the delete button works for f1 >= 3, the bin lists the row, an unticked row is restored
 			list = b.Post(list, "Button1", F("Melvovex_TalbeTra_Name", "西仓W"));
-			Assert.DoesNotContain("disabled", Regex.Match(b.Get("Storehouse/StoreHouse.aspx").Body, "<input[^>]*name=\"BtnDelete\"[^>]*>").Value);
+			Assert.DoesNotContain("disabled", Regex.Match(b.Get("Storehouse/Storehouse.aspx").Body, "<input[^>]*name=\"BtnDelete\"[^>]*>").Value);
 			string box = Regex.Match(Row(list, "西仓W"), "name=\"([^\"]*ChkDelete)\"").Groups[1].Value;
 			Page binned = b.Post(list, "BtnDelete", F("Melvovex_TalbeTra_Name", "西仓W", box, "on"));
 			Assert.Equal("Y", Q("select DeleteFlag from Melvovex_TalbeTra_Storehouse where Melvovex_TalbeTra_Name='西仓W'"));
@@ -449,7 +449,7 @@ namespace Enterprise.Tests
 		public void RightsBelowTheLevelAnActionNeedsHideOrRefuseIt()
 		{
 			Browser none = User("库管零", "f1,f2,f4,f5,f7,f12,d1,e2=0,0,0,0,0,0,0,0");
-			foreach (string p in new[] { "StoreHouse.aspx", "Product.aspx", "Smonth.aspx", "Sday.aspx", "OtherIn.aspx", "OtherOut.aspx" })
+			foreach (string p in new[] { "Storehouse.aspx", "Product.aspx", "Smonth.aspx", "Sday.aspx", "OtherIn.aspx", "OtherOut.aspx" })
 			{
 				Page refused = none.Get("Storehouse/" + p);
 				Assert.Contains("很抱歉，您没有访问这个页面的权限。", refused.Body);
@@ -458,7 +458,7 @@ namespace Enterprise.Tests
 
 			Browser low = User("库管一", "f1,f2,f4,f5,f7,f12,d1,e2=1,2,2,2,1,1,0,0");
 			long id = Product("权限品R", "S");
-			Page houses = low.Get("Storehouse/StoreHouse.aspx");
+			Page houses = low.Get("Storehouse/Storehouse.aspx");
 			Assert.DoesNotContain("name=\"ImBtAdd\"", houses.Body);
 			Assert.DoesNotContain("name=\"BtnDelete\"", houses.Body);
 			Assert.DoesNotContain("ChkDelete", houses.Body);

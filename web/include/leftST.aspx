@@ -25,7 +25,7 @@
 	<tr><td><asp:HyperLink id="HyperLink5" runat="server" NavigateUrl="../Storehouse/Sday.aspx" Target="main" Text="库存日报" /></td></tr>
 	<tr><td><asp:HyperLink id="HyperLink6" runat="server" NavigateUrl="../Order/OrderIn.aspx" Target="main" Text="采购入库" /></td></tr>
 	<tr><td><asp:HyperLink id="HyperLink7" runat="server" NavigateUrl="../Storehouse/OtherIn.aspx" Target="main" Text="其它入库" /></td></tr>
-	<tr><td><asp:HyperLink id="HyperLinkF8" runat="server" NavigateUrl="../Storehouse/InOutList.aspx" Target="main" Text="库存调拨" /></td></tr>
+	<tr><td><asp:HyperLink id="HyperLinkF8" runat="server" NavigateUrl="../Storehouse/InOut.aspx" Target="main" Text="库存调拨" /></td></tr>
 	<tr><td><asp:HyperLink id="HyperLink9" runat="server" NavigateUrl="../Order/BuyCal.aspx?caltype=pre" Target="main" Text="采购统计" /></td></tr>
 	<tr><td><asp:HyperLink id="HyperLink10" runat="server" NavigateUrl="../Order/BuyColl.aspx?caltype=pre" Target="main" Text="采购汇总" /></td></tr>
 	<tr><td><asp:HyperLink id="HyperLink11" runat="server" NavigateUrl="../Order/SaleOut.aspx" Target="main" Text="销售出库" /></td></tr>

@@ -142,7 +142,7 @@ namespace RalvoLix.Storehouse
         // 返回按钮
         private void Button2_Click(object sender, EventArgs e)
         {
-            Response.Redirect("StoreHouse.aspx");
+            Response.Redirect("Storehouse.aspx");
         }
 
         #endregion
