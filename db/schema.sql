@@ -877,8 +877,8 @@ CREATE TABLE Melvovex_TalbeTra_Product (
 	Melvovex_TalbeTra_IsService NCHAR(1) DEFAULT 'N',
 	band NVARCHAR(100),
 	pihao NVARCHAR(100),
-	ProviderID NVARCHAR(100),
-	CompanyID NVARCHAR(100),
+	ProviderID INT,
+	CompanyID INT,
 	pack NVARCHAR(100),
 	minnum NVARCHAR(100),
 	minpack NVARCHAR(100),
@@ -1350,3 +1350,8 @@ INSERT INTO Melvovex_TalbeTra_Config (Melvovex_TalbeTra_Name, Melvovex_TalbeTra_
 INSERT INTO Melvovex_TalbeTra_Config (Melvovex_TalbeTra_Name, Melvovex_TalbeTra_Ctype) VALUES ('合格', '绩效评定等级');
 INSERT INTO Melvovex_TalbeTra_Config (Melvovex_TalbeTra_Name, Melvovex_TalbeTra_Ctype) VALUES ('不合格', '绩效评定等级');
 -- issue8 end
+
+-- issue9 begin
+-- the product types that the catalogue (Storehouse/Product.aspx) lists on its left
+INSERT INTO Melvovex_TalbeTra_Config (Melvovex_TalbeTra_Name, Melvovex_TalbeTra_Ctype) VALUES ('原材料', '产品类型'), ('成品', '产品类型');
+-- issue9 end
