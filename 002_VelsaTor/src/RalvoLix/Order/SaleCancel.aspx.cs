@@ -47,6 +47,7 @@ namespace RalvoLix.Order
 		{    
 			this.Button1.Click += new System.EventHandler(this.Button1_Click);
 			this.Button2.Click += new System.EventHandler(this.Button2_Click);
+			this.DataGrid1.PageIndexChanged += new System.Web.UI.WebControls.DataGridPageChangedEventHandler(this.DataGrid1_PageIndexChanged);
 			this.DataGrid1.DeleteCommand += new System.Web.UI.WebControls.DataGridCommandEventHandler(this.DataGrid1_DeleteCommand);
 			this.DataGrid1.SelectedIndexChanged += new System.EventHandler(this.DataGrid1_SelectedIndexChanged);
 			this.Load += new System.EventHandler(this.Page_Load);

@@ -1,0 +1,109 @@
+<%@ Page language="c#" AutoEventWireup="false" Inherits="RalvoLix.Order.OrderInAdd1" %>
+<%@ Register TagPrefix="uc1" TagName="Css" Src="../include/Css.ascx" %>
+<html>
+<head><meta http-equiv="Content-Type" content="text/html; charset=utf-8"><title></title></head>
+<body>
+<uc1:Css id="Css1" runat="server" />
+<form id="Form1" method="post" runat="server">
+	<asp:Label id="Label1" runat="server" /><br>
+	<asp:Label id="Label2" runat="server" /><br>
+	<asp:Label id="Label17" runat="server" /><br>
+	<asp:Label id="Melvovex_TalbeTra_Id" runat="server" /><br>
+	<asp:Label id="Label11" runat="server" /><br>
+	<asp:Label id="Melvovex_TalbeTra_Oldid" runat="server" /><br>
+	<asp:Label id="Label19" runat="server" /><br>
+	<asp:Label id="Melvovex_TalbeTra_Employee" runat="server" /><br>
+	<asp:Label id="Label18" runat="server" /><br>
+	<asp:Label id="Melvovex_TalbeTra_Client" runat="server" /><br>
+	<asp:Label id="Label20" runat="server" /><br>
+	<asp:Label id="Melvovex_TalbeTra_Department" runat="server" /><br>
+	<asp:Label id="Label21" runat="server" /><br>
+	<asp:Label id="Melvovex_TalbeTra_Time" runat="server" /><br>
+	<asp:Label id="Label12" runat="server" /><br>
+	<asp:Label id="Label15" runat="server" /><br>
+	<asp:Label id="Label23" runat="server" /><br>
+	<asp:Label id="Label25" runat="server" /><br>
+	<asp:Label id="Info" runat="server" /><br>
+	<asp:Button id="BtCancel" runat="server" Text="BtCancel" /><br>
+	<asp:Label id="Label3" runat="server" /><br>
+	<asp:DataGrid id="Datagrid2" runat="server" AutoGenerateColumns="False" Width="100%" ShowFooter="True" >
+<Columns>
+	<asp:HyperLinkColumn HeaderText="选择" Text="选择" DataNavigateUrlField="Melvovex_TalbeTra_Id" DataNavigateUrlFormatString="OrderInAdd1.aspx?mid={0}"></asp:HyperLinkColumn>
+	<asp:BoundColumn DataField="Melvovex_TalbeTra_Product" HeaderText="产品"></asp:BoundColumn>
+	<asp:BoundColumn DataField="Melvovex_TalbeTra_Spec" HeaderText="规格"></asp:BoundColumn>
+	<asp:BoundColumn DataField="Melvovex_TalbeTra_Unit" HeaderText="单位"></asp:BoundColumn>
+	<asp:BoundColumn DataField="Melvovex_TalbeTra_Num" HeaderText="数量"></asp:BoundColumn>
+	<asp:BoundColumn DataField="thisin" HeaderText="已入库"></asp:BoundColumn>
+	<asp:BoundColumn DataField="Melvovex_TalbeTra_Price" HeaderText="单价"></asp:BoundColumn>
+	<asp:BoundColumn DataField="Melvovex_TalbeTra_Amount" HeaderText="金额"></asp:BoundColumn>
+	<asp:BoundColumn DataField="IsInStorehouse" HeaderText="完成"></asp:BoundColumn>
+</Columns>
+</asp:DataGrid><br>
+	<asp:Label id="Lgrid" runat="server" /><br>
+	<asp:Label id="Label9" runat="server" /><br>
+	Melvovex_TalbeTra_Productid <asp:TextBox id="Melvovex_TalbeTra_Productid" runat="server" /><br>
+	<asp:Label id="Label4" runat="server" /><br>
+	Melvovex_TalbeTra_Product <asp:TextBox id="Melvovex_TalbeTra_Product" runat="server" /><br>
+	<asp:Label id="Label5" runat="server" /><br>
+	Melvovex_TalbeTra_Unit <asp:TextBox id="Melvovex_TalbeTra_Unit" runat="server" /><br>
+	<asp:Label id="Label6" runat="server" /><br>
+	Melvovex_TalbeTra_Spec <asp:TextBox id="Melvovex_TalbeTra_Spec" runat="server" /><br>
+	<asp:Label id="Label7" runat="server" /><br>
+	Melvovex_TalbeTra_Num <asp:TextBox id="Melvovex_TalbeTra_Num" runat="server" /><br>
+	<asp:Label id="Label8" runat="server" /><br>
+	Melvovex_TalbeTra_Price <asp:TextBox id="Melvovex_TalbeTra_Price" runat="server" /><br>
+	<asp:Label id="Label10" runat="server" /><br>
+	Melvovex_TalbeTra_Amount <asp:TextBox id="Melvovex_TalbeTra_Amount" runat="server" /><br>
+	<asp:Label id="Label13" runat="server" /><br>
+	Melvovex_TalbeTra_Info <asp:TextBox id="Melvovex_TalbeTra_Info" runat="server" /><br>
+	Melvovex_TalbeTra_MarketPrice <asp:TextBox id="Melvovex_TalbeTra_MarketPrice" runat="server" /><br>
+	Melvovex_TalbeTra_AgentPrice <asp:TextBox id="Melvovex_TalbeTra_AgentPrice" runat="server" /><br>
+	<asp:Label id="Msg" runat="server" /><br>
+	<asp:Button id="Btmodify" runat="server" Text="Btmodify" /><br>
+	<asp:Button id="Button3" runat="server" Text="Button3" /><br>
+	<asp:Button id="Button1" runat="server" Text="Button1" /><br>
+	<asp:Label id="Melvovex_TalbeTra_SEmployee" runat="server" /><br>
+	<asp:Label id="Melvovex_TalbeTra_SDepartment" runat="server" /><br>
+	<asp:Label id="Melvovex_TalbeTra_Storehouse" runat="server" /><br>
+	<asp:Label id="Melvovex_TalbeTra_STime" runat="server" /><br>
+	<asp:Label id="Label14" runat="server" /><br>
+	<asp:Label id="Label16" runat="server" /><br>
+	<asp:Button id="Button2" runat="server" Text="Button2" /><br>
+	<asp:Label id="SInfo" runat="server" /><br>
+	<asp:Label id="Label22" runat="server" /><br>
+	Melvovex_TalbeTra_SInfo <asp:TextBox id="Melvovex_TalbeTra_SInfo" runat="server" /><br>
+	<asp:Button id="Button4" runat="server" Text="Button4" /><br>
+	<asp:DataGrid id="DataGridNote" runat="server" AutoGenerateColumns="False" Width="100%" AllowPaging="True" >
+<Columns>
+	<asp:BoundColumn DataField="Melvovex_TalbeTra_Name" HeaderText="留言"></asp:BoundColumn>
+	<asp:BoundColumn DataField="Melvovex_TalbeTra_Employee" HeaderText="留言人"></asp:BoundColumn>
+	<asp:BoundColumn DataField="Melvovex_TalbeTra_Time" HeaderText="时间"></asp:BoundColumn>
+</Columns>
+</asp:DataGrid><br>
+	<asp:Label id="Label40" runat="server" /><br>
+	<asp:DataGrid id="DataGridFile" runat="server" AutoGenerateColumns="False" Width="100%" AllowPaging="True" >
+<Columns>
+	<asp:BoundColumn DataField="Melvovex_TalbeTra_Id" HeaderText="编号"></asp:BoundColumn>
+	<asp:HyperLinkColumn HeaderText="文件" DataTextField="Melvovex_TalbeTra_Name" DataNavigateUrlField="Melvovex_TalbeTra_URL" DataNavigateUrlFormatString="{0}"></asp:HyperLinkColumn>
+	<asp:BoundColumn DataField="Melvovex_TalbeTra_Time" HeaderText="时间"></asp:BoundColumn>
+	<asp:ButtonColumn Text="删除" CommandName="Delete" HeaderText="删除"></asp:ButtonColumn>
+</Columns>
+</asp:DataGrid><br>
+	<asp:Button id="BtFile" runat="server" Text="BtFile" /><br>
+	<asp:Button id="BtNote" runat="server" Text="BtNote" /><br>
+	Textbox2 <asp:TextBox id="Textbox2" runat="server" /><br>
+	<asp:Label id="Label35" runat="server" /><br>
+	DropDownList1 <asp:DropDownList id="DropDownList1" runat="server"><asp:ListItem Value="0">Word格式</asp:ListItem><asp:ListItem Value="1">网页格式</asp:ListItem></asp:DropDownList><br>
+	<asp:DataGrid id="DGValidate" runat="server" AutoGenerateColumns="True" AllowPaging="True" Width="100%"></asp:DataGrid><br>
+	<asp:Label id="Label24" runat="server" /><br>
+	huoqi <asp:TextBox id="huoqi" runat="server" /><br>
+	<asp:Label id="Label26" runat="server" /><br>
+	thisin <asp:TextBox id="thisin" runat="server" /><br>
+	<asp:DataGrid id="DataGridPay" runat="server" AutoGenerateColumns="True" AllowPaging="True" Width="100%"></asp:DataGrid><br>
+	<asp:Label id="Label27" runat="server" /><br>
+	num <asp:TextBox id="num" runat="server" /><br>
+	<asp:Label id="Label28" runat="server" /><br>
+	BoxNo <asp:TextBox id="BoxNo" runat="server" /><br>
+</form>
+</body>
+</html>

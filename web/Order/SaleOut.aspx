@@ -1,0 +1,73 @@
+<%@ Page language="c#" AutoEventWireup="false" Inherits="RalvoLix.Order.SaleOut" %>
+<%@ Register TagPrefix="uc1" TagName="Css" Src="../include/Css.ascx" %>
+<html>
+<head><meta http-equiv="Content-Type" content="text/html; charset=utf-8"><title></title></head>
+<body>
+<uc1:Css id="Css1" runat="server" />
+<form id="Form1" method="post" runat="server">
+	<asp:Label id="Label2" runat="server" /><br>
+	<asp:Label id="Label1" runat="server" /><br>
+	TextBox1 <asp:TextBox id="TextBox1" runat="server" /><br>
+	DropDownList1 <asp:DropDownList id="DropDownList1" runat="server"><asp:ListItem Value="Melvovex_TalbeTra_Id">单号</asp:ListItem><asp:ListItem Value="Melvovex_TalbeTra_Client">客户/供应商</asp:ListItem><asp:ListItem Value="Melvovex_TalbeTra_Employee">经办人</asp:ListItem></asp:DropDownList><br>
+	<asp:Button id="Button1" runat="server" Text="Button1" /><br>
+	<asp:Button id="BtAdd" runat="server" Text="BtAdd" /><br>
+	<asp:Label id="Label3" runat="server" /><br>
+	<asp:DataGrid id="DataGrid1" runat="server" AutoGenerateColumns="False" Width="100%" AllowPaging="True" >
+<Columns>
+	<asp:HyperLinkColumn HeaderText="单号" DataTextField="Melvovex_TalbeTra_Id" DataNavigateUrlField="Melvovex_TalbeTra_Id" DataNavigateUrlFormatString="SaleOut.aspx?id={0}"></asp:HyperLinkColumn>
+	<asp:HyperLinkColumn HeaderText="操作" Text="办理" DataNavigateUrlField="Melvovex_TalbeTra_Id" DataNavigateUrlFormatString="SaleOutAdd.aspx?id={0}"></asp:HyperLinkColumn>
+	<asp:BoundColumn DataField="Melvovex_TalbeTra_Oldid" HeaderText="原单号"></asp:BoundColumn>
+	<asp:BoundColumn DataField="Melvovex_TalbeTra_Client" HeaderText="客户/供应商"></asp:BoundColumn>
+	<asp:BoundColumn DataField="Melvovex_TalbeTra_Employee" HeaderText="经办人"></asp:BoundColumn>
+	<asp:BoundColumn DataField="Melvovex_TalbeTra_Department" HeaderText="部门"></asp:BoundColumn>
+	<asp:BoundColumn DataField="Melvovex_TalbeTra_Time" HeaderText="时间"></asp:BoundColumn>
+</Columns>
+</asp:DataGrid><br>
+	<asp:Label id="Label4" runat="server" /><br>
+	<asp:DataGrid id="Datagrid3" runat="server" AutoGenerateColumns="False" Width="100%" AllowPaging="True" >
+<Columns>
+	<asp:HyperLinkColumn HeaderText="单号" DataTextField="Melvovex_TalbeTra_Id" DataNavigateUrlField="Melvovex_TalbeTra_Id" DataNavigateUrlFormatString="SaleOut.aspx?id={0}"></asp:HyperLinkColumn>
+	<asp:HyperLinkColumn HeaderText="操作" Text="查看" DataNavigateUrlField="Melvovex_TalbeTra_Id" DataNavigateUrlFormatString="SaleOutAdd1.aspx?id={0}"></asp:HyperLinkColumn>
+	<asp:BoundColumn DataField="Melvovex_TalbeTra_Oldid" HeaderText="原单号"></asp:BoundColumn>
+	<asp:BoundColumn DataField="Melvovex_TalbeTra_Client" HeaderText="客户/供应商"></asp:BoundColumn>
+	<asp:BoundColumn DataField="Melvovex_TalbeTra_Employee" HeaderText="经办人"></asp:BoundColumn>
+	<asp:BoundColumn DataField="Melvovex_TalbeTra_Department" HeaderText="部门"></asp:BoundColumn>
+	<asp:BoundColumn DataField="Melvovex_TalbeTra_Time" HeaderText="时间"></asp:BoundColumn>
+</Columns>
+</asp:DataGrid><br>
+	<asp:Label id="Lgrid1" runat="server" /><br>
+	<asp:Label id="Lgrid2" runat="server" /><br>
+	<asp:Label id="Lgrid" runat="server" /><br>
+	<asp:Label id="Label5" runat="server" /><br>
+	<asp:DataGrid id="Datagrid4" runat="server" AutoGenerateColumns="False" Width="100%" AllowPaging="True" >
+<Columns>
+	<asp:HyperLinkColumn HeaderText="单号" DataTextField="Melvovex_TalbeTra_Id" DataNavigateUrlField="Melvovex_TalbeTra_Id" DataNavigateUrlFormatString="SaleOut.aspx?id={0}"></asp:HyperLinkColumn>
+	<asp:HyperLinkColumn HeaderText="操作" Text="继续办理" DataNavigateUrlField="Melvovex_TalbeTra_Id" DataNavigateUrlFormatString="SaleOutAdd1.aspx?id={0}"></asp:HyperLinkColumn>
+	<asp:BoundColumn DataField="Melvovex_TalbeTra_Oldid" HeaderText="原单号"></asp:BoundColumn>
+	<asp:BoundColumn DataField="Melvovex_TalbeTra_Client" HeaderText="客户/供应商"></asp:BoundColumn>
+	<asp:BoundColumn DataField="Melvovex_TalbeTra_Employee" HeaderText="经办人"></asp:BoundColumn>
+	<asp:BoundColumn DataField="Melvovex_TalbeTra_Department" HeaderText="部门"></asp:BoundColumn>
+	<asp:BoundColumn DataField="Melvovex_TalbeTra_Time" HeaderText="时间"></asp:BoundColumn>
+</Columns>
+</asp:DataGrid><br>
+	<asp:DataGrid id="DataGridNote" runat="server" AutoGenerateColumns="False" Width="100%" AllowPaging="True" >
+<Columns>
+	<asp:BoundColumn DataField="Melvovex_TalbeTra_Name" HeaderText="留言"></asp:BoundColumn>
+	<asp:BoundColumn DataField="Melvovex_TalbeTra_Employee" HeaderText="留言人"></asp:BoundColumn>
+	<asp:BoundColumn DataField="Melvovex_TalbeTra_Time" HeaderText="时间"></asp:BoundColumn>
+</Columns>
+</asp:DataGrid><br>
+	<asp:DataGrid id="Datagrid2" runat="server" AutoGenerateColumns="False" Width="100%" ShowFooter="True" >
+<Columns>
+	<asp:BoundColumn DataField="Melvovex_TalbeTra_Product" HeaderText="产品"></asp:BoundColumn>
+	<asp:BoundColumn DataField="Melvovex_TalbeTra_Spec" HeaderText="规格"></asp:BoundColumn>
+	<asp:BoundColumn DataField="Melvovex_TalbeTra_Unit" HeaderText="单位"></asp:BoundColumn>
+	<asp:BoundColumn DataField="Melvovex_TalbeTra_Num" HeaderText="数量"></asp:BoundColumn>
+	<asp:BoundColumn DataField="Melvovex_TalbeTra_Price" HeaderText="单价"></asp:BoundColumn>
+	<asp:BoundColumn DataField="Melvovex_TalbeTra_Amount" HeaderText="金额"></asp:BoundColumn>
+	<asp:BoundColumn DataField="thisin" HeaderText="已出货"></asp:BoundColumn>
+</Columns>
+</asp:DataGrid><br>
+</form>
+</body>
+</html>
