@@ -8,9 +8,9 @@
 <form id="Form1" method="post" runat="server">
 	<asp:Label id="Label1" runat="server" /><br>
 	<asp:Label id="Label2" runat="server" /><br>
-	<asp:Button id="Button1" runat="server" Text="Button1" /><br>
-	T1 <asp:TextBox id="T1" runat="server" /><br>
-	T2 <asp:TextBox id="T2" runat="server" /><br>
+	<asp:Button id="Button1" runat="server" Text="统计" /><br>
+	开始日期 <asp:TextBox id="T1" runat="server" /><br>
+	结束日期 <asp:TextBox id="T2" runat="server" /><br>
 	<asp:Label id="L1" runat="server" /><br>
 	<asp:DataGrid id="Datagrid2" runat="server" AutoGenerateColumns="False" Width="100%" ShowFooter="True" >
 <Columns>
@@ -29,12 +29,12 @@
 	<asp:BoundColumn DataField="Melvovex_TalbeTra_Unit" HeaderText="单位"></asp:BoundColumn>
 </Columns>
 </asp:DataGrid><br>
-	<asp:Button id="Button3" runat="server" Text="Button3" /><br>
-	<asp:Button id="Button4" runat="server" Text="Button4" /><br>
-	<asp:Button id="Button5" runat="server" Text="Button5" /><br>
+	<asp:Button id="Button3" runat="server" Text="Button3" Visible="False" /><br>
+	<asp:Button id="Button4" runat="server" Text="Button4" Visible="False" /><br>
+	<asp:Button id="Button5" runat="server" Text="Button5" Visible="False" /><br>
 	<asp:Label id="Lgrid" runat="server" /><br>
-	RadioButtonList1 <asp:RadioButtonList id="RadioButtonList1" runat="server" AutoPostBack="True" RepeatDirection="Horizontal"><asp:ListItem Value="0">单据数</asp:ListItem><asp:ListItem Value="1">产品数</asp:ListItem><asp:ListItem Value="2">总金额</asp:ListItem></asp:RadioButtonList><br>
-	<asp:Button id="Button2" runat="server" Text="Button2" /><br>
+	图表 <asp:RadioButtonList id="RadioButtonList1" runat="server" AutoPostBack="True" RepeatDirection="Horizontal"><asp:ListItem Value="0">单据数</asp:ListItem><asp:ListItem Value="1">产品数</asp:ListItem><asp:ListItem Value="2">总金额</asp:ListItem></asp:RadioButtonList><br>
+	<asp:Button id="Button2" runat="server" Text="导出Word" /><br>
 	<chart:WebChartViewer id="chartImg" runat="server" /><br>
 	<asp:Literal id="chartMap" runat="server" /><br>
 </form>

@@ -7,9 +7,9 @@
 <form id="Form1" method="post" runat="server">
 	<asp:Label id="Label1" runat="server" /><br>
 	<asp:Label id="Label2" runat="server" /><br>
-	TextBox1 <asp:TextBox id="TextBox1" runat="server" /><br>
-	DropDownList1 <asp:DropDownList id="DropDownList1" runat="server"><asp:ListItem Value="Melvovex_TalbeTra_Id">单号</asp:ListItem><asp:ListItem Value="Melvovex_TalbeTra_Product">产品</asp:ListItem><asp:ListItem Value="Melvovex_TalbeTra_Client">客户/供应商</asp:ListItem><asp:ListItem Value="Melvovex_TalbeTra_Employee">经办人</asp:ListItem></asp:DropDownList><br>
-	<asp:Button id="Button1" runat="server" Text="Button1" /><br>
+	关键字 <asp:TextBox id="TextBox1" runat="server" /><br>
+	查询字段 <asp:DropDownList id="DropDownList1" runat="server"><asp:ListItem Value="Melvovex_TalbeTra_Id">单号</asp:ListItem><asp:ListItem Value="Melvovex_TalbeTra_Product">产品</asp:ListItem><asp:ListItem Value="Melvovex_TalbeTra_Client">客户/供应商</asp:ListItem><asp:ListItem Value="Melvovex_TalbeTra_Employee">经办人</asp:ListItem></asp:DropDownList><br>
+	<asp:Button id="Button1" runat="server" Text="搜索" /><br>
 	<asp:DataGrid id="DataGrid1" runat="server" AutoGenerateColumns="False" Width="100%" AllowPaging="True" ShowFooter="True" >
 <Columns>
 	<asp:BoundColumn DataField="Id" HeaderText="序号"></asp:BoundColumn>
@@ -25,7 +25,7 @@
 	<asp:ButtonColumn Text="删除" CommandName="Delete" HeaderText="删除"></asp:ButtonColumn>
 </Columns>
 </asp:DataGrid><br>
-	<asp:Button id="Button3" runat="server" Text="Button3" /><br>
+	<asp:Button id="Button3" runat="server" Text="导出Word" /><br>
 	<asp:Label id="Lgrid" runat="server" /><br>
 </form>
 </body>

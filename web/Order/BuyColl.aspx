@@ -8,11 +8,11 @@
 <form id="Form1" method="post" runat="server">
 	<asp:Label id="L1" runat="server" /><br>
 	<asp:Label id="Label1" runat="server" /><br>
-	T1 <asp:TextBox id="T1" runat="server" /><br>
+	开始日期 <asp:TextBox id="T1" runat="server" /><br>
 	<asp:Label id="Label2" runat="server" /><br>
-	T2 <asp:TextBox id="T2" runat="server" /><br>
-	DropDownList1 <asp:DropDownList id="DropDownList1" runat="server"><asp:ListItem Value="0">按客户/供应商</asp:ListItem><asp:ListItem Value="1">按产品</asp:ListItem></asp:DropDownList><br>
-	<asp:Button id="Button2" runat="server" Text="Button2" /><br>
+	结束日期 <asp:TextBox id="T2" runat="server" /><br>
+	汇总方式 <asp:DropDownList id="DropDownList1" runat="server"><asp:ListItem Value="0">按客户/供应商</asp:ListItem><asp:ListItem Value="1">按产品</asp:ListItem></asp:DropDownList><br>
+	<asp:Button id="Button2" runat="server" Text="统计" /><br>
 	<asp:DataGrid id="Datagrid2" runat="server" AutoGenerateColumns="False" Width="100%" ShowFooter="True" >
 <Columns>
 	<asp:BoundColumn DataField="Client" HeaderText="客户/供应商"></asp:BoundColumn>
@@ -24,9 +24,9 @@
 </asp:DataGrid><br>
 	<asp:Label id="Lgrid" runat="server" /><br>
 	<asp:Literal id="chartMap" runat="server" /><br>
-	<asp:Button id="Button3" runat="server" Text="Button3" /><br>
+	<asp:Button id="Button3" runat="server" Text="导出Word" /><br>
 	<chart:WebChartViewer id="WebChartViewer1" runat="server" /><br>
-	RadioButtonList1 <asp:RadioButtonList id="RadioButtonList1" runat="server" AutoPostBack="True" RepeatDirection="Horizontal"><asp:ListItem Value="0">数量</asp:ListItem><asp:ListItem Value="1">金额</asp:ListItem></asp:RadioButtonList><br>
+	图表 <asp:RadioButtonList id="RadioButtonList1" runat="server" AutoPostBack="True" RepeatDirection="Horizontal"><asp:ListItem Value="0">数量</asp:ListItem><asp:ListItem Value="1">金额</asp:ListItem></asp:RadioButtonList><br>
 </form>
 </body>
 </html>

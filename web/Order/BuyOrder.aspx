@@ -5,8 +5,8 @@
 <body>
 <uc1:Css id="Css1" runat="server" />
 <form id="Form1" method="post" runat="server">
-	<asp:Button id="BtAdd" runat="server" Text="BtAdd" /><br>
-	<asp:Button id="Button1" runat="server" Text="Button1" /><br>
+	<asp:Button id="BtAdd" runat="server" Text="新增" /><br>
+	<asp:Button id="Button1" runat="server" Text="搜索" /><br>
 	<asp:DataGrid id="DataGrid1" runat="server" AutoGenerateColumns="False" Width="100%" AllowPaging="True" >
 <Columns>
 	<asp:HyperLinkColumn HeaderText="单号" DataTextField="Melvovex_TalbeTra_Id" DataNavigateUrlField="Melvovex_TalbeTra_Id" DataNavigateUrlFormatString="BuyOrder.aspx?id={0}"></asp:HyperLinkColumn>
@@ -18,7 +18,7 @@
 	<asp:BoundColumn DataField="Melvovex_TalbeTra_Time" HeaderText="时间"></asp:BoundColumn>
 </Columns>
 </asp:DataGrid><br>
-	DropDownList1 <asp:DropDownList id="DropDownList1" runat="server"><asp:ListItem Value="Melvovex_TalbeTra_Id">单号</asp:ListItem><asp:ListItem Value="Melvovex_TalbeTra_Client">客户/供应商</asp:ListItem><asp:ListItem Value="Melvovex_TalbeTra_Employee">经办人</asp:ListItem></asp:DropDownList><br>
+	查询字段 <asp:DropDownList id="DropDownList1" runat="server"><asp:ListItem Value="Melvovex_TalbeTra_Id">单号</asp:ListItem><asp:ListItem Value="Melvovex_TalbeTra_Client">客户/供应商</asp:ListItem><asp:ListItem Value="Melvovex_TalbeTra_Employee">经办人</asp:ListItem></asp:DropDownList><br>
 	<asp:DataGrid id="Datagrid2" runat="server" AutoGenerateColumns="False" Width="100%" ShowFooter="True" >
 <Columns>
 	<asp:BoundColumn DataField="Melvovex_TalbeTra_Product" HeaderText="产品"></asp:BoundColumn>
@@ -69,7 +69,7 @@
 	<asp:Label id="Lgrid1" runat="server" /><br>
 	<asp:Label id="Lgrid2" runat="server" /><br>
 	<asp:Label id="Lgrid4" runat="server" /><br>
-	TextBox1 <asp:TextBox id="TextBox1" runat="server" /><br>
+	关键字 <asp:TextBox id="TextBox1" runat="server" /><br>
 </form>
 </body>
 </html>

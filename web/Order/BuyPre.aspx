@@ -28,10 +28,10 @@
 	<asp:BoundColumn DataField="Melvovex_TalbeTra_Time" HeaderText="时间"></asp:BoundColumn>
 </Columns>
 </asp:DataGrid><br>
-	<asp:Button id="BtAdd" runat="server" Text="BtAdd" /><br>
-	<asp:Button id="Button1" runat="server" Text="Button1" /><br>
-	DropDownList1 <asp:DropDownList id="DropDownList1" runat="server"><asp:ListItem Value="Melvovex_TalbeTra_Id">单号</asp:ListItem><asp:ListItem Value="Melvovex_TalbeTra_Client">客户/供应商</asp:ListItem><asp:ListItem Value="Melvovex_TalbeTra_Employee">经办人</asp:ListItem></asp:DropDownList><br>
-	TextBox1 <asp:TextBox id="TextBox1" runat="server" /><br>
+	<asp:Button id="BtAdd" runat="server" Text="新建采购订单" /><br>
+	<asp:Button id="Button1" runat="server" Text="搜索" /><br>
+	查询字段 <asp:DropDownList id="DropDownList1" runat="server"><asp:ListItem Value="Melvovex_TalbeTra_Id">单号</asp:ListItem><asp:ListItem Value="Melvovex_TalbeTra_Client">客户/供应商</asp:ListItem><asp:ListItem Value="Melvovex_TalbeTra_Employee">经办人</asp:ListItem></asp:DropDownList><br>
+	关键字 <asp:TextBox id="TextBox1" runat="server" /><br>
 	<asp:Label id="Label2" runat="server" /><br>
 	<asp:DataGrid id="DataGridNote" runat="server" AutoGenerateColumns="False" Width="100%" AllowPaging="True" >
 <Columns>

@@ -5,9 +5,9 @@
 <body>
 <uc1:Css id="Css1" runat="server" />
 <form id="Form1" method="post" runat="server">
-	<asp:Button id="Button1" runat="server" Text="Button1" /><br>
-	<asp:Button id="Button2" runat="server" Text="Button2" /><br>
-	<asp:Button id="Button3" runat="server" Text="Button3" /><br>
+	<asp:Button id="Button1" runat="server" Text="Button1" Visible="False" /><br>
+	<asp:Button id="Button2" runat="server" Text="Button2" Visible="False" /><br>
+	<asp:Button id="Button3" runat="server" Text="保存并付款" /><br>
 	<asp:Label id="Label1" runat="server" /><br>
 	<asp:Label id="Label10" runat="server" /><br>
 	<asp:Label id="Label11" runat="server" /><br>
@@ -28,26 +28,26 @@
 	<asp:Label id="Label8" runat="server" /><br>
 	<asp:Label id="Label9" runat="server" /><br>
 	<asp:Label id="Msg" runat="server" /><br>
-	TextBox1 <asp:TextBox id="TextBox1" runat="server" /><br>
-	Melvovex_TalbeTra_Client <asp:TextBox id="Melvovex_TalbeTra_Client" runat="server" /><br>
-	Melvovex_TalbeTra_Clientid <asp:TextBox id="Melvovex_TalbeTra_Clientid" runat="server" /><br>
-	Melvovex_TalbeTra_Department <asp:TextBox id="Melvovex_TalbeTra_Department" runat="server" /><br>
-	Melvovex_TalbeTra_Employee <asp:TextBox id="Melvovex_TalbeTra_Employee" runat="server" /><br>
-	Melvovex_TalbeTra_Id <asp:TextBox id="Melvovex_TalbeTra_Id" runat="server" /><br>
-	Melvovex_TalbeTra_Info <asp:TextBox id="Melvovex_TalbeTra_Info" runat="server" /><br>
-	Melvovex_TalbeTra_Number <asp:TextBox id="Melvovex_TalbeTra_Number" runat="server" /><br>
-	Melvovex_TalbeTra_ODepartment <asp:TextBox id="Melvovex_TalbeTra_ODepartment" runat="server" /><br>
-	Melvovex_TalbeTra_OEmployee <asp:TextBox id="Melvovex_TalbeTra_OEmployee" runat="server" /><br>
-	Melvovex_TalbeTra_OInfo <asp:TextBox id="Melvovex_TalbeTra_OInfo" runat="server" /><br>
-	Melvovex_TalbeTra_OTime <asp:TextBox id="Melvovex_TalbeTra_OTime" runat="server" /><br>
-	Melvovex_TalbeTra_Oldid <asp:TextBox id="Melvovex_TalbeTra_Oldid" runat="server" /><br>
-	Melvovex_TalbeTra_SDepartment <asp:TextBox id="Melvovex_TalbeTra_SDepartment" runat="server" /><br>
-	Melvovex_TalbeTra_SEmployee <asp:TextBox id="Melvovex_TalbeTra_SEmployee" runat="server" /><br>
-	Melvovex_TalbeTra_SInfo <asp:TextBox id="Melvovex_TalbeTra_SInfo" runat="server" /><br>
-	Melvovex_TalbeTra_STime <asp:TextBox id="Melvovex_TalbeTra_STime" runat="server" /><br>
-	Melvovex_TalbeTra_Storehouse <asp:TextBox id="Melvovex_TalbeTra_Storehouse" runat="server" /><br>
-	Melvovex_TalbeTra_Time <asp:TextBox id="Melvovex_TalbeTra_Time" runat="server" /><br>
-	Melvovex_TalbeTra_Type <asp:TextBox id="Melvovex_TalbeTra_Type" runat="server" /><br>
+	关键字 <asp:TextBox id="TextBox1" runat="server" /><br>
+	客户/供应商 <asp:TextBox id="Melvovex_TalbeTra_Client" runat="server" /><br>
+	客户编号 <asp:TextBox id="Melvovex_TalbeTra_Clientid" runat="server" /><br>
+	部门 <asp:TextBox id="Melvovex_TalbeTra_Department" runat="server" /><br>
+	经办人 <asp:TextBox id="Melvovex_TalbeTra_Employee" runat="server" /><br>
+	单号 <asp:TextBox id="Melvovex_TalbeTra_Id" runat="server" /><br>
+	备注 <asp:TextBox id="Melvovex_TalbeTra_Info" runat="server" /><br>
+	票据号 <asp:TextBox id="Melvovex_TalbeTra_Number" runat="server" /><br>
+	收付款部门 <asp:TextBox id="Melvovex_TalbeTra_ODepartment" runat="server" /><br>
+	收付款人 <asp:TextBox id="Melvovex_TalbeTra_OEmployee" runat="server" /><br>
+	收付款说明 <asp:TextBox id="Melvovex_TalbeTra_OInfo" runat="server" /><br>
+	收付款时间 <asp:TextBox id="Melvovex_TalbeTra_OTime" runat="server" /><br>
+	原单号 <asp:TextBox id="Melvovex_TalbeTra_Oldid" runat="server" /><br>
+	库管部门 <asp:TextBox id="Melvovex_TalbeTra_SDepartment" runat="server" /><br>
+	库管员 <asp:TextBox id="Melvovex_TalbeTra_SEmployee" runat="server" /><br>
+	出入库说明 <asp:TextBox id="Melvovex_TalbeTra_SInfo" runat="server" /><br>
+	出入库时间 <asp:TextBox id="Melvovex_TalbeTra_STime" runat="server" /><br>
+	仓库 <asp:TextBox id="Melvovex_TalbeTra_Storehouse" runat="server" /><br>
+	时间 <asp:TextBox id="Melvovex_TalbeTra_Time" runat="server" /><br>
+	收付款方式 <asp:TextBox id="Melvovex_TalbeTra_Type" runat="server" /><br>
 </form>
 </body>
 </html>

@@ -24,7 +24,7 @@
 	<asp:Label id="Label23" runat="server" /><br>
 	<asp:Label id="Label25" runat="server" /><br>
 	<asp:Label id="Info" runat="server" /><br>
-	<asp:Button id="BtCancel" runat="server" Text="BtCancel" /><br>
+	<asp:Button id="BtCancel" runat="server" Text="撤销单据" /><br>
 	<asp:Label id="Label3" runat="server" /><br>
 	<asp:DataGrid id="Datagrid2" runat="server" AutoGenerateColumns="False" Width="100%" ShowFooter="True" >
 <Columns>
@@ -41,38 +41,38 @@
 </asp:DataGrid><br>
 	<asp:Label id="Lgrid" runat="server" /><br>
 	<asp:Label id="Label9" runat="server" /><br>
-	Melvovex_TalbeTra_Productid <asp:TextBox id="Melvovex_TalbeTra_Productid" runat="server" /><br>
+	产品编号 <asp:TextBox id="Melvovex_TalbeTra_Productid" runat="server" /><br>
 	<asp:Label id="Label4" runat="server" /><br>
-	Melvovex_TalbeTra_Product <asp:TextBox id="Melvovex_TalbeTra_Product" runat="server" /><br>
+	产品 <asp:TextBox id="Melvovex_TalbeTra_Product" runat="server" /><br>
 	<asp:Label id="Label5" runat="server" /><br>
-	Melvovex_TalbeTra_Unit <asp:TextBox id="Melvovex_TalbeTra_Unit" runat="server" /><br>
+	单位 <asp:TextBox id="Melvovex_TalbeTra_Unit" runat="server" /><br>
 	<asp:Label id="Label6" runat="server" /><br>
-	Melvovex_TalbeTra_Spec <asp:TextBox id="Melvovex_TalbeTra_Spec" runat="server" /><br>
+	规格 <asp:TextBox id="Melvovex_TalbeTra_Spec" runat="server" /><br>
 	<asp:Label id="Label7" runat="server" /><br>
-	Melvovex_TalbeTra_Num <asp:TextBox id="Melvovex_TalbeTra_Num" runat="server" /><br>
+	数量 <asp:TextBox id="Melvovex_TalbeTra_Num" runat="server" /><br>
 	<asp:Label id="Label8" runat="server" /><br>
-	Melvovex_TalbeTra_Price <asp:TextBox id="Melvovex_TalbeTra_Price" runat="server" /><br>
+	单价 <asp:TextBox id="Melvovex_TalbeTra_Price" runat="server" /><br>
 	<asp:Label id="Label10" runat="server" /><br>
-	Melvovex_TalbeTra_Amount <asp:TextBox id="Melvovex_TalbeTra_Amount" runat="server" /><br>
+	金额 <asp:TextBox id="Melvovex_TalbeTra_Amount" runat="server" /><br>
 	<asp:Label id="Label13" runat="server" /><br>
-	Melvovex_TalbeTra_Info <asp:TextBox id="Melvovex_TalbeTra_Info" runat="server" /><br>
-	Melvovex_TalbeTra_MarketPrice <asp:TextBox id="Melvovex_TalbeTra_MarketPrice" runat="server" /><br>
-	Melvovex_TalbeTra_AgentPrice <asp:TextBox id="Melvovex_TalbeTra_AgentPrice" runat="server" /><br>
+	备注 <asp:TextBox id="Melvovex_TalbeTra_Info" runat="server" /><br>
+	单价 <asp:TextBox id="Melvovex_TalbeTra_MarketPrice" runat="server" /><br>
+	代理价 <asp:TextBox id="Melvovex_TalbeTra_AgentPrice" runat="server" /><br>
 	<asp:Label id="Msg" runat="server" /><br>
-	<asp:Button id="Btmodify" runat="server" Text="Btmodify" /><br>
-	<asp:Button id="Button3" runat="server" Text="Button3" /><br>
-	<asp:Button id="Button1" runat="server" Text="Button1" /><br>
+	<asp:Button id="Btmodify" runat="server" Text="确认入库" /><br>
+	<asp:Button id="Button3" runat="server" Text="返回" /><br>
+	<asp:Button id="Button1" runat="server" Text="打印" /><br>
 	<asp:Label id="Melvovex_TalbeTra_SEmployee" runat="server" /><br>
 	<asp:Label id="Melvovex_TalbeTra_SDepartment" runat="server" /><br>
 	<asp:Label id="Melvovex_TalbeTra_Storehouse" runat="server" /><br>
 	<asp:Label id="Melvovex_TalbeTra_STime" runat="server" /><br>
 	<asp:Label id="Label14" runat="server" /><br>
 	<asp:Label id="Label16" runat="server" /><br>
-	<asp:Button id="Button2" runat="server" Text="Button2" /><br>
+	<asp:Button id="Button2" runat="server" Text="全部入库" /><br>
 	<asp:Label id="SInfo" runat="server" /><br>
 	<asp:Label id="Label22" runat="server" /><br>
-	Melvovex_TalbeTra_SInfo <asp:TextBox id="Melvovex_TalbeTra_SInfo" runat="server" /><br>
-	<asp:Button id="Button4" runat="server" Text="Button4" /><br>
+	出入库说明 <asp:TextBox id="Melvovex_TalbeTra_SInfo" runat="server" /><br>
+	<asp:Button id="Button4" runat="server" Text="撤销入库" /><br>
 	<asp:DataGrid id="DataGridNote" runat="server" AutoGenerateColumns="False" Width="100%" AllowPaging="True" >
 <Columns>
 	<asp:BoundColumn DataField="Melvovex_TalbeTra_Name" HeaderText="留言"></asp:BoundColumn>
@@ -89,21 +89,21 @@
 	<asp:ButtonColumn Text="删除" CommandName="Delete" HeaderText="删除"></asp:ButtonColumn>
 </Columns>
 </asp:DataGrid><br>
-	<asp:Button id="BtFile" runat="server" Text="BtFile" /><br>
-	<asp:Button id="BtNote" runat="server" Text="BtNote" /><br>
-	Textbox2 <asp:TextBox id="Textbox2" runat="server" /><br>
+	<asp:Button id="BtFile" runat="server" Text="上传附件" /><br>
+	<asp:Button id="BtNote" runat="server" Text="发表留言" /><br>
+	留言 <asp:TextBox id="Textbox2" runat="server" /><br>
 	<asp:Label id="Label35" runat="server" /><br>
-	DropDownList1 <asp:DropDownList id="DropDownList1" runat="server"><asp:ListItem Value="0">Word格式</asp:ListItem><asp:ListItem Value="1">网页格式</asp:ListItem></asp:DropDownList><br>
+	打印格式 <asp:DropDownList id="DropDownList1" runat="server"><asp:ListItem Value="0">Word格式</asp:ListItem><asp:ListItem Value="1">网页格式</asp:ListItem></asp:DropDownList><br>
 	<asp:DataGrid id="DGValidate" runat="server" AutoGenerateColumns="True" AllowPaging="True" Width="100%"></asp:DataGrid><br>
 	<asp:Label id="Label24" runat="server" /><br>
-	huoqi <asp:TextBox id="huoqi" runat="server" /><br>
+	交货期 <asp:TextBox id="huoqi" runat="server" /><br>
 	<asp:Label id="Label26" runat="server" /><br>
-	thisin <asp:TextBox id="thisin" runat="server" /><br>
+	已出入库数量 <asp:TextBox id="thisin" runat="server" /><br>
 	<asp:DataGrid id="DataGridPay" runat="server" AutoGenerateColumns="True" AllowPaging="True" Width="100%"></asp:DataGrid><br>
 	<asp:Label id="Label27" runat="server" /><br>
-	num <asp:TextBox id="num" runat="server" /><br>
+	本次入库数量 <asp:TextBox id="num" runat="server" /><br>
 	<asp:Label id="Label28" runat="server" /><br>
-	BoxNo <asp:TextBox id="BoxNo" runat="server" /><br>
+	箱号 <asp:TextBox id="BoxNo" runat="server" /><br>
 </form>
 </body>
 </html>

@@ -6,8 +6,8 @@
 <uc1:Css id="Css1" runat="server" />
 <form id="Form1" method="post" runat="server">
 	<asp:Label id="Label1" runat="server" /><br>
-	TextBox1 <asp:TextBox id="TextBox1" runat="server" /><br>
-	DropDownList1 <asp:DropDownList id="DropDownList1" runat="server"><asp:ListItem Value="Melvovex_TalbeTra_Id">单号</asp:ListItem><asp:ListItem Value="Melvovex_TalbeTra_Client">客户/供应商</asp:ListItem><asp:ListItem Value="Melvovex_TalbeTra_Employee">经办人</asp:ListItem></asp:DropDownList><br>
+	关键字 <asp:TextBox id="TextBox1" runat="server" /><br>
+	查询字段 <asp:DropDownList id="DropDownList1" runat="server"><asp:ListItem Value="Melvovex_TalbeTra_Id">单号</asp:ListItem><asp:ListItem Value="Melvovex_TalbeTra_Client">客户/供应商</asp:ListItem><asp:ListItem Value="Melvovex_TalbeTra_Employee">经办人</asp:ListItem></asp:DropDownList><br>
 	<asp:DataGrid id="DataGrid1" runat="server" AutoGenerateColumns="False" Width="100%" AllowPaging="True" >
 <Columns>
 	<asp:HyperLinkColumn HeaderText="单号" DataTextField="Melvovex_TalbeTra_Id" DataNavigateUrlField="Melvovex_TalbeTra_Id" DataNavigateUrlFormatString="PriceReport.aspx?id={0}"></asp:HyperLinkColumn>
@@ -28,8 +28,8 @@
 </Columns>
 </asp:DataGrid><br>
 	<asp:Label id="Lgrid" runat="server" /><br>
-	<asp:Button id="BtAdd" runat="server" Text="BtAdd" /><br>
-	<asp:Button id="Button1" runat="server" Text="Button1" /><br>
+	<asp:Button id="BtAdd" runat="server" Text="新建报价单" /><br>
+	<asp:Button id="Button1" runat="server" Text="搜索" /><br>
 </form>
 </body>
 </html>

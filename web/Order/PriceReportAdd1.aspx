@@ -21,17 +21,17 @@
 	<asp:Label id="Label3" runat="server" /><br>
 	<asp:Label id="Info" runat="server" /><br>
 	<asp:Label id="Label4" runat="server" /><br>
-	Melvovex_TalbeTra_Product <asp:TextBox id="Melvovex_TalbeTra_Product" runat="server" /><br>
+	产品 <asp:TextBox id="Melvovex_TalbeTra_Product" runat="server" /><br>
 	<asp:Label id="Label5" runat="server" /><br>
-	Melvovex_TalbeTra_Unit <asp:TextBox id="Melvovex_TalbeTra_Unit" runat="server" /><br>
+	单位 <asp:TextBox id="Melvovex_TalbeTra_Unit" runat="server" /><br>
 	<asp:Label id="Label6" runat="server" /><br>
-	Melvovex_TalbeTra_Spec <asp:TextBox id="Melvovex_TalbeTra_Spec" runat="server" /><br>
+	规格 <asp:TextBox id="Melvovex_TalbeTra_Spec" runat="server" /><br>
 	<asp:Label id="Label7" runat="server" /><br>
-	Melvovex_TalbeTra_MarketPrice <asp:TextBox id="Melvovex_TalbeTra_MarketPrice" runat="server" /><br>
+	单价 <asp:TextBox id="Melvovex_TalbeTra_MarketPrice" runat="server" /><br>
 	<asp:Label id="Label8" runat="server" /><br>
 	<asp:Label id="Label10" runat="server" /><br>
-	Melvovex_TalbeTra_Info <asp:TextBox id="Melvovex_TalbeTra_Info" runat="server" /><br>
-	<asp:Button id="Button1" runat="server" Text="Button1" /><br>
+	备注 <asp:TextBox id="Melvovex_TalbeTra_Info" runat="server" /><br>
+	<asp:Button id="Button1" runat="server" Text="打印" /><br>
 	<asp:DataGrid id="Datagrid2" runat="server" AutoGenerateColumns="False" Width="100%" ShowFooter="True" >
 <Columns>
 	<asp:TemplateColumn HeaderText="选择"><ItemTemplate><asp:CheckBox id="ChkDelete" runat="server" /><asp:TextBox id="TextBox1" runat="server" Visible="false" AccessKey='<%# DataBinder.Eval(Container.DataItem,"DeleteFlag") %>' CssClass='<%# DataBinder.Eval(Container.DataItem,"Melvovex_TalbeTra_Id") %>' /></ItemTemplate></asp:TemplateColumn>
@@ -47,11 +47,11 @@
 	<asp:Label id="Lgrid" runat="server" /><br>
 	<asp:CheckBox id="Melvovex_TalbeTra_IsPublic" runat="server" /><br>
 	<asp:Label id="Msg" runat="server" /><br>
-	<asp:Button id="Btmodify" runat="server" Text="Btmodify" /><br>
+	<asp:Button id="Btmodify" runat="server" Text="确认" /><br>
 	<asp:Label id="Label9" runat="server" /><br>
-	<asp:Button id="BtAdd" runat="server" Text="BtAdd" /><br>
-	Melvovex_TalbeTra_Productid <asp:TextBox id="Melvovex_TalbeTra_Productid" runat="server" /><br>
-	Melvovex_TalbeTra_Price <asp:TextBox id="Melvovex_TalbeTra_Price" runat="server" /><br>
+	<asp:Button id="BtAdd" runat="server" Text="添加" /><br>
+	产品编号 <asp:TextBox id="Melvovex_TalbeTra_Productid" runat="server" /><br>
+	单价 <asp:TextBox id="Melvovex_TalbeTra_Price" runat="server" /><br>
 	<asp:DataGrid id="DataGridNote" runat="server" AutoGenerateColumns="False" Width="100%" AllowPaging="True" >
 <Columns>
 	<asp:BoundColumn DataField="Melvovex_TalbeTra_Name" HeaderText="留言"></asp:BoundColumn>
@@ -67,38 +67,38 @@
 	<asp:ButtonColumn Text="删除" CommandName="Delete" HeaderText="删除"></asp:ButtonColumn>
 </Columns>
 </asp:DataGrid><br>
-	<asp:Button id="BtFile" runat="server" Text="BtFile" /><br>
-	<asp:Button id="BtNote" runat="server" Text="BtNote" /><br>
-	Textbox2 <asp:TextBox id="Textbox2" runat="server" /><br>
+	<asp:Button id="BtFile" runat="server" Text="上传附件" /><br>
+	<asp:Button id="BtNote" runat="server" Text="发表留言" /><br>
+	留言 <asp:TextBox id="Textbox2" runat="server" /><br>
 	<asp:Label id="Label35" runat="server" /><br>
 	<asp:Label id="Label13" runat="server" /><br>
 	<asp:Label id="Label11" runat="server" /><br>
-	price1 <asp:TextBox id="price1" runat="server" /><br>
+	价格一 <asp:TextBox id="price1" runat="server" /><br>
 	<asp:Label id="Label12" runat="server" /><br>
-	base1 <asp:TextBox id="base1" runat="server" /><br>
+	起订量一 <asp:TextBox id="base1" runat="server" /><br>
 	<asp:Label id="Label25" runat="server" /><br>
-	price2 <asp:TextBox id="price2" runat="server" /><br>
+	价格二 <asp:TextBox id="price2" runat="server" /><br>
 	<asp:Label id="Label26" runat="server" /><br>
-	base2 <asp:TextBox id="base2" runat="server" /><br>
+	起订量二 <asp:TextBox id="base2" runat="server" /><br>
 	<asp:Label id="Label27" runat="server" /><br>
-	price3 <asp:TextBox id="price3" runat="server" /><br>
+	价格三 <asp:TextBox id="price3" runat="server" /><br>
 	<asp:Label id="Label28" runat="server" /><br>
-	Huoqi <asp:TextBox id="Huoqi" runat="server" /><br>
-	base3 <asp:TextBox id="base3" runat="server" /><br>
-	Melvovex_TalbeTra_AgentPrice <asp:TextBox id="Melvovex_TalbeTra_AgentPrice" runat="server" /><br>
+	交货期 <asp:TextBox id="Huoqi" runat="server" /><br>
+	起订量三 <asp:TextBox id="base3" runat="server" /><br>
+	代理价 <asp:TextBox id="Melvovex_TalbeTra_AgentPrice" runat="server" /><br>
 	<asp:DataGrid id="DGValidate" runat="server" AutoGenerateColumns="True" Width="100%" >
 </asp:DataGrid><br>
-	Melvovex_TalbeTra_PId <asp:TextBox id="Melvovex_TalbeTra_PId" runat="server" /><br>
-	<asp:Button id="BtCancel" runat="server" Text="BtCancel" /><br>
-	<asp:Button id="BtnDelete" runat="server" Text="BtnDelete" /><br>
-	DropDownList1 <asp:DropDownList id="DropDownList1" runat="server"><asp:ListItem Value="0">Word简单格式</asp:ListItem><asp:ListItem Value="1">Word标准格式</asp:ListItem><asp:ListItem Value="2">网页简单格式</asp:ListItem><asp:ListItem Value="3">网页标准格式</asp:ListItem></asp:DropDownList><br>
-	<asp:Button id="Button3" runat="server" Text="Button3" /><br>
+	产品编号 <asp:TextBox id="Melvovex_TalbeTra_PId" runat="server" /><br>
+	<asp:Button id="BtCancel" runat="server" Text="撤销单据" /><br>
+	<asp:Button id="BtnDelete" runat="server" Text="删除所选" /><br>
+	打印格式 <asp:DropDownList id="DropDownList1" runat="server"><asp:ListItem Value="0">Word简单格式</asp:ListItem><asp:ListItem Value="1">Word标准格式</asp:ListItem><asp:ListItem Value="2">网页简单格式</asp:ListItem><asp:ListItem Value="3">网页标准格式</asp:ListItem></asp:DropDownList><br>
+	<asp:Button id="Button3" runat="server" Text="返回" /><br>
 	band <asp:TextBox id="band" runat="server" /><br>
 	Melvovex_TalbeTra_Spec1 <asp:TextBox id="Melvovex_TalbeTra_Spec1" runat="server" /><br>
 	<asp:Label id="Label14" runat="server" /><br>
 	<asp:Label id="Label15" runat="server" /><br>
-	psize <asp:TextBox id="psize" runat="server" /><br>
-	packing <asp:TextBox id="packing" runat="server" /><br>
+	尺寸 <asp:TextBox id="psize" runat="server" /><br>
+	包装 <asp:TextBox id="packing" runat="server" /><br>
 	<asp:Label id="Label16" runat="server" /><br>
 </form>
 </body>

@@ -43,7 +43,7 @@
 	<asp:Label id="Info" runat="server" /><br>
 	<asp:Label id="Label16" runat="server" /><br>
 	<asp:Label id="SInfo" runat="server" /><br>
-	<asp:Button id="Button2" runat="server" Text="Button2" /><br>
+	<asp:Button id="Button2" runat="server" Text="全部收清" /><br>
 	<asp:Label id="Label3" runat="server" /><br>
 	<asp:DataGrid id="Datagrid2" runat="server" AutoGenerateColumns="False" Width="100%" ShowFooter="True" >
 <Columns>
@@ -61,33 +61,33 @@
 </asp:DataGrid><br>
 	<asp:Label id="Lgrid" runat="server" /><br>
 	<asp:Label id="Label9" runat="server" /><br>
-	Melvovex_TalbeTra_Productid <asp:TextBox id="Melvovex_TalbeTra_Productid" runat="server" /><br>
+	产品编号 <asp:TextBox id="Melvovex_TalbeTra_Productid" runat="server" /><br>
 	<asp:Label id="Label4" runat="server" /><br>
-	Melvovex_TalbeTra_Product <asp:TextBox id="Melvovex_TalbeTra_Product" runat="server" /><br>
+	产品 <asp:TextBox id="Melvovex_TalbeTra_Product" runat="server" /><br>
 	<asp:Label id="Label5" runat="server" /><br>
-	Melvovex_TalbeTra_Unit <asp:TextBox id="Melvovex_TalbeTra_Unit" runat="server" /><br>
+	单位 <asp:TextBox id="Melvovex_TalbeTra_Unit" runat="server" /><br>
 	<asp:Label id="Label6" runat="server" /><br>
-	Melvovex_TalbeTra_Spec <asp:TextBox id="Melvovex_TalbeTra_Spec" runat="server" /><br>
+	规格 <asp:TextBox id="Melvovex_TalbeTra_Spec" runat="server" /><br>
 	<asp:Label id="Label7" runat="server" /><br>
-	Melvovex_TalbeTra_Num <asp:TextBox id="Melvovex_TalbeTra_Num" runat="server" /><br>
+	数量 <asp:TextBox id="Melvovex_TalbeTra_Num" runat="server" /><br>
 	<asp:Label id="Label8" runat="server" /><br>
-	Melvovex_TalbeTra_Price <asp:TextBox id="Melvovex_TalbeTra_Price" runat="server" /><br>
+	单价 <asp:TextBox id="Melvovex_TalbeTra_Price" runat="server" /><br>
 	<asp:Label id="Label10" runat="server" /><br>
-	Melvovex_TalbeTra_Amount <asp:TextBox id="Melvovex_TalbeTra_Amount" runat="server" /><br>
+	金额 <asp:TextBox id="Melvovex_TalbeTra_Amount" runat="server" /><br>
 	<asp:Label id="Label13" runat="server" /><br>
-	Melvovex_TalbeTra_MarketPrice <asp:TextBox id="Melvovex_TalbeTra_MarketPrice" runat="server" /><br>
+	单价 <asp:TextBox id="Melvovex_TalbeTra_MarketPrice" runat="server" /><br>
 	<asp:Label id="Msg" runat="server" /><br>
-	Melvovex_TalbeTra_ThisAmount <asp:TextBox id="Melvovex_TalbeTra_ThisAmount" runat="server" /><br>
+	本次金额 <asp:TextBox id="Melvovex_TalbeTra_ThisAmount" runat="server" /><br>
 	<asp:Label id="Label28" runat="server" /><br>
 	<asp:Label id="Label34" runat="server" /><br>
 	<asp:Label id="Label22" runat="server" /><br>
-	Melvovex_TalbeTra_PayAmount <asp:TextBox id="Melvovex_TalbeTra_PayAmount" runat="server" /><br>
+	已付/已收 <asp:TextBox id="Melvovex_TalbeTra_PayAmount" runat="server" /><br>
 	<asp:Label id="Label32" runat="server" /><br>
-	Melvovex_TalbeTra_UnAmount <asp:TextBox id="Melvovex_TalbeTra_UnAmount" runat="server" /><br>
-	Melvovex_TalbeTra_Info <asp:TextBox id="Melvovex_TalbeTra_Info" runat="server" /><br>
-	Melvovex_TalbeTra_OInfo <asp:TextBox id="Melvovex_TalbeTra_OInfo" runat="server" /><br>
+	未付/未收 <asp:TextBox id="Melvovex_TalbeTra_UnAmount" runat="server" /><br>
+	备注 <asp:TextBox id="Melvovex_TalbeTra_Info" runat="server" /><br>
+	收付款说明 <asp:TextBox id="Melvovex_TalbeTra_OInfo" runat="server" /><br>
 	<asp:Label id="Label33" runat="server" /><br>
-	Melvovex_TalbeTra_SInfo <asp:TextBox id="Melvovex_TalbeTra_SInfo" runat="server" /><br>
+	出入库说明 <asp:TextBox id="Melvovex_TalbeTra_SInfo" runat="server" /><br>
 	<asp:DataGrid id="DataGridNote" runat="server" AutoGenerateColumns="False" Width="100%" AllowPaging="True" >
 <Columns>
 	<asp:BoundColumn DataField="Melvovex_TalbeTra_Name" HeaderText="留言"></asp:BoundColumn>
@@ -106,8 +106,8 @@
 	<asp:BoundColumn DataField="Melvovex_TalbeTra_Employee" HeaderText="经办人"></asp:BoundColumn>
 </Columns>
 </asp:DataGrid><br>
-	<asp:Button id="BtNote" runat="server" Text="BtNote" /><br>
-	Textbox2 <asp:TextBox id="Textbox2" runat="server" /><br>
+	<asp:Button id="BtNote" runat="server" Text="发表留言" /><br>
+	留言 <asp:TextBox id="Textbox2" runat="server" /><br>
 	<asp:Label id="Label35" runat="server" /><br>
 	<asp:DataGrid id="DGValidate" runat="server" AutoGenerateColumns="True" Width="100%" >
 </asp:DataGrid><br>
@@ -124,26 +124,26 @@
 	<asp:Label id="Label40" runat="server" /><br>
 	<asp:Label id="Label42" runat="server" /><br>
 	<asp:Label id="Label45" runat="server" /><br>
-	Benifit <asp:TextBox id="Benifit" runat="server" /><br>
-	Taxrate <asp:TextBox id="Taxrate" runat="server" /><br>
-	TaxAmount <asp:TextBox id="TaxAmount" runat="server" /><br>
-	backamount <asp:TextBox id="backamount" runat="server" /><br>
-	BackOther <asp:TextBox id="BackOther" runat="server" /><br>
-	<asp:Button id="Button7" runat="server" Text="Button7" /><br>
-	<asp:Button id="Button6" runat="server" Text="Button6" /><br>
+	利润 <asp:TextBox id="Benifit" runat="server" /><br>
+	税率 <asp:TextBox id="Taxrate" runat="server" /><br>
+	税额 <asp:TextBox id="TaxAmount" runat="server" /><br>
+	返款 <asp:TextBox id="backamount" runat="server" /><br>
+	其他返款 <asp:TextBox id="BackOther" runat="server" /><br>
+	<asp:Button id="Button7" runat="server" Text="保存利润" /><br>
+	<asp:Button id="Button6" runat="server" Text="计算税额" /><br>
 	<asp:Label id="Label44" runat="server" /><br>
-	<asp:Button id="Button3" runat="server" Text="Button3" /><br>
-	<asp:Button id="BtFile" runat="server" Text="BtFile" /><br>
-	<asp:Button id="Button4" runat="server" Text="Button4" /><br>
-	<asp:Button id="BtCancel" runat="server" Text="BtCancel" /><br>
-	DropDownList1 <asp:DropDownList id="DropDownList1" runat="server"><asp:ListItem Value="0">Word简单格式</asp:ListItem><asp:ListItem Value="1">Word标准格式</asp:ListItem><asp:ListItem Value="2">网页简单格式</asp:ListItem><asp:ListItem Value="3">网页标准格式</asp:ListItem></asp:DropDownList><br>
-	<asp:Button id="Button1" runat="server" Text="Button1" /><br>
-	<asp:Button id="BtAdd" runat="server" Text="BtAdd" /><br>
-	<asp:Button id="Btmodify" runat="server" Text="Btmodify" /><br>
-	otheramount <asp:TextBox id="otheramount" runat="server" /><br>
+	<asp:Button id="Button3" runat="server" Text="返回" /><br>
+	<asp:Button id="BtFile" runat="server" Text="上传附件" /><br>
+	<asp:Button id="Button4" runat="server" Text="退款并撤销" /><br>
+	<asp:Button id="BtCancel" runat="server" Text="撤销单据" /><br>
+	打印格式 <asp:DropDownList id="DropDownList1" runat="server"><asp:ListItem Value="0">Word简单格式</asp:ListItem><asp:ListItem Value="1">Word标准格式</asp:ListItem><asp:ListItem Value="2">网页简单格式</asp:ListItem><asp:ListItem Value="3">网页标准格式</asp:ListItem></asp:DropDownList><br>
+	<asp:Button id="Button1" runat="server" Text="打印" /><br>
+	<asp:Button id="BtAdd" runat="server" Text="BtAdd" Visible="False" /><br>
+	<asp:Button id="Btmodify" runat="server" Text="确认收款" /><br>
+	成本及其他费用 <asp:TextBox id="otheramount" runat="server" /><br>
 	<asp:Label id="Label36" runat="server" /><br>
-	<asp:Button id="ButtonCost" runat="server" Text="ButtonCost" /><br>
-	RadioButtonList1 <asp:RadioButtonList id="RadioButtonList1" runat="server"></asp:RadioButtonList><br>
+	<asp:Button id="ButtonCost" runat="server" Text="计算成本" /><br>
+	图表 <asp:RadioButtonList id="RadioButtonList1" runat="server"></asp:RadioButtonList><br>
 </form>
 </body>
 </html>

@@ -7,14 +7,14 @@
 <form id="Form1" method="post" runat="server">
 	<asp:Label id="L1" runat="server" /><br>
 	<asp:Label id="Label1" runat="server" /><br>
-	T1 <asp:TextBox id="T1" runat="server" /><br>
+	开始日期 <asp:TextBox id="T1" runat="server" /><br>
 	<asp:Label id="Label2" runat="server" /><br>
-	T2 <asp:TextBox id="T2" runat="server" /><br>
+	结束日期 <asp:TextBox id="T2" runat="server" /><br>
 	<asp:Label id="Label3" runat="server" /><br>
-	Melvovex_TalbeTra_Client <asp:TextBox id="Melvovex_TalbeTra_Client" runat="server" /><br>
+	客户/供应商 <asp:TextBox id="Melvovex_TalbeTra_Client" runat="server" /><br>
 	<asp:Label id="Label4" runat="server" /><br>
-	Melvovex_TalbeTra_Employee <asp:TextBox id="Melvovex_TalbeTra_Employee" runat="server" /><br>
-	<asp:Button id="Button1" runat="server" Text="Button1" /><br>
+	经办人 <asp:TextBox id="Melvovex_TalbeTra_Employee" runat="server" /><br>
+	<asp:Button id="Button1" runat="server" Text="搜索" /><br>
 	<asp:DataGrid id="Datagrid2" runat="server" AutoGenerateColumns="False" Width="100%" ShowFooter="True" >
 <Columns>
 	<asp:BoundColumn DataField="Melvovex_TalbeTra_Id" HeaderText="单号"></asp:BoundColumn>
@@ -31,14 +31,14 @@
 </Columns>
 </asp:DataGrid><br>
 	<asp:Label id="Lgrid" runat="server" /><br>
-	Melvovex_TalbeTra_Clientid <asp:TextBox id="Melvovex_TalbeTra_Clientid" runat="server" /><br>
+	客户编号 <asp:TextBox id="Melvovex_TalbeTra_Clientid" runat="server" /><br>
 	<asp:Label id="Label5" runat="server" /><br>
-	Melvovex_TalbeTra_Id <asp:TextBox id="Melvovex_TalbeTra_Id" runat="server" /><br>
+	单号 <asp:TextBox id="Melvovex_TalbeTra_Id" runat="server" /><br>
 	<asp:Label id="Label6" runat="server" /><br>
-	Melvovex_TalbeTra_Product <asp:TextBox id="Melvovex_TalbeTra_Product" runat="server" /><br>
+	产品 <asp:TextBox id="Melvovex_TalbeTra_Product" runat="server" /><br>
 	<asp:Label id="Label7" runat="server" /><br>
-	Melvovex_TalbeTra_Spec <asp:TextBox id="Melvovex_TalbeTra_Spec" runat="server" /><br>
-	<asp:Button id="Button2" runat="server" Text="Button2" /><br>
+	规格 <asp:TextBox id="Melvovex_TalbeTra_Spec" runat="server" /><br>
+	<asp:Button id="Button2" runat="server" Text="导出Word" /><br>
 </form>
 </body>
 </html>
