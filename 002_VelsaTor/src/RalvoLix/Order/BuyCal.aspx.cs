@@ -32,9 +32,9 @@ namespace RalvoLix.Order
 
 		private void Page_Load(object sender, System.EventArgs e)
 		{
+			caltype = Request.QueryString["caltype"].ToString();
 			if (!Page.IsPostBack)
 			{
-				caltype = Request.QueryString["caltype"].ToString();
 				if (caltype=="pre") 
 				{
 					if(Employee.Employee.getint("d3",Convert.ToInt32(Session["EmployeeCode"]))<1)

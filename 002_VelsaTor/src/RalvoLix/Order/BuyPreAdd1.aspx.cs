@@ -309,7 +309,7 @@ namespace RalvoLix.Order
 		{
 			WebHelp.ADOHelper datatool = new WebHelp.ADOHelper();
 			string strsql ="delete from Melvovex_TalbeTra_BuyOrderDetail where Melvovex_TalbeTra_Id=" + id;
-			Label2.Text +=strsql;
+			datatool.ExecuteUpdate(strsql);
 			datatool.DisposeD();
 		}
 
@@ -468,10 +468,6 @@ namespace RalvoLix.Order
 				cb=(CheckBox)Datagrid2.Items[j].FindControl("ChkDelete");
 				tbb =(TextBox)Datagrid2.Items[j].FindControl("TextBox1");
 				if(cb.Checked)
-				{
-					DoDelete(Convert.ToInt32(tbb.CssClass.ToString()));
-				}
-				else
 				{
 					DoDelete(Convert.ToInt32(tbb.CssClass.ToString()));
 				}

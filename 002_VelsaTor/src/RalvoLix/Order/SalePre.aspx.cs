@@ -90,7 +90,7 @@ namespace  RalvoLix.Order
 			if(WebHelp.Stringhelp.IsIn(Session["RightCode"].ToString(),"系统管理员"))
 		       outer="select  * from Melvovex_TalbeTra_Sale where DeleteFlag='N' and Checked='N' and IsPre='Y' and IsOut='N'  and IsSale='N'";
 			else
-				   outer="select * from Melvovex_TalbeTra_Sale where DeleteFlag='N' and Checked='Y' and IsPre='Y' and IsOut='N'  and IsSale='N' and (IsPublic=1 or Melvovex_TalbeTra_Department='"+Session["Department"].ToString()+"')";
+				   outer="select * from Melvovex_TalbeTra_Sale where DeleteFlag='N' and Checked='N' and IsPre='Y' and IsOut='N'  and IsSale='N' and (IsPublic=1 or Melvovex_TalbeTra_Department='"+Session["Department"].ToString()+"')";
 		
 			if(TextBox1!=string.Empty&&TextBox1!=null)
 			outer=outer+" AND "+DropDownList1.SelectedValue+" like '%"+TextBox1.Replace("'","''")+"%'";

@@ -289,6 +289,7 @@ namespace RalvoLix.Order
 				Melvovex_TalbeTra_Num.Text=read["Melvovex_TalbeTra_Num"].ToString();
 				Melvovex_TalbeTra_Amount.Text=read["Melvovex_TalbeTra_Amount"].ToString();
 				Melvovex_TalbeTra_Info.Text=read["Melvovex_TalbeTra_Info"].ToString();
+				huoqi.Text=read["huoqi"].ToString();
 			}
 			dept.DisposeD();
 			read.Close();			
