@@ -1334,68 +1334,12 @@ INSERT INTO Melvovex_TalbeTra_Employee (Melvovex_TalbeTra_Name, Melvovex_TalbeTr
 VALUES ('admin', '男', '1234', '客户,人事,办公,采购,销售,仓管,财务,系统管理员', '管理员', '总经理室', 4, 4, 4, 4, 4, 4, 4, 4, 4, 4, 4, 4, 4, 4, 4, 4, 4, 4, 4, 4, 4, 4, 4, 4, 4, 4, 4, 4, 4, 4, 4, 4, 4, 4, 4, 4, 4, 4, 4, 4, 4, 4, 4, 4, 4, 4, 4, 4, 4, 4, 4, 4, 4, 4, 4, 4, 4, 4, 4, 4, 4, 4, 4, 4, 4, 4, 4, 4, 4, 1);
 
 -- issue10 begin
--- issue10 provisional (until the full schema lands) begin
-CREATE TABLE IF NOT EXISTS Melvovex_TalbeTra_BuyOrder (
-	id INTEGER PRIMARY KEY AUTOINCREMENT,
-	Melvovex_TalbeTra_Id NVARCHAR(50), Melvovex_TalbeTra_Oldid NVARCHAR(50), Melvovex_TalbeTra_Client NVARCHAR(100), Melvovex_TalbeTra_Clientid INT DEFAULT 0,
-	Melvovex_TalbeTra_Employee NVARCHAR(50), Melvovex_TalbeTra_Department NVARCHAR(50), Melvovex_TalbeTra_Time DATETIME, Melvovex_TalbeTra_Info NTEXT,
-	ShipName NVARCHAR(100), Melvovex_TalbeTra_TranType NVARCHAR(100), ShipPostalCode NVARCHAR(100),
-	Melvovex_TalbeTra_SEmployee NVARCHAR(50), Melvovex_TalbeTra_SDepartment NVARCHAR(50), Melvovex_TalbeTra_Storehouse NVARCHAR(100), Melvovex_TalbeTra_Storehouseid INT DEFAULT 0, Melvovex_TalbeTra_STime DATETIME, Melvovex_TalbeTra_SInfo NTEXT,
-	Melvovex_TalbeTra_OEmployee NVARCHAR(50), Melvovex_TalbeTra_ODepartment NVARCHAR(50), Melvovex_TalbeTra_OTime DATETIME, Melvovex_TalbeTra_OInfo NTEXT, Melvovex_TalbeTra_Type NVARCHAR(50), Melvovex_TalbeTra_Number NVARCHAR(50),
-	DeleteFlag NCHAR(1) DEFAULT 'N', Checked NCHAR(1) DEFAULT 'N', checkman NVARCHAR(50), IsPublic INT DEFAULT 0,
-	IsBuyPre NCHAR(1) DEFAULT 'Y', IsOrderIn NCHAR(1) DEFAULT 'N', IsBuyOrder NCHAR(1) DEFAULT 'N');
-CREATE TABLE IF NOT EXISTS Melvovex_TalbeTra_BuyOrderDetail (
-	Melvovex_TalbeTra_Id INTEGER PRIMARY KEY AUTOINCREMENT, Melvovex_TalbeTra_FId NVARCHAR(50), Melvovex_TalbeTra_Product NVARCHAR(100), Melvovex_TalbeTra_Productid INT DEFAULT 0,
-	Melvovex_TalbeTra_Num DECIMAL DEFAULT 0, Melvovex_TalbeTra_Price DECIMAL DEFAULT 0, Melvovex_TalbeTra_Amount DECIMAL DEFAULT 0, Melvovex_TalbeTra_PayAmount DECIMAL DEFAULT 0, Melvovex_TalbeTra_UnAmount DECIMAL DEFAULT 0, Melvovex_TalbeTra_ThisAmount DECIMAL DEFAULT 0,
-	Melvovex_TalbeTra_Unit NVARCHAR(50), Melvovex_TalbeTra_Spec NVARCHAR(100), huoqi NVARCHAR(50), thisin DECIMAL DEFAULT 0, Melvovex_TalbeTra_Info NTEXT, Melvovex_TalbeTra_SInfo NTEXT, Melvovex_TalbeTra_OInfo NTEXT,
-	DeleteFlag NCHAR(1) DEFAULT 'N', IsPay NCHAR(1) DEFAULT 'N', IsInStorehouse NCHAR(1) DEFAULT 'N');
-CREATE TABLE IF NOT EXISTS Melvovex_TalbeTra_Sale (
-	id INTEGER PRIMARY KEY AUTOINCREMENT,
-	Melvovex_TalbeTra_Id NVARCHAR(50), Melvovex_TalbeTra_Oldid NVARCHAR(50), Melvovex_TalbeTra_Client NVARCHAR(100), Melvovex_TalbeTra_Clientid INT DEFAULT 0,
-	Melvovex_TalbeTra_Employee NVARCHAR(50), Melvovex_TalbeTra_Department NVARCHAR(50), Melvovex_TalbeTra_Time DATETIME, Melvovex_TalbeTra_Info NTEXT,
-	Melvovex_TalbeTra_SEmployee NVARCHAR(50), Melvovex_TalbeTra_SDepartment NVARCHAR(50), Melvovex_TalbeTra_Storehouse NVARCHAR(100), Melvovex_TalbeTra_Storehouseid INT DEFAULT 0, Melvovex_TalbeTra_STime DATETIME, Melvovex_TalbeTra_SInfo NTEXT,
-	Melvovex_TalbeTra_OutType NVARCHAR(50), Melvovex_TalbeTra_TranType NVARCHAR(50), Melvovex_TalbeTra_Address NVARCHAR(200),
-	Melvovex_TalbeTra_OEmployee NVARCHAR(50), Melvovex_TalbeTra_ODepartment NVARCHAR(50), Melvovex_TalbeTra_OTime DATETIME, Melvovex_TalbeTra_OInfo NTEXT, Melvovex_TalbeTra_Type NVARCHAR(50), Melvovex_TalbeTra_Number NVARCHAR(50),
-	DeleteFlag NCHAR(1) DEFAULT 'N', Checked NCHAR(1) DEFAULT 'N', checkman NVARCHAR(50), IsPublic INT DEFAULT 0,
-	IsPre NCHAR(1) DEFAULT 'Y', IsOut NCHAR(1) DEFAULT 'N', IsSale NCHAR(1) DEFAULT 'N');
-CREATE TABLE IF NOT EXISTS Melvovex_TalbeTra_SaleDetail (
-	Melvovex_TalbeTra_Id INTEGER PRIMARY KEY AUTOINCREMENT, Melvovex_TalbeTra_FId NVARCHAR(50), Melvovex_TalbeTra_Product NVARCHAR(100), Melvovex_TalbeTra_Productid INT DEFAULT 0,
-	Melvovex_TalbeTra_Num DECIMAL DEFAULT 0, Melvovex_TalbeTra_Price DECIMAL DEFAULT 0, Melvovex_TalbeTra_Amount DECIMAL DEFAULT 0, Melvovex_TalbeTra_PayAmount DECIMAL DEFAULT 0, Melvovex_TalbeTra_UnAmount DECIMAL DEFAULT 0, Melvovex_TalbeTra_ThisAmount DECIMAL DEFAULT 0,
-	Melvovex_TalbeTra_Unit NVARCHAR(50), Melvovex_TalbeTra_Spec NVARCHAR(100), huoqi NVARCHAR(50), thisin DECIMAL DEFAULT 0, Melvovex_TalbeTra_Info NTEXT, Melvovex_TalbeTra_SInfo NTEXT, Melvovex_TalbeTra_OInfo NTEXT,
-	DeleteFlag NCHAR(1) DEFAULT 'N', IsPay NCHAR(1) DEFAULT 'N', IsInStorehouse NCHAR(1) DEFAULT 'N');
-CREATE TABLE IF NOT EXISTS Melvovex_TalbeTra_SaleProduct (
-	Id INTEGER PRIMARY KEY AUTOINCREMENT, DetailID INT, Melvovex_TalbeTra_Productid INT, Melvovex_TalbeTra_Product NVARCHAR(100), Melvovex_TalbeTra_Id NVARCHAR(50), Melvovex_TalbeTra_Spec NVARCHAR(100),
-	Melvovex_TalbeTra_OId NVARCHAR(50), Melvovex_TalbeTra_Time DATETIME, Melvovex_TalbeTra_Num DECIMAL DEFAULT 0, Melvovex_TalbeTra_Amount DECIMAL DEFAULT 0, Melvovex_TalbeTra_Type NVARCHAR(10), Melvovex_TalbeTra_Class NVARCHAR(50),
-	Melvovex_TalbeTra_TType NVARCHAR(50), Melvovex_TalbeTra_TNumber NVARCHAR(50), Melvovex_TalbeTra_Client NVARCHAR(100), Melvovex_TalbeTra_Clientid INT DEFAULT 0, Melvovex_TalbeTra_Employee NVARCHAR(50),
-	Melvovex_TalbeTra_Department NVARCHAR(50), Melvovex_TalbeTra_Info NTEXT, Melvovex_TalbeTra_IsPublic NCHAR(1), DeleteFlag NCHAR(1) DEFAULT 'N');
-CREATE TABLE IF NOT EXISTS Melvovex_TalbeTra_SaleProductCancel (
-	Id INTEGER PRIMARY KEY AUTOINCREMENT, DetailID INT, Melvovex_TalbeTra_Productid INT, Melvovex_TalbeTra_Product NVARCHAR(100), Melvovex_TalbeTra_Id NVARCHAR(50), Melvovex_TalbeTra_Spec NVARCHAR(100),
-	Melvovex_TalbeTra_OId NVARCHAR(50), Melvovex_TalbeTra_Time DATETIME, Melvovex_TalbeTra_Num DECIMAL DEFAULT 0, Melvovex_TalbeTra_Amount DECIMAL DEFAULT 0, Melvovex_TalbeTra_Type NVARCHAR(10), Melvovex_TalbeTra_Class NVARCHAR(50),
-	Melvovex_TalbeTra_TType NVARCHAR(50), Melvovex_TalbeTra_TNumber NVARCHAR(50), Melvovex_TalbeTra_Client NVARCHAR(100), Melvovex_TalbeTra_Clientid INT DEFAULT 0, Melvovex_TalbeTra_Employee NVARCHAR(50),
-	Melvovex_TalbeTra_Department NVARCHAR(50), Melvovex_TalbeTra_Info NTEXT, Melvovex_TalbeTra_IsPublic NCHAR(1), DeleteFlag NCHAR(1) DEFAULT 'N');
-CREATE TABLE IF NOT EXISTS Melvovex_TalbeTra_StoreProduct (
-	Id INTEGER PRIMARY KEY AUTOINCREMENT, BuyOrderDetailID INT, Melvovex_TalbeTra_Storehouseid INT, Melvovex_TalbeTra_Storehouse NVARCHAR(100), Melvovex_TalbeTra_Productid INT, Melvovex_TalbeTra_Product NVARCHAR(100),
-	Melvovex_TalbeTra_Id NVARCHAR(50), Melvovex_TalbeTra_Spec NVARCHAR(100), Melvovex_TalbeTra_OId NVARCHAR(50), Melvovex_TalbeTra_Time DATETIME, Melvovex_TalbeTra_Num DECIMAL DEFAULT 0, Melvovex_TalbeTra_Amount DECIMAL DEFAULT 0,
-	Melvovex_TalbeTra_Type NVARCHAR(10), Melvovex_TalbeTra_Class NVARCHAR(50), Melvovex_TalbeTra_Client NVARCHAR(100), Melvovex_TalbeTra_Clientid INT DEFAULT 0, Melvovex_TalbeTra_Employee NVARCHAR(50),
-	Melvovex_TalbeTra_Department NVARCHAR(50), Melvovex_TalbeTra_Info NTEXT, Melvovex_TalbeTra_IsPublic NCHAR(1), DeleteFlag NCHAR(1) DEFAULT 'N');
-CREATE TABLE IF NOT EXISTS Melvovex_TalbeTra_ProductInOut (
-	Id INTEGER PRIMARY KEY AUTOINCREMENT, mID INT, Melvovex_TalbeTra_Product NVARCHAR(200), Melvovex_TalbeTra_Id NVARCHAR(50), num DECIMAL DEFAULT 0, Melvovex_TalbeTra_employee NVARCHAR(50), Melvovex_TalbeTra_Time DATETIME, BoxNo NVARCHAR(50));
-CREATE TABLE IF NOT EXISTS Melvovex_TalbeTra_Note (
-	id INTEGER PRIMARY KEY AUTOINCREMENT, Melvovex_TalbeTra_Name NTEXT, Melvovex_TalbeTra_Type NVARCHAR(50), Melvovex_TalbeTra_ObjectId NVARCHAR(50), Melvovex_TalbeTra_Employee NVARCHAR(50), Melvovex_TalbeTra_Department NVARCHAR(50), Melvovex_TalbeTra_Time DATETIME, Melvovex_TalbeTra_Status NVARCHAR(50), DeleteFlag NCHAR(1) DEFAULT 'N');
-CREATE TABLE IF NOT EXISTS Melvovex_TalbeTra_Url (
-	Melvovex_TalbeTra_Id INTEGER PRIMARY KEY AUTOINCREMENT, Melvovex_TalbeTra_Name NVARCHAR(200), Melvovex_TalbeTra_URL NVARCHAR(300), Melvovex_TalbeTra_Type NVARCHAR(50), Melvovex_TalbeTra_ObjectId NVARCHAR(50), Melvovex_TalbeTra_Employee NVARCHAR(50), Melvovex_TalbeTra_Department NVARCHAR(50), Melvovex_TalbeTra_Time DATETIME, Melvovex_TalbeTra_Status NVARCHAR(50), DeleteFlag NCHAR(1) DEFAULT 'N');
-CREATE TABLE IF NOT EXISTS Melvovex_TalbeTra_PriceReport (
-	id INTEGER PRIMARY KEY AUTOINCREMENT, Melvovex_TalbeTra_Id NVARCHAR(50), Melvovex_TalbeTra_Client NVARCHAR(100), Melvovex_TalbeTra_Clientid INT DEFAULT 0, Melvovex_TalbeTra_Employee NVARCHAR(50), Melvovex_TalbeTra_Time DATETIME, Melvovex_TalbeTra_Info NTEXT, Melvovex_TalbeTra_Department NVARCHAR(50), Melvovex_TalbeTra_IsPublic NCHAR(1) DEFAULT 'N', DeleteFlag NCHAR(1) DEFAULT 'N');
-CREATE TABLE IF NOT EXISTS Melvovex_TalbeTra_PriceReportDetail (
-	Melvovex_TalbeTra_Id INTEGER PRIMARY KEY AUTOINCREMENT, Melvovex_TalbeTra_FId NVARCHAR(50), Melvovex_TalbeTra_Product NVARCHAR(100), Melvovex_TalbeTra_Unit NVARCHAR(50), Melvovex_TalbeTra_Spec NVARCHAR(100), Melvovex_TalbeTra_MarketPrice DECIMAL DEFAULT 0, Melvovex_TalbeTra_AgentPrice DECIMAL DEFAULT 0, Melvovex_TalbeTra_PId INT DEFAULT 0,
-	psize NVARCHAR(50), packing NVARCHAR(50), price1 DECIMAL, price2 DECIMAL, price3 DECIMAL, base1 NVARCHAR(50), base2 NVARCHAR(50), Huoqi NVARCHAR(50), Melvovex_TalbeTra_Info NTEXT, DeleteFlag NCHAR(1) DEFAULT 'N');
-CREATE TABLE IF NOT EXISTS Melvovex_TalbeTra_PayPre (
-	Melvovex_TalbeTra_Id INTEGER PRIMARY KEY AUTOINCREMENT, Melvovex_TalbeTra_Client NVARCHAR(100), Melvovex_TalbeTra_Amount DECIMAL DEFAULT 0, Melvovex_TalbeTra_Time DATETIME, Melvovex_TalbeTra_Employee NVARCHAR(50), Melvovex_TalbeTra_Class NVARCHAR(50), Melvovex_TalbeTra_Department NVARCHAR(50), Melvovex_TalbeTra_Info NTEXT, DeleteFlag NCHAR(1) DEFAULT 'N');
-CREATE TABLE IF NOT EXISTS Income (
-	id INTEGER PRIMARY KEY AUTOINCREMENT, Melvovex_TalbeTra_Id NVARCHAR(50), amount DECIMAL DEFAULT 0, num DECIMAL DEFAULT 0, Taxrate DECIMAL DEFAULT 0, TaxAmount DECIMAL DEFAULT 0, backamount DECIMAL DEFAULT 0, otheramount DECIMAL DEFAULT 0, Benifit DECIMAL DEFAULT 0, Melvovex_TalbeTra_Time DATETIME);
-CREATE TABLE IF NOT EXISTS Melvovex_TalbeTra_Product (
-	Melvovex_TalbeTra_Id INTEGER PRIMARY KEY AUTOINCREMENT, Melvovex_TalbeTra_Name NVARCHAR(100), Melvovex_TalbeTra_Spec NVARCHAR(100), Melvovex_TalbeTra_Unit NVARCHAR(50), Melvovex_TalbeTra_CostPrice DECIMAL DEFAULT 0, Melvovex_TalbeTra_MarketPrice DECIMAL DEFAULT 0, Melvovex_TalbeTra_AgentPrice DECIMAL DEFAULT 0, DeleteFlag NCHAR(1) DEFAULT 'N');
--- issue10 provisional end
+-- Only the pre-order pages (BuyPreAdd, SalePreAdd) insert orders, and the lists read them as IsBuyPre='Y' / IsPre='Y':
+-- the flag's default is 'Y' (set after the insert, since SQLite cannot change a column default with ALTER).
+CREATE TRIGGER issue10_buyorder_isbuypre AFTER INSERT ON Melvovex_TalbeTra_BuyOrder WHEN NEW.IsBuyPre IS NULL OR NEW.IsBuyPre='N'
+BEGIN UPDATE Melvovex_TalbeTra_BuyOrder SET IsBuyPre='Y' WHERE id=NEW.id; END;
+CREATE TRIGGER issue10_sale_ispre AFTER INSERT ON Melvovex_TalbeTra_Sale WHEN NEW.IsPre IS NULL OR NEW.IsPre='N'
+BEGIN UPDATE Melvovex_TalbeTra_Sale SET IsPre='Y' WHERE id=NEW.id; END;
 -- Row sources of the printed documents (Aspose mail merge regions Orders, OrderDetails, OrderTotals).
 CREATE VIEW buy AS SELECT Melvovex_TalbeTra_Id, Melvovex_TalbeTra_Oldid AS OldId, Melvovex_TalbeTra_Client AS Client, Melvovex_TalbeTra_Employee AS Employee,
 	Melvovex_TalbeTra_Department AS Department, Melvovex_TalbeTra_Time AS OrderTime, Melvovex_TalbeTra_Info AS Info, ShipPostalCode, checkman AS CheckMan,
