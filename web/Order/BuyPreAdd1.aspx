@@ -8,18 +8,18 @@
 	<asp:Label id="Label1" runat="server" /><br>
 	<asp:Label id="Label2" runat="server" /><br>
 	<asp:Label id="Label17" runat="server" /><br>
-	<asp:Label id="Melvovex_TalbeTra_Id" runat="server" /><br>
+	单号：<asp:Label id="Melvovex_TalbeTra_Id" runat="server" /><br>
 	<asp:Label id="Label18" runat="server" /><br>
-	<asp:Label id="Melvovex_TalbeTra_Client" runat="server" /><br>
+	客户/供应商：<asp:Label id="Melvovex_TalbeTra_Client" runat="server" /><br>
 	<asp:Label id="Label19" runat="server" /><br>
-	<asp:Label id="Melvovex_TalbeTra_Employee" runat="server" /><br>
+	经办人：<asp:Label id="Melvovex_TalbeTra_Employee" runat="server" /><br>
 	<asp:Label id="Label20" runat="server" /><br>
-	<asp:Label id="Melvovex_TalbeTra_Department" runat="server" /><br>
+	部门：<asp:Label id="Melvovex_TalbeTra_Department" runat="server" /><br>
 	<asp:Label id="Label21" runat="server" /><br>
-	<asp:Label id="Melvovex_TalbeTra_Time" runat="server" /><br>
+	时间：<asp:Label id="Melvovex_TalbeTra_Time" runat="server" /><br>
 	<asp:Button id="BtCancel" runat="server" Text="撤销单据" /><br>
 	<asp:Label id="Label22" runat="server" /><br>
-	<asp:Label id="Info" runat="server" /><br>
+	备注：<asp:Label id="Info" runat="server" /><br>
 	<asp:Label id="Label3" runat="server" /><br>
 	<asp:DataGrid id="Datagrid2" runat="server" AutoGenerateColumns="False" Width="100%" ShowFooter="True" >
 <Columns>
@@ -52,7 +52,7 @@
 	<asp:Button id="BtAdd" runat="server" Text="添加" /><br>
 	<asp:Button id="Button1" runat="server" Text="打印" /><br>
 	<asp:Label id="Label11" runat="server" /><br>
-	<asp:Label id="Melvovex_TalbeTra_Oldid" runat="server" /><br>
+	原单号：<asp:Label id="Melvovex_TalbeTra_Oldid" runat="server" /><br>
 	数量 <asp:TextBox id="Melvovex_TalbeTra_Num" runat="server" /><br>
 	金额 <asp:TextBox id="Melvovex_TalbeTra_Amount" runat="server" /><br>
 	单价 <asp:TextBox id="Melvovex_TalbeTra_Price" runat="server" /><br>
@@ -89,7 +89,7 @@
 	<asp:Label id="Label12" runat="server" /><br>
 	交货期 <asp:TextBox id="huoqi" runat="server" /><br>
 	<asp:Label id="Label14" runat="server" /><br>
-	<asp:Label id="ShipPostalCode" runat="server" /><br>
+	邮编：<asp:Label id="ShipPostalCode" runat="server" /><br>
 	<asp:Button id="Button3" runat="server" Text="返回" /><br>
 	<asp:Button id="Checked" runat="server" Text="审批通过" /><br>
 	<asp:Button id="BtSet" runat="server" Text="设为部门私有" /><br>

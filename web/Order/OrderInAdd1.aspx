@@ -8,22 +8,22 @@
 	<asp:Label id="Label1" runat="server" /><br>
 	<asp:Label id="Label2" runat="server" /><br>
 	<asp:Label id="Label17" runat="server" /><br>
-	<asp:Label id="Melvovex_TalbeTra_Id" runat="server" /><br>
+	单号：<asp:Label id="Melvovex_TalbeTra_Id" runat="server" /><br>
 	<asp:Label id="Label11" runat="server" /><br>
-	<asp:Label id="Melvovex_TalbeTra_Oldid" runat="server" /><br>
+	原单号：<asp:Label id="Melvovex_TalbeTra_Oldid" runat="server" /><br>
 	<asp:Label id="Label19" runat="server" /><br>
-	<asp:Label id="Melvovex_TalbeTra_Employee" runat="server" /><br>
+	经办人：<asp:Label id="Melvovex_TalbeTra_Employee" runat="server" /><br>
 	<asp:Label id="Label18" runat="server" /><br>
-	<asp:Label id="Melvovex_TalbeTra_Client" runat="server" /><br>
+	客户/供应商：<asp:Label id="Melvovex_TalbeTra_Client" runat="server" /><br>
 	<asp:Label id="Label20" runat="server" /><br>
-	<asp:Label id="Melvovex_TalbeTra_Department" runat="server" /><br>
+	部门：<asp:Label id="Melvovex_TalbeTra_Department" runat="server" /><br>
 	<asp:Label id="Label21" runat="server" /><br>
-	<asp:Label id="Melvovex_TalbeTra_Time" runat="server" /><br>
+	时间：<asp:Label id="Melvovex_TalbeTra_Time" runat="server" /><br>
 	<asp:Label id="Label12" runat="server" /><br>
 	<asp:Label id="Label15" runat="server" /><br>
 	<asp:Label id="Label23" runat="server" /><br>
 	<asp:Label id="Label25" runat="server" /><br>
-	<asp:Label id="Info" runat="server" /><br>
+	备注：<asp:Label id="Info" runat="server" /><br>
 	<asp:Button id="BtCancel" runat="server" Text="撤销单据" /><br>
 	<asp:Label id="Label3" runat="server" /><br>
 	<asp:DataGrid id="Datagrid2" runat="server" AutoGenerateColumns="False" Width="100%" ShowFooter="True" >
@@ -62,14 +62,14 @@
 	<asp:Button id="Btmodify" runat="server" Text="确认入库" /><br>
 	<asp:Button id="Button3" runat="server" Text="返回" /><br>
 	<asp:Button id="Button1" runat="server" Text="打印" /><br>
-	<asp:Label id="Melvovex_TalbeTra_SEmployee" runat="server" /><br>
-	<asp:Label id="Melvovex_TalbeTra_SDepartment" runat="server" /><br>
-	<asp:Label id="Melvovex_TalbeTra_Storehouse" runat="server" /><br>
-	<asp:Label id="Melvovex_TalbeTra_STime" runat="server" /><br>
+	库管员：<asp:Label id="Melvovex_TalbeTra_SEmployee" runat="server" /><br>
+	库管部门：<asp:Label id="Melvovex_TalbeTra_SDepartment" runat="server" /><br>
+	仓库：<asp:Label id="Melvovex_TalbeTra_Storehouse" runat="server" /><br>
+	出入库时间：<asp:Label id="Melvovex_TalbeTra_STime" runat="server" /><br>
 	<asp:Label id="Label14" runat="server" /><br>
 	<asp:Label id="Label16" runat="server" /><br>
 	<asp:Button id="Button2" runat="server" Text="全部入库" /><br>
-	<asp:Label id="SInfo" runat="server" /><br>
+	出入库说明：<asp:Label id="SInfo" runat="server" /><br>
 	<asp:Label id="Label22" runat="server" /><br>
 	出入库说明 <asp:TextBox id="Melvovex_TalbeTra_SInfo" runat="server" /><br>
 	<asp:Button id="Button4" runat="server" Text="撤销入库" /><br>

@@ -8,41 +8,41 @@
 	<asp:Label id="Label1" runat="server" /><br>
 	<asp:Label id="Label2" runat="server" /><br>
 	<asp:Label id="Label17" runat="server" /><br>
-	<asp:Label id="Melvovex_TalbeTra_Id" runat="server" /><br>
+	单号：<asp:Label id="Melvovex_TalbeTra_Id" runat="server" /><br>
 	<asp:Label id="Label11" runat="server" /><br>
-	<asp:Label id="Melvovex_TalbeTra_Oldid" runat="server" /><br>
+	原单号：<asp:Label id="Melvovex_TalbeTra_Oldid" runat="server" /><br>
 	<asp:Label id="Label19" runat="server" /><br>
-	<asp:Label id="Melvovex_TalbeTra_Employee" runat="server" /><br>
+	经办人：<asp:Label id="Melvovex_TalbeTra_Employee" runat="server" /><br>
 	<asp:Label id="Label18" runat="server" /><br>
-	<asp:Label id="Melvovex_TalbeTra_Client" runat="server" /><br>
+	客户/供应商：<asp:Label id="Melvovex_TalbeTra_Client" runat="server" /><br>
 	<asp:Label id="Label20" runat="server" /><br>
-	<asp:Label id="Melvovex_TalbeTra_Department" runat="server" /><br>
+	部门：<asp:Label id="Melvovex_TalbeTra_Department" runat="server" /><br>
 	<asp:Label id="Label21" runat="server" /><br>
-	<asp:Label id="Melvovex_TalbeTra_Time" runat="server" /><br>
+	时间：<asp:Label id="Melvovex_TalbeTra_Time" runat="server" /><br>
 	<asp:Label id="Label12" runat="server" /><br>
-	<asp:Label id="Melvovex_TalbeTra_SEmployee" runat="server" /><br>
+	库管员：<asp:Label id="Melvovex_TalbeTra_SEmployee" runat="server" /><br>
 	<asp:Label id="Label15" runat="server" /><br>
-	<asp:Label id="Melvovex_TalbeTra_SDepartment" runat="server" /><br>
+	库管部门：<asp:Label id="Melvovex_TalbeTra_SDepartment" runat="server" /><br>
 	<asp:Label id="Label23" runat="server" /><br>
-	<asp:Label id="Melvovex_TalbeTra_Storehouse" runat="server" /><br>
+	仓库：<asp:Label id="Melvovex_TalbeTra_Storehouse" runat="server" /><br>
 	<asp:Label id="Label25" runat="server" /><br>
-	<asp:Label id="Melvovex_TalbeTra_STime" runat="server" /><br>
+	出入库时间：<asp:Label id="Melvovex_TalbeTra_STime" runat="server" /><br>
 	<asp:Label id="Label24" runat="server" /><br>
-	<asp:Label id="Melvovex_TalbeTra_OEmployee" runat="server" /><br>
+	收付款人：<asp:Label id="Melvovex_TalbeTra_OEmployee" runat="server" /><br>
 	<asp:Label id="Label27" runat="server" /><br>
-	<asp:Label id="Melvovex_TalbeTra_ODepartment" runat="server" /><br>
+	收付款部门：<asp:Label id="Melvovex_TalbeTra_ODepartment" runat="server" /><br>
 	<asp:Label id="Label29" runat="server" /><br>
-	<asp:Label id="Melvovex_TalbeTra_Type" runat="server" /><br>
+	收付款方式：<asp:Label id="Melvovex_TalbeTra_Type" runat="server" /><br>
 	<asp:Label id="Label31" runat="server" /><br>
-	<asp:Label id="Melvovex_TalbeTra_Number" runat="server" /><br>
+	票据号：<asp:Label id="Melvovex_TalbeTra_Number" runat="server" /><br>
 	<asp:Label id="Label26" runat="server" /><br>
-	<asp:Label id="Melvovex_TalbeTra_OTime" runat="server" /><br>
+	收付款时间：<asp:Label id="Melvovex_TalbeTra_OTime" runat="server" /><br>
 	<asp:Label id="Label30" runat="server" /><br>
-	<asp:Label id="OInfo" runat="server" /><br>
+	收付款说明：<asp:Label id="OInfo" runat="server" /><br>
 	<asp:Label id="Label14" runat="server" /><br>
-	<asp:Label id="Info" runat="server" /><br>
+	备注：<asp:Label id="Info" runat="server" /><br>
 	<asp:Label id="Label16" runat="server" /><br>
-	<asp:Label id="SInfo" runat="server" /><br>
+	出入库说明：<asp:Label id="SInfo" runat="server" /><br>
 	<asp:Button id="Button2" runat="server" Text="全部收清" /><br>
 	<asp:Label id="Label3" runat="server" /><br>
 	<asp:DataGrid id="Datagrid2" runat="server" AutoGenerateColumns="False" Width="100%" ShowFooter="True" >

@@ -8,19 +8,19 @@
 	<asp:Label id="Label1" runat="server" /><br>
 	<asp:Label id="Label2" runat="server" /><br>
 	<asp:Label id="Label17" runat="server" /><br>
-	<asp:Label id="Melvovex_TalbeTra_Id" runat="server" /><br>
+	单号：<asp:Label id="Melvovex_TalbeTra_Id" runat="server" /><br>
 	<asp:Label id="Label11" runat="server" /><br>
-	<asp:Label id="Melvovex_TalbeTra_Oldid" runat="server" /><br>
+	原单号：<asp:Label id="Melvovex_TalbeTra_Oldid" runat="server" /><br>
 	<asp:Label id="Label19" runat="server" /><br>
-	<asp:Label id="Melvovex_TalbeTra_Employee" runat="server" /><br>
+	经办人：<asp:Label id="Melvovex_TalbeTra_Employee" runat="server" /><br>
 	<asp:Label id="Label18" runat="server" /><br>
-	<asp:Label id="Melvovex_TalbeTra_Client" runat="server" /><br>
+	客户/供应商：<asp:Label id="Melvovex_TalbeTra_Client" runat="server" /><br>
 	<asp:Label id="Label20" runat="server" /><br>
-	<asp:Label id="Melvovex_TalbeTra_Department" runat="server" /><br>
+	部门：<asp:Label id="Melvovex_TalbeTra_Department" runat="server" /><br>
 	<asp:Label id="Label21" runat="server" /><br>
-	<asp:Label id="Melvovex_TalbeTra_Time" runat="server" /><br>
+	时间：<asp:Label id="Melvovex_TalbeTra_Time" runat="server" /><br>
 	<asp:Label id="Label22" runat="server" /><br>
-	<asp:Label id="Info" runat="server" /><br>
+	备注：<asp:Label id="Info" runat="server" /><br>
 	<asp:Label id="Label3" runat="server" /><br>
 	<asp:DataGrid id="Datagrid2" runat="server" AutoGenerateColumns="False" Width="100%" ShowFooter="True" >
 <Columns>
