@@ -5,7 +5,7 @@
 <body>
 <uc1:Css id="Css1" runat="server" />
 <form id="Form1" method="post" runat="server">
-	<asp:Button id="Button1" runat="server" Text="Button1" Visible="False" /><br>
+	<asp:Button id="Button1" runat="server" Text="返回" /><br>
 	<asp:Button id="Button2" runat="server" Text="Button2" Visible="False" /><br>
 	<asp:Button id="Button3" runat="server" Text="保存并付款" /><br>
 	<asp:Label id="Label1" runat="server" /><br>

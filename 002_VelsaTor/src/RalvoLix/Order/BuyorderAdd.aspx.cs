@@ -112,6 +112,7 @@ namespace RalvoLix.Order
 
         private void InitializeComponent()
         {
+            this.Button1.Click += new EventHandler(this.Button1_Click);
             this.Button3.Click += new EventHandler(this.Button3_Click);
             base.Load += new EventHandler(this.Page_Load);
         }

@@ -228,7 +228,7 @@ namespace RalvoLix.Order
 		{
 			BindDbGrid1(TextBox1.Text);
 			BindDbGrid3(TextBox1.Text);
-			
+			BindDbGrid4(TextBox1.Text);
 		}
 
 		private void DataGrid1_PageIndexChanged(object source, System.Web.UI.WebControls.DataGridPageChangedEventArgs e)
