@@ -1374,3 +1374,9 @@ CREATE VIEW PriceDetails AS SELECT Melvovex_TalbeTra_FId AS Melvovex_TalbeTra_ID
 	price1 AS Price1, price2 AS Price2, price3 AS Price3, base1 AS Base1, base2 AS Base2, Huoqi, Melvovex_TalbeTra_Info AS LineInfo
 	FROM Melvovex_TalbeTra_PriceReportDetail WHERE DeleteFlag='N';
 -- issue10 end
+-- issue4 begin
+-- A first work task for admin, from the day the database is made to a week later: the welcome
+-- dashboard's task calendar and the alerts bar (新工作任务) show it.
+INSERT INTO Melvovex_TalbeTra_Task (Melvovex_TalbeTra_To, Melvovex_TalbeTra_From, Melvovex_TalbeTra_Name, Melvovex_TalbeTra_Time, Melvovex_TalbeTra_Prior, Melvovex_TalbeTra_StartTime, Melvovex_TalbeTra_EndTime, Melvovex_TalbeTra_Percent, Melvovex_TalbeTra_Info, Melvovex_TalbeTra_IsChecked, Melvovex_TalbeTra_IsPublic, DeleteFlag)
+VALUES ('admin', 'admin', '熟悉系统：设置部门、员工与权限', datetime('now', 'localtime'), '一般', date('now', 'localtime') || ' 09:00:00', date('now', 'localtime', '+7 days') || ' 18:00:00', 0, '登录后先在人事模块建立部门与员工，再为员工分配权限。', 'N', 'N', 'N');
+-- issue4 end
