@@ -247,6 +247,9 @@ namespace Enterprise.Tests
 				}
 			Page pre = b.Get("Order/BuyCal.aspx?caltype=pre");
 			Assert.Contains(id, pre.Body);
+			// the export to Word carries every column of the grid
+			Page export = Press(b, pre, "Button2", null);
+			Assert.Matches("<td>" + id + "</td>(<td>[^<]*</td>){4}<td>螺丝</td><td>10(\\.0+)?</td><td>2(\\.0+)?</td><td>20(\\.0+)?</td>", export.Body);
 			// a postback keeps the statistics type: a purchase order not yet received is no goods receipt
 			Page sto = b.Get("Order/BuyCal.aspx?caltype=sto");
 			Assert.DoesNotContain(id, Press(b, sto, "Button1", null).Body);

@@ -224,7 +224,7 @@ namespace RalvoLix.Order
 			for (int j=0;j<Datagrid2.Items.Count;j++)
 			{
 				MyRow=MyTable.NewRow();
-				for (int k=0;k<7;k++)
+				for (int k=0;k<13;k++)
 				{
 					MyRow[k]=Datagrid2.Items[j].Cells[k].Text;
 				}
