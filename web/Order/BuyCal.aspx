@@ -6,8 +6,8 @@
 <body>
 <uc1:Css id="Css1" runat="server" />
 <form id="Form1" method="post" runat="server">
-	<asp:Label id="Label1" runat="server" /><br>
-	<asp:Label id="Label2" runat="server" /><br>
+	<asp:Label id="Label1" runat="server" />
+	<asp:Label id="Label2" runat="server" />
 	<asp:Button id="Button1" runat="server" Text="统计" /><br>
 	开始日期 <asp:TextBox id="T1" runat="server" /><br>
 	结束日期 <asp:TextBox id="T2" runat="server" /><br>

@@ -7,9 +7,9 @@
 <uc1:Css id="Css1" runat="server" />
 <form id="Form1" method="post" runat="server">
 	<asp:Label id="L1" runat="server" /><br>
-	<asp:Label id="Label1" runat="server" /><br>
+	<asp:Label id="Label1" runat="server" />
 	开始日期 <asp:TextBox id="T1" runat="server" /><br>
-	<asp:Label id="Label2" runat="server" /><br>
+	<asp:Label id="Label2" runat="server" />
 	结束日期 <asp:TextBox id="T2" runat="server" /><br>
 	汇总方式 <asp:DropDownList id="DropDownList1" runat="server"><asp:ListItem Value="0">按客户/供应商</asp:ListItem><asp:ListItem Value="1">按产品</asp:ListItem></asp:DropDownList><br>
 	<asp:Button id="Button2" runat="server" Text="统计" /><br>

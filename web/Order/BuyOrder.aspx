@@ -53,18 +53,18 @@
 	<asp:BoundColumn DataField="Melvovex_TalbeTra_Time" HeaderText="时间"></asp:BoundColumn>
 </Columns>
 </asp:DataGrid><br>
-	<asp:DataGrid id="DataGridNote" runat="server" AutoGenerateColumns="False" Width="100%" AllowPaging="True" >
+	<asp:DataGrid id="DataGridNote" runat="server" AutoGenerateColumns="False" Width="100%" >
 <Columns>
 	<asp:BoundColumn DataField="Melvovex_TalbeTra_Name" HeaderText="留言"></asp:BoundColumn>
 	<asp:BoundColumn DataField="Melvovex_TalbeTra_Employee" HeaderText="留言人"></asp:BoundColumn>
 	<asp:BoundColumn DataField="Melvovex_TalbeTra_Time" HeaderText="时间"></asp:BoundColumn>
 </Columns>
 </asp:DataGrid><br>
-	<asp:Label id="Label1" runat="server" /><br>
-	<asp:Label id="Label2" runat="server" /><br>
-	<asp:Label id="Label3" runat="server" /><br>
-	<asp:Label id="Label4" runat="server" /><br>
-	<asp:Label id="Label5" runat="server" /><br>
+	<asp:Label id="Label1" runat="server" />
+	<asp:Label id="Label2" runat="server" />
+	<asp:Label id="Label3" runat="server" />
+	<asp:Label id="Label4" runat="server" />
+	<asp:Label id="Label5" runat="server" />
 	<asp:Label id="Lgrid" runat="server" /><br>
 	<asp:Label id="Lgrid1" runat="server" /><br>
 	<asp:Label id="Lgrid2" runat="server" /><br>

@@ -32,15 +32,15 @@
 	<asp:Button id="Button1" runat="server" Text="搜索" /><br>
 	查询字段 <asp:DropDownList id="DropDownList1" runat="server"><asp:ListItem Value="Melvovex_TalbeTra_Id">单号</asp:ListItem><asp:ListItem Value="Melvovex_TalbeTra_Client">客户/供应商</asp:ListItem><asp:ListItem Value="Melvovex_TalbeTra_Employee">经办人</asp:ListItem></asp:DropDownList><br>
 	关键字 <asp:TextBox id="TextBox1" runat="server" /><br>
-	<asp:Label id="Label2" runat="server" /><br>
-	<asp:DataGrid id="DataGridNote" runat="server" AutoGenerateColumns="False" Width="100%" AllowPaging="True" >
+	<asp:Label id="Label2" runat="server" />
+	<asp:DataGrid id="DataGridNote" runat="server" AutoGenerateColumns="False" Width="100%" >
 <Columns>
 	<asp:BoundColumn DataField="Melvovex_TalbeTra_Name" HeaderText="留言"></asp:BoundColumn>
 	<asp:BoundColumn DataField="Melvovex_TalbeTra_Employee" HeaderText="留言人"></asp:BoundColumn>
 	<asp:BoundColumn DataField="Melvovex_TalbeTra_Time" HeaderText="时间"></asp:BoundColumn>
 </Columns>
 </asp:DataGrid><br>
-	<asp:Label id="Label1" runat="server" /><br>
+	<asp:Label id="Label1" runat="server" />
 </form>
 </body>
 </html>

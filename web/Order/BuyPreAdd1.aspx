@@ -5,22 +5,22 @@
 <body>
 <uc1:Css id="Css1" runat="server" />
 <form id="Form1" method="post" runat="server">
-	<asp:Label id="Label1" runat="server" /><br>
-	<asp:Label id="Label2" runat="server" /><br>
-	<asp:Label id="Label17" runat="server" /><br>
+	<asp:Label id="Label1" runat="server" />
+	<asp:Label id="Label2" runat="server" />
+	<asp:Label id="Label17" runat="server" />
 	单号：<asp:Label id="Melvovex_TalbeTra_Id" runat="server" /><br>
-	<asp:Label id="Label18" runat="server" /><br>
+	<asp:Label id="Label18" runat="server" />
 	客户/供应商：<asp:Label id="Melvovex_TalbeTra_Client" runat="server" /><br>
-	<asp:Label id="Label19" runat="server" /><br>
+	<asp:Label id="Label19" runat="server" />
 	经办人：<asp:Label id="Melvovex_TalbeTra_Employee" runat="server" /><br>
-	<asp:Label id="Label20" runat="server" /><br>
+	<asp:Label id="Label20" runat="server" />
 	部门：<asp:Label id="Melvovex_TalbeTra_Department" runat="server" /><br>
-	<asp:Label id="Label21" runat="server" /><br>
+	<asp:Label id="Label21" runat="server" />
 	时间：<asp:Label id="Melvovex_TalbeTra_Time" runat="server" /><br>
 	<asp:Button id="BtCancel" runat="server" Text="撤销单据" /><br>
-	<asp:Label id="Label22" runat="server" /><br>
+	<asp:Label id="Label22" runat="server" />
 	备注：<asp:Label id="Info" runat="server" /><br>
-	<asp:Label id="Label3" runat="server" /><br>
+	<asp:Label id="Label3" runat="server" />
 	<asp:DataGrid id="Datagrid2" runat="server" AutoGenerateColumns="False" Width="100%" ShowFooter="True" >
 <Columns>
 	<asp:TemplateColumn HeaderText="选择"><ItemTemplate><asp:CheckBox id="ChkDelete" runat="server" /><asp:TextBox id="TextBox1" runat="server" Visible="false" CssClass='<%# DataBinder.Eval(Container.DataItem,"Melvovex_TalbeTra_Id") %>' /></ItemTemplate></asp:TemplateColumn>
@@ -37,26 +37,26 @@
 </Columns>
 </asp:DataGrid><br>
 	<asp:Label id="Lgrid" runat="server" /><br>
-	<asp:Label id="Label9" runat="server" /><br>
-	<asp:Label id="Label4" runat="server" /><br>
+	<asp:Label id="Label9" runat="server" />
+	<asp:Label id="Label4" runat="server" />
 	产品 <asp:TextBox id="Melvovex_TalbeTra_Product" runat="server" /><br>
-	<asp:Label id="Label5" runat="server" /><br>
+	<asp:Label id="Label5" runat="server" />
 	单位 <asp:TextBox id="Melvovex_TalbeTra_Unit" runat="server" /><br>
-	<asp:Label id="Label6" runat="server" /><br>
+	<asp:Label id="Label6" runat="server" />
 	规格 <asp:TextBox id="Melvovex_TalbeTra_Spec" runat="server" /><br>
-	<asp:Label id="Label7" runat="server" /><br>
-	<asp:Label id="Label8" runat="server" /><br>
-	<asp:Label id="Label10" runat="server" /><br>
+	<asp:Label id="Label7" runat="server" />
+	<asp:Label id="Label8" runat="server" />
+	<asp:Label id="Label10" runat="server" />
 	<asp:Label id="Msg" runat="server" /><br>
 	<asp:Button id="Btmodify" runat="server" Text="确认" /><br>
 	<asp:Button id="BtAdd" runat="server" Text="添加" /><br>
 	<asp:Button id="Button1" runat="server" Text="打印" /><br>
-	<asp:Label id="Label11" runat="server" /><br>
+	<asp:Label id="Label11" runat="server" />
 	原单号：<asp:Label id="Melvovex_TalbeTra_Oldid" runat="server" /><br>
 	数量 <asp:TextBox id="Melvovex_TalbeTra_Num" runat="server" /><br>
 	金额 <asp:TextBox id="Melvovex_TalbeTra_Amount" runat="server" /><br>
 	单价 <asp:TextBox id="Melvovex_TalbeTra_Price" runat="server" /><br>
-	<asp:Label id="Label13" runat="server" /><br>
+	<asp:Label id="Label13" runat="server" />
 	产品编号 <asp:TextBox id="Melvovex_TalbeTra_Productid" runat="server" /><br>
 	单价 <asp:TextBox id="Melvovex_TalbeTra_MarketPrice" runat="server" /><br>
 	代理价 <asp:TextBox id="Melvovex_TalbeTra_AgentPrice" runat="server" /><br>
@@ -67,16 +67,16 @@
 	<asp:Button id="BtFile" runat="server" Text="上传附件" /><br>
 	<asp:Button id="BtNote" runat="server" Text="发表留言" /><br>
 	留言 <asp:TextBox id="Textbox2" runat="server" /><br>
-	<asp:Label id="Label35" runat="server" /><br>
-	<asp:DataGrid id="DataGridNote" runat="server" AutoGenerateColumns="False" Width="100%" AllowPaging="True" >
+	<asp:Label id="Label35" runat="server" />
+	<asp:DataGrid id="DataGridNote" runat="server" AutoGenerateColumns="False" Width="100%" >
 <Columns>
 	<asp:BoundColumn DataField="Melvovex_TalbeTra_Name" HeaderText="留言"></asp:BoundColumn>
 	<asp:BoundColumn DataField="Melvovex_TalbeTra_Employee" HeaderText="留言人"></asp:BoundColumn>
 	<asp:BoundColumn DataField="Melvovex_TalbeTra_Time" HeaderText="时间"></asp:BoundColumn>
 </Columns>
 </asp:DataGrid><br>
-	<asp:Label id="Label40" runat="server" /><br>
-	<asp:DataGrid id="DataGridFile" runat="server" AutoGenerateColumns="False" Width="100%" AllowPaging="True" >
+	<asp:Label id="Label40" runat="server" />
+	<asp:DataGrid id="DataGridFile" runat="server" AutoGenerateColumns="False" Width="100%" >
 <Columns>
 	<asp:BoundColumn DataField="Melvovex_TalbeTra_Id" HeaderText="编号"></asp:BoundColumn>
 	<asp:HyperLinkColumn HeaderText="文件" DataTextField="Melvovex_TalbeTra_Name" DataNavigateUrlField="Melvovex_TalbeTra_URL" DataNavigateUrlFormatString="{0}"></asp:HyperLinkColumn>
@@ -86,9 +86,9 @@
 </asp:DataGrid><br>
 	<asp:Button id="BtnDelete" runat="server" Text="删除所选" /><br>
 	打印格式 <asp:DropDownList id="DropDownList1" runat="server"><asp:ListItem Value="0">Word简单格式</asp:ListItem><asp:ListItem Value="1">Word标准格式</asp:ListItem><asp:ListItem Value="2">网页简单格式</asp:ListItem><asp:ListItem Value="3">网页标准格式</asp:ListItem></asp:DropDownList><br>
-	<asp:Label id="Label12" runat="server" /><br>
+	<asp:Label id="Label12" runat="server" />
 	交货期 <asp:TextBox id="huoqi" runat="server" /><br>
-	<asp:Label id="Label14" runat="server" /><br>
+	<asp:Label id="Label14" runat="server" />
 	邮编：<asp:Label id="ShipPostalCode" runat="server" /><br>
 	<asp:Button id="Button3" runat="server" Text="返回" /><br>
 	<asp:Button id="Checked" runat="server" Text="审批通过" /><br>

@@ -8,27 +8,27 @@
 	<asp:Button id="Button1" runat="server" Text="返回" /><br>
 	<asp:Button id="Button2" runat="server" Text="Button2" Visible="False" /><br>
 	<asp:Button id="Button3" runat="server" Text="保存并付款" /><br>
-	<asp:Label id="Label1" runat="server" /><br>
-	<asp:Label id="Label10" runat="server" /><br>
-	<asp:Label id="Label11" runat="server" /><br>
-	<asp:Label id="Label12" runat="server" /><br>
-	<asp:Label id="Label13" runat="server" /><br>
-	<asp:Label id="Label14" runat="server" /><br>
-	<asp:Label id="Label15" runat="server" /><br>
-	<asp:Label id="Label16" runat="server" /><br>
-	<asp:Label id="Label17" runat="server" /><br>
-	<asp:Label id="Label18" runat="server" /><br>
-	<asp:Label id="Label19" runat="server" /><br>
-	<asp:Label id="Label2" runat="server" /><br>
-	<asp:Label id="Label3" runat="server" /><br>
-	<asp:Label id="Label4" runat="server" /><br>
-	<asp:Label id="Label5" runat="server" /><br>
-	<asp:Label id="Label6" runat="server" /><br>
-	<asp:Label id="Label7" runat="server" /><br>
-	<asp:Label id="Label8" runat="server" /><br>
-	<asp:Label id="Label9" runat="server" /><br>
+	<asp:Label id="Label1" runat="server" />
+	<asp:Label id="Label10" runat="server" />
+	<asp:Label id="Label11" runat="server" />
+	<asp:Label id="Label12" runat="server" />
+	<asp:Label id="Label13" runat="server" />
+	<asp:Label id="Label14" runat="server" />
+	<asp:Label id="Label15" runat="server" />
+	<asp:Label id="Label16" runat="server" />
+	<asp:Label id="Label17" runat="server" />
+	<asp:Label id="Label18" runat="server" />
+	<asp:Label id="Label19" runat="server" />
+	<asp:Label id="Label2" runat="server" />
+	<asp:Label id="Label3" runat="server" />
+	<asp:Label id="Label4" runat="server" />
+	<asp:Label id="Label5" runat="server" />
+	<asp:Label id="Label6" runat="server" />
+	<asp:Label id="Label7" runat="server" />
+	<asp:Label id="Label8" runat="server" />
+	<asp:Label id="Label9" runat="server" />
 	<asp:Label id="Msg" runat="server" /><br>
-	关键字 <asp:TextBox id="TextBox1" runat="server" /><br>
+	<asp:TextBox id="TextBox1" runat="server" /><br>
 	客户/供应商 <asp:TextBox id="Melvovex_TalbeTra_Client" runat="server" /><br>
 	客户编号 <asp:TextBox id="Melvovex_TalbeTra_Clientid" runat="server" /><br>
 	部门 <asp:TextBox id="Melvovex_TalbeTra_Department" runat="server" /><br>

@@ -5,12 +5,12 @@
 <body>
 <uc1:Css id="Css1" runat="server" />
 <form id="Form1" method="post" runat="server">
-	<asp:Label id="Label1" runat="server" /><br>
-	<asp:Label id="Label2" runat="server" /><br>
+	<asp:Label id="Label1" runat="server" />
+	<asp:Label id="Label2" runat="server" />
 	客户/供应商 <asp:TextBox id="Melvovex_TalbeTra_Client" runat="server" /><br>
-	<asp:Label id="Label5" runat="server" /><br>
+	<asp:Label id="Label5" runat="server" />
 	金额 <asp:TextBox id="Melvovex_TalbeTra_Amount" runat="server" /><br>
-	<asp:Label id="Label6" runat="server" /><br>
+	<asp:Label id="Label6" runat="server" />
 	备注 <asp:TextBox id="Melvovex_TalbeTra_Info" runat="server" /><br>
 	<asp:Button id="Button1" runat="server" Text="保存" /><br>
 	<asp:Button id="Button2" runat="server" Text="返回" /><br>

@@ -5,18 +5,18 @@
 <body>
 <uc1:Css id="Css1" runat="server" />
 <form id="Form1" method="post" runat="server">
-	<asp:Label id="Label1" runat="server" /><br>
+	<asp:Label id="Label1" runat="server" />
 	<asp:Button id="Button1" runat="server" Text="返回" /><br>
-	<asp:Label id="Label2" runat="server" /><br>
+	<asp:Label id="Label2" runat="server" />
 	单号 <asp:TextBox id="Melvovex_TalbeTra_Id" runat="server" /><br>
-	<asp:Label id="Label3" runat="server" /><br>
-	<asp:Label id="Label4" runat="server" /><br>
+	<asp:Label id="Label3" runat="server" />
+	<asp:Label id="Label4" runat="server" />
 	经办人 <asp:TextBox id="Melvovex_TalbeTra_Employee" runat="server" /><br>
-	<asp:Label id="Label5" runat="server" /><br>
+	<asp:Label id="Label5" runat="server" />
 	部门 <asp:TextBox id="Melvovex_TalbeTra_Department" runat="server" /><br>
-	<asp:Label id="Label6" runat="server" /><br>
+	<asp:Label id="Label6" runat="server" />
 	时间 <asp:TextBox id="Melvovex_TalbeTra_Time" runat="server" /><br>
-	<asp:Label id="Label7" runat="server" /><br>
+	<asp:Label id="Label7" runat="server" />
 	<asp:Label id="Msg" runat="server" /><br>
 	<asp:Button id="Button3" runat="server" Text="保存并添加产品" /><br>
 	<asp:CheckBox id="Melvovex_TalbeTra_IsPublic" runat="server" /><br>

@@ -5,13 +5,13 @@
 <body>
 <uc1:Css id="Css1" runat="server" />
 <form id="Form1" method="post" runat="server">
-	<asp:Label id="Label2" runat="server" /><br>
-	<asp:Label id="Label1" runat="server" /><br>
+	<asp:Label id="Label2" runat="server" />
+	<asp:Label id="Label1" runat="server" />
 	关键字 <asp:TextBox id="TextBox1" runat="server" /><br>
 	查询字段 <asp:DropDownList id="DropDownList1" runat="server"><asp:ListItem Value="Melvovex_TalbeTra_Id">单号</asp:ListItem><asp:ListItem Value="Melvovex_TalbeTra_Client">客户/供应商</asp:ListItem><asp:ListItem Value="Melvovex_TalbeTra_Employee">经办人</asp:ListItem></asp:DropDownList><br>
 	<asp:Button id="Button1" runat="server" Text="搜索" /><br>
 	<asp:Button id="BtAdd" runat="server" Text="新增" /><br>
-	<asp:Label id="Label3" runat="server" /><br>
+	<asp:Label id="Label3" runat="server" />
 	<asp:DataGrid id="DataGrid1" runat="server" AutoGenerateColumns="False" Width="100%" AllowPaging="True" >
 <Columns>
 	<asp:HyperLinkColumn HeaderText="单号" DataTextField="Melvovex_TalbeTra_Id" DataNavigateUrlField="Melvovex_TalbeTra_Id" DataNavigateUrlFormatString="SaleOut.aspx?id={0}"></asp:HyperLinkColumn>
@@ -23,7 +23,7 @@
 	<asp:BoundColumn DataField="Melvovex_TalbeTra_Time" HeaderText="时间"></asp:BoundColumn>
 </Columns>
 </asp:DataGrid><br>
-	<asp:Label id="Label4" runat="server" /><br>
+	<asp:Label id="Label4" runat="server" />
 	<asp:DataGrid id="Datagrid3" runat="server" AutoGenerateColumns="False" Width="100%" AllowPaging="True" >
 <Columns>
 	<asp:HyperLinkColumn HeaderText="单号" DataTextField="Melvovex_TalbeTra_Id" DataNavigateUrlField="Melvovex_TalbeTra_Id" DataNavigateUrlFormatString="SaleOut.aspx?id={0}"></asp:HyperLinkColumn>
@@ -38,7 +38,7 @@
 	<asp:Label id="Lgrid1" runat="server" /><br>
 	<asp:Label id="Lgrid2" runat="server" /><br>
 	<asp:Label id="Lgrid" runat="server" /><br>
-	<asp:Label id="Label5" runat="server" /><br>
+	<asp:Label id="Label5" runat="server" />
 	<asp:DataGrid id="Datagrid4" runat="server" AutoGenerateColumns="False" Width="100%" AllowPaging="True" >
 <Columns>
 	<asp:HyperLinkColumn HeaderText="单号" DataTextField="Melvovex_TalbeTra_Id" DataNavigateUrlField="Melvovex_TalbeTra_Id" DataNavigateUrlFormatString="SaleOut.aspx?id={0}"></asp:HyperLinkColumn>
@@ -50,7 +50,7 @@
 	<asp:BoundColumn DataField="Melvovex_TalbeTra_Time" HeaderText="时间"></asp:BoundColumn>
 </Columns>
 </asp:DataGrid><br>
-	<asp:DataGrid id="DataGridNote" runat="server" AutoGenerateColumns="False" Width="100%" AllowPaging="True" >
+	<asp:DataGrid id="DataGridNote" runat="server" AutoGenerateColumns="False" Width="100%" >
 <Columns>
 	<asp:BoundColumn DataField="Melvovex_TalbeTra_Name" HeaderText="留言"></asp:BoundColumn>
 	<asp:BoundColumn DataField="Melvovex_TalbeTra_Employee" HeaderText="留言人"></asp:BoundColumn>

@@ -5,40 +5,40 @@
 <body>
 <uc1:Css id="Css1" runat="server" />
 <form id="Form1" method="post" runat="server">
-	<asp:Label id="Label1" runat="server" /><br>
-	<asp:Label id="Label2" runat="server" /><br>
-	<asp:Label id="Label17" runat="server" /><br>
+	<asp:Label id="Label1" runat="server" />
+	<asp:Label id="Label2" runat="server" />
+	<asp:Label id="Label17" runat="server" />
 	单号：<asp:Label id="Melvovex_TalbeTra_Id" runat="server" /><br>
-	<asp:Label id="Label11" runat="server" /><br>
+	<asp:Label id="Label11" runat="server" />
 	原单号：<asp:Label id="Melvovex_TalbeTra_Oldid" runat="server" /><br>
-	<asp:Label id="Label19" runat="server" /><br>
+	<asp:Label id="Label19" runat="server" />
 	经办人：<asp:Label id="Melvovex_TalbeTra_Employee" runat="server" /><br>
-	<asp:Label id="Label18" runat="server" /><br>
+	<asp:Label id="Label18" runat="server" />
 	客户/供应商：<asp:Label id="Melvovex_TalbeTra_Client" runat="server" /><br>
-	<asp:Label id="Label20" runat="server" /><br>
+	<asp:Label id="Label20" runat="server" />
 	部门：<asp:Label id="Melvovex_TalbeTra_Department" runat="server" /><br>
-	<asp:Label id="Label21" runat="server" /><br>
+	<asp:Label id="Label21" runat="server" />
 	时间：<asp:Label id="Melvovex_TalbeTra_Time" runat="server" /><br>
-	<asp:Label id="Label12" runat="server" /><br>
+	<asp:Label id="Label12" runat="server" />
 	库管员：<asp:Label id="Melvovex_TalbeTra_SEmployee" runat="server" /><br>
-	<asp:Label id="Label15" runat="server" /><br>
+	<asp:Label id="Label15" runat="server" />
 	库管部门：<asp:Label id="Melvovex_TalbeTra_SDepartment" runat="server" /><br>
-	<asp:Label id="Label23" runat="server" /><br>
+	<asp:Label id="Label23" runat="server" />
 	仓库：<asp:Label id="Melvovex_TalbeTra_Storehouse" runat="server" /><br>
-	<asp:Label id="Label25" runat="server" /><br>
+	<asp:Label id="Label25" runat="server" />
 	出入库时间：<asp:Label id="Melvovex_TalbeTra_STime" runat="server" /><br>
-	<asp:Label id="Label24" runat="server" /><br>
+	<asp:Label id="Label24" runat="server" />
 	出库方式：<asp:Label id="Melvovex_TalbeTra_OutType" runat="server" /><br>
-	<asp:Label id="Label27" runat="server" /><br>
+	<asp:Label id="Label27" runat="server" />
 	运输方式：<asp:Label id="Melvovex_TalbeTra_TranType" runat="server" /><br>
-	<asp:Label id="Label26" runat="server" /><br>
+	<asp:Label id="Label26" runat="server" />
 	送货地址：<asp:Label id="Melvovex_TalbeTra_Address" runat="server" /><br>
-	<asp:Label id="Label14" runat="server" /><br>
+	<asp:Label id="Label14" runat="server" />
 	备注：<asp:Label id="Info" runat="server" /><br>
-	<asp:Label id="Label16" runat="server" /><br>
+	<asp:Label id="Label16" runat="server" />
 	出入库说明：<asp:Label id="SInfo" runat="server" /><br>
 	<asp:Button id="Button2" runat="server" Text="全部出货" /><br>
-	<asp:Label id="Label3" runat="server" /><br>
+	<asp:Label id="Label3" runat="server" />
 	<asp:DataGrid id="Datagrid2" runat="server" AutoGenerateColumns="False" Width="100%" ShowFooter="True" >
 <Columns>
 	<asp:HyperLinkColumn HeaderText="选择" Text="选择" DataNavigateUrlField="Melvovex_TalbeTra_Id" DataNavigateUrlFormatString="SaleOutAdd1.aspx?mid={0}"></asp:HyperLinkColumn>
@@ -53,23 +53,23 @@
 </Columns>
 </asp:DataGrid><br>
 	<asp:Label id="Lgrid" runat="server" /><br>
-	<asp:Label id="Label9" runat="server" /><br>
+	<asp:Label id="Label9" runat="server" />
 	产品编号 <asp:TextBox id="Melvovex_TalbeTra_Productid" runat="server" /><br>
-	<asp:Label id="Label4" runat="server" /><br>
+	<asp:Label id="Label4" runat="server" />
 	产品 <asp:TextBox id="Melvovex_TalbeTra_Product" runat="server" /><br>
-	<asp:Label id="Label5" runat="server" /><br>
+	<asp:Label id="Label5" runat="server" />
 	单位 <asp:TextBox id="Melvovex_TalbeTra_Unit" runat="server" /><br>
-	<asp:Label id="Label6" runat="server" /><br>
+	<asp:Label id="Label6" runat="server" />
 	规格 <asp:TextBox id="Melvovex_TalbeTra_Spec" runat="server" /><br>
-	<asp:Label id="Label7" runat="server" /><br>
+	<asp:Label id="Label7" runat="server" />
 	数量 <asp:TextBox id="Melvovex_TalbeTra_Num" runat="server" /><br>
-	<asp:Label id="Label8" runat="server" /><br>
+	<asp:Label id="Label8" runat="server" />
 	单价 <asp:TextBox id="Melvovex_TalbeTra_Price" runat="server" /><br>
-	<asp:Label id="Label10" runat="server" /><br>
+	<asp:Label id="Label10" runat="server" />
 	金额 <asp:TextBox id="Melvovex_TalbeTra_Amount" runat="server" /><br>
-	<asp:Label id="Label13" runat="server" /><br>
+	<asp:Label id="Label13" runat="server" />
 	备注 <asp:TextBox id="Melvovex_TalbeTra_Info" runat="server" /><br>
-	<asp:Label id="Label22" runat="server" /><br>
+	<asp:Label id="Label22" runat="server" />
 	单价 <asp:TextBox id="Melvovex_TalbeTra_MarketPrice" runat="server" /><br>
 	代理价 <asp:TextBox id="Melvovex_TalbeTra_AgentPrice" runat="server" /><br>
 	出入库说明 <asp:TextBox id="Melvovex_TalbeTra_SInfo" runat="server" /><br>
@@ -79,15 +79,15 @@
 	<asp:Button id="Button1" runat="server" Text="打印" /><br>
 	<asp:Button id="Button4" runat="server" Text="撤销出货" /><br>
 	<asp:Button id="BtCancel" runat="server" Text="撤销单据" /><br>
-	<asp:DataGrid id="DataGridNote" runat="server" AutoGenerateColumns="False" Width="100%" AllowPaging="True" >
+	<asp:DataGrid id="DataGridNote" runat="server" AutoGenerateColumns="False" Width="100%" >
 <Columns>
 	<asp:BoundColumn DataField="Melvovex_TalbeTra_Name" HeaderText="留言"></asp:BoundColumn>
 	<asp:BoundColumn DataField="Melvovex_TalbeTra_Employee" HeaderText="留言人"></asp:BoundColumn>
 	<asp:BoundColumn DataField="Melvovex_TalbeTra_Time" HeaderText="时间"></asp:BoundColumn>
 </Columns>
 </asp:DataGrid><br>
-	<asp:Label id="Label40" runat="server" /><br>
-	<asp:DataGrid id="DataGridFile" runat="server" AutoGenerateColumns="False" Width="100%" AllowPaging="True" >
+	<asp:Label id="Label40" runat="server" />
+	<asp:DataGrid id="DataGridFile" runat="server" AutoGenerateColumns="False" Width="100%" >
 <Columns>
 	<asp:BoundColumn DataField="Melvovex_TalbeTra_Id" HeaderText="编号"></asp:BoundColumn>
 	<asp:HyperLinkColumn HeaderText="文件" DataTextField="Melvovex_TalbeTra_Name" DataNavigateUrlField="Melvovex_TalbeTra_URL" DataNavigateUrlFormatString="{0}"></asp:HyperLinkColumn>
@@ -98,12 +98,12 @@
 	<asp:Button id="BtFile" runat="server" Text="上传附件" /><br>
 	<asp:Button id="BtNote" runat="server" Text="发表留言" /><br>
 	留言 <asp:TextBox id="Textbox2" runat="server" /><br>
-	<asp:Label id="Label35" runat="server" /><br>
+	<asp:Label id="Label35" runat="server" />
 	打印格式 <asp:DropDownList id="DropDownList1" runat="server"><asp:ListItem Value="0">Word格式</asp:ListItem><asp:ListItem Value="1">网页格式</asp:ListItem></asp:DropDownList><br>
 	<asp:DataGrid id="DGValidate" runat="server" AutoGenerateColumns="True" AllowPaging="True" Width="100%"></asp:DataGrid><br>
-	<asp:Label id="Label28" runat="server" /><br>
+	<asp:Label id="Label28" runat="server" />
 	交货期 <asp:TextBox id="huoqi" runat="server" /><br>
-	<asp:Label id="Label29" runat="server" /><br>
+	<asp:Label id="Label29" runat="server" />
 	已出入库数量 <asp:TextBox id="thisin" runat="server" /><br>
 </form>
 </body>

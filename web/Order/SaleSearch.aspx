@@ -6,13 +6,13 @@
 <uc1:Css id="Css1" runat="server" />
 <form id="Form1" method="post" runat="server">
 	<asp:Label id="L1" runat="server" /><br>
-	<asp:Label id="Label1" runat="server" /><br>
+	<asp:Label id="Label1" runat="server" />
 	开始日期 <asp:TextBox id="T1" runat="server" /><br>
-	<asp:Label id="Label2" runat="server" /><br>
+	<asp:Label id="Label2" runat="server" />
 	结束日期 <asp:TextBox id="T2" runat="server" /><br>
-	<asp:Label id="Label3" runat="server" /><br>
+	<asp:Label id="Label3" runat="server" />
 	客户/供应商 <asp:TextBox id="Melvovex_TalbeTra_Client" runat="server" /><br>
-	<asp:Label id="Label4" runat="server" /><br>
+	<asp:Label id="Label4" runat="server" />
 	经办人 <asp:TextBox id="Melvovex_TalbeTra_Employee" runat="server" /><br>
 	<asp:Button id="Button1" runat="server" Text="搜索" /><br>
 	<asp:DataGrid id="Datagrid2" runat="server" AutoGenerateColumns="False" Width="100%" ShowFooter="True" >
@@ -32,11 +32,11 @@
 </asp:DataGrid><br>
 	<asp:Label id="Lgrid" runat="server" /><br>
 	客户编号 <asp:TextBox id="Melvovex_TalbeTra_Clientid" runat="server" /><br>
-	<asp:Label id="Label5" runat="server" /><br>
+	<asp:Label id="Label5" runat="server" />
 	单号 <asp:TextBox id="Melvovex_TalbeTra_Id" runat="server" /><br>
-	<asp:Label id="Label6" runat="server" /><br>
+	<asp:Label id="Label6" runat="server" />
 	产品 <asp:TextBox id="Melvovex_TalbeTra_Product" runat="server" /><br>
-	<asp:Label id="Label7" runat="server" /><br>
+	<asp:Label id="Label7" runat="server" />
 	规格 <asp:TextBox id="Melvovex_TalbeTra_Spec" runat="server" /><br>
 	<asp:Button id="Button2" runat="server" Text="导出Word" /><br>
 </form>

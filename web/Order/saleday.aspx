@@ -5,7 +5,7 @@
 <body>
 <uc1:Css id="Css1" runat="server" />
 <form id="Form1" method="post" runat="server">
-	<asp:Label id="Label1" runat="server" /><br>
+	<asp:Label id="Label1" runat="server" />
 	年 <asp:TextBox id="TextBox1" runat="server" /><br>
 	月 <asp:TextBox id="TextBox2" runat="server" /><br>
 	日 <asp:TextBox id="TextBox3" runat="server" /><br>
@@ -26,7 +26,7 @@
 </Columns>
 </asp:DataGrid><br>
 	查询字段 <asp:DropDownList id="DropDownList1" runat="server"><asp:ListItem Value="Melvovex_TalbeTra_Id">单号</asp:ListItem><asp:ListItem Value="Melvovex_TalbeTra_Product">产品</asp:ListItem><asp:ListItem Value="Melvovex_TalbeTra_Client">客户/供应商</asp:ListItem><asp:ListItem Value="Melvovex_TalbeTra_Employee">经办人</asp:ListItem></asp:DropDownList><br>
-	<asp:Label id="Label2" runat="server" /><br>
+	<asp:Label id="Label2" runat="server" />
 	<asp:Button id="Button2" runat="server" Text="导出Word" /><br>
 	<asp:Label id="Lgrid" runat="server" /><br>
 </form>
