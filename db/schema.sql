@@ -1333,6 +1333,47 @@ CREATE TABLE StarHR_ProfType (
 INSERT INTO Melvovex_TalbeTra_Employee (Melvovex_TalbeTra_Name, Melvovex_TalbeTra_Sex, PassWord, RightCode, RoleCode, Melvovex_TalbeTra_Department, a1, a2, a3, a4, a6, a7, a8, a9, a10, a11, a12, a13, a14, b1, b2, b3, b4, b5, b6, b7, b8, b9, b10, c1, c2, c3, c4, c6, c7, c8, c9, c10, c11, d1, d3, d4, e1, e2, e3, e4, e5, f1, f2, f3, f4, f5, f6, f7, f8, f9, f10, f11, f12, f13, f14, f15, g1, g4, g5, g6, g7, g8, g9, g11, g12, g13, g14, g15, g16, h8)
 VALUES ('admin', '男', '1234', '客户,人事,办公,采购,销售,仓管,财务,系统管理员', '管理员', '总经理室', 4, 4, 4, 4, 4, 4, 4, 4, 4, 4, 4, 4, 4, 4, 4, 4, 4, 4, 4, 4, 4, 4, 4, 4, 4, 4, 4, 4, 4, 4, 4, 4, 4, 4, 4, 4, 4, 4, 4, 4, 4, 4, 4, 4, 4, 4, 4, 4, 4, 4, 4, 4, 4, 4, 4, 4, 4, 4, 4, 4, 4, 4, 4, 4, 4, 4, 4, 4, 4, 1);
 
+-- issue10 begin
+-- Only the pre-order pages (BuyPreAdd, SalePreAdd) insert orders, and the lists read them as IsBuyPre='Y' / IsPre='Y':
+-- the flag's default is 'Y' (set after the insert, since SQLite cannot change a column default with ALTER).
+CREATE TRIGGER issue10_buyorder_isbuypre AFTER INSERT ON Melvovex_TalbeTra_BuyOrder WHEN NEW.IsBuyPre IS NULL OR NEW.IsBuyPre='N'
+BEGIN UPDATE Melvovex_TalbeTra_BuyOrder SET IsBuyPre='Y' WHERE id=NEW.id; END;
+CREATE TRIGGER issue10_sale_ispre AFTER INSERT ON Melvovex_TalbeTra_Sale WHEN NEW.IsPre IS NULL OR NEW.IsPre='N'
+BEGIN UPDATE Melvovex_TalbeTra_Sale SET IsPre='Y' WHERE id=NEW.id; END;
+-- Row sources of the printed documents (Aspose mail merge regions Orders, OrderDetails, OrderTotals).
+CREATE VIEW buy AS SELECT Melvovex_TalbeTra_Id, Melvovex_TalbeTra_Oldid AS OldId, Melvovex_TalbeTra_Client AS Client, Melvovex_TalbeTra_Employee AS Employee,
+	Melvovex_TalbeTra_Department AS Department, Melvovex_TalbeTra_Time AS OrderTime, Melvovex_TalbeTra_Info AS Info, ShipPostalCode, checkman AS CheckMan,
+	Melvovex_TalbeTra_Storehouse AS Storehouse, Melvovex_TalbeTra_SEmployee AS StoreEmployee, Melvovex_TalbeTra_STime AS StoreTime, Melvovex_TalbeTra_SInfo AS StoreInfo,
+	Melvovex_TalbeTra_OEmployee AS PayEmployee, Melvovex_TalbeTra_OTime AS PayTime, Melvovex_TalbeTra_Type AS PayType, Melvovex_TalbeTra_Number AS PayNumber, Melvovex_TalbeTra_OInfo AS PayInfo
+	FROM Melvovex_TalbeTra_BuyOrder WHERE DeleteFlag='N';
+CREATE VIEW buyDetails AS SELECT Melvovex_TalbeTra_FId AS Melvovex_TalbeTra_ID, Melvovex_TalbeTra_Id AS LineId, Melvovex_TalbeTra_Product AS Product, Melvovex_TalbeTra_Spec AS Spec,
+	Melvovex_TalbeTra_Unit AS Unit, Melvovex_TalbeTra_Num AS Num, Melvovex_TalbeTra_Price AS Price, Melvovex_TalbeTra_Amount AS Amount, Melvovex_TalbeTra_PayAmount AS PayAmount,
+	Melvovex_TalbeTra_UnAmount AS UnAmount, thisin AS InNum, huoqi AS Huoqi, Melvovex_TalbeTra_Info AS LineInfo
+	FROM Melvovex_TalbeTra_BuyOrderDetail WHERE DeleteFlag='N';
+CREATE VIEW buyTotals AS SELECT Melvovex_TalbeTra_FId AS Melvovex_TalbeTra_id, COUNT(*) AS LineCount, SUM(Melvovex_TalbeTra_Num) AS TotalNum, SUM(Melvovex_TalbeTra_Amount) AS TotalAmount,
+	SUM(Melvovex_TalbeTra_PayAmount) AS TotalPay, SUM(Melvovex_TalbeTra_UnAmount) AS TotalUnpay, SUM(thisin) AS TotalIn
+	FROM Melvovex_TalbeTra_BuyOrderDetail WHERE DeleteFlag='N' GROUP BY Melvovex_TalbeTra_FId;
+CREATE VIEW Orders AS SELECT Melvovex_TalbeTra_Id, Melvovex_TalbeTra_Oldid AS OldId, Melvovex_TalbeTra_Client AS Client, Melvovex_TalbeTra_Employee AS Employee,
+	Melvovex_TalbeTra_Department AS Department, Melvovex_TalbeTra_Time AS OrderTime, Melvovex_TalbeTra_Info AS Info, checkman AS CheckMan,
+	Melvovex_TalbeTra_Storehouse AS Storehouse, Melvovex_TalbeTra_SEmployee AS StoreEmployee, Melvovex_TalbeTra_STime AS StoreTime, Melvovex_TalbeTra_SInfo AS StoreInfo,
+	Melvovex_TalbeTra_OutType AS OutType, Melvovex_TalbeTra_TranType AS TranType, Melvovex_TalbeTra_Address AS Address,
+	Melvovex_TalbeTra_OEmployee AS PayEmployee, Melvovex_TalbeTra_OTime AS PayTime, Melvovex_TalbeTra_Type AS PayType, Melvovex_TalbeTra_Number AS PayNumber, Melvovex_TalbeTra_OInfo AS PayInfo
+	FROM Melvovex_TalbeTra_Sale WHERE DeleteFlag='N';
+CREATE VIEW OrderDetails AS SELECT Melvovex_TalbeTra_FId AS Melvovex_TalbeTra_ID, Melvovex_TalbeTra_Id AS LineId, Melvovex_TalbeTra_Product AS Product, Melvovex_TalbeTra_Spec AS Spec,
+	Melvovex_TalbeTra_Unit AS Unit, Melvovex_TalbeTra_Num AS Num, Melvovex_TalbeTra_Price AS Price, Melvovex_TalbeTra_Amount AS Amount, Melvovex_TalbeTra_PayAmount AS PayAmount,
+	Melvovex_TalbeTra_UnAmount AS UnAmount, thisin AS OutNum, huoqi AS Huoqi, Melvovex_TalbeTra_Info AS LineInfo
+	FROM Melvovex_TalbeTra_SaleDetail WHERE DeleteFlag='N';
+CREATE VIEW OrderTotals AS SELECT Melvovex_TalbeTra_FId AS Melvovex_TalbeTra_id, COUNT(*) AS LineCount, SUM(Melvovex_TalbeTra_Num) AS TotalNum, SUM(Melvovex_TalbeTra_Amount) AS TotalAmount,
+	SUM(Melvovex_TalbeTra_PayAmount) AS TotalPay, SUM(Melvovex_TalbeTra_UnAmount) AS TotalUnpay, SUM(thisin) AS TotalOut
+	FROM Melvovex_TalbeTra_SaleDetail WHERE DeleteFlag='N' GROUP BY Melvovex_TalbeTra_FId;
+CREATE VIEW Price AS SELECT Melvovex_TalbeTra_Id, Melvovex_TalbeTra_Client AS Client, Melvovex_TalbeTra_Employee AS Employee, Melvovex_TalbeTra_Department AS Department,
+	Melvovex_TalbeTra_Time AS OrderTime, Melvovex_TalbeTra_Info AS Info
+	FROM Melvovex_TalbeTra_PriceReport WHERE DeleteFlag='N';
+CREATE VIEW PriceDetails AS SELECT Melvovex_TalbeTra_FId AS Melvovex_TalbeTra_ID, Melvovex_TalbeTra_Id AS LineId, Melvovex_TalbeTra_Product AS Product, Melvovex_TalbeTra_Spec AS Spec,
+	Melvovex_TalbeTra_Unit AS Unit, Melvovex_TalbeTra_MarketPrice AS MarketPrice, Melvovex_TalbeTra_AgentPrice AS AgentPrice, psize AS PSize, packing AS Packing,
+	price1 AS Price1, price2 AS Price2, price3 AS Price3, base1 AS Base1, base2 AS Base2, Huoqi, Melvovex_TalbeTra_Info AS LineInfo
+	FROM Melvovex_TalbeTra_PriceReportDetail WHERE DeleteFlag='N';
+-- issue10 end
 -- issue4 begin
 -- A first work task for admin, from the day the database is made to a week later: the welcome
 -- dashboard's task calendar and the alerts bar (新工作任务) show it.

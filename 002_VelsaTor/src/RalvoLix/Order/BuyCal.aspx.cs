@@ -32,9 +32,9 @@ namespace RalvoLix.Order
 
 		private void Page_Load(object sender, System.EventArgs e)
 		{
+			caltype = Request.QueryString["caltype"].ToString();
 			if (!Page.IsPostBack)
 			{
-				caltype = Request.QueryString["caltype"].ToString();
 				if (caltype=="pre") 
 				{
 					if(Employee.Employee.getint("d3",Convert.ToInt32(Session["EmployeeCode"]))<1)
@@ -224,7 +224,7 @@ namespace RalvoLix.Order
 			for (int j=0;j<Datagrid2.Items.Count;j++)
 			{
 				MyRow=MyTable.NewRow();
-				for (int k=0;k<7;k++)
+				for (int k=0;k<13;k++)
 				{
 					MyRow[k]=Datagrid2.Items[j].Cells[k].Text;
 				}
