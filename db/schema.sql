@@ -320,7 +320,7 @@ CREATE TABLE Melvovex_TalbeTra_BuyOrder (
 	Melvovex_TalbeTra_Type NVARCHAR(100),
 	Melvovex_TalbeTra_Number NVARCHAR(100),
 	Melvovex_TalbeTra_OInfo NTEXT,
-	IsBuyPre NCHAR(1) DEFAULT 'N',
+	IsBuyPre NCHAR(1) DEFAULT 'Y',
 	IsOrderIn NCHAR(1) DEFAULT 'N',
 	IsBuyOrder NCHAR(1) DEFAULT 'N',
 	ShipName NVARCHAR(100),
@@ -968,7 +968,7 @@ CREATE TABLE Melvovex_TalbeTra_Sale (
 	Melvovex_TalbeTra_TranType NVARCHAR(100),
 	Melvovex_TalbeTra_Address NVARCHAR(200),
 	Melvovex_TalbeTra_SInfo NVARCHAR(500),
-	IsPre NCHAR(1) DEFAULT 'N',
+	IsPre NCHAR(1) DEFAULT 'Y',
 	IsOut NCHAR(1) DEFAULT 'N',
 	IsSale NCHAR(1) DEFAULT 'N',
 	Checked NCHAR(1) DEFAULT 'N',
@@ -1334,12 +1334,6 @@ INSERT INTO Melvovex_TalbeTra_Employee (Melvovex_TalbeTra_Name, Melvovex_TalbeTr
 VALUES ('admin', '男', '1234', '客户,人事,办公,采购,销售,仓管,财务,系统管理员', '管理员', '总经理室', 4, 4, 4, 4, 4, 4, 4, 4, 4, 4, 4, 4, 4, 4, 4, 4, 4, 4, 4, 4, 4, 4, 4, 4, 4, 4, 4, 4, 4, 4, 4, 4, 4, 4, 4, 4, 4, 4, 4, 4, 4, 4, 4, 4, 4, 4, 4, 4, 4, 4, 4, 4, 4, 4, 4, 4, 4, 4, 4, 4, 4, 4, 4, 4, 4, 4, 4, 4, 4, 1);
 
 -- issue10 begin
--- Only the pre-order pages (BuyPreAdd, SalePreAdd) insert orders, and the lists read them as IsBuyPre='Y' / IsPre='Y':
--- the flag's default is 'Y' (set after the insert, since SQLite cannot change a column default with ALTER).
-CREATE TRIGGER issue10_buyorder_isbuypre AFTER INSERT ON Melvovex_TalbeTra_BuyOrder WHEN NEW.IsBuyPre IS NULL OR NEW.IsBuyPre='N'
-BEGIN UPDATE Melvovex_TalbeTra_BuyOrder SET IsBuyPre='Y' WHERE id=NEW.id; END;
-CREATE TRIGGER issue10_sale_ispre AFTER INSERT ON Melvovex_TalbeTra_Sale WHEN NEW.IsPre IS NULL OR NEW.IsPre='N'
-BEGIN UPDATE Melvovex_TalbeTra_Sale SET IsPre='Y' WHERE id=NEW.id; END;
 -- Row sources of the printed documents (Aspose mail merge regions Orders, OrderDetails, OrderTotals).
 CREATE VIEW buy AS SELECT Melvovex_TalbeTra_Id, Melvovex_TalbeTra_Oldid AS OldId, Melvovex_TalbeTra_Client AS Client, Melvovex_TalbeTra_Employee AS Employee,
 	Melvovex_TalbeTra_Department AS Department, Melvovex_TalbeTra_Time AS OrderTime, Melvovex_TalbeTra_Info AS Info, ShipPostalCode, checkman AS CheckMan,
