@@ -47,7 +47,7 @@ namespace Enterprise.Tests
 
 		private static Dictionary<string, string> Line(string product, string num, string price, string amount)
 		{
-			return F(P + "Product", product, P + "Productid", "1", P + "Spec", "S1", P + "Unit", "个",
+			return F(P + "Product", product, P + "Productid", "9001", P + "Spec", "S1", P + "Unit", "个",
 				P + "Num", num, P + "Price", price, P + "MarketPrice", price, P + "Amount", amount, "huoqi", "2027-01-01");
 		}
 
@@ -209,7 +209,7 @@ namespace Enterprise.Tests
 			Page add = b.Get("Order/PriceReportAdd.aspx");
 			string id = Regex.Match(add.Body, "value=\"(Bj\\d{11})\"").Groups[1].Value;
 			Page lines = Press(b, add, "Button3", F(P + "Client", "客户丙", P + "Clientid", "0"));
-			Dictionary<string, string> line = F(P + "Product", "螺丝", P + "PId", "1", P + "Spec", "S1", P + "Unit", "个", P + "MarketPrice", "abc");
+			Dictionary<string, string> line = F(P + "Product", "螺丝", P + "PId", "9001", P + "Spec", "S1", P + "Unit", "个", P + "MarketPrice", "abc");
 			Assert.Contains("请输入正确的小数值", Press(b, lines, "BtAdd", line).Body);
 			line[P + "MarketPrice"] = "5";
 			lines = Press(b, lines, "BtAdd", line);
