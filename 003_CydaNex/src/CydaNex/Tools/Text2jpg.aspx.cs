@@ -79,6 +79,7 @@ namespace CydaNex.Tools
             copybits.Save(Response.OutputStream, ImageFormat.Jpeg);
 
             copybits.Dispose();
+            Response.End();
         }
     }
 }
