@@ -461,7 +461,7 @@ namespace VelsaTor.Infopath
 				conn.Open();   	   
 
 				//使用带参数的查询创建OleDbCommand对象
-				OleDbCommand comm = new OleDbCommand("SELECT * FROM info where id=?" , conn);
+				OleDbCommand comm = new OleDbCommand("SELECT * FROM infopath where id=?" , conn);
 				comm.Parameters.AddWithValue("@id", Convert.ToInt32(Id.Text));
 				dr = comm.ExecuteReader();
 				//使datareader的数据应用于邮件合并域
