@@ -99,9 +99,11 @@ namespace Enterprise.Tests
 			Assert.Contains("已成功添加记录", saved.Body);
 			Assert.Equal(type, site.Scalar("select Melvovex_TalbeTra_Ctype from Melvovex_TalbeTra_Config where Melvovex_TalbeTra_Name='" + name + "'"));
 
-			// The modules pick config entries of a type from DoSelect; the settings list shows them by type.
+			// The product catalogue lists the entries of 产品类型; the modules pick entries of a type from
+			// DoSelect; the settings list shows them by type.
 			Assert.Contains(name, b.Get("include/DoSelect.aspx?Stringname=" + E(type)).Body);
 			Assert.DoesNotContain(name, b.Get("include/DoSelect.aspx?Stringname=" + E("物品类型")).Body);
+			Assert.Contains(name, b.Get("Storehouse/Product.aspx").Body);
 			Page list = b.Get("include/EsystemConfig.aspx?type=" + E(type));
 			Assert.Contains(name, list.Body);
 
@@ -111,6 +113,7 @@ namespace Enterprise.Tests
 			b.Post(list, "EmSystemConfig1$BtnDelete", F(row, "on", "EmSystemConfig1$ListBox1", type));
 			Assert.Equal("Y", site.Scalar("select DeleteFlag from Melvovex_TalbeTra_Config where Melvovex_TalbeTra_Name='" + name + "'"));
 			Assert.DoesNotContain(name, b.Get("include/DoSelect.aspx?Stringname=" + E(type)).Body);
+			Assert.DoesNotContain(name, b.Get("Storehouse/Product.aspx").Body);
 		}
 
 		[Fact]
