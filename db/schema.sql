@@ -1390,3 +1390,39 @@ INSERT INTO Melvovex_TalbeTra_Config (Melvovex_TalbeTra_Name, Melvovex_TalbeTra_
 -- the product types that the catalogue (Storehouse/Product.aspx) lists on its left
 INSERT INTO Melvovex_TalbeTra_Config (Melvovex_TalbeTra_Name, Melvovex_TalbeTra_Ctype) VALUES ('原材料', '产品类型'), ('成品', '产品类型');
 -- issue9 end
+
+-- issue5 begin
+-- The help topics that the modules' help buttons open (help.aspx?id=N).
+INSERT INTO Melvovex_TalbeTra_help (Melvovex_TalbeTra_Id, Melvovex_TalbeTra_title, Melvovex_TalbeTra_sname, Melvovex_TalbeTra_Info, DeleteFlag) VALUES
+	(1, '帮助管理', '帮助管理', '帮助管理的帮助信息，可在帮助管理中编辑。', 'N'),
+	(2, '员工档案', '员工档案', '员工档案的帮助信息，可在帮助管理中编辑。', 'N'),
+	(3, '客户权限', '客户权限', '客户权限的帮助信息，可在帮助管理中编辑。', 'N'),
+	(4, '系统设置', '系统设置', '系统设置的帮助信息，可在帮助管理中编辑。', 'N'),
+	(5, '系统配置', '系统配置', '系统配置的帮助信息，可在帮助管理中编辑。', 'N'),
+	(7, '客户管理', '客户管理', '客户管理的帮助信息，可在帮助管理中编辑。', 'N'),
+	(8, '联系人', '联系人', '联系人的帮助信息，可在帮助管理中编辑。', 'N'),
+	(9, '产品管理', '产品管理', '产品管理的帮助信息，可在帮助管理中编辑。', 'N'),
+	(10, '会议管理', '会议管理', '会议管理的帮助信息，可在帮助管理中编辑。', 'N'),
+	(11, '培训管理', '培训管理', '培训管理的帮助信息，可在帮助管理中编辑。', 'N'),
+	(12, '公告管理', '公告管理', '公告管理的帮助信息，可在帮助管理中编辑。', 'N'),
+	(13, '知识管理', '知识管理', '知识管理的帮助信息，可在帮助管理中编辑。', 'N'),
+	(14, '请假与外出', '请假与外出', '请假与外出的帮助信息，可在帮助管理中编辑。', 'N'),
+	(16, '报销申请', '报销申请', '报销申请的帮助信息，可在帮助管理中编辑。', 'N'),
+	(17, '部门任务', '部门任务', '部门任务的帮助信息，可在帮助管理中编辑。', 'N'),
+	(18, '工作日志', '工作日志', '工作日志的帮助信息，可在帮助管理中编辑。', 'N'),
+	(19, '员工奖惩', '员工奖惩', '员工奖惩的帮助信息，可在帮助管理中编辑。', 'N'),
+	(20, '员工合同', '员工合同', '员工合同的帮助信息，可在帮助管理中编辑。', 'N'),
+	(21, '沟通记录', '沟通记录', '沟通记录的帮助信息，可在帮助管理中编辑。', 'N'),
+	(22, '客户服务', '客户服务', '客户服务的帮助信息，可在帮助管理中编辑。', 'N'),
+	(23, '派工单', '派工单', '派工单的帮助信息，可在帮助管理中编辑。', 'N'),
+	(24, '客户投诉', '客户投诉', '客户投诉的帮助信息，可在帮助管理中编辑。', 'N'),
+	(25, '客户建议', '客户建议', '客户建议的帮助信息，可在帮助管理中编辑。', 'N'),
+	(26, '合同管理', '合同管理', '合同管理的帮助信息，可在帮助管理中编辑。', 'N'),
+	(27, '信息路径', '信息路径', '信息路径的帮助信息，可在帮助管理中编辑。', 'N');
+-- The config types that the modules' drop-down lists read (Config entries are added in 系统配置).
+INSERT INTO Melvovex_TalbeTra_ConfigType (Melvovex_TalbeTra_Ctype) VALUES ('产品类型'), ('物品类型'), ('绩效评定等级');
+-- The company profile (one row: Config.aspx and Sendmail read the first one).
+INSERT INTO Melvovex_TalbeTra_Company (Melvovex_TalbeTra_Name, Melvovex_TalbeTra_Email, Melvovex_TalbeTra_Smtp, Melvovex_TalbeTra_Manager, Tax) VALUES ('', '', '127.0.0.1', '', 0);
+-- An info-path category (its print template is web/Documents/1.doc).
+INSERT INTO InfopathConfig (Id, name, l1, l2, l3, l4, l5, l6, l7, l8, l9, l10, l11, l12) VALUES (1, '通讯录', '姓名', '单位', '电话', '手机', '电子邮件', '地址', '邮编', '职务', '生日', 'QQ', '网址', '其他');
+-- issue5 end
