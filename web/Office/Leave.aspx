@@ -1,0 +1,45 @@
+<%@ Page language="c#" AutoEventWireup="false" Inherits="VelsaTor.Office.Leave" %>
+<%@ Register TagPrefix="uc1" TagName="Css" Src="../include/Css.ascx" %>
+<html>
+<head><meta http-equiv="Content-Type" content="text/html; charset=utf-8"><title>请假申请</title></head>
+<body>
+<uc1:Css id="Css1" runat="server" />
+<form id="Form1" method="post" runat="server">
+	<h3><asp:Label id="Label1" runat="server">请假申请</asp:Label></h3>
+	<asp:TextBox id="Txtsearch" runat="server" /> <asp:Button id="Btsearch" runat="server" Text="查询" />
+	<asp:ImageButton id="ImBtAdd" runat="server" Width="48" Height="20" ImageUrl="../images/blank.gif" AlternateText="新增" BorderWidth="1" />
+	<asp:ImageButton id="BtnDelete" runat="server" Width="72" Height="20" ImageUrl="../images/blank.gif" AlternateText="放入回收站" BorderWidth="1" />
+	<asp:ImageButton id="btPrint" runat="server" Width="48" Height="20" ImageUrl="../images/blank.gif" AlternateText="打印" BorderWidth="1" />
+	<asp:ImageButton id="Btoutput" runat="server" Width="48" Height="20" ImageUrl="../images/blank.gif" AlternateText="导出" BorderWidth="1" />
+	<asp:ImageButton id="Btfresh" runat="server" Width="48" Height="20" ImageUrl="../images/blank.gif" AlternateText="刷新" BorderWidth="1" />
+	<asp:ImageButton id="btHelp" runat="server" Width="48" Height="20" ImageUrl="../images/blank.gif" AlternateText="帮助" BorderWidth="1" />
+	<asp:Label id="Msg" runat="server" ForeColor="Red" /><asp:Label id="thisid" runat="server" Visible="False" />
+	<asp:DataGrid id="DataGrid1" runat="server" AutoGenerateColumns="False" AllowPaging="True" Width="100%">
+		<PagerStyle Mode="NumericPages"></PagerStyle>
+		<Columns>
+			<asp:ButtonColumn Text="编辑" CommandName="Select" HeaderText="编辑"></asp:ButtonColumn>
+			<asp:BoundColumn DataField="Melvovex_TalbeTra_Id" HeaderText="编号"></asp:BoundColumn>
+			<asp:BoundColumn DataField="Melvovex_TalbeTra_Type" HeaderText="类型"></asp:BoundColumn>
+			<asp:BoundColumn DataField="Melvovex_TalbeTra_Title" HeaderText="事由"></asp:BoundColumn>
+			<asp:BoundColumn DataField="Melvovex_TalbeTra_Author" HeaderText="申请人"></asp:BoundColumn>
+			<asp:BoundColumn DataField="Melvovex_TalbeTra_Time" HeaderText="申请时间"></asp:BoundColumn>
+			<asp:BoundColumn DataField="Melvovex_TalbeTra_StartTime" HeaderText="开始时间"></asp:BoundColumn>
+			<asp:BoundColumn DataField="Melvovex_TalbeTra_EndTime" HeaderText="结束时间"></asp:BoundColumn>
+			<asp:BoundColumn DataField="Melvovex_TalbeTra_Department" HeaderText="部门"></asp:BoundColumn>
+			<asp:BoundColumn DataField="Melvovex_TalbeTra_IsChecked" HeaderText="已审批"></asp:BoundColumn>
+			<asp:TemplateColumn HeaderText="删除">
+				<ItemTemplate>
+					<asp:CheckBox id="ChkDelete" runat="server" />
+					<asp:TextBox id="TextBox1" runat="server" Visible="False" AccessKey='<%# DataBinder.Eval(Container.DataItem, "DeleteFlag") %>' CssClass='<%# DataBinder.Eval(Container.DataItem, "Melvovex_TalbeTra_Id") %>' />
+				</ItemTemplate>
+			</asp:TemplateColumn>
+			<asp:HyperLinkColumn Text="查看" DataNavigateUrlField="Melvovex_TalbeTra_Id" DataNavigateUrlFormatString="LeaveView.aspx?id={0}" Target="_blank" HeaderText="查看"></asp:HyperLinkColumn>
+		</Columns>
+	</asp:DataGrid>
+	<asp:Label id="Lgrid" runat="server" />
+	<asp:Label id="Label2" runat="server">第</asp:Label><asp:DropDownList id="Tbpage" runat="server"></asp:DropDownList><asp:Label id="Label3" runat="server">页</asp:Label>
+	<asp:Button id="Btpage" runat="server" Text="转到" />
+</form>
+<script language="javascript">function print(){ window.print(); return false; }</script>
+</body>
+</html>

@@ -1,0 +1,40 @@
+<%@ Page language="c#" AutoEventWireup="false" Inherits="VelsaTor.Office.NeedReimbView" %>
+<%@ Register TagPrefix="uc1" TagName="Css" Src="../include/Css.ascx" %>
+<%@ Register TagPrefix="FTB" Namespace="FreeTextBoxControls" Assembly="Stubs" %>
+<html>
+<head><meta http-equiv="Content-Type" content="text/html; charset=utf-8"><title>报销申请</title></head>
+<body>
+<uc1:Css id="Css1" runat="server" />
+<form id="Form1" method="post" runat="server">
+	<h3>报销申请</h3>
+	编号: <asp:TextBox id="Melvovex_TalbeTra_Id" runat="server" /><br>
+	<asp:Label id="Label1" runat="server" />
+	事由: <asp:TextBox id="Melvovex_TalbeTra_Title" runat="server" /><br>
+	<asp:Label id="Label2" runat="server" />
+	申请人: <asp:TextBox id="Melvovex_TalbeTra_Author" runat="server" /><br>
+	<asp:Label id="Label3" runat="server" />
+	申请时间: <asp:TextBox id="Melvovex_TalbeTra_Time" runat="server" /><br>
+	<asp:ImageButton id="ImageButton1" runat="server" Width="48" Height="20" ImageUrl="../images/blank.gif" AlternateText="计时" BorderWidth="1" /><br>
+	<asp:Label id="Label6" runat="server" />
+	部门: <asp:TextBox id="Melvovex_TalbeTra_Department" runat="server" /><br>
+	<asp:Label id="Label8" runat="server" />
+	审批时间: <asp:TextBox id="Melvovex_TalbeTra_OKTime" runat="server" /><br>
+	<asp:ImageButton id="ImageButton4" runat="server" Width="48" Height="20" ImageUrl="../images/blank.gif" AlternateText="计时" BorderWidth="1" /><br>
+	<asp:Label id="Label9" runat="server" />
+	审批人: <asp:TextBox id="Melvovex_TalbeTra_OKMan" runat="server" /><br>
+	<asp:Label id="Label7" runat="server" />
+	类型: <asp:TextBox id="Melvovex_TalbeTra_Type" runat="server" /><br>
+	<asp:CheckBox id="Melvovex_TalbeTra_IsPublic" runat="server" Text="公开" /><br>
+	<asp:Panel id="Panel1" runat="server"></asp:Panel><br>
+	<asp:Button id="btPrint" runat="server" Text="打印" /><br>
+	<FTB:FreeTextBox id="Melvovex_TalbeTra_Info" runat="server" Width="600px" Height="200px" /><br>
+	<hr>
+	<asp:Label id="Msg" runat="server" ForeColor="Red" /><br>
+	<asp:Button id="Button1" runat="server" Text="显示/隐藏" /> 
+	<asp:Button id="Button5" runat="server" Text="备注与附件" /> 
+	<br><asp:Panel id="Panel3" runat="server" Visible="False">
+		<asp:Label id="LabelCF" runat="server" /><br>
+	</asp:Panel>
+</form>
+</body>
+</html>
