@@ -39,6 +39,5 @@
 	<asp:Label id="Label2" runat="server">第</asp:Label><asp:DropDownList id="Tbpage" runat="server"></asp:DropDownList><asp:Label id="Label3" runat="server">页</asp:Label>
 	<asp:Button id="Btpage" runat="server" Text="转到" />
 </form>
-<script language="javascript">function print(){ window.print(); return false; }</script>
 </body>
 </html>

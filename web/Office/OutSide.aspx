@@ -40,6 +40,5 @@
 	<asp:Label id="Label4" runat="server">第</asp:Label><asp:DropDownList id="Tbpage" runat="server" AutoPostBack="True"></asp:DropDownList><asp:Label id="Label5" runat="server">页</asp:Label>
 	<asp:Button id="Button1" runat="server" Text="转到" />
 </form>
-<script language="javascript">function print(){ window.print(); return false; }</script>
 </body>
 </html>

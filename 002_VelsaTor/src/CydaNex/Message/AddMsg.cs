@@ -59,7 +59,7 @@ namespace CydaNex.Message
 					Button2.Text = "写新消息";
 					Melvovex_TalbeTra_From.Text = Session["Name"].ToString();
 					Melvovex_TalbeTra_Employee.Text = Request.QueryString["to"];
-					if(Request.QueryString["to"] != string.Empty)
+					if(!string.IsNullOrEmpty(Request.QueryString["to"]))
 						Button3.Visible = false;
 				}
 			}

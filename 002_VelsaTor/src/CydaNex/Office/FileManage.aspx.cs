@@ -21,7 +21,6 @@ namespace CydaNex.Office
         //*********************************************************** 
         private void Page_Load(object sender, System.EventArgs e)
         {
-            Response.End();
             //
             // All filest => the html table container
             //******************************************
@@ -63,8 +62,8 @@ namespace CydaNex.Office
                         // Build the data row.
                         fId = dreader.GetInt32(0);
                         fName = dreader.GetString(1);
-                        fSize = dreader.GetInt32(3);
-                        fType = dreader.GetString(2);
+                        fSize = dreader.GetInt32(2);
+                        fType = dreader.GetString(3);
 
                         // Click on the href to view the file.
                         htmlTable.Append("<tr><td>");

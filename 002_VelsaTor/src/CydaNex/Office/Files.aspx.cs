@@ -50,6 +50,7 @@ namespace CydaNex.Office
 					break;
 
                 case "delete":
+					DeleteFile(fileId);
 					break;
 
 				case "download":
@@ -57,7 +58,7 @@ namespace CydaNex.Office
 					break;
 
 				default:
-					Response.Redirect("Files.aspx");
+					Response.Redirect("FileManage.aspx");
 					break;
 			}
 
@@ -132,7 +133,7 @@ namespace CydaNex.Office
 			}
             
 			// Redirect the user back to the files page.
-           Response.Redirect("Files.aspx");
+           Response.Redirect("FileManage.aspx");
 		}
 
 

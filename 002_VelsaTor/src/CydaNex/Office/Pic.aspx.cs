@@ -72,7 +72,7 @@ namespace CydaNex.Office
 					Website_File_ContentType   =   hpf.ContentType.ToString();
                     Website_File_FileName=System.DateTime.Now.GetHashCode()+ Path.GetFileName(hpf.FileName);
 					Website_File_FileExt=Path.GetExtension(Website_File_FileName);
-                    if ((Website_File_ContentType== "image/gif") || (Website_File_ContentType== "image/pjpeg")){
+                    if ((Website_File_ContentType== "image/gif") || (Website_File_ContentType== "image/pjpeg") || (Website_File_ContentType== "image/jpeg")){
                         hpf.SaveAs(HttpContext.Current.Request.MapPath(""+"../UploadIMG/")   +   Website_File_FileName);
 						sb.Append(Website_File_FileName + "<BR>"); 
 						string strpublic="";

@@ -121,7 +121,7 @@ namespace CydaNex.Office
 				return;
 			if(Request.QueryString["mode"]=="add")
 			{
-				AddData(Melvovex_TalbeTra_Name.Text,Melvovex_TalbeTra_ChairMan.Text,Melvovex_TalbeTra_Address.Text,Melvovex_TalbeTra_JionMan.Text,Melvovex_TalbeTra_StartTime.Text,Melvovex_TalbeTra_EndTime.Text,Melvovex_TalbeTra_Pay.Text==""?0:Convert.ToInt32(this.Melvovex_TalbeTra_Pay.Text),Melvovex_TalbeTra_Info.Text,Melvovex_TalbeTra_Department.Text,Melvovex_TalbeTra_IsPublic.Checked?"Y":"N",DeleteFlag.Checked?"Y":"N");
+				AddData(Melvovex_TalbeTra_Name.Text,Melvovex_TalbeTra_ChairMan.Text,Melvovex_TalbeTra_Address.Text,Melvovex_TalbeTra_JionMan.Text,Melvovex_TalbeTra_StartTime.Text,Melvovex_TalbeTra_EndTime.Text,Melvovex_TalbeTra_Pay.Text==""?0:Convert.ToDouble(this.Melvovex_TalbeTra_Pay.Text),Melvovex_TalbeTra_Info.Text,Melvovex_TalbeTra_Department.Text,Melvovex_TalbeTra_IsPublic.Checked?"Y":"N",DeleteFlag.Checked?"Y":"N");
 				Session["posttype"]="a";
 				Session["postnew"]="../Office/TrainEdit.aspx?mode=add";
 				Session["postlist"]="../Office/Train.aspx";
@@ -129,7 +129,7 @@ namespace CydaNex.Office
 			}
 			else
 			{
-				EditData(Convert.ToInt32(Melvovex_TalbeTra_Id.Text),Melvovex_TalbeTra_Name.Text,Melvovex_TalbeTra_ChairMan.Text,Melvovex_TalbeTra_Address.Text,Melvovex_TalbeTra_JionMan.Text,Melvovex_TalbeTra_StartTime.Text,Melvovex_TalbeTra_EndTime.Text,Melvovex_TalbeTra_Pay.Text==""?0:Convert.ToInt32(this.Melvovex_TalbeTra_Pay.Text),Melvovex_TalbeTra_Info.Text,Melvovex_TalbeTra_Department.Text,Melvovex_TalbeTra_IsPublic.Checked?"Y":"N",DeleteFlag.Checked?"Y":"N");
+				EditData(Convert.ToInt32(Melvovex_TalbeTra_Id.Text),Melvovex_TalbeTra_Name.Text,Melvovex_TalbeTra_ChairMan.Text,Melvovex_TalbeTra_Address.Text,Melvovex_TalbeTra_JionMan.Text,Melvovex_TalbeTra_StartTime.Text,Melvovex_TalbeTra_EndTime.Text,Melvovex_TalbeTra_Pay.Text==""?0:Convert.ToDouble(this.Melvovex_TalbeTra_Pay.Text),Melvovex_TalbeTra_Info.Text,Melvovex_TalbeTra_Department.Text,Melvovex_TalbeTra_IsPublic.Checked?"Y":"N",DeleteFlag.Checked?"Y":"N");
 				Session["posttype"]="e";
 				Session["postnew"]="../Office/TrainEdit.aspx?mode=add";
 				Session["postlist"]="../Office/Train.aspx";
@@ -341,7 +341,7 @@ namespace CydaNex.Office
 		{
 			if(!ValidateCustom())
 				return;
-			AddData(Melvovex_TalbeTra_Name.Text,Melvovex_TalbeTra_ChairMan.Text,Melvovex_TalbeTra_Address.Text,Melvovex_TalbeTra_JionMan.Text,Melvovex_TalbeTra_StartTime.Text,Melvovex_TalbeTra_EndTime.Text,Melvovex_TalbeTra_Pay.Text==""?0:Convert.ToInt32(this.Melvovex_TalbeTra_Pay.Text),Melvovex_TalbeTra_Info.Text,Melvovex_TalbeTra_Department.Text,Melvovex_TalbeTra_IsPublic.Checked?"Y":"N",DeleteFlag.Checked?"Y":"N");
+			AddData(Melvovex_TalbeTra_Name.Text,Melvovex_TalbeTra_ChairMan.Text,Melvovex_TalbeTra_Address.Text,Melvovex_TalbeTra_JionMan.Text,Melvovex_TalbeTra_StartTime.Text,Melvovex_TalbeTra_EndTime.Text,Melvovex_TalbeTra_Pay.Text==""?0:Convert.ToDouble(this.Melvovex_TalbeTra_Pay.Text),Melvovex_TalbeTra_Info.Text,Melvovex_TalbeTra_Department.Text,Melvovex_TalbeTra_IsPublic.Checked?"Y":"N",DeleteFlag.Checked?"Y":"N");
 			Msg.Text="已成功复制记录";
 			Session["posttype"]="c";
 			Session["postnew"]="../Office/TrainEdit.aspx?mode=add";

@@ -63,7 +63,7 @@ namespace CydaNex.include
 			if (HasBargainCli())
 			{
 				Hl4.Text = "有到期合同";
-				Hl4.NavigateUrl = "../office/bargain.aspx";
+				Hl4.NavigateUrl = "../Office/Bargain.aspx";
 				Hl4.Target = "main";
 				Image2.Visible = true;
 			}

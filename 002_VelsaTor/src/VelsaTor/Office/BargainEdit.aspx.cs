@@ -200,7 +200,7 @@ namespace VelsaTor.Office
 					this.Melvovex_TalbeTra_Department.Text,this.Melvovex_TalbeTra_IsPublic.Checked ? "Y" : "N",
 					this.DeleteFlag.Checked ? "Y" : "N");
 				
-				Session["posttype"]="a";
+				Session["posttype"]="e";
 				Session["postnew"]="../Office/BargainEdit.aspx?mode=add";
 				Session["postlist"]="../Office/Bargain.aspx";
 				Response.Redirect("../include/Isok.aspx");

@@ -127,6 +127,7 @@ namespace VelsaTor.Office
    this.Button1.Click += new System.EventHandler(this.Button1_Click);
    this.ImageButton1.Click += new System.Web.UI.ImageClickEventHandler(this.ImageButton1_Click);
    this.Imagebutton2.Click += new System.Web.UI.ImageClickEventHandler(this.Imagebutton2_Click);
+   this.ImageButton3.Click += new System.Web.UI.ImageClickEventHandler(this.ImageButton3_Click);
    this.ImageButton4.Click += new System.Web.UI.ImageClickEventHandler(this.ImageButton4_Click);
    this.Button5.Click += new System.EventHandler(this.Button5_Click);
    this.BtSubmit.Click += new System.EventHandler(this.BtSubmit_Click);
