@@ -1339,3 +1339,25 @@ VALUES ('admin', '男', '1234', '客户,人事,办公,采购,销售,仓管,财�
 INSERT INTO Melvovex_TalbeTra_Task (Melvovex_TalbeTra_To, Melvovex_TalbeTra_From, Melvovex_TalbeTra_Name, Melvovex_TalbeTra_Time, Melvovex_TalbeTra_Prior, Melvovex_TalbeTra_StartTime, Melvovex_TalbeTra_EndTime, Melvovex_TalbeTra_Percent, Melvovex_TalbeTra_Info, Melvovex_TalbeTra_IsChecked, Melvovex_TalbeTra_IsPublic, DeleteFlag)
 VALUES ('admin', 'admin', '熟悉系统：设置部门、员工与权限', datetime('now', 'localtime'), '一般', date('now', 'localtime') || ' 09:00:00', date('now', 'localtime', '+7 days') || ' 18:00:00', 0, '登录后先在人事模块建立部门与员工，再为员工分配权限。', 'N', 'N', 'N');
 -- issue4 end
+-- issue7 begin
+-- Office assets: the type list of Things (Config rows of Ctype 物品类型).
+INSERT INTO Melvovex_TalbeTra_Config (Melvovex_TalbeTra_Name, Melvovex_TalbeTra_Ctype) VALUES ('办公设备', '物品类型');
+INSERT INTO Melvovex_TalbeTra_Config (Melvovex_TalbeTra_Name, Melvovex_TalbeTra_Ctype) VALUES ('办公用品', '物品类型');
+INSERT INTO Melvovex_TalbeTra_Config (Melvovex_TalbeTra_Name, Melvovex_TalbeTra_Ctype) VALUES ('家具', '物品类型');
+-- Stored files: file.aspx casts Melvovex_TalbeTra_Ole to byte[], so the column holds a BLOB (IMAGE) and
+-- the table is made again with that type. Nothing in the program writes files: one seed row to list,
+-- show and download.
+DROP TABLE Melvovex_TalbeTra_File;
+CREATE TABLE Melvovex_TalbeTra_File (
+	Melvovex_TalbeTra_Id INTEGER PRIMARY KEY AUTOINCREMENT,
+	Melvovex_TalbeTra_Name NVARCHAR(200),
+	Melvovex_TalbeTra_Size INT,
+	Melvovex_TalbeTra_ContentType NVARCHAR(100),
+	Melvovex_TalbeTra_Ole IMAGE,
+	Melvovex_TalbeTra_Department NVARCHAR(100),
+	Melvovex_TalbeTra_IsPublic NCHAR(1) DEFAULT 'N',
+	DeleteFlag NCHAR(1) DEFAULT 'N'
+);
+INSERT INTO Melvovex_TalbeTra_File (Melvovex_TalbeTra_Name, Melvovex_TalbeTra_Size, Melvovex_TalbeTra_ContentType, Melvovex_TalbeTra_Ole, Melvovex_TalbeTra_Department, Melvovex_TalbeTra_IsPublic)
+VALUES ('readme.txt', 12, 'text/plain', CAST('Hello files.' AS BLOB), '总经理室', 'Y');
+-- issue7 end
