@@ -7,34 +7,32 @@
 <uc1:Css id="Css1" runat="server" />
 <form id="Form1" method="post" runat="server">
 	<h3>合同</h3>
-	编号: <asp:TextBox id="Melvovex_TalbeTra_Id" runat="server" /><br>
 	<asp:Label id="Label1" runat="server" />
 	<asp:Label id="Label2" runat="server" />
 	<asp:Label id="Label3" runat="server" />
 	<asp:Label id="Label6" runat="server" />
+	<asp:Label id="Label5" runat="server" />
+	<asp:Label id="Label7" runat="server" />
+	<asp:Label id="Label8" runat="server" />
+	<asp:Label id="Label9" runat="server" />
+	<asp:Label id="Label11" runat="server" />
+	<asp:Label id="Label10" runat="server" />
+	编号: <asp:TextBox id="Melvovex_TalbeTra_Id" runat="server" /><br>
+	合同项目: <asp:TextBox id="Melvovex_TalbeTra_Project" runat="server" /><br>
+	签订地点: <asp:TextBox id="Melvovex_TalbeTra_subscribe" runat="server" /><br>
+	甲方: <asp:DropDownList id="Melvovex_TalbeTra_A" runat="server"></asp:DropDownList><br>
+	甲方代理人: <asp:TextBox id="Melvovex_TalbeTra_Aagent" runat="server" /><br>
+	甲方签订日期: <asp:TextBox id="Melvovex_TalbeTra_ASignDate" runat="server" /> <asp:ImageButton id="ImageButton1" runat="server" Width="48" Height="20" ImageUrl="../images/blank.gif" AlternateText="计时" BorderWidth="1" /><br>
+	乙方: <asp:DropDownList id="Melvovex_TalbeTra_B" runat="server"></asp:DropDownList><br>
+	乙方代理人: <asp:TextBox id="Melvovex_TalbeTra_Bagent" runat="server" /><br>
+	乙方签订日期: <asp:TextBox id="Melvovex_TalbeTra_BSginDate" runat="server" /> <asp:ImageButton id="ImageButton2" runat="server" Width="48" Height="20" ImageUrl="../images/blank.gif" AlternateText="计时" BorderWidth="1" /><br>
+	部门: <asp:TextBox id="Melvovex_TalbeTra_Department" runat="server" /><br>
+	相关客户编号: <asp:TextBox id="add_x" runat="server" /><br>
 	<asp:Panel id="Panel1" runat="server">
 		<asp:CheckBox id="Melvovex_TalbeTra_IsPublic" runat="server" Text="公开" /><br>
 		<asp:CheckBox id="DeleteFlag" runat="server" Text="放入回收站" /><br>
 	</asp:Panel>
-	合同项目: <asp:TextBox id="Melvovex_TalbeTra_Project" runat="server" /><br>
-	签订地点: <asp:TextBox id="Melvovex_TalbeTra_subscribe" runat="server" /><br>
-	甲方代理人: <asp:TextBox id="Melvovex_TalbeTra_Aagent" runat="server" /><br>
-	<asp:Label id="Label5" runat="server" />
-	乙方代理人: <asp:TextBox id="Melvovex_TalbeTra_Bagent" runat="server" /><br>
-	<asp:Label id="Label7" runat="server" />
-	甲方签订日期: <asp:TextBox id="Melvovex_TalbeTra_ASignDate" runat="server" /><br>
-	<asp:Label id="Label8" runat="server" />
-	乙方签订日期: <asp:TextBox id="Melvovex_TalbeTra_BSginDate" runat="server" /><br>
-	<asp:Label id="Label9" runat="server" />
-	部门: <asp:TextBox id="Melvovex_TalbeTra_Department" runat="server" /><br>
-	<asp:ImageButton id="ImageButton1" runat="server" Width="48" Height="20" ImageUrl="../images/blank.gif" AlternateText="计时" BorderWidth="1" /><br>
-	<asp:ImageButton id="ImageButton2" runat="server" Width="48" Height="20" ImageUrl="../images/blank.gif" AlternateText="计时" BorderWidth="1" /><br>
-	甲方: <asp:DropDownList id="Melvovex_TalbeTra_A" runat="server"></asp:DropDownList><br>
 	<FTB:FreeTextBox id="Melvovex_TalbeTra_Info" runat="server" Width="600px" Height="200px" /><br>
-	<asp:Label id="Label11" runat="server" />
-	相关客户编号: <asp:TextBox id="add_x" runat="server" /><br>
-	乙方: <asp:DropDownList id="Melvovex_TalbeTra_B" runat="server"></asp:DropDownList><br>
-	<asp:Label id="Label10" runat="server" />
 	<hr>
 	<asp:DataGrid id="DGValidate" runat="server" AutoGenerateColumns="True" ForeColor="Red" Visible="False"></asp:DataGrid><br>
 	<asp:Label id="Msg" runat="server" ForeColor="Red" /><br>

@@ -7,30 +7,28 @@
 <uc1:Css id="Css1" runat="server" />
 <form id="Form1" method="post" runat="server">
 	<h3>合同</h3>
-	编号: <asp:TextBox id="Melvovex_TalbeTra_Id" runat="server" /><br>
 	<asp:Label id="Label1" runat="server" />
-	合同项目: <asp:TextBox id="Melvovex_TalbeTra_Project" runat="server" /><br>
 	<asp:Label id="Label2" runat="server" />
-	签订地点: <asp:TextBox id="Melvovex_TalbeTra_subscribe" runat="server" /><br>
 	<asp:Label id="Label3" runat="server" />
 	<asp:Label id="Label6" runat="server" />
-	乙方: <asp:TextBox id="Melvovex_TalbeTra_B" runat="server" /><br>
-	甲方代理人: <asp:TextBox id="Melvovex_TalbeTra_Aagent" runat="server" /><br>
 	<asp:Label id="Label5" runat="server" />
-	乙方代理人: <asp:TextBox id="Melvovex_TalbeTra_Bagent" runat="server" /><br>
 	<asp:Label id="Label7" runat="server" />
-	甲方签订日期: <asp:TextBox id="Melvovex_TalbeTra_ASignDate" runat="server" /><br>
-	<asp:ImageButton id="ImageButton1" runat="server" Width="48" Height="20" ImageUrl="../images/blank.gif" AlternateText="计时" BorderWidth="1" /><br>
 	<asp:Label id="Label8" runat="server" />
-	乙方签订日期: <asp:TextBox id="Melvovex_TalbeTra_BSginDate" runat="server" /><br>
-	<asp:ImageButton id="ImageButton2" runat="server" Width="48" Height="20" ImageUrl="../images/blank.gif" AlternateText="计时" BorderWidth="1" /><br>
 	<asp:Label id="Label9" runat="server" />
-	部门: <asp:TextBox id="Melvovex_TalbeTra_Department" runat="server" /><br>
-	<asp:CheckBox id="Melvovex_TalbeTra_IsPublic" runat="server" Text="公开" /><br>
-	<asp:Panel id="Panel1" runat="server"></asp:Panel><br>
-	<FTB:FreeTextBox id="Melvovex_TalbeTra_Info" runat="server" Width="600px" Height="200px" /><br>
+	编号: <asp:TextBox id="Melvovex_TalbeTra_Id" runat="server" /><br>
+	合同项目: <asp:TextBox id="Melvovex_TalbeTra_Project" runat="server" /><br>
+	签订地点: <asp:TextBox id="Melvovex_TalbeTra_subscribe" runat="server" /><br>
 	甲方: <asp:TextBox id="Melvovex_TalbeTra_A" runat="server" /><br>
+	甲方代理人: <asp:TextBox id="Melvovex_TalbeTra_Aagent" runat="server" /><br>
+	甲方签订日期: <asp:TextBox id="Melvovex_TalbeTra_ASignDate" runat="server" /> <asp:ImageButton id="ImageButton1" runat="server" Width="48" Height="20" ImageUrl="../images/blank.gif" AlternateText="计时" BorderWidth="1" /><br>
+	乙方: <asp:TextBox id="Melvovex_TalbeTra_B" runat="server" /><br>
+	乙方代理人: <asp:TextBox id="Melvovex_TalbeTra_Bagent" runat="server" /><br>
+	乙方签订日期: <asp:TextBox id="Melvovex_TalbeTra_BSginDate" runat="server" /> <asp:ImageButton id="ImageButton2" runat="server" Width="48" Height="20" ImageUrl="../images/blank.gif" AlternateText="计时" BorderWidth="1" /><br>
+	部门: <asp:TextBox id="Melvovex_TalbeTra_Department" runat="server" /><br>
+	<asp:Panel id="Panel1" runat="server"></asp:Panel><br>
+	<asp:CheckBox id="Melvovex_TalbeTra_IsPublic" runat="server" Text="公开" /><br>
 	<asp:Button id="btPrint" runat="server" Text="打印" /><br>
+	<FTB:FreeTextBox id="Melvovex_TalbeTra_Info" runat="server" Width="600px" Height="200px" /><br>
 	<hr>
 	<asp:Label id="Msg" runat="server" ForeColor="Red" /><br>
 	<asp:Button id="Button1" runat="server" Text="显示/隐藏" /> 

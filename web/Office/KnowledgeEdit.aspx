@@ -7,14 +7,14 @@
 <uc1:Css id="Css1" runat="server" />
 <form id="Form1" method="post" runat="server">
 	<h3>知识库</h3>
-	编号: <asp:TextBox id="Wsdn_TalbeTra_Id" runat="server" /><br>
 	<asp:Label id="Label1" runat="server" />
-	名称: <asp:TextBox id="Wsdn_TalbeTra_Name" runat="server" /><br>
 	<asp:Label id="Label2" runat="server" />
-	类别: <asp:TextBox id="Wsdn_TalbeTra_Class" runat="server" /><br>
 	<asp:Label id="Label3" runat="server" />
-	优先级: <asp:TextBox id="Wsdn_TalbeTra_Prior" runat="server" /><br>
 	<asp:Label id="Label6" runat="server" />
+	编号: <asp:TextBox id="Wsdn_TalbeTra_Id" runat="server" /><br>
+	名称: <asp:TextBox id="Wsdn_TalbeTra_Name" runat="server" /><br>
+	类别: <asp:TextBox id="Wsdn_TalbeTra_Class" runat="server" /><br>
+	优先级: <asp:TextBox id="Wsdn_TalbeTra_Prior" runat="server" /><br>
 	部门: <asp:TextBox id="Wsdn_TalbeTra_Department" runat="server" /><br>
 	<asp:Panel id="Panel1" runat="server">
 		<asp:CheckBox id="Wsdn_TalbeTra_IsPublic" runat="server" Text="公开" /><br>

@@ -7,30 +7,26 @@
 <uc1:Css id="Css1" runat="server" />
 <form id="Form1" method="post" runat="server">
 	<h3>请假申请</h3>
-	编号: <asp:TextBox id="Melvovex_TalbeTra_Id" runat="server" /><br>
 	<asp:Label id="Label1" runat="server" />
-	事由: <asp:TextBox id="Melvovex_TalbeTra_Title" runat="server" /><br>
 	<asp:Label id="Label2" runat="server" />
-	申请人: <asp:TextBox id="Melvovex_TalbeTra_Author" runat="server" /><br>
 	<asp:Label id="Label3" runat="server" />
-	申请时间: <asp:TextBox id="Melvovex_TalbeTra_Time" runat="server" /><br>
-	<asp:ImageButton id="ImageButton1" runat="server" Width="48" Height="20" ImageUrl="../images/blank.gif" AlternateText="计时" BorderWidth="1" /><br>
 	<asp:Label id="Label6" runat="server" />
-	部门: <asp:TextBox id="Melvovex_TalbeTra_Department" runat="server" /><br>
-	开始时间: <asp:TextBox id="Melvovex_TalbeTra_StartTime" runat="server" /><br>
-	<asp:ImageButton id="Imagebutton2" runat="server" Width="48" Height="20" ImageUrl="../images/blank.gif" AlternateText="计时" BorderWidth="1" /><br>
 	<asp:Label id="Label5" runat="server" />
-	<asp:ImageButton id="ImageButton3" runat="server" Width="48" Height="20" ImageUrl="../images/blank.gif" AlternateText="计时" BorderWidth="1" /><br>
 	<asp:Label id="Label8" runat="server" />
-	审批时间: <asp:TextBox id="Melvovex_TalbeTra_OKTime" runat="server" /><br>
-	<asp:ImageButton id="ImageButton4" runat="server" Width="48" Height="20" ImageUrl="../images/blank.gif" AlternateText="计时" BorderWidth="1" /><br>
 	<asp:Label id="Label9" runat="server" />
-	审批人: <asp:TextBox id="Melvovex_TalbeTra_OKMan" runat="server" /><br>
 	<asp:Label id="Label7" runat="server" />
+	编号: <asp:TextBox id="Melvovex_TalbeTra_Id" runat="server" /><br>
+	事由: <asp:TextBox id="Melvovex_TalbeTra_Title" runat="server" /><br>
 	类型: <asp:TextBox id="Melvovex_TalbeTra_Type" runat="server" /><br>
-	<asp:CheckBox id="Melvovex_TalbeTra_IsPublic" runat="server" Text="公开" /><br>
+	申请人: <asp:TextBox id="Melvovex_TalbeTra_Author" runat="server" /><br>
+	申请时间: <asp:TextBox id="Melvovex_TalbeTra_Time" runat="server" /> <asp:ImageButton id="ImageButton1" runat="server" Width="48" Height="20" ImageUrl="../images/blank.gif" AlternateText="计时" BorderWidth="1" /><br>
+	开始时间: <asp:TextBox id="Melvovex_TalbeTra_StartTime" runat="server" /> <asp:ImageButton id="Imagebutton2" runat="server" Width="48" Height="20" ImageUrl="../images/blank.gif" AlternateText="计时" BorderWidth="1" /><br>
+	结束时间: <asp:TextBox id="Melvovex_TalbeTra_EndTime" runat="server" /> <asp:ImageButton id="ImageButton3" runat="server" Width="48" Height="20" ImageUrl="../images/blank.gif" AlternateText="计时" BorderWidth="1" /><br>
+	部门: <asp:TextBox id="Melvovex_TalbeTra_Department" runat="server" /><br>
+	审批人: <asp:TextBox id="Melvovex_TalbeTra_OKMan" runat="server" /><br>
+	审批时间: <asp:TextBox id="Melvovex_TalbeTra_OKTime" runat="server" /> <asp:ImageButton id="ImageButton4" runat="server" Width="48" Height="20" ImageUrl="../images/blank.gif" AlternateText="计时" BorderWidth="1" /><br>
 	<asp:Panel id="Panel1" runat="server"></asp:Panel><br>
-	结束时间: <asp:TextBox id="Melvovex_TalbeTra_EndTime" runat="server" /><br>
+	<asp:CheckBox id="Melvovex_TalbeTra_IsPublic" runat="server" Text="公开" /><br>
 	<asp:Button id="btPrint" runat="server" Text="打印" /><br>
 	<FTB:FreeTextBox id="Melvovex_TalbeTra_Info" runat="server" Width="600px" Height="200px" /><br>
 	<hr>

@@ -8,27 +8,25 @@
 <form id="Form1" method="post" runat="server">
 	<h3>会议记录</h3>
 	<asp:Label id="Label1" runat="server" />
-	会议主题: <asp:TextBox id="Melvovex_TalbeTra_Name" runat="server" /><br>
 	<asp:Label id="Label2" runat="server" />
-	主持人: <asp:TextBox id="Melvovex_TalbeTra_Chair" runat="server" /><br>
 	<asp:Label id="Label3" runat="server" />
-	开始时间: <asp:TextBox id="Melvovex_TalbeTra_StartTime" runat="server" /><br>
 	<asp:Label id="Label5" runat="server" />
-	结束时间: <asp:TextBox id="Melvovex_TalbeTra_EndTime" runat="server" /><br>
-	参加人员: <asp:TextBox id="Melvovex_TalbeTra_People" runat="server" /><br>
 	<asp:Label id="Label7" runat="server" />
 	<asp:Label id="Label10" runat="server" />
+	<asp:Label id="Label6" runat="server" />
+	编号: <asp:TextBox id="Melvovex_TalbeTra_Id" runat="server" /><br>
+	会议主题: <asp:TextBox id="Melvovex_TalbeTra_Name" runat="server" /><br>
+	优先级: <asp:TextBox id="Melvovex_TalbeTra_Prior" runat="server" /><br>
+	主持人: <asp:TextBox id="Melvovex_TalbeTra_Chair" runat="server" /><br>
+	参加人员: <asp:TextBox id="Melvovex_TalbeTra_People" runat="server" /><br>
+	开始时间: <asp:TextBox id="Melvovex_TalbeTra_StartTime" runat="server" /> <asp:ImageButton id="ImageButton1" runat="server" Width="48" Height="20" ImageUrl="../images/blank.gif" AlternateText="计时" BorderWidth="1" /><br>
+	结束时间: <asp:TextBox id="Melvovex_TalbeTra_EndTime" runat="server" /> <asp:ImageButton id="Imagebutton2" runat="server" Width="48" Height="20" ImageUrl="../images/blank.gif" AlternateText="计时" BorderWidth="1" /><br>
 	部门: <asp:TextBox id="Melvovex_TalbeTra_Department" runat="server" /><br>
-	<asp:ImageButton id="ImageButton1" runat="server" Width="48" Height="20" ImageUrl="../images/blank.gif" AlternateText="计时" BorderWidth="1" /><br>
 	<asp:Panel id="Panel1" runat="server">
 		<asp:CheckBox id="Melvovex_TalbeTra_IsPublic" runat="server" Text="公开" /><br>
 		<asp:CheckBox id="DeleteFlag" runat="server" Text="放入回收站" /><br>
 		<asp:CheckBox id="Locked" runat="server" Text="锁定" /><br>
 	</asp:Panel>
-	<asp:ImageButton id="Imagebutton2" runat="server" Width="48" Height="20" ImageUrl="../images/blank.gif" AlternateText="计时" BorderWidth="1" /><br>
-	编号: <asp:TextBox id="Melvovex_TalbeTra_Id" runat="server" /><br>
-	优先级: <asp:TextBox id="Melvovex_TalbeTra_Prior" runat="server" /><br>
-	<asp:Label id="Label6" runat="server" />
 	<FTB:FreeTextBox id="Melvovex_TalbeTra_Info" runat="server" Width="600px" Height="200px" /><br>
 	<hr>
 	<asp:DataGrid id="DGValidate" runat="server" AutoGenerateColumns="True" ForeColor="Red" Visible="False"></asp:DataGrid><br>

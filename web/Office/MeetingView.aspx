@@ -7,24 +7,22 @@
 <uc1:Css id="Css1" runat="server" />
 <form id="Form1" method="post" runat="server">
 	<h3>会议记录</h3>
-	编号: <asp:TextBox id="Melvovex_TalbeTra_Id" runat="server" /><br>
 	<asp:Label id="Label1" runat="server" />
-	会议主题: <asp:TextBox id="Melvovex_TalbeTra_Name" runat="server" /><br>
 	<asp:Label id="Label2" runat="server" />
-	主持人: <asp:TextBox id="Melvovex_TalbeTra_Chair" runat="server" /><br>
 	<asp:Label id="Label3" runat="server" />
-	开始时间: <asp:TextBox id="Melvovex_TalbeTra_StartTime" runat="server" /><br>
-	<asp:ImageButton id="ImageButton1" runat="server" Width="48" Height="20" ImageUrl="../images/blank.gif" AlternateText="计时" BorderWidth="1" /><br>
 	<asp:Label id="Label5" runat="server" />
-	结束时间: <asp:TextBox id="Melvovex_TalbeTra_EndTime" runat="server" /><br>
-	<asp:ImageButton id="Imagebutton2" runat="server" Width="48" Height="20" ImageUrl="../images/blank.gif" AlternateText="计时" BorderWidth="1" /><br>
-	参加人员: <asp:TextBox id="Melvovex_TalbeTra_People" runat="server" /><br>
 	<asp:Label id="Label7" runat="server" />
-	优先级: <asp:TextBox id="Melvovex_TalbeTra_Prior" runat="server" /><br>
 	<asp:Label id="Label10" runat="server" />
+	编号: <asp:TextBox id="Melvovex_TalbeTra_Id" runat="server" /><br>
+	会议主题: <asp:TextBox id="Melvovex_TalbeTra_Name" runat="server" /><br>
+	优先级: <asp:TextBox id="Melvovex_TalbeTra_Prior" runat="server" /><br>
+	主持人: <asp:TextBox id="Melvovex_TalbeTra_Chair" runat="server" /><br>
+	参加人员: <asp:TextBox id="Melvovex_TalbeTra_People" runat="server" /><br>
+	开始时间: <asp:TextBox id="Melvovex_TalbeTra_StartTime" runat="server" /> <asp:ImageButton id="ImageButton1" runat="server" Width="48" Height="20" ImageUrl="../images/blank.gif" AlternateText="计时" BorderWidth="1" /><br>
+	结束时间: <asp:TextBox id="Melvovex_TalbeTra_EndTime" runat="server" /> <asp:ImageButton id="Imagebutton2" runat="server" Width="48" Height="20" ImageUrl="../images/blank.gif" AlternateText="计时" BorderWidth="1" /><br>
 	部门: <asp:TextBox id="Melvovex_TalbeTra_Department" runat="server" /><br>
-	<asp:CheckBox id="Melvovex_TalbeTra_IsPublic" runat="server" Text="公开" /><br>
 	<asp:Panel id="Panel1" runat="server"></asp:Panel><br>
+	<asp:CheckBox id="Melvovex_TalbeTra_IsPublic" runat="server" Text="公开" /><br>
 	<asp:Button id="btPrint" runat="server" Text="打印" /><br>
 	<FTB:FreeTextBox id="Melvovex_TalbeTra_Info" runat="server" Width="600px" Height="200px" /><br>
 	<hr>

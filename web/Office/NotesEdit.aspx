@@ -7,22 +7,21 @@
 <uc1:Css id="Css1" runat="server" />
 <form id="Form1" method="post" runat="server">
 	<h3>公告通知</h3>
-	编号: <asp:TextBox id="Melvovex_TalbeTra_Id" runat="server" /><br>
 	<asp:Label id="Label1" runat="server" />
-	通知简述: <asp:TextBox id="Melvovex_TalbeTra_Title" runat="server" /><br>
 	<asp:Label id="Label2" runat="server" />
-	发表人: <asp:TextBox id="Melvovex_TalbeTra_Author" runat="server" /><br>
 	<asp:Label id="Label3" runat="server" />
-	时间: <asp:TextBox id="Melvovex_TalbeTra_Time" runat="server" /><br>
-	<asp:ImageButton id="ImageButton1" runat="server" Width="48" Height="20" ImageUrl="../images/blank.gif" AlternateText="计时" BorderWidth="1" /><br>
 	<asp:Label id="Label6" runat="server" />
+	编号: <asp:TextBox id="Melvovex_TalbeTra_Id" runat="server" /><br>
+	通知简述: <asp:TextBox id="Melvovex_TalbeTra_Title" runat="server" /><br>
+	发表人: <asp:TextBox id="Melvovex_TalbeTra_Author" runat="server" /><br>
+	时间: <asp:TextBox id="Melvovex_TalbeTra_Time" runat="server" /> <asp:ImageButton id="ImageButton1" runat="server" Width="48" Height="20" ImageUrl="../images/blank.gif" AlternateText="计时" BorderWidth="1" /><br>
 	部门: <asp:TextBox id="Melvovex_TalbeTra_Department" runat="server" /><br>
+	<asp:CheckBox id="Melvovex_TalbeTra_IsChecked" runat="server" AutoPostBack="True" Text="提醒大家" /><br>
+	提醒时间: <asp:TextBox id="NotifyTime" runat="server" /><br>
 	<asp:Panel id="Panel1" runat="server">
 		<asp:CheckBox id="Melvovex_TalbeTra_IsPublic" runat="server" Text="公开" /><br>
 		<asp:CheckBox id="DeleteFlag" runat="server" Text="放入回收站" /><br>
 	</asp:Panel>
-	<asp:CheckBox id="Melvovex_TalbeTra_IsChecked" runat="server" AutoPostBack="True" Text="提醒大家" /><br>
-	提醒时间: <asp:TextBox id="NotifyTime" runat="server" /><br>
 	<FTB:FreeTextBox id="Melvovex_TalbeTra_Info" runat="server" Width="600px" Height="200px" /><br>
 	<hr>
 	<asp:DataGrid id="DGValidate" runat="server" AutoGenerateColumns="True" ForeColor="Red" Visible="False"></asp:DataGrid><br>
