@@ -274,7 +274,7 @@ CREATE TABLE Melvovex_TalbeTra_Bargain (
 	Melvovex_TalbeTra_BSginDate DATETIME,
 	Melvovex_TalbeTra_Info NTEXT,
 	Melvovex_TalbeTra_Department NVARCHAR(100),
-	add_x INT,
+	add_x DATETIME,
 	Melvovex_TalbeTra_IsPublic NCHAR(1) DEFAULT 'N',
 	DeleteFlag NCHAR(1) DEFAULT 'N'
 );
@@ -292,7 +292,7 @@ CREATE TABLE Melvovex_TalbeTra_BargainEm (
 	Melvovex_TalbeTra_BSginDate DATETIME,
 	Melvovex_TalbeTra_Info NTEXT,
 	Melvovex_TalbeTra_Department NVARCHAR(100),
-	add_x INT,
+	add_x DATETIME,
 	Melvovex_TalbeTra_IsPublic NCHAR(1) DEFAULT 'N',
 	DeleteFlag NCHAR(1) DEFAULT 'N'
 );
@@ -877,8 +877,8 @@ CREATE TABLE Melvovex_TalbeTra_Product (
 	Melvovex_TalbeTra_IsService NCHAR(1) DEFAULT 'N',
 	band NVARCHAR(100),
 	pihao NVARCHAR(100),
-	ProviderID NVARCHAR(100),
-	CompanyID NVARCHAR(100),
+	ProviderID INT,
+	CompanyID INT,
 	pack NVARCHAR(100),
 	minnum NVARCHAR(100),
 	minpack NVARCHAR(100),
@@ -1361,3 +1361,19 @@ CREATE TABLE Melvovex_TalbeTra_File (
 INSERT INTO Melvovex_TalbeTra_File (Melvovex_TalbeTra_Name, Melvovex_TalbeTra_Size, Melvovex_TalbeTra_ContentType, Melvovex_TalbeTra_Ole, Melvovex_TalbeTra_Department, Melvovex_TalbeTra_IsPublic)
 VALUES ('readme.txt', 12, 'text/plain', CAST('Hello files.' AS BLOB), '总经理室', 'Y');
 -- issue7 end
+-- issue8 begin
+-- The one setup row each of SalarySetup/SalaryEdit and PerfSetup/PerformEdit reads and updates.
+INSERT INTO StarHR_PayType (StarHR_plus1, StarHR_plus2, StarHR_plus3, StarHR_plus4, StarHR_plus5, StarHR_plus6, StarHR_plus7, StarHR_plus8, StarHR_plus9, StarHR_reduce1, StarHR_reduce2, StarHR_reduce3, StarHR_reduce4, StarHR_reduce5, StarHR_reduce6, StarHR_reduce7, StarHR_reduce8, StarHR_reduce9)
+VALUES ('岗位津贴', '加班费', '交通补贴', '餐费补贴', '', '', '', '', '', '养老保险', '医疗保险', '住房公积金', '个人所得税', '', '', '', '', '');
+INSERT INTO StarHR_ProfType (StarHR_ex1, StarHR_ex2, StarHR_ex3, StarHR_ex4, StarHR_ex5, StarHR_ex6) VALUES ('工作态度', '团队合作', '出勤', '学习能力', '', '');
+-- The grades a performance rating chooses from (Perform, PerformEdit).
+INSERT INTO Melvovex_TalbeTra_Config (Melvovex_TalbeTra_Name, Melvovex_TalbeTra_Ctype) VALUES ('优秀', '绩效评定等级');
+INSERT INTO Melvovex_TalbeTra_Config (Melvovex_TalbeTra_Name, Melvovex_TalbeTra_Ctype) VALUES ('良好', '绩效评定等级');
+INSERT INTO Melvovex_TalbeTra_Config (Melvovex_TalbeTra_Name, Melvovex_TalbeTra_Ctype) VALUES ('合格', '绩效评定等级');
+INSERT INTO Melvovex_TalbeTra_Config (Melvovex_TalbeTra_Name, Melvovex_TalbeTra_Ctype) VALUES ('不合格', '绩效评定等级');
+-- issue8 end
+
+-- issue9 begin
+-- the product types that the catalogue (Storehouse/Product.aspx) lists on its left
+INSERT INTO Melvovex_TalbeTra_Config (Melvovex_TalbeTra_Name, Melvovex_TalbeTra_Ctype) VALUES ('原材料', '产品类型'), ('成品', '产品类型');
+-- issue9 end
