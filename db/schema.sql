@@ -542,7 +542,7 @@ CREATE TABLE Melvovex_TalbeTra_File (
 	Melvovex_TalbeTra_Name NVARCHAR(200),
 	Melvovex_TalbeTra_Size INT,
 	Melvovex_TalbeTra_ContentType NVARCHAR(100),
-	Melvovex_TalbeTra_Ole NVARCHAR(100),
+	Melvovex_TalbeTra_Ole IMAGE,
 	Melvovex_TalbeTra_Department NVARCHAR(100),
 	Melvovex_TalbeTra_IsPublic NCHAR(1) DEFAULT 'N',
 	DeleteFlag NCHAR(1) DEFAULT 'N'
@@ -1379,20 +1379,7 @@ VALUES ('admin', 'admin', '熟悉系统：设置部门、员工与权限', datet
 INSERT INTO Melvovex_TalbeTra_Config (Melvovex_TalbeTra_Name, Melvovex_TalbeTra_Ctype) VALUES ('办公设备', '物品类型');
 INSERT INTO Melvovex_TalbeTra_Config (Melvovex_TalbeTra_Name, Melvovex_TalbeTra_Ctype) VALUES ('办公用品', '物品类型');
 INSERT INTO Melvovex_TalbeTra_Config (Melvovex_TalbeTra_Name, Melvovex_TalbeTra_Ctype) VALUES ('家具', '物品类型');
--- Stored files: file.aspx casts Melvovex_TalbeTra_Ole to byte[], so the column holds a BLOB (IMAGE) and
--- the table is made again with that type. Nothing in the program writes files: one seed row to list,
--- show and download.
-DROP TABLE Melvovex_TalbeTra_File;
-CREATE TABLE Melvovex_TalbeTra_File (
-	Melvovex_TalbeTra_Id INTEGER PRIMARY KEY AUTOINCREMENT,
-	Melvovex_TalbeTra_Name NVARCHAR(200),
-	Melvovex_TalbeTra_Size INT,
-	Melvovex_TalbeTra_ContentType NVARCHAR(100),
-	Melvovex_TalbeTra_Ole IMAGE,
-	Melvovex_TalbeTra_Department NVARCHAR(100),
-	Melvovex_TalbeTra_IsPublic NCHAR(1) DEFAULT 'N',
-	DeleteFlag NCHAR(1) DEFAULT 'N'
-);
+-- Stored files: nothing in the program writes files; one seed row to list, show and download.
 INSERT INTO Melvovex_TalbeTra_File (Melvovex_TalbeTra_Name, Melvovex_TalbeTra_Size, Melvovex_TalbeTra_ContentType, Melvovex_TalbeTra_Ole, Melvovex_TalbeTra_Department, Melvovex_TalbeTra_IsPublic)
 VALUES ('readme.txt', 12, 'text/plain', CAST('Hello files.' AS BLOB), '总经理室', 'Y');
 -- issue7 end

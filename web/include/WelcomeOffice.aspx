@@ -44,7 +44,7 @@
 <tr><td valign="top"><b>文件</b>
 <asp:DataGrid id="Datagrid5" runat="server" AutoGenerateColumns="False" Width="100%" CellPadding="2">
 <Columns>
-<asp:HyperLinkColumn DataTextField="Melvovex_TalbeTra_Name" HeaderText="文件名" DataNavigateUrlField="Melvovex_TalbeTra_Id" DataNavigateUrlFormatString="../Office/Files.aspx?mode=download&file_id={0}" />
+<asp:HyperLinkColumn DataTextField="Melvovex_TalbeTra_Name" HeaderText="文件名" DataNavigateUrlField="Melvovex_TalbeTra_Id" DataNavigateUrlFormatString="../Office/file.aspx?mode=download&file_id={0}" />
 <asp:BoundColumn DataField="Melvovex_TalbeTra_Size" HeaderText="大小" />
 </Columns>
 </asp:DataGrid></td></tr>
