@@ -58,27 +58,11 @@ namespace Enterprise.Tests
 				+ Q(to) + "', 'admin', '" + Q(title) + "', datetime('now','localtime'), date('now','localtime') || ' 08:00:00', date('now','localtime','+1 day') || ' 18:00:00', 'N', 'N')");
 		}
 
-		/// <summary>
-		/// A page standing in for a module's save or print button: it leaves in the session what
-		/// the code's editors leave (posttype/postnew/postlist, PrintInfo/title) and goes on to the
-		/// shared page, as ActionEdit does.
-		/// </summary>
-		private string SavingPage()
+		/// <summary>A new department saved through the department editor, which goes on to Isok.</summary>
+		private Page SaveDepartment(Browser b, string name)
 		{
-			string name = "include/shelltest-save.aspx";
-			File.WriteAllText(Path.Combine(site.Web, name),
-				"<%@ Page language=\"c#\" %>\n<%@ Import Namespace=\"System.Data\" %>\n<%\n" +
-				"Session[\"posttype\"] = \"a\";\n" +
-				"Session[\"postnew\"] = \"../Office/ActionEdit.aspx?mode=add\";\n" +
-				"Session[\"postlist\"] = \"../Office/Action.aspx\";\n" +
-				"DataTable dt = new DataTable();\n" +
-				"dt.Columns.Add(new DataColumn(\"描述\", typeof(string)));\n" +
-				"dt.Columns.Add(new DataColumn(\"对应值\", typeof(string)));\n" +
-				"DataRow dr = dt.NewRow(); dr[0] = \"主题\"; dr[1] = \"年度客户回访计划\"; dt.Rows.Add(dr);\n" +
-				"Session[\"PrintInfo\"] = dt;\n" +
-				"Session[\"title\"] = \"行动计划\";\n" +
-				"Response.Redirect(\"../include/\" + Request.QueryString[\"to\"]);\n%>\n", Encoding.UTF8);
-			return name;
+			Page form = b.Get("Human/DepartmentEdit.aspx?type=new");
+			return b.Post(form, "Edit", new Dictionary<string, string> { { "Name", name }, { "Melvovex_TalbeTra_Employee", "admin" }, { "Btime", "2020-1-1" } });
 		}
 
 		/// <summary>A GET that also returns the response headers.</summary>
@@ -191,19 +175,23 @@ namespace Enterprise.Tests
 		public void IsokOffersTheLinksTheSavingPageLeft()
 		{
 			Browser b = site.Admin();
-			Page saved = b.Get(SavingPage() + "?to=Isok.aspx");
+			Page saved = SaveDepartment(b, "回访部");
 			Assert.EndsWith("include/Isok.aspx", saved.Location);
 			Page isok = b.Get(saved.Location);
 			Assert.Contains("添加成功", isok.Body);
-			Assert.Contains("<a href=\"../Office/ActionEdit.aspx?mode=add\">继续添加</a>", isok.Body);
-			Assert.Contains("<a href=\"../Office/Action.aspx\">返回列表</a>", isok.Body);
+			Assert.Contains("<a href=\"../Human/DepartmentEdit.aspx?type=new\">继续添加</a>", isok.Body);
+			Assert.Contains("<a href=\"../Human/Department.aspx\">返回列表</a>", isok.Body);
 		}
 
 		[Fact]
 		public void PrintInfoWordAnswersWithAWordDocumentOfThePrintedText()
 		{
 			Browser b = site.Admin();
-			b.Get(SavingPage() + "?to=PrintInfoWord.aspx");
+			SaveDepartment(b, "年度客户回访部");
+			object id = site.Scalar("select DepartmentCode from Melvovex_TalbeTra_DepartMent where Name='年度客户回访部'");
+			Page form = b.Get("Human/DepartmentEdit.aspx?ID=" + id);
+			Page printed = b.Post(form, "BtPrint", new Dictionary<string, string> { { "PrintList", "1" } });
+			Assert.EndsWith("include/PrintInfoWord.aspx", printed.Location);
 			string body;
 			using (HttpWebResponse word = Raw(b, "include/PrintInfoWord.aspx", out body))
 			{
@@ -211,12 +199,12 @@ namespace Enterprise.Tests
 				Assert.Contains("attachment", word.Headers["Content-Disposition"]);
 				Assert.Contains(".doc", word.Headers["Content-Disposition"]);
 			}
-			Assert.Contains("行动计划", body);
-			Assert.Contains("<td>主题</td><td>年度客户回访计划</td>", body);
+			Assert.Contains("部门", body);
+			Assert.Contains("年度客户回访部", body);
 
 			// The print view of the same session values, with its print button.
 			Page print = b.Get("include/PrintInfo.aspx");
-			Assert.Contains("<td>主题</td><td>年度客户回访计划</td>", print.Body);
+			Assert.Contains("年度客户回访部", print.Body);
 			Assert.Contains("window.print()", print.Body);
 		}
 
