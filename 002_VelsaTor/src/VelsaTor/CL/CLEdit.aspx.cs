@@ -322,8 +322,8 @@ namespace VelsaTor.CL
                     //添加数据，形参与实参必须一一对应
                     AddData(Melvovex_TalbeTra_Name.Text, Melvovex_TalbeTra_Linkman.Text, Melvovex_TalbeTra_ClinetType.Text, Melvovex_TalbeTra_Character.Text, Melvovex_TalbeTra_Vocation.Text, Melvovex_TalbeTra_Relation.Text, Melvovex_TalbeTra_Employee.Text == "" ? Session["Name"].ToString() : Melvovex_TalbeTra_Employee.Text, Melvovex_TalbeTra_FirstTime.Text, Melvovex_TalbeTra_LatelyTime.Text, Melvovex_TalbeTra_Country.Text, Melvovex_TalbeTra_Provine.Text, Melvovex_TalbeTra_Region.Text, Melvovex_TalbeTra_City.Text, Melvovex_TalbeTra_Phone.Text, Melvovex_TalbeTra_Fax.Text, Melvovex_TalbeTra_Email.Text, Melvovex_TalbeTra_URL.Text, Melvovex_TalbeTra_Address.Text, Melvovex_TalbeTra_Postnum.Text, Melvovex_TalbeTra_Mproduct.Text, Melvovex_TalbeTra_Muser.Text, Melvovex_TalbeTra_Pdetp.Text, Melvovex_TalbeTra_Mdept.Text, Melvovex_TalbeTra_Corporation.Text, Melvovex_TalbeTra_Manager.Text, Melvovex_TalbeTra_Peoples.Text == "" ? 0 : System.Convert.ToInt32(Melvovex_TalbeTra_Peoples.Text), Melvovex_TalbeTra_Turnover.Text == "" ? 0 : System.Convert.ToDouble(Melvovex_TalbeTra_Turnover.Text), Melvovex_TalbeTra_RegTime.Text, Melvovex_TalbeTra_Bank.Text, Melvovex_TalbeTra_BankAccount.Text, Melvovex_TalbeTra_Fstatus.Text, Melvovex_TalbeTra_Farea.Text, Melvovex_TalbeTra_Tax.Text, Melvovex_TalbeTra_Info.Text, Melvovex_TalbeTra_Department.Text, Melvovex_TalbeTra_Time.Text, Melvovex_TalbeTra_Recorder.Text, strA.Text, strB.Text, strC.Text, strD.Text, strE.Text, strF.Text, strG.Text, strH.Text, Convert.ToDecimal(decA.Text), Convert.ToDecimal(decB.Text), Convert.ToDecimal(decC.Text), Convert.ToDecimal(decD.Text), Convert.ToInt32(intA.Text), Convert.ToInt32(intB.Text), IsProvide.Checked ? 1 : 0, IsCompany.Checked ? 1 : 0, IsClient.Checked ? 1 : 0, IsOther.Checked ? 1 : 0, dateA.Text, dateB.Text, Melvovex_TalbeTra_IsPublic.Checked ? "Y" : "N", DeleteFlag.Checked ? "Y" : "N", Locked.Checked ? "Y" : "N");
                     Session["posttype"] = "a";
-                    Session["postnew"] = "../cl/cledit.aspx?mode=add";
-                    Session["postlist"] = "../cl/cl.aspx";
+                    Session["postnew"] = "../Cl/ClEdit.aspx?mode=add";
+                    Session["postlist"] = "../Cl/Cl.aspx";
                     Response.Redirect("../include/Isok.aspx");
                 }
             }
@@ -332,8 +332,8 @@ namespace VelsaTor.CL
                 //修改数据，形参与实参必须一一对应
                 EditData(System.Convert.ToInt32(Melvovex_TalbeTra_Id.Text), Melvovex_TalbeTra_Name.Text, Melvovex_TalbeTra_Linkman.Text, Melvovex_TalbeTra_ClinetType.Text, Melvovex_TalbeTra_Character.Text, Melvovex_TalbeTra_Vocation.Text, Melvovex_TalbeTra_Relation.Text, Melvovex_TalbeTra_Employee.Text, Melvovex_TalbeTra_FirstTime.Text, Melvovex_TalbeTra_LatelyTime.Text, Melvovex_TalbeTra_Country.Text, Melvovex_TalbeTra_Provine.Text, Melvovex_TalbeTra_Region.Text, Melvovex_TalbeTra_City.Text, Melvovex_TalbeTra_Phone.Text, Melvovex_TalbeTra_Fax.Text, Melvovex_TalbeTra_Email.Text, Melvovex_TalbeTra_URL.Text, Melvovex_TalbeTra_Address.Text, Melvovex_TalbeTra_Postnum.Text, Melvovex_TalbeTra_Mproduct.Text, Melvovex_TalbeTra_Muser.Text, Melvovex_TalbeTra_Pdetp.Text, Melvovex_TalbeTra_Mdept.Text, Melvovex_TalbeTra_Corporation.Text, Melvovex_TalbeTra_Manager.Text, Melvovex_TalbeTra_Peoples.Text == "" ? 0 : Convert.ToInt32(Melvovex_TalbeTra_Peoples.Text), Melvovex_TalbeTra_Turnover.Text == "" ? 0 : Convert.ToDouble(Melvovex_TalbeTra_Turnover.Text), Melvovex_TalbeTra_RegTime.Text, Melvovex_TalbeTra_Bank.Text, Melvovex_TalbeTra_BankAccount.Text, Melvovex_TalbeTra_Fstatus.Text, Melvovex_TalbeTra_Farea.Text, Melvovex_TalbeTra_Tax.Text, Melvovex_TalbeTra_Info.Text, Melvovex_TalbeTra_Department.Text, Melvovex_TalbeTra_Time.Text, Melvovex_TalbeTra_Recorder.Text, strA.Text, strB.Text, strC.Text, strD.Text, strE.Text, strF.Text, strG.Text, strH.Text, Convert.ToDecimal(decA.Text), Convert.ToDecimal(decB.Text), Convert.ToDecimal(decC.Text), Convert.ToDecimal(decD.Text), Convert.ToInt32(intA.Text), Convert.ToInt32(intB.Text), IsProvide.Checked ? 1 : 0, IsCompany.Checked ? 1 : 0, IsClient.Checked ? 1 : 0, IsOther.Checked ? 1 : 0, dateA.Text, dateB.Text, Melvovex_TalbeTra_IsPublic.Checked ? "Y" : "N", DeleteFlag.Checked ? "Y" : "N", Locked.Checked ? "Y" : "N");
                 Session["posttype"] = "e";
-                Session["postnew"] = "../cl/cledit.aspx?mode=add";
-                Session["postlist"] = "../cl/cl.aspx";
+                Session["postnew"] = "../Cl/ClEdit.aspx?mode=add";
+                Session["postlist"] = "../Cl/Cl.aspx";
                 Response.Redirect("../include/Isok.aspx");
             }
         }
@@ -743,7 +743,7 @@ namespace VelsaTor.CL
 
         private void Button2_Click(object sender, System.EventArgs e)
         {
-            Response.Redirect("cl.aspx?clienttype=" + Session["clienttype"] + "");
+            Response.Redirect("Cl.aspx?clienttype=" + Session["clienttype"] + "");
         }
 
         private void Button1_Click(object sender, System.EventArgs e)
@@ -1075,8 +1075,8 @@ namespace VelsaTor.CL
                 AddData(Melvovex_TalbeTra_Name.Text, Melvovex_TalbeTra_Linkman.Text, Melvovex_TalbeTra_ClinetType.Text, Melvovex_TalbeTra_Character.Text, Melvovex_TalbeTra_Vocation.Text, Melvovex_TalbeTra_Relation.Text, Melvovex_TalbeTra_Employee.Text, Melvovex_TalbeTra_FirstTime.Text, Melvovex_TalbeTra_LatelyTime.Text, Melvovex_TalbeTra_Country.Text, Melvovex_TalbeTra_Provine.Text, Melvovex_TalbeTra_Region.Text, Melvovex_TalbeTra_City.Text, Melvovex_TalbeTra_Phone.Text, Melvovex_TalbeTra_Fax.Text, Melvovex_TalbeTra_Email.Text, Melvovex_TalbeTra_URL.Text, Melvovex_TalbeTra_Address.Text, Melvovex_TalbeTra_Postnum.Text, Melvovex_TalbeTra_Mproduct.Text, Melvovex_TalbeTra_Muser.Text, Melvovex_TalbeTra_Pdetp.Text, Melvovex_TalbeTra_Mdept.Text, Melvovex_TalbeTra_Corporation.Text, Melvovex_TalbeTra_Manager.Text, Melvovex_TalbeTra_Peoples.Text == "" ? 0 : System.Convert.ToInt32(Melvovex_TalbeTra_Peoples.Text), Melvovex_TalbeTra_Turnover.Text == "" ? 0 : System.Convert.ToDouble(Melvovex_TalbeTra_Turnover.Text), Melvovex_TalbeTra_RegTime.Text, Melvovex_TalbeTra_Bank.Text, Melvovex_TalbeTra_BankAccount.Text, Melvovex_TalbeTra_Fstatus.Text, Melvovex_TalbeTra_Farea.Text, Melvovex_TalbeTra_Tax.Text, Melvovex_TalbeTra_Info.Text, Melvovex_TalbeTra_Department.Text, Melvovex_TalbeTra_Time.Text, Melvovex_TalbeTra_Recorder.Text, strA.Text, strB.Text, strC.Text, strD.Text, strE.Text, strF.Text, strG.Text, strH.Text, Convert.ToDecimal(decA.Text), Convert.ToDecimal(decB.Text), Convert.ToDecimal(decC.Text), Convert.ToDecimal(decD.Text), Convert.ToInt32(intA.Text), Convert.ToInt32(intB.Text), IsProvide.Checked ? 1 : 0, IsCompany.Checked ? 1 : 0, IsClient.Checked ? 1 : 0, IsOther.Checked ? 1 : 0, dateA.Text, dateB.Text, Melvovex_TalbeTra_IsPublic.Checked ? "Y" : "N", DeleteFlag.Checked ? "Y" : "N", Locked.Checked ? "Y" : "N");
                 Msg.Text = "已成功复制记录";
                 Session["posttype"] = "c";
-                Session["postnew"] = "../cl/cledit.aspx?mode=add";
-                Session["postlist"] = "../cl/cl.aspx";
+                Session["postnew"] = "../Cl/ClEdit.aspx?mode=add";
+                Session["postlist"] = "../Cl/Cl.aspx";
                 Response.Redirect("../include/Isok.aspx");
             }
         }

@@ -466,7 +466,7 @@ namespace VelsaTor.CL
 		private void ImBtAdd_Click(object sender, System.Web.UI.ImageClickEventArgs e)
 		{
 			string strScript = "<Script language=javascript>";
-			strScript +=" window.open('CLEdit.aspx?mode=add&type="+HttpUtility.UrlEncode(Request.QueryString["type"])+"','_blank','left=150,top=50,width=750,height=690,toolbar=1,resizable=1,scrollbars=1');";
+			strScript +=" window.open('ClEdit.aspx?mode=add&type="+HttpUtility.UrlEncode(Request.QueryString["type"])+"','_blank','left=150,top=50,width=750,height=690,toolbar=1,resizable=1,scrollbars=1');";
 			strScript += "</script>";
 			Response.Write (strScript);	
 		}

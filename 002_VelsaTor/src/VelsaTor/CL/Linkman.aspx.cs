@@ -275,7 +275,7 @@ namespace VelsaTor.CL
 		{
 			string strScript;
 			strScript = "<Script language=javascript>";
-			strScript +=" window.open('linkmanEdit.aspx?mode=add','_blank','left=150,top=50,width=750,height=690,toolbar=1,resizable=1,scrollbars=1');";
+			strScript +=" window.open('LinkmanEdit.aspx?mode=add','_blank','left=150,top=50,width=750,height=690,toolbar=1,resizable=1,scrollbars=1');";
 			strScript += "</script>";
 			Response.Write (strScript);	
 		}
@@ -293,7 +293,7 @@ namespace VelsaTor.CL
 			string strScript;
 			strScript = "<Script language=javascript>";
 			// Cell 2 holds the contact id passed to the edit page.
-			strScript +=" window.open('linkmanEdit.aspx?mode=edit&id="+  DataGrid1.SelectedItem.Cells[2].Text +"','_blank','left=150,top=50,width=750,height=690,scrollbars=1,toolbar=1,resizable=1');";
+			strScript +=" window.open('LinkmanEdit.aspx?mode=edit&id="+  DataGrid1.SelectedItem.Cells[2].Text +"','_blank','left=150,top=50,width=750,height=690,scrollbars=1,toolbar=1,resizable=1');";
 			strScript += "</script>";
 			Response.Write (strScript);	
 		}

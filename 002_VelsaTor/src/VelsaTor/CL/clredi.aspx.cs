@@ -12,7 +12,7 @@ namespace VelsaTor.CL
 		{
 			string clidd=Request.QueryString["clid"];
 			string cltype=Session["cltype"].ToString();
-			Response.Redirect("CL.aspx?clid="+clidd+"&type="+cltype+"");
+			Response.Redirect("Cl.aspx?clid="+clidd+"&type="+cltype+"");
 
 			
 		}

@@ -297,7 +297,7 @@ namespace VelsaTor.Crm
 
 		private void Button2_Click(object sender, System.EventArgs e)
 		{
-			Response.Redirect("ClientFeedback.aspx");
+			Response.Redirect("ClientFeedBack.aspx");
 		}
 
 		private void BtPrint_Click(object sender, System.EventArgs e)

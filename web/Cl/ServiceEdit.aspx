@@ -1,0 +1,47 @@
+<%@ Page language="c#" AutoEventWireup="false" Inherits="VelsaTor.Crm.ServiceEdit" ValidateRequest="false" %>
+<%@ Register TagPrefix="uc1" TagName="Css" Src="../include/Css.ascx" %>
+<%@ Register TagPrefix="FTB" Namespace="FreeTextBoxControls" Assembly="Stubs" %>
+<html>
+<head><meta http-equiv="Content-Type" content="text/html; charset=utf-8"><title>客户服务</title>
+</head>
+<body>
+<uc1:Css id="Css1" runat="server" />
+<form id="Form1" method="post" runat="server">
+<h3>客户服务</h3>
+<div><asp:Button id="Button1" runat="server" Text="更多" /> <asp:Button id="Button5" runat="server" Text="Button5" /> <asp:Button id="BtSubmit" runat="server" Text="保存" /> <asp:Button id="BtPrint" runat="server" Text="打印" /> <asp:Button id="Button3" runat="server" Text="服务日历" /> <asp:Button id="Button2" runat="server" Text="返回列表" /> <asp:Button id="Btcopy" runat="server" Text="复制为新记录" /></div>
+<asp:Panel id="Panel1" runat="server">
+<table border="0" cellpadding="2">
+<tr><td align="right">编号</td><td><asp:TextBox id="Wsdn_TalbeTra_Id" runat="server" ReadOnly="True" Columns="8" /></td></tr>
+<tr><td align="right"><asp:Label id="Label1" runat="server">员工ID</asp:Label></td><td><asp:TextBox id="Wsdn_TalbeTra_Name" runat="server" Columns="30" /></td></tr>
+<tr><td align="right"><asp:Label id="Label3" runat="server">配合人员</asp:Label></td><td><asp:TextBox id="Wsdn_TalbeTra_CoName" runat="server" Columns="30" /></td></tr>
+<tr><td align="right"><asp:Label id="Label2" runat="server">问题简述</asp:Label></td><td><asp:TextBox id="Wsdn_TalbeTra_Title" runat="server" Columns="30" /></td></tr>
+<tr><td align="right"><asp:Label id="Label6" runat="server">一般</asp:Label></td><td><asp:TextBox id="Wsdn_TalbeTra_Time" runat="server" Columns="30" /></td></tr>
+<tr><td align="right"><asp:Label id="Label4" runat="server">行动类型</asp:Label></td><td><asp:TextBox id="Wsdn_TalbeTra_Type" runat="server" Columns="30" /></td></tr>
+<tr><td align="right"><asp:Label id="Label7" runat="server">问题及解决方法</asp:Label></td><td><asp:TextBox id="Wsdn_TalbeTra_Way" runat="server" Columns="30" /></td></tr>
+<tr><td align="right"><asp:Label id="Label10" runat="server">完成率</asp:Label></td><td><asp:TextBox id="Wsdn_TalbeTra_Rate" runat="server" Columns="30" /></td></tr>
+<tr><td align="right"><asp:Label id="Label5" runat="server">开始时间</asp:Label></td><td><asp:TextBox id="Wsdn_TalbeTra_FromTime" runat="server" Columns="30" /></td></tr>
+<tr><td align="right"><asp:Label id="Label8" runat="server">结束时间</asp:Label></td><td><asp:TextBox id="Wsdn_TalbeTra_ToTime" runat="server" Columns="30" /></td></tr>
+<tr><td align="right"><asp:Label id="Label9" runat="server">重要性</asp:Label></td><td><asp:TextBox id="Wsdn_TalbeTra_Prior" runat="server" Columns="30" /></td></tr>
+<tr><td align="right"><asp:Label id="Label13" runat="server">费用</asp:Label></td><td><asp:TextBox id="Wsdn_TalbeTra_Money" runat="server" Columns="30" /></td></tr>
+<tr><td colspan="2"><asp:Label id="Label16" runat="server" /></td></tr>
+<tr><td align="right"><asp:Label id="Label12" runat="server">涉及联系人</asp:Label></td><td><asp:TextBox id="Wsdn_TalbeTra_Linkman" runat="server" Columns="30" /></td></tr>
+<tr><td align="right"><asp:Label id="Label11" runat="server">相关项目</asp:Label></td><td><asp:TextBox id="Wsdn_TalbeTra_Project" runat="server" Columns="30" /></td></tr>
+<tr><td align="right"><asp:Label id="Label14" runat="server">所在部门</asp:Label></td><td><asp:TextBox id="Wsdn_TalbeTra_Department" runat="server" Columns="30" /></td></tr>
+<tr><td align="right"></td><td><asp:CheckBox id="Wsdn_TalbeTra_IsPublic" runat="server" Text="公开" /></td></tr>
+<tr><td align="right"></td><td><asp:CheckBox id="DeleteFlag" runat="server" Text="放入回收站" /></td></tr>
+</table>
+</asp:Panel>
+<asp:Panel id="Panel3" runat="server">
+<table border="0" cellpadding="2">
+</table>
+</asp:Panel>
+<table border="0" cellpadding="2">
+<tr><td align="right"><asp:Label id="Msg" runat="server">涉及客户</asp:Label></td><td><asp:TextBox id="Wsdn_TalbeTra_Client" runat="server" Columns="30" /> <asp:ImageButton id="ImageButton1" runat="server" ImageUrl="../images/blank.gif" AlternateText="ImageButton1" ToolTip="ImageButton1" BorderWidth="1" Width="14" Height="14" /> <asp:ImageButton id="Imagebutton2" runat="server" ImageUrl="../images/blank.gif" AlternateText="Imagebutton2" ToolTip="Imagebutton2" BorderWidth="1" Width="14" Height="14" /> <asp:ImageButton id="Imagebutton3" runat="server" ImageUrl="../images/blank.gif" AlternateText="Imagebutton3" ToolTip="Imagebutton3" BorderWidth="1" Width="14" Height="14" /></td></tr>
+<tr><td align="right"><asp:Label id="LabelCF" runat="server">打印方式</asp:Label></td><td><asp:DropDownList id="PrintList" runat="server"><asp:ListItem Value="网页打印">网页打印</asp:ListItem><asp:ListItem Value="Word打印">Word打印</asp:ListItem></asp:DropDownList></td></tr>
+<tr><td align="right">Clientid</td><td><asp:TextBox id="Wsdn_TalbeTra_Clientid" runat="server" Columns="30" /></td></tr>
+<tr><td colspan="2"><asp:DataGrid id="DGValidate" runat="server" AutoGenerateColumns="True" CellPadding="2" ForeColor="Red"></asp:DataGrid></td></tr>
+<tr><td align="right">内容</td><td><FTB:FreeTextBox id="Wsdn_TalbeTra_Info" runat="server" Width="600px" Height="200px" /></td></tr>
+</table>
+</form>
+</body>
+</html>
