@@ -62,22 +62,22 @@
 </asp:Panel>
 <asp:Panel id="Panel4" runat="server">
 <table border="0" cellpadding="2">
-<tr><td align="right"><asp:Label id="LabelstrA" runat="server">strA</asp:Label></td><td><asp:TextBox id="strA" runat="server" Columns="30" /></td></tr>
-<tr><td align="right"><asp:Label id="LabelstrB" runat="server">strB</asp:Label></td><td><asp:TextBox id="strB" runat="server" Columns="30" /></td></tr>
-<tr><td align="right"><asp:Label id="LabelstrC" runat="server">strC</asp:Label></td><td><asp:TextBox id="strC" runat="server" Columns="30" /></td></tr>
-<tr><td align="right"><asp:Label id="LabelstrD" runat="server">strD</asp:Label></td><td><asp:TextBox id="strD" runat="server" Columns="30" /></td></tr>
-<tr><td align="right"><asp:Label id="LabelstrE" runat="server">strE</asp:Label></td><td><asp:TextBox id="strE" runat="server" Columns="30" /></td></tr>
-<tr><td align="right"><asp:Label id="LabelstrF" runat="server">strF</asp:Label></td><td><asp:TextBox id="strF" runat="server" Columns="30" /></td></tr>
-<tr><td align="right"><asp:Label id="LabelstrG" runat="server">strG</asp:Label></td><td><asp:TextBox id="strG" runat="server" Columns="30" /></td></tr>
-<tr><td align="right"><asp:Label id="LabelstrH" runat="server">strH</asp:Label></td><td><asp:TextBox id="strH" runat="server" Columns="30" /></td></tr>
+<tr><td align="right"><asp:Label id="LabelstrA" runat="server">自定义strA</asp:Label></td><td><asp:TextBox id="strA" runat="server" Columns="30" /></td></tr>
+<tr><td align="right"><asp:Label id="LabelstrB" runat="server">自定义strB</asp:Label></td><td><asp:TextBox id="strB" runat="server" Columns="30" /></td></tr>
+<tr><td align="right"><asp:Label id="LabelstrC" runat="server">自定义strC</asp:Label></td><td><asp:TextBox id="strC" runat="server" Columns="30" /></td></tr>
+<tr><td align="right"><asp:Label id="LabelstrD" runat="server">自定义strD</asp:Label></td><td><asp:TextBox id="strD" runat="server" Columns="30" /></td></tr>
+<tr><td align="right"><asp:Label id="LabelstrE" runat="server">自定义strE</asp:Label></td><td><asp:TextBox id="strE" runat="server" Columns="30" /></td></tr>
+<tr><td align="right"><asp:Label id="LabelstrF" runat="server">自定义strF</asp:Label></td><td><asp:TextBox id="strF" runat="server" Columns="30" /></td></tr>
+<tr><td align="right"><asp:Label id="LabelstrG" runat="server">自定义strG</asp:Label></td><td><asp:TextBox id="strG" runat="server" Columns="30" /></td></tr>
+<tr><td align="right"><asp:Label id="LabelstrH" runat="server">自定义strH</asp:Label></td><td><asp:TextBox id="strH" runat="server" Columns="30" /></td></tr>
 <tr><td align="right"><asp:Label id="LabeldecA" runat="server">数字型自定义信息格式错</asp:Label></td><td><asp:TextBox id="decA" runat="server" Columns="30" /></td></tr>
 <tr><td align="right"><asp:Label id="LabeldecB" runat="server">数字型自定义信息格式错</asp:Label></td><td><asp:TextBox id="decB" runat="server" Columns="30" /></td></tr>
 <tr><td align="right"><asp:Label id="LabeldecC" runat="server">数字型自定义信息格式错</asp:Label></td><td><asp:TextBox id="decC" runat="server" Columns="30" /></td></tr>
 <tr><td align="right"><asp:Label id="LabeldecD" runat="server">数字型自定义信息格式错</asp:Label></td><td><asp:TextBox id="decD" runat="server" Columns="30" /></td></tr>
 <tr><td align="right"><asp:Label id="LabelintA" runat="server">整型自定义信息格式错</asp:Label></td><td><asp:TextBox id="intA" runat="server" Columns="30" /></td></tr>
 <tr><td align="right"><asp:Label id="LabelintB" runat="server">整型自定义信息格式错</asp:Label></td><td><asp:TextBox id="intB" runat="server" Columns="30" /></td></tr>
-<tr><td align="right"><asp:Label id="LabeldateA" runat="server">dateA</asp:Label></td><td><asp:TextBox id="dateA" runat="server" Columns="30" /></td></tr>
-<tr><td align="right"><asp:Label id="LabeldateB" runat="server">dateB</asp:Label></td><td><asp:TextBox id="dateB" runat="server" Columns="30" /></td></tr>
+<tr><td align="right"><asp:Label id="LabeldateA" runat="server">自定义dateA</asp:Label></td><td><asp:TextBox id="dateA" runat="server" Columns="30" /></td></tr>
+<tr><td align="right"><asp:Label id="LabeldateB" runat="server">自定义dateB</asp:Label></td><td><asp:TextBox id="dateB" runat="server" Columns="30" /></td></tr>
 </table>
 </asp:Panel>
 <asp:Panel id="Panel3" runat="server">

@@ -11,7 +11,7 @@
 <div><asp:Button id="Button1" runat="server" Text="显示/隐藏" /> <asp:Button id="Button5" runat="server" Text="显示/隐藏" /> <asp:Button id="BtSubmit" runat="server" Text="保存" /> <asp:Button id="Btcopy" runat="server" Text="复制为新记录" /> <asp:Button id="Button2" runat="server" Text="返回列表" /> <asp:Button id="BtPrint" runat="server" Text="打印" /> <asp:Button id="BtFile" runat="server" Text="上传附件" /> <asp:Button id="Button6" runat="server" Text="发表备忘" /></div>
 <asp:Panel id="Panel1" runat="server">
 <table border="0" cellpadding="2">
-<tr><td align="right"><asp:Label id="Label2" runat="server">','客户建议','</asp:Label></td><td><asp:TextBox id="Melvovex_TalbeTra_Id" runat="server" ReadOnly="True" Columns="8" /></td></tr>
+<tr><td align="right"><asp:Label id="Label2" runat="server">编号</asp:Label></td><td><asp:TextBox id="Melvovex_TalbeTra_Id" runat="server" ReadOnly="True" Columns="8" /></td></tr>
 <tr><td align="right"><asp:Label id="Label3" runat="server">联系人</asp:Label></td><td><asp:TextBox id="Melvovex_TalbeTra_Linkman" runat="server" Columns="30" /></td></tr>
 <tr><td colspan="2"><asp:Label id="Label5" runat="server" /></td></tr>
 <tr><td colspan="2"><asp:Label id="Label10" runat="server" /></td></tr>
@@ -48,7 +48,7 @@
 <tr><td align="right">客户名称</td><td><asp:TextBox id="Melvovex_TalbeTra_Client" runat="server" Columns="30" /></td></tr>
 <tr><td align="right"><asp:Label id="LabelCF" runat="server">其他信息</asp:Label></td><td><FTB:FreeTextBox id="Melvovex_TalbeTra_Info" runat="server" Width="600px" Height="200px" /></td></tr>
 <tr><td align="right">打印方式</td><td><asp:DropDownList id="PrintList" runat="server"><asp:ListItem Value="网页打印">网页打印</asp:ListItem><asp:ListItem Value="Word打印">Word打印</asp:ListItem></asp:DropDownList></td></tr>
-<tr><td align="right">Clientid</td><td><asp:TextBox id="Melvovex_TalbeTra_Clientid" runat="server" Columns="30" /></td></tr>
+<tr><td align="right">客户编号</td><td><asp:TextBox id="Melvovex_TalbeTra_Clientid" runat="server" Columns="30" /></td></tr>
 <tr><td colspan="2"><asp:DataGrid id="DGValidate" runat="server" AutoGenerateColumns="True" CellPadding="2" ForeColor="Red"></asp:DataGrid></td></tr>
 <tr><td colspan="2"><asp:DataGrid id="DataGridFile" runat="server" AutoGenerateColumns="False" Width="100%" CellPadding="2" BorderWidth="1">
 <HeaderStyle BackColor="#E0E8F0" />

@@ -13,7 +13,7 @@
 <table border="0" cellpadding="2">
 <tr><td colspan="2"><asp:Label id="Msg" runat="server" /></td></tr>
 <tr><td align="right"><asp:Label id="Label1" runat="server">原始编号</asp:Label></td><td><asp:TextBox id="Melvovex_TalbeTra_OId" runat="server" Columns="30" /></td></tr>
-<tr><td align="right"><asp:Label id="Label10" runat="server">Type</asp:Label></td><td><asp:TextBox id="Melvovex_TalbeTra_Type" runat="server" Columns="30" /></td></tr>
+<tr><td align="right"><asp:Label id="Label10" runat="server">类型</asp:Label></td><td><asp:TextBox id="Melvovex_TalbeTra_Type" runat="server" Columns="30" /></td></tr>
 <tr><td align="right">交流类型</td><td><asp:DropDownList id="Melvovex_TalbeTra_Class" runat="server"><asp:ListItem Value="电话">电话</asp:ListItem><asp:ListItem Value="传真">传真</asp:ListItem><asp:ListItem Value="邮件">邮件</asp:ListItem><asp:ListItem Value="信函">信函</asp:ListItem><asp:ListItem Value="面谈">面谈</asp:ListItem><asp:ListItem Value="其他">其他</asp:ListItem></asp:DropDownList></td></tr>
 <tr><td align="right">相关联系人</td><td><asp:TextBox id="Melvovex_TalbeTra_Linkman" runat="server" Columns="30" /></td></tr>
 <tr><td colspan="2"><asp:Label id="Label9" runat="server" /></td></tr>
@@ -43,7 +43,7 @@
 <tr><td colspan="2"><asp:Label id="Label5" runat="server" /></td></tr>
 <tr><td colspan="2"><asp:Label id="Label6" runat="server" /> <asp:ImageButton id="ImageButton1" runat="server" ImageUrl="../images/blank.gif" AlternateText="时间差" ToolTip="时间差" BorderWidth="1" Width="14" Height="14" /></td></tr>
 <tr><td colspan="2"><asp:Label id="Label7" runat="server" /> <asp:ImageButton id="Imagebutton2" runat="server" ImageUrl="../images/blank.gif" AlternateText="时间差" ToolTip="时间差" BorderWidth="1" Width="14" Height="14" /></td></tr>
-<tr><td align="right"><asp:Label id="Label8" runat="server">IsPublic</asp:Label></td><td><asp:CheckBox id="Melvovex_TalbeTra_IsPublic" runat="server" Text="公开" /></td></tr>
+<tr><td align="right"><asp:Label id="Label8" runat="server">公开</asp:Label></td><td><asp:CheckBox id="Melvovex_TalbeTra_IsPublic" runat="server" Text="公开" /></td></tr>
 <tr><td align="right"></td><td><asp:CheckBox id="DeleteFlag" runat="server" Text="放入回收站" /></td></tr>
 <tr><td align="right">内容</td><td><FTB:FreeTextBox id="Melvovex_TalbeTra_Info" runat="server" Width="600px" Height="200px" /></td></tr>
 </table>
@@ -51,11 +51,11 @@
 <asp:Panel id="Panel2" runat="server">
 <table border="0" cellpadding="2">
 <tr><td align="right">打印方式</td><td><asp:DropDownList id="PrintList" runat="server"><asp:ListItem Value="网页打印">网页打印</asp:ListItem><asp:ListItem Value="Word打印">Word打印</asp:ListItem></asp:DropDownList></td></tr>
-<tr><td align="right">Info</td><td><asp:TextBox id="Info" runat="server" TextMode="MultiLine" Rows="3" Columns="60" /></td></tr>
+<tr><td align="right">备注</td><td><asp:TextBox id="Info" runat="server" TextMode="MultiLine" Rows="3" Columns="60" /></td></tr>
 </table>
 </asp:Panel>
 <table border="0" cellpadding="2">
-<tr><td align="right">Clientid</td><td><asp:TextBox id="Melvovex_TalbeTra_Clientid" runat="server" Columns="30" /></td></tr>
+<tr><td align="right">客户编号</td><td><asp:TextBox id="Melvovex_TalbeTra_Clientid" runat="server" Columns="30" /></td></tr>
 <tr><td align="right"><asp:Label id="Label38" runat="server">备忘内容</asp:Label></td><td><asp:TextBox id="TextBox1" runat="server" TextMode="MultiLine" Rows="3" Columns="60" /></td></tr>
 <tr><td colspan="2"><asp:DataGrid id="DataGridNote" runat="server" AutoGenerateColumns="False" Width="100%" CellPadding="2" BorderWidth="1">
 <HeaderStyle BackColor="#E0E8F0" />

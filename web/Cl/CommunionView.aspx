@@ -38,11 +38,11 @@
 </table>
 </asp:Panel>
 <table border="0" cellpadding="2">
-<tr><td align="right">Clientid</td><td><asp:TextBox id="Melvovex_TalbeTra_Clientid" runat="server" Columns="30" /></td></tr>
+<tr><td align="right">客户编号</td><td><asp:TextBox id="Melvovex_TalbeTra_Clientid" runat="server" Columns="30" /></td></tr>
 <tr><td align="right">标题</td><td><asp:TextBox id="Melvovex_TalbeTra_Name" runat="server" Columns="30" /></td></tr>
 <tr><td align="right">编号</td><td><asp:TextBox id="Melvovex_TalbeTra_Id" runat="server" ReadOnly="True" Columns="8" /></td></tr>
 <tr><td align="right">原始编号</td><td><asp:TextBox id="Melvovex_TalbeTra_OId" runat="server" Columns="30" /></td></tr>
-<tr><td align="right">Type</td><td><asp:TextBox id="Melvovex_TalbeTra_Type" runat="server" Columns="30" /></td></tr>
+<tr><td align="right">类型</td><td><asp:TextBox id="Melvovex_TalbeTra_Type" runat="server" Columns="30" /></td></tr>
 <tr><td align="right">客户</td><td><asp:TextBox id="Melvovex_TalbeTra_Client" runat="server" Columns="30" /></td></tr>
 <tr><td align="right">相关联系人</td><td><asp:TextBox id="Melvovex_TalbeTra_Linkman" runat="server" Columns="30" /></td></tr>
 <tr><td align="right">部门</td><td><asp:TextBox id="Melvovex_TalbeTra_Department" runat="server" Columns="30" /></td></tr>

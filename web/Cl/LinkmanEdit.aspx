@@ -12,9 +12,9 @@
 <asp:Panel id="Panel1" runat="server">
 <table border="0" cellpadding="2">
 <tr><td align="right"><asp:Label id="LabelCF" runat="server">编号</asp:Label></td><td><asp:TextBox id="Melvovex_TalbeTra_Id" runat="server" ReadOnly="True" Columns="8" /></td></tr>
-<tr><td align="right">Clientid</td><td><asp:TextBox id="Melvovex_TalbeTra_Clientid" runat="server" Columns="30" /></td></tr>
+<tr><td align="right">客户编号</td><td><asp:TextBox id="Melvovex_TalbeTra_Clientid" runat="server" Columns="30" /></td></tr>
 <tr><td align="right"><asp:Label id="Label1" runat="server">联系人姓名</asp:Label></td><td><asp:TextBox id="Melvovex_TalbeTra_Name" runat="server" Columns="30" /></td></tr>
-<tr><td align="right"><asp:Label id="Label3" runat="server">性别</asp:Label></td><td><asp:RadioButtonList id="Melvovex_TalbeTra_Sex" runat="server" RepeatDirection="Horizontal" RepeatLayout="Flow"><asp:ListItem Value="男">男</asp:ListItem><asp:ListItem Value="女">女</asp:ListItem></asp:RadioButtonList></td></tr>
+<tr><td align="right"><asp:Label id="Label3" runat="server">性别</asp:Label></td><td><asp:RadioButtonList id="Melvovex_TalbeTra_Sex" runat="server" RepeatDirection="Horizontal" RepeatLayout="Flow"><asp:ListItem Value="男" Selected="True">男</asp:ListItem><asp:ListItem Value="女">女</asp:ListItem></asp:RadioButtonList></td></tr>
 <tr><td align="right"><asp:Label id="Label14" runat="server">公司</asp:Label></td><td><asp:TextBox id="Melvovex_TalbeTra_Client" runat="server" Columns="30" /></td></tr>
 <tr><td align="right"><asp:Label id="Label11" runat="server">客户部门</asp:Label></td><td><asp:TextBox id="Melvovex_TalbeTra_Dept" runat="server" Columns="30" /></td></tr>
 <tr><td align="right"><asp:Label id="Label2" runat="server">联系人类型</asp:Label></td><td><asp:TextBox id="Melvovex_TalbeTra_Class" runat="server" Columns="30" /></td></tr>
@@ -72,7 +72,7 @@
 <tr><td align="right"></td><td><asp:CheckBox id="CheckBox1" runat="server" Text="打印备注" /></td></tr>
 <tr><td colspan="2"><asp:Label id="Msg" runat="server" /></td></tr>
 <tr><td align="right"><asp:Label id="Label38" runat="server">备忘内容</asp:Label></td><td><asp:TextBox id="TextBox1" runat="server" TextMode="MultiLine" Rows="3" Columns="60" /></td></tr>
-<tr><td colspan="2"><asp:DataGrid id="DataGridNote" runat="server" AutoGenerateColumns="False" Width="100%" CellPadding="2" BorderWidth="1">
+<tr><td colspan="2"><asp:DataGrid id="DataGridNote" runat="server" AutoGenerateColumns="False" AllowPaging="True" Width="100%" CellPadding="2" BorderWidth="1">
 <HeaderStyle BackColor="#E0E8F0" />
 <Columns>
 	<asp:BoundColumn DataField="Melvovex_TalbeTra_Id" HeaderText="编号"></asp:BoundColumn>

@@ -32,9 +32,9 @@
 <tr><td align="right"><asp:Label id="Msg" runat="server">相关客户</asp:Label></td><td><asp:TextBox id="Wsdn_TalbeTra_Client" runat="server" Columns="30" /></td></tr>
 <tr><td align="right">相关订单编号</td><td><asp:TextBox id="Wsdn_TalbeTra_Order" runat="server" Columns="30" /></td></tr>
 <tr><td align="right">相关员工</td><td><asp:TextBox id="Wsdn_TalbeTra_Employee" runat="server" Columns="30" /></td></tr>
-<tr><td align="right">ProjectName</td><td><asp:TextBox id="ProjectName" runat="server" Columns="30" /></td></tr>
+<tr><td align="right">项目</td><td><asp:TextBox id="ProjectName" runat="server" Columns="30" /></td></tr>
 <tr><td align="right"><asp:Label id="Label38" runat="server">备忘内容</asp:Label></td><td><asp:TextBox id="TextBox1" runat="server" TextMode="MultiLine" Rows="3" Columns="60" /></td></tr>
-<tr><td colspan="2"><asp:DataGrid id="DataGridNote" runat="server" AutoGenerateColumns="False" Width="100%" CellPadding="2" BorderWidth="1">
+<tr><td colspan="2"><asp:DataGrid id="DataGridNote" runat="server" AutoGenerateColumns="False" AllowPaging="True" Width="100%" CellPadding="2" BorderWidth="1">
 <HeaderStyle BackColor="#E0E8F0" />
 <Columns>
 	<asp:BoundColumn DataField="Melvovex_TalbeTra_Id" HeaderText="编号"></asp:BoundColumn>
@@ -54,7 +54,7 @@
 </asp:DataGrid></td></tr>
 <tr><td colspan="2"><asp:DataGrid id="DGValidate" runat="server" AutoGenerateColumns="True" CellPadding="2" ForeColor="Red"></asp:DataGrid></td></tr>
 <tr><td align="right"><asp:Label id="LabelCF" runat="server">打印方式</asp:Label></td><td><asp:DropDownList id="PrintList" runat="server"><asp:ListItem Value="网页打印">网页打印</asp:ListItem><asp:ListItem Value="Word打印">Word打印</asp:ListItem></asp:DropDownList></td></tr>
-<tr><td align="right">Clientid</td><td><asp:TextBox id="Wsdn_TalbeTra_Clientid" runat="server" Columns="30" /></td></tr>
+<tr><td align="right">客户编号</td><td><asp:TextBox id="Wsdn_TalbeTra_Clientid" runat="server" Columns="30" /></td></tr>
 <tr><td colspan="2"><asp:Label id="Label1" runat="server" /></td></tr>
 </table>
 </form>

@@ -38,7 +38,7 @@
 <table border="0" cellpadding="2">
 <tr><td align="right"><asp:Label id="Msg" runat="server">涉及客户</asp:Label></td><td><asp:TextBox id="Wsdn_TalbeTra_Client" runat="server" Columns="30" /> <asp:ImageButton id="ImageButton1" runat="server" ImageUrl="../images/blank.gif" AlternateText="ImageButton1" ToolTip="ImageButton1" BorderWidth="1" Width="14" Height="14" /> <asp:ImageButton id="Imagebutton2" runat="server" ImageUrl="../images/blank.gif" AlternateText="Imagebutton2" ToolTip="Imagebutton2" BorderWidth="1" Width="14" Height="14" /> <asp:ImageButton id="Imagebutton3" runat="server" ImageUrl="../images/blank.gif" AlternateText="Imagebutton3" ToolTip="Imagebutton3" BorderWidth="1" Width="14" Height="14" /></td></tr>
 <tr><td align="right"><asp:Label id="LabelCF" runat="server">打印方式</asp:Label></td><td><asp:DropDownList id="PrintList" runat="server"><asp:ListItem Value="网页打印">网页打印</asp:ListItem><asp:ListItem Value="Word打印">Word打印</asp:ListItem></asp:DropDownList></td></tr>
-<tr><td align="right">Clientid</td><td><asp:TextBox id="Wsdn_TalbeTra_Clientid" runat="server" Columns="30" /></td></tr>
+<tr><td align="right">客户编号</td><td><asp:TextBox id="Wsdn_TalbeTra_Clientid" runat="server" Columns="30" /></td></tr>
 <tr><td colspan="2"><asp:DataGrid id="DGValidate" runat="server" AutoGenerateColumns="True" CellPadding="2" ForeColor="Red"></asp:DataGrid></td></tr>
 <tr><td align="right">内容</td><td><FTB:FreeTextBox id="Wsdn_TalbeTra_Info" runat="server" Width="600px" Height="200px" /></td></tr>
 </table>

@@ -11,9 +11,9 @@
 <div><asp:Button id="Button1" runat="server" Text="更多" /> <asp:Button id="Button5" runat="server" Text="Button5" /> <asp:Button id="btPrint" runat="server" Text="打印" /></div>
 <asp:Panel id="Panel1" runat="server">
 <table border="0" cellpadding="2">
-<tr><td align="right"><asp:Label id="LabelCF" runat="server">Clientid</asp:Label></td><td><asp:TextBox id="Melvovex_TalbeTra_Clientid" runat="server" Columns="30" /></td></tr>
+<tr><td align="right"><asp:Label id="LabelCF" runat="server">客户编号</asp:Label></td><td><asp:TextBox id="Melvovex_TalbeTra_Clientid" runat="server" Columns="30" /></td></tr>
 <tr><td align="right"><asp:Label id="Label2" runat="server">客户名称</asp:Label></td><td><asp:TextBox id="Melvovex_TalbeTra_Client" runat="server" Columns="30" /></td></tr>
-<tr><td align="right">','派工单管理','</td><td><asp:TextBox id="Melvovex_TalbeTra_Id" runat="server" ReadOnly="True" Columns="8" /></td></tr>
+<tr><td align="right">编号</td><td><asp:TextBox id="Melvovex_TalbeTra_Id" runat="server" ReadOnly="True" Columns="8" /></td></tr>
 <tr><td align="right"><asp:Label id="Label1" runat="server">派工原因</asp:Label></td><td><asp:TextBox id="Melvovex_TalbeTra_Reason" runat="server" TextMode="MultiLine" Rows="3" Columns="60" /></td></tr>
 <tr><td align="right"><asp:Label id="Label3" runat="server">派工服务类型</asp:Label></td><td><asp:TextBox id="Melvovex_TalbeTra_Type" runat="server" Columns="30" /></td></tr>
 <tr><td align="right"><asp:Label id="Label5" runat="server">联系人</asp:Label></td><td><asp:TextBox id="Melvovex_TalbeTra_Linkman" runat="server" Columns="30" /></td></tr>
