@@ -20,9 +20,10 @@
 		<asp:BoundColumn DataField="Melvovex_TalbeTra_Reason" HeaderText="派工原因"></asp:BoundColumn>
 		<asp:BoundColumn DataField="Melvovex_TalbeTra_Type" HeaderText="类型"></asp:BoundColumn>
 		<asp:BoundColumn DataField="Melvovex_TalbeTra_Phone" HeaderText="电话"></asp:BoundColumn>
-		<asp:BoundColumn DataField="StartTime" HeaderText="开始时间"></asp:BoundColumn>
+		<asp:BoundColumn DataField="Melvovex_TalbeTra_StartTime" HeaderText="开始时间"></asp:BoundColumn>
 		<asp:BoundColumn DataField="Melvovex_TalbeTra_Employee" HeaderText="负责人"></asp:BoundColumn>
 		<asp:TemplateColumn HeaderText="删除"><ItemTemplate><asp:CheckBox id="ChkDelete" runat="server" /><asp:TextBox id="TextBox1" runat="server" Visible="False" CssClass='<%# DataBinder.Eval(Container.DataItem, "Id") %>' AccessKey='<%# DataBinder.Eval(Container.DataItem, "DeleteFlag") %>' /></ItemTemplate></asp:TemplateColumn>
+		<asp:HyperLinkColumn Text="查看" DataNavigateUrlField="Id" DataNavigateUrlFormatString="WorkFormView.aspx?id={0}" Target="_blank"></asp:HyperLinkColumn>
 	</Columns>
 </asp:DataGrid>
 <asp:Label id="Lgrid" runat="server" /> <asp:Label id="Label2" runat="server">转到第</asp:Label><asp:DropDownList id="Tbpage" runat="server"></asp:DropDownList><asp:Label id="Label3" runat="server">页</asp:Label> <asp:Button id="Btpage" runat="server" Text="跳转" />
