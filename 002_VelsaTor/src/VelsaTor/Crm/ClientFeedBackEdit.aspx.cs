@@ -209,7 +209,7 @@ namespace VelsaTor.Crm
 
 				Session["posttype"]="a";
 				
-				Session["postnew"]="../Cl/ClientFeedBackEdit.aspx?type=New";
+				Session["postnew"]="../Cl/ClientFeedBackEdit.aspx?mode=add";
 				Session["postlist"]="../Cl/ClientFeedBack.aspx";
 				
 				Response.Redirect("../include/Isok.aspx"); 
@@ -220,7 +220,7 @@ namespace VelsaTor.Crm
 				
 				Session["posttype"]="e";
 				
-				Session["postnew"]="../Cl/ClientFeedBackEdit.aspx?type=New";
+				Session["postnew"]="../Cl/ClientFeedBackEdit.aspx?mode=add";
 				Session["postlist"]="../Cl/ClientFeedBack.aspx";
 				
 				Response.Redirect("../include/Isok.aspx"); 
@@ -289,7 +289,7 @@ namespace VelsaTor.Crm
 
 			Session["posttype"]="c";
 			
-			Session["postnew"]="../Cl/ClientFeedBackEdit.aspx?type=New";
+			Session["postnew"]="../Cl/ClientFeedBackEdit.aspx?mode=add";
 			Session["postlist"]="../Cl/ClientFeedBack.aspx";
 			
 			Response.Redirect("../include/Isok.aspx"); 

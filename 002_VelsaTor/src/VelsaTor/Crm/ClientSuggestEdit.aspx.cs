@@ -184,7 +184,7 @@ namespace VelsaTor.Crm
 					IsAccept.Checked?"Y":"N", 
 					DeleteFlag.Checked?"Y":"N");
 				Session["posttype"]="a";
-				Session["postnew"]="../Cl/ClientSuggestEdit.aspx?type=New";
+				Session["postnew"]="../Cl/ClientSuggestEdit.aspx?mode=add";
 				Session["postlist"]="../Cl/ClientSuggest.aspx";
 				Response.Redirect("../include/Isok.aspx");
 			}
@@ -204,7 +204,7 @@ namespace VelsaTor.Crm
 					IsAccept.Checked?"Y":"N", 
 					DeleteFlag.Checked?"Y":"N");
 				Session["posttype"]="e";
-				Session["postnew"]="../Cl/ClientSuggestEdit.aspx?type=New";
+				Session["postnew"]="../Cl/ClientSuggestEdit.aspx?mode=add";
 				Session["postlist"]="../Cl/ClientSuggest.aspx";
 				Response.Redirect("../include/Isok.aspx");
 			}
@@ -268,7 +268,7 @@ namespace VelsaTor.Crm
 				IsAccept.Checked?"Y":"N", 
 				DeleteFlag.Checked?"Y":"N");
 			Session["posttype"]="c";
-			Session["postnew"]="../Cl/ClientSuggestEdit.aspx?type=New";
+			Session["postnew"]="../Cl/ClientSuggestEdit.aspx?mode=add";
 			Session["postlist"]="../Cl/ClientSuggest.aspx";
 			Response.Redirect("../include/Isok.aspx");
 		}

@@ -241,7 +241,7 @@ namespace VelsaTor.Crm
             {
                 AddData(Melvovex_TalbeTra_Address.Text,Melvovex_TalbeTra_MoneyInfo.Text,Melvovex_TalbeTra_Info.Text,Melvovex_TalbeTra_Client.Text,Melvovex_TalbeTra_Clientid.Text,Melvovex_TalbeTra_Reason.Text,Melvovex_TalbeTra_Type.Text,Melvovex_TalbeTra_Linkman.Text,Melvovex_TalbeTra_Way.Text,Melvovex_TalbeTra_Phone.Text,Melvovex_TalbeTra_PerTime.Text,Melvovex_TalbeTra_StartTime.Text,Melvovex_TalbeTra_EndTime.Text,Melvovex_TalbeTra_Employee.Text,Melvovex_TalbeTra_Product.Text,Melvovex_TalbeTra_ProductSer.Text,Melvovex_TalbeTra_BuyTime.Text,Melvovex_TalbeTra_ProductInfo.Text,Convert.ToDouble(Convert.ToDouble(Melvovex_TalbeTra_Money.Text)),Melvovex_TalbeTra_FeedBack.Text,Melvovex_TalbeTra_Time.Text,Isback.Checked?"Y":"N",IsComplete.Checked?"Y":"N",Locked.Checked?"Y":"N",Melvovex_TalbeTra_IsPublic.Checked?"Y":"N",DeleteFlag.Checked?"Y":"N");
                 Session["posttype"] = "a";
-                Session["postnew"] = "../Cl/WorkFormEdit.aspx?type=New";
+                Session["postnew"] = "../Cl/WorkFormEdit.aspx?mode=add";
                 Session["postlist"]="../Cl/WorkForm.aspx";
                 Response.Redirect("../include/Isok.aspx");
             }
@@ -250,7 +250,7 @@ namespace VelsaTor.Crm
 
                 EditData(Convert.ToInt32(Melvovex_TalbeTra_Id.Text),Melvovex_TalbeTra_Address.Text,Melvovex_TalbeTra_MoneyInfo.Text,Melvovex_TalbeTra_Info.Text,Melvovex_TalbeTra_Client.Text,Melvovex_TalbeTra_Clientid.Text,Melvovex_TalbeTra_Reason.Text,Melvovex_TalbeTra_Type.Text,Melvovex_TalbeTra_Linkman.Text,Melvovex_TalbeTra_Way.Text,Melvovex_TalbeTra_Phone.Text,Melvovex_TalbeTra_PerTime.Text,Melvovex_TalbeTra_StartTime.Text,Melvovex_TalbeTra_EndTime.Text,Melvovex_TalbeTra_Employee.Text,Melvovex_TalbeTra_Product.Text,Melvovex_TalbeTra_ProductSer.Text,Melvovex_TalbeTra_BuyTime.Text,Melvovex_TalbeTra_ProductInfo.Text,Convert.ToDouble(Melvovex_TalbeTra_Money.Text),Melvovex_TalbeTra_FeedBack.Text,Melvovex_TalbeTra_Time.Text,Isback.Checked?"Y":"N",IsComplete.Checked?"Y":"N",Locked.Checked?"Y":"N",Melvovex_TalbeTra_IsPublic.Checked?"Y":"N",DeleteFlag.Checked?"Y":"N");              
                 Session["posttype"] = "e";
-                Session["postnew"] = "../Cl/WorkFormEdit.aspx?type=New";
+                Session["postnew"] = "../Cl/WorkFormEdit.aspx?mode=add";
                 Session["postlist"]="../Cl/WorkForm.aspx";
                 Response.Redirect("../include/Isok.aspx");
 
@@ -354,7 +354,7 @@ namespace VelsaTor.Crm
 				
             AddData(Melvovex_TalbeTra_Address.Text,Melvovex_TalbeTra_MoneyInfo.Text,Melvovex_TalbeTra_Info.Text,Melvovex_TalbeTra_Client.Text,Melvovex_TalbeTra_Clientid.Text,Melvovex_TalbeTra_Reason.Text,Melvovex_TalbeTra_Type.Text,Melvovex_TalbeTra_Linkman.Text,Melvovex_TalbeTra_Way.Text,Melvovex_TalbeTra_Phone.Text,Melvovex_TalbeTra_PerTime.Text,Melvovex_TalbeTra_StartTime.Text,Melvovex_TalbeTra_EndTime.Text,Melvovex_TalbeTra_Employee.Text,Melvovex_TalbeTra_Product.Text,Melvovex_TalbeTra_ProductSer.Text,Melvovex_TalbeTra_BuyTime.Text,Melvovex_TalbeTra_ProductInfo.Text,Convert.ToDouble(Melvovex_TalbeTra_Money.Text),Melvovex_TalbeTra_FeedBack.Text,Melvovex_TalbeTra_Time.Text,Isback.Checked?"Y":"N",IsComplete.Checked?"Y":"N",Locked.Checked?"Y":"N",Melvovex_TalbeTra_IsPublic.Checked?"Y":"N",DeleteFlag.Checked?"Y":"N");
             Session["posttype"] = "c";
-            Session["postnew"] = "../Cl/WorkFormEdit.aspx?type=New";
+            Session["postnew"] = "../Cl/WorkFormEdit.aspx?mode=add";
             Session["postlist"] = "../Cl/WorkForm.aspx";
             Response.Redirect("../include/Isok.aspx");
         }
