@@ -743,7 +743,7 @@ namespace VelsaTor.CL
 
         private void Button2_Click(object sender, System.EventArgs e)
         {
-            Response.Redirect("Cl.aspx?clienttype=" + Session["clienttype"] + "");
+            Response.Redirect("Cl.aspx?type=" + Session["cltype"] + "");
         }
 
         private void Button1_Click(object sender, System.EventArgs e)

@@ -183,7 +183,7 @@ namespace VelsaTor.CL
 
 		/// <summary>
 		/// Levels above 3 see public contacts plus their department's. Other levels see public
-		/// contacts plus the ones they recorded. Rows are always ordered by id.
+		/// contacts plus the ones they recorded. Rows are ordered by the sort column.
 		/// </summary>
 		private void BindDbGrid(String sort)
 		{
@@ -214,7 +214,7 @@ namespace VelsaTor.CL
 				strsql = strsql + " or l.Melvovex_TalbeTra_info like '%" + key + "%'  ) " ;
 			}
 		
-			strsql = strsql + " order by l.Melvovex_TalbeTra_id " ;
+			strsql = strsql + " order by l." + sort + " " ;
 			DataSet thisDataSet = new DataSet();
 			ADOHelper ad = new ADOHelper();
 			thisDataSet = ad.ExecuteGet(strsql);

@@ -223,6 +223,7 @@ namespace VelsaTor.Crm
                         Locked.Checked=true;
                     else
                         Locked.Checked=false;
+                    Melvovex_TalbeTra_IsPublic.Checked="Y"==dr["Melvovex_TalbeTra_IsPublic"].ToString();
                 
                 }
                 dr.Close();
