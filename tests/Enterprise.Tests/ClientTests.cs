@@ -196,6 +196,10 @@ namespace Enterprise.Tests
 			RecordJob(b, "Communion.aspx", "CommunionEdit.aspx", "Communion", "Melvovex_TalbeTra_Id", "Melvovex_TalbeTra_Name", "Melvovex_TalbeTra_Name", new[] { "Melvovex_TalbeTra_Client=T6记录客户", "Melvovex_TalbeTra_Clientid=" + Client() });
 			string id = Id("Communion", "Melvovex_TalbeTra_Id", "Melvovex_TalbeTra_Name='T6Communion甲'");
 			Assert.Contains("T6Communion甲", b.Get("Cl/CommunionView.aspx?id=" + id).Body);
+			Page export = b.Post(b.Get("Cl/Communion.aspx"), "Btoutput.x", new Dictionary<string, string> { { "Btoutput.x", "1" }, { "Btoutput.y", "1" } });
+			Assert.EndsWith("include/PrintInfoWord.aspx", export.Location);
+			string word = b.Get("include/PrintInfoWord.aspx").Body;
+			Assert.Matches("T6Communion甲(.|\\n)*?<td>admin</td><td>总经理室</td>", word);
 		}
 
 		[Fact]

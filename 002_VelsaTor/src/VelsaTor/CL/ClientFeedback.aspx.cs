@@ -241,16 +241,15 @@ namespace VelsaTor.CL
 		{
 			System.Data.DataTable dt=new DataTable();
 			System.Data.DataRow dr;
-			// Headers come from grid columns 1 to 8, which makes eight table columns. Each row
-			// copies only cells 1 to 7, so the eighth column stays empty. Only the current page's
-			// rows are copied.
+			// Headers come from grid columns 1 to 8, which makes eight table columns, and each row
+			// copies cells 1 to 8. Only the current page's rows are copied.
 			for(int i=1;i<9;i++)
 				dt.Columns.Add(new DataColumn(DataGrid1.Columns[i].HeaderText,typeof(string)));
 
 			for(int curr=0;curr<DataGrid1.Items.Count;curr++)
 			{
 				dr=dt.NewRow();
-				for(int j=0;j<7;j++)
+				for(int j=0;j<8;j++)
 					dr[j] = DataGrid1.Items[curr].Cells[j+1].Text;	
 				dt.Rows.Add(dr);
 			}

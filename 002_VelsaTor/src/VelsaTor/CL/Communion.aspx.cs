@@ -242,7 +242,7 @@ namespace VelsaTor.CL
 			for(int i=0 ; i<DataGrid1.Items.Count;i++)
 			{
 				myrow=mytable.NewRow();			
-				for(int j=0 ; j< 8;j++)myrow[j]=DataGrid1.Items[i].Cells[j+1].Text ;			
+				for(int j=0 ; j< 9;j++)myrow[j]=DataGrid1.Items[i].Cells[j+1].Text ;			
 				mytable.Rows.Add(myrow);
 			}
 			

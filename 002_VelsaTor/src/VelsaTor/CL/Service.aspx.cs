@@ -225,7 +225,7 @@ namespace VelsaTor.CL
 			for(int i=0;i<DataGrid1.Items.Count;i++)
 			{
 				dr=dt.NewRow();
-				for(int j=0;j<8;j++) 
+				for(int j=0;j<9;j++) 
 					dr[j]=DataGrid1.Items[i].Cells[j+1].Text;
 				dt.Rows.Add(dr);
 			}

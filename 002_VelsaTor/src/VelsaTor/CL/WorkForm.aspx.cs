@@ -271,7 +271,7 @@ namespace VelsaTor.CL
          for(int j=0;j<DataGrid1.Items.Count;j++)
          {
             DataRow dr=myTable.NewRow();
-            for(int k=0; k<7 ;k++)
+            for(int k=0; k<8 ;k++)
                dr[k]=DataGrid1.Items[j].Cells[k+1].Text;
             myTable.Rows.Add(dr); 
          }  
