@@ -140,8 +140,8 @@ namespace Enterprise.Tests
 			string today = DateTime.Now.ToString("1980-MM-dd");
 			Page bad = Submit(b, "Cl/LinkmanEdit.aspx?mode=add", "BtSubmit", "Melvovex_TalbeTra_Name=T6王五", "Melvovex_TalbeTra_Birthday=1980-02-30");
 			Assert.Equal(200, bad.Status);
-			Assert.Equal(302, Submit(b, "Cl/LinkmanEdit.aspx?mode=add", "BtSubmit", "Melvovex_TalbeTra_Name=T6王五", "Melvovex_TalbeTra_Clientid=0", "Melvovex_TalbeTra_Birthday=" + today).Status);
-			Assert.Equal(302, Submit(b, "Cl/LinkmanEdit.aspx?mode=add", "BtSubmit", "Melvovex_TalbeTra_Name=T6赵六", "Melvovex_TalbeTra_Clientid=0", "Melvovex_TalbeTra_Birthday=1980-01-01").Status);
+			Assert.Equal(302, Submit(b, "Cl/LinkmanEdit.aspx?mode=add", "BtSubmit", "Melvovex_TalbeTra_Name=T6王五", "Melvovex_TalbeTra_Birthday=" + today).Status);
+			Assert.Equal(302, Submit(b, "Cl/LinkmanEdit.aspx?mode=add", "BtSubmit", "Melvovex_TalbeTra_Name=T6赵六", "Melvovex_TalbeTra_Birthday=1980-01-01").Status);
 			string id = Id("Linkman", "Melvovex_TalbeTra_Id", "Melvovex_TalbeTra_Name='T6王五'");
 
 			Page memo = Submit(b, "Cl/LinkmanEdit.aspx?mode=edit&id=" + id, "Button6", "TextBox1=T6生日送花");

@@ -12,7 +12,7 @@
 <asp:Panel id="Panel1" runat="server">
 <table border="0" cellpadding="2">
 <tr><td align="right"><asp:Label id="LabelCF" runat="server">编号</asp:Label></td><td><asp:TextBox id="Melvovex_TalbeTra_Id" runat="server" ReadOnly="True" Columns="8" /></td></tr>
-<tr><td align="right">客户编号</td><td><asp:TextBox id="Melvovex_TalbeTra_Clientid" runat="server" Columns="30" /></td></tr>
+<tr><td align="right">客户编号</td><td><asp:TextBox id="Melvovex_TalbeTra_Clientid" runat="server" Columns="30" Text="0" /></td></tr>
 <tr><td align="right"><asp:Label id="Label1" runat="server">联系人姓名</asp:Label></td><td><asp:TextBox id="Melvovex_TalbeTra_Name" runat="server" Columns="30" /></td></tr>
 <tr><td align="right"><asp:Label id="Label3" runat="server">性别</asp:Label></td><td><asp:RadioButtonList id="Melvovex_TalbeTra_Sex" runat="server" RepeatDirection="Horizontal" RepeatLayout="Flow"><asp:ListItem Value="男" Selected="True">男</asp:ListItem><asp:ListItem Value="女">女</asp:ListItem></asp:RadioButtonList></td></tr>
 <tr><td align="right"><asp:Label id="Label14" runat="server">公司</asp:Label></td><td><asp:TextBox id="Melvovex_TalbeTra_Client" runat="server" Columns="30" /></td></tr>
