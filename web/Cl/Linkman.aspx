@@ -14,7 +14,7 @@
 	<HeaderStyle Font-Bold="True" BackColor="#E0E8F0"></HeaderStyle>
 	<PagerStyle Mode="NumericPages"></PagerStyle>
 	<Columns>
-		<asp:TemplateColumn HeaderText="选择"><ItemTemplate><a href="#" onclick='window.returnValue="<%# DataBinder.Eval(Container.DataItem, "Melvovex_TalbeTra_Name") %>";if(opener&&opener.SelLinkman)opener.SelLinkman(this.innerText);window.close();return false;'><%# DataBinder.Eval(Container.DataItem, "Melvovex_TalbeTra_Name") %></a></ItemTemplate></asp:TemplateColumn>
+		<asp:TemplateColumn HeaderText="选择"><ItemTemplate><a href="#" onclick='window.returnValue="<%# DataBinder.Eval(Container.DataItem, "Melvovex_TalbeTra_Name") %>";window.close();return false;'><%# DataBinder.Eval(Container.DataItem, "Melvovex_TalbeTra_Name") %></a></ItemTemplate></asp:TemplateColumn>
 		<asp:ButtonColumn Text="编辑" CommandName="Select"></asp:ButtonColumn>
 		<asp:BoundColumn DataField="Melvovex_TalbeTra_Id" HeaderText="编号"></asp:BoundColumn>
 		<asp:BoundColumn DataField="Melvovex_TalbeTra_Name" HeaderText="姓名" SortExpression="Melvovex_TalbeTra_Name"></asp:BoundColumn>

@@ -14,7 +14,7 @@
 	<HeaderStyle Font-Bold="True" BackColor="#E0E8F0"></HeaderStyle>
 	<PagerStyle Mode="NumericPages"></PagerStyle>
 	<Columns>
-		<asp:TemplateColumn HeaderText="选择"><ItemTemplate><a href="#" onclick='window.returnValue=this.innerText;if(opener&&opener.SelProject)opener.SelProject(this.innerText);window.close();return false;'><%# DataBinder.Eval(Container.DataItem, "Melvovex_TalbeTra_Project") %></a></ItemTemplate></asp:TemplateColumn>
+		<asp:TemplateColumn HeaderText="选择"><ItemTemplate><a href="#" onclick='window.returnValue=this.innerText;window.close();return false;'><%# DataBinder.Eval(Container.DataItem, "Melvovex_TalbeTra_Project") %></a></ItemTemplate></asp:TemplateColumn>
 		<asp:HyperLinkColumn Text="编辑" DataNavigateUrlField="ProjectId" DataNavigateUrlFormatString="ProjectEdit.aspx?ID={0}"></asp:HyperLinkColumn>
 		<asp:BoundColumn DataField="Melvovex_TalbeTra_Project" HeaderText="项目名称"></asp:BoundColumn>
 		<asp:BoundColumn DataField="Melvovex_TalbeTra_Client" HeaderText="客户"></asp:BoundColumn>
