@@ -8,7 +8,7 @@
 <uc1:Css id="Css1" runat="server" />
 <form id="Form1" method="post" runat="server">
 <h3>客户交流记录</h3>
-<div><asp:Button id="Button1" runat="server" Text="更多" /> <asp:Button id="Button2" runat="server" Text="Button2" /> <asp:Button id="btPrint" runat="server" Text="打印" /></div>
+<div><asp:Button id="Button1" runat="server" Text="更多" /> <asp:Button id="Button2" runat="server" Text="更多" /> <asp:Button id="btPrint" runat="server" Text="打印" /></div>
 <asp:Panel id="Panel1" runat="server">
 <table border="0" cellpadding="2">
 <tr><td align="right"></td><td><asp:CheckBox id="Melvovex_TalbeTra_IsPublic" runat="server" Text="公开" /></td></tr>

@@ -8,7 +8,7 @@
 <uc1:Css id="Css1" runat="server" />
 <form id="Form1" method="post" runat="server">
 <h3>客户服务</h3>
-<div><asp:Button id="Button1" runat="server" Text="更多" /> <asp:Button id="Button5" runat="server" Text="Button5" /> <asp:Button id="BtSubmit" runat="server" Text="保存" /> <asp:Button id="BtPrint" runat="server" Text="打印" /> <asp:Button id="Button3" runat="server" Text="服务日历" /> <asp:Button id="Button2" runat="server" Text="返回列表" /> <asp:Button id="Btcopy" runat="server" Text="复制为新记录" /></div>
+<div><asp:Button id="Button1" runat="server" Text="更多" /> <asp:Button id="Button5" runat="server" Text="更多" /> <asp:Button id="BtSubmit" runat="server" Text="保存" /> <asp:Button id="BtPrint" runat="server" Text="打印" /> <asp:Button id="Button3" runat="server" Text="服务日历" /> <asp:Button id="Button2" runat="server" Text="返回列表" /> <asp:Button id="Btcopy" runat="server" Text="复制为新记录" /></div>
 <asp:Panel id="Panel1" runat="server">
 <table border="0" cellpadding="2">
 <tr><td align="right">编号</td><td><asp:TextBox id="Wsdn_TalbeTra_Id" runat="server" ReadOnly="True" Columns="8" /></td></tr>

@@ -8,7 +8,7 @@
 <uc1:Css id="Css1" runat="server" />
 <form id="Form1" method="post" runat="server">
 <h3>服务派工单</h3>
-<div><asp:Button id="Button1" runat="server" Text="更多" /> <asp:Button id="Button5" runat="server" Text="Button5" /> <asp:Button id="btPrint" runat="server" Text="打印" /></div>
+<div><asp:Button id="Button1" runat="server" Text="更多" /> <asp:Button id="Button5" runat="server" Text="更多" /> <asp:Button id="btPrint" runat="server" Text="打印" /></div>
 <asp:Panel id="Panel1" runat="server">
 <table border="0" cellpadding="2">
 <tr><td align="right"><asp:Label id="LabelCF" runat="server">客户编号</asp:Label></td><td><asp:TextBox id="Melvovex_TalbeTra_Clientid" runat="server" Columns="30" /></td></tr>
