@@ -16,7 +16,7 @@
 <tr><td colspan="2"><asp:Label id="Label3" runat="server" /></td></tr>
 <tr><td colspan="2"><asp:Label id="Label4" runat="server" /></td></tr>
 <tr><td colspan="2"><asp:Label id="Label5" runat="server" /></td></tr>
-<tr><td align="right"><asp:Label id="Label6" runat="server">新增项目</asp:Label></td><td><asp:TextBox id="SumCount" runat="server" Columns="30" /></td></tr>
+<tr><td align="right"><asp:Label id="Label6" runat="server">预算金额</asp:Label></td><td><asp:TextBox id="SumCount" runat="server" Columns="30" /></td></tr>
 <tr><td align="right"><asp:Label id="Label7" runat="server">项目开始日期</asp:Label></td><td><asp:TextBox id="StartTime" runat="server" Columns="30" /></td></tr>
 <tr><td align="right"><asp:Label id="Label8" runat="server">项目结束日期</asp:Label></td><td><asp:TextBox id="EndTime" runat="server" Columns="30" /></td></tr>
 <tr><td align="right"></td><td><asp:CheckBox id="DeleteFlag" runat="server" Text="放入回收站" /></td></tr>
