@@ -320,7 +320,7 @@ CREATE TABLE Melvovex_TalbeTra_BuyOrder (
 	Melvovex_TalbeTra_Type NVARCHAR(100),
 	Melvovex_TalbeTra_Number NVARCHAR(100),
 	Melvovex_TalbeTra_OInfo NTEXT,
-	IsBuyPre NCHAR(1) DEFAULT 'N',
+	IsBuyPre NCHAR(1) DEFAULT 'Y',
 	IsOrderIn NCHAR(1) DEFAULT 'N',
 	IsBuyOrder NCHAR(1) DEFAULT 'N',
 	ShipName NVARCHAR(100),
@@ -542,7 +542,7 @@ CREATE TABLE Melvovex_TalbeTra_File (
 	Melvovex_TalbeTra_Name NVARCHAR(200),
 	Melvovex_TalbeTra_Size INT,
 	Melvovex_TalbeTra_ContentType NVARCHAR(100),
-	Melvovex_TalbeTra_Ole NVARCHAR(100),
+	Melvovex_TalbeTra_Ole IMAGE,
 	Melvovex_TalbeTra_Department NVARCHAR(100),
 	Melvovex_TalbeTra_IsPublic NCHAR(1) DEFAULT 'N',
 	DeleteFlag NCHAR(1) DEFAULT 'N'
@@ -968,7 +968,7 @@ CREATE TABLE Melvovex_TalbeTra_Sale (
 	Melvovex_TalbeTra_TranType NVARCHAR(100),
 	Melvovex_TalbeTra_Address NVARCHAR(200),
 	Melvovex_TalbeTra_SInfo NVARCHAR(500),
-	IsPre NCHAR(1) DEFAULT 'N',
+	IsPre NCHAR(1) DEFAULT 'Y',
 	IsOut NCHAR(1) DEFAULT 'N',
 	IsSale NCHAR(1) DEFAULT 'N',
 	Checked NCHAR(1) DEFAULT 'N',
@@ -1333,12 +1333,56 @@ CREATE TABLE StarHR_ProfType (
 INSERT INTO Melvovex_TalbeTra_Employee (Melvovex_TalbeTra_Name, Melvovex_TalbeTra_Sex, PassWord, RightCode, RoleCode, Melvovex_TalbeTra_Department, a1, a2, a3, a4, a6, a7, a8, a9, a10, a11, a12, a13, a14, b1, b2, b3, b4, b5, b6, b7, b8, b9, b10, c1, c2, c3, c4, c6, c7, c8, c9, c10, c11, d1, d3, d4, e1, e2, e3, e4, e5, f1, f2, f3, f4, f5, f6, f7, f8, f9, f10, f11, f12, f13, f14, f15, g1, g4, g5, g6, g7, g8, g9, g11, g12, g13, g14, g15, g16, h8)
 VALUES ('admin', '男', '1234', '客户,人事,办公,采购,销售,仓管,财务,系统管理员', '管理员', '总经理室', 4, 4, 4, 4, 4, 4, 4, 4, 4, 4, 4, 4, 4, 4, 4, 4, 4, 4, 4, 4, 4, 4, 4, 4, 4, 4, 4, 4, 4, 4, 4, 4, 4, 4, 4, 4, 4, 4, 4, 4, 4, 4, 4, 4, 4, 4, 4, 4, 4, 4, 4, 4, 4, 4, 4, 4, 4, 4, 4, 4, 4, 4, 4, 4, 4, 4, 4, 4, 4, 1);
 
+-- issue10 begin
+-- Row sources of the printed documents (Aspose mail merge regions Orders, OrderDetails, OrderTotals).
+CREATE VIEW buy AS SELECT Melvovex_TalbeTra_Id, Melvovex_TalbeTra_Oldid AS OldId, Melvovex_TalbeTra_Client AS Client, Melvovex_TalbeTra_Employee AS Employee,
+	Melvovex_TalbeTra_Department AS Department, Melvovex_TalbeTra_Time AS OrderTime, Melvovex_TalbeTra_Info AS Info, ShipPostalCode, checkman AS CheckMan,
+	Melvovex_TalbeTra_Storehouse AS Storehouse, Melvovex_TalbeTra_SEmployee AS StoreEmployee, Melvovex_TalbeTra_STime AS StoreTime, Melvovex_TalbeTra_SInfo AS StoreInfo,
+	Melvovex_TalbeTra_OEmployee AS PayEmployee, Melvovex_TalbeTra_OTime AS PayTime, Melvovex_TalbeTra_Type AS PayType, Melvovex_TalbeTra_Number AS PayNumber, Melvovex_TalbeTra_OInfo AS PayInfo
+	FROM Melvovex_TalbeTra_BuyOrder WHERE DeleteFlag='N';
+CREATE VIEW buyDetails AS SELECT Melvovex_TalbeTra_FId AS Melvovex_TalbeTra_ID, Melvovex_TalbeTra_Id AS LineId, Melvovex_TalbeTra_Product AS Product, Melvovex_TalbeTra_Spec AS Spec,
+	Melvovex_TalbeTra_Unit AS Unit, Melvovex_TalbeTra_Num AS Num, Melvovex_TalbeTra_Price AS Price, Melvovex_TalbeTra_Amount AS Amount, Melvovex_TalbeTra_PayAmount AS PayAmount,
+	Melvovex_TalbeTra_UnAmount AS UnAmount, thisin AS InNum, huoqi AS Huoqi, Melvovex_TalbeTra_Info AS LineInfo
+	FROM Melvovex_TalbeTra_BuyOrderDetail WHERE DeleteFlag='N';
+CREATE VIEW buyTotals AS SELECT Melvovex_TalbeTra_FId AS Melvovex_TalbeTra_id, COUNT(*) AS LineCount, SUM(Melvovex_TalbeTra_Num) AS TotalNum, SUM(Melvovex_TalbeTra_Amount) AS TotalAmount,
+	SUM(Melvovex_TalbeTra_PayAmount) AS TotalPay, SUM(Melvovex_TalbeTra_UnAmount) AS TotalUnpay, SUM(thisin) AS TotalIn
+	FROM Melvovex_TalbeTra_BuyOrderDetail WHERE DeleteFlag='N' GROUP BY Melvovex_TalbeTra_FId;
+CREATE VIEW Orders AS SELECT Melvovex_TalbeTra_Id, Melvovex_TalbeTra_Oldid AS OldId, Melvovex_TalbeTra_Client AS Client, Melvovex_TalbeTra_Employee AS Employee,
+	Melvovex_TalbeTra_Department AS Department, Melvovex_TalbeTra_Time AS OrderTime, Melvovex_TalbeTra_Info AS Info, checkman AS CheckMan,
+	Melvovex_TalbeTra_Storehouse AS Storehouse, Melvovex_TalbeTra_SEmployee AS StoreEmployee, Melvovex_TalbeTra_STime AS StoreTime, Melvovex_TalbeTra_SInfo AS StoreInfo,
+	Melvovex_TalbeTra_OutType AS OutType, Melvovex_TalbeTra_TranType AS TranType, Melvovex_TalbeTra_Address AS Address,
+	Melvovex_TalbeTra_OEmployee AS PayEmployee, Melvovex_TalbeTra_OTime AS PayTime, Melvovex_TalbeTra_Type AS PayType, Melvovex_TalbeTra_Number AS PayNumber, Melvovex_TalbeTra_OInfo AS PayInfo
+	FROM Melvovex_TalbeTra_Sale WHERE DeleteFlag='N';
+CREATE VIEW OrderDetails AS SELECT Melvovex_TalbeTra_FId AS Melvovex_TalbeTra_ID, Melvovex_TalbeTra_Id AS LineId, Melvovex_TalbeTra_Product AS Product, Melvovex_TalbeTra_Spec AS Spec,
+	Melvovex_TalbeTra_Unit AS Unit, Melvovex_TalbeTra_Num AS Num, Melvovex_TalbeTra_Price AS Price, Melvovex_TalbeTra_Amount AS Amount, Melvovex_TalbeTra_PayAmount AS PayAmount,
+	Melvovex_TalbeTra_UnAmount AS UnAmount, thisin AS OutNum, huoqi AS Huoqi, Melvovex_TalbeTra_Info AS LineInfo
+	FROM Melvovex_TalbeTra_SaleDetail WHERE DeleteFlag='N';
+CREATE VIEW OrderTotals AS SELECT Melvovex_TalbeTra_FId AS Melvovex_TalbeTra_id, COUNT(*) AS LineCount, SUM(Melvovex_TalbeTra_Num) AS TotalNum, SUM(Melvovex_TalbeTra_Amount) AS TotalAmount,
+	SUM(Melvovex_TalbeTra_PayAmount) AS TotalPay, SUM(Melvovex_TalbeTra_UnAmount) AS TotalUnpay, SUM(thisin) AS TotalOut
+	FROM Melvovex_TalbeTra_SaleDetail WHERE DeleteFlag='N' GROUP BY Melvovex_TalbeTra_FId;
+CREATE VIEW Price AS SELECT Melvovex_TalbeTra_Id, Melvovex_TalbeTra_Client AS Client, Melvovex_TalbeTra_Employee AS Employee, Melvovex_TalbeTra_Department AS Department,
+	Melvovex_TalbeTra_Time AS OrderTime, Melvovex_TalbeTra_Info AS Info
+	FROM Melvovex_TalbeTra_PriceReport WHERE DeleteFlag='N';
+CREATE VIEW PriceDetails AS SELECT Melvovex_TalbeTra_FId AS Melvovex_TalbeTra_ID, Melvovex_TalbeTra_Id AS LineId, Melvovex_TalbeTra_Product AS Product, Melvovex_TalbeTra_Spec AS Spec,
+	Melvovex_TalbeTra_Unit AS Unit, Melvovex_TalbeTra_MarketPrice AS MarketPrice, Melvovex_TalbeTra_AgentPrice AS AgentPrice, psize AS PSize, packing AS Packing,
+	price1 AS Price1, price2 AS Price2, price3 AS Price3, base1 AS Base1, base2 AS Base2, Huoqi, Melvovex_TalbeTra_Info AS LineInfo
+	FROM Melvovex_TalbeTra_PriceReportDetail WHERE DeleteFlag='N';
+-- issue10 end
 -- issue4 begin
 -- A first work task for admin, from the day the database is made to a week later: the welcome
 -- dashboard's task calendar and the alerts bar (新工作任务) show it.
 INSERT INTO Melvovex_TalbeTra_Task (Melvovex_TalbeTra_To, Melvovex_TalbeTra_From, Melvovex_TalbeTra_Name, Melvovex_TalbeTra_Time, Melvovex_TalbeTra_Prior, Melvovex_TalbeTra_StartTime, Melvovex_TalbeTra_EndTime, Melvovex_TalbeTra_Percent, Melvovex_TalbeTra_Info, Melvovex_TalbeTra_IsChecked, Melvovex_TalbeTra_IsPublic, DeleteFlag)
 VALUES ('admin', 'admin', '熟悉系统：设置部门、员工与权限', datetime('now', 'localtime'), '一般', date('now', 'localtime') || ' 09:00:00', date('now', 'localtime', '+7 days') || ' 18:00:00', 0, '登录后先在人事模块建立部门与员工，再为员工分配权限。', 'N', 'N', 'N');
 -- issue4 end
+-- issue7 begin
+-- Office assets: the type list of Things (Config rows of Ctype 物品类型).
+INSERT INTO Melvovex_TalbeTra_Config (Melvovex_TalbeTra_Name, Melvovex_TalbeTra_Ctype) VALUES ('办公设备', '物品类型');
+INSERT INTO Melvovex_TalbeTra_Config (Melvovex_TalbeTra_Name, Melvovex_TalbeTra_Ctype) VALUES ('办公用品', '物品类型');
+INSERT INTO Melvovex_TalbeTra_Config (Melvovex_TalbeTra_Name, Melvovex_TalbeTra_Ctype) VALUES ('家具', '物品类型');
+-- Stored files: nothing in the program writes files; one seed row to list, show and download.
+INSERT INTO Melvovex_TalbeTra_File (Melvovex_TalbeTra_Name, Melvovex_TalbeTra_Size, Melvovex_TalbeTra_ContentType, Melvovex_TalbeTra_Ole, Melvovex_TalbeTra_Department, Melvovex_TalbeTra_IsPublic)
+VALUES ('readme.txt', 12, 'text/plain', CAST('Hello files.' AS BLOB), '总经理室', 'Y');
+-- issue7 end
 -- issue8 begin
 -- The one setup row each of SalarySetup/SalaryEdit and PerfSetup/PerformEdit reads and updates.
 INSERT INTO StarHR_PayType (StarHR_plus1, StarHR_plus2, StarHR_plus3, StarHR_plus4, StarHR_plus5, StarHR_plus6, StarHR_plus7, StarHR_plus8, StarHR_plus9, StarHR_reduce1, StarHR_reduce2, StarHR_reduce3, StarHR_reduce4, StarHR_reduce5, StarHR_reduce6, StarHR_reduce7, StarHR_reduce8, StarHR_reduce9)
@@ -1355,3 +1399,39 @@ INSERT INTO Melvovex_TalbeTra_Config (Melvovex_TalbeTra_Name, Melvovex_TalbeTra_
 -- the product types that the catalogue (Storehouse/Product.aspx) lists on its left
 INSERT INTO Melvovex_TalbeTra_Config (Melvovex_TalbeTra_Name, Melvovex_TalbeTra_Ctype) VALUES ('原材料', '产品类型'), ('成品', '产品类型');
 -- issue9 end
+
+-- issue5 begin
+-- The help topics that the modules' help buttons open (help.aspx?id=N).
+INSERT INTO Melvovex_TalbeTra_help (Melvovex_TalbeTra_Id, Melvovex_TalbeTra_title, Melvovex_TalbeTra_sname, Melvovex_TalbeTra_Info, DeleteFlag) VALUES
+	(1, '帮助管理', '帮助管理', '帮助管理的帮助信息，可在帮助管理中编辑。', 'N'),
+	(2, '员工档案', '员工档案', '员工档案的帮助信息，可在帮助管理中编辑。', 'N'),
+	(3, '客户权限', '客户权限', '客户权限的帮助信息，可在帮助管理中编辑。', 'N'),
+	(4, '系统设置', '系统设置', '系统设置的帮助信息，可在帮助管理中编辑。', 'N'),
+	(5, '系统配置', '系统配置', '系统配置的帮助信息，可在帮助管理中编辑。', 'N'),
+	(7, '客户管理', '客户管理', '客户管理的帮助信息，可在帮助管理中编辑。', 'N'),
+	(8, '联系人', '联系人', '联系人的帮助信息，可在帮助管理中编辑。', 'N'),
+	(9, '产品管理', '产品管理', '产品管理的帮助信息，可在帮助管理中编辑。', 'N'),
+	(10, '会议管理', '会议管理', '会议管理的帮助信息，可在帮助管理中编辑。', 'N'),
+	(11, '培训管理', '培训管理', '培训管理的帮助信息，可在帮助管理中编辑。', 'N'),
+	(12, '公告管理', '公告管理', '公告管理的帮助信息，可在帮助管理中编辑。', 'N'),
+	(13, '知识管理', '知识管理', '知识管理的帮助信息，可在帮助管理中编辑。', 'N'),
+	(14, '请假与外出', '请假与外出', '请假与外出的帮助信息，可在帮助管理中编辑。', 'N'),
+	(16, '报销申请', '报销申请', '报销申请的帮助信息，可在帮助管理中编辑。', 'N'),
+	(17, '部门任务', '部门任务', '部门任务的帮助信息，可在帮助管理中编辑。', 'N'),
+	(18, '工作日志', '工作日志', '工作日志的帮助信息，可在帮助管理中编辑。', 'N'),
+	(19, '员工奖惩', '员工奖惩', '员工奖惩的帮助信息，可在帮助管理中编辑。', 'N'),
+	(20, '员工合同', '员工合同', '员工合同的帮助信息，可在帮助管理中编辑。', 'N'),
+	(21, '沟通记录', '沟通记录', '沟通记录的帮助信息，可在帮助管理中编辑。', 'N'),
+	(22, '客户服务', '客户服务', '客户服务的帮助信息，可在帮助管理中编辑。', 'N'),
+	(23, '派工单', '派工单', '派工单的帮助信息，可在帮助管理中编辑。', 'N'),
+	(24, '客户投诉', '客户投诉', '客户投诉的帮助信息，可在帮助管理中编辑。', 'N'),
+	(25, '客户建议', '客户建议', '客户建议的帮助信息，可在帮助管理中编辑。', 'N'),
+	(26, '合同管理', '合同管理', '合同管理的帮助信息，可在帮助管理中编辑。', 'N'),
+	(27, '信息路径', '信息路径', '信息路径的帮助信息，可在帮助管理中编辑。', 'N');
+-- The config types that the modules' drop-down lists read (Config entries are added in 系统配置).
+INSERT INTO Melvovex_TalbeTra_ConfigType (Melvovex_TalbeTra_Ctype) VALUES ('产品类型'), ('物品类型'), ('绩效评定等级');
+-- The company profile (one row: Config.aspx and Sendmail read the first one).
+INSERT INTO Melvovex_TalbeTra_Company (Melvovex_TalbeTra_Name, Melvovex_TalbeTra_Email, Melvovex_TalbeTra_Smtp, Melvovex_TalbeTra_Manager, Tax) VALUES ('', '', '127.0.0.1', '', 0);
+-- An info-path category (its print template is web/Documents/1.doc).
+INSERT INTO InfopathConfig (Id, name, l1, l2, l3, l4, l5, l6, l7, l8, l9, l10, l11, l12) VALUES (1, '通讯录', '姓名', '单位', '电话', '手机', '电子邮件', '地址', '邮编', '职务', '生日', 'QQ', '网址', '其他');
+-- issue5 end
