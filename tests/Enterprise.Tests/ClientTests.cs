@@ -103,6 +103,7 @@ namespace Enterprise.Tests
 
 			Assert.Equal(302, Submit(b, "Cl/ClEdit.aspx?mode=edit&id=" + id, "BtSubmit", "Melvovex_TalbeTra_Phone=021-5555").Status);
 			Assert.Equal("021-5555", site.Scalar("SELECT Melvovex_TalbeTra_Phone FROM Melvovex_TalbeTra_Client WHERE Melvovex_TalbeTra_Id=" + id));
+			Assert.Equal(1L, site.Scalar("SELECT COUNT(*) FROM Melvovex_TalbeTra_Client WHERE IsClient=1 AND Melvovex_TalbeTra_Id=" + id));
 			Assert.Equal(302, Submit(b, "Cl/ClEdit.aspx?mode=edit&id=" + id, "Btcopy", "Melvovex_TalbeTra_Name=T6华东贸易分公司").Status);
 			Assert.Equal(1L, site.Scalar("SELECT COUNT(*) FROM Melvovex_TalbeTra_Client WHERE Melvovex_TalbeTra_Name='T6华东贸易分公司' AND Melvovex_TalbeTra_Phone='021-5555'"));
 			Page back = Submit(b, "Cl/ClEdit.aspx?mode=edit&id=" + id, "Button2");
