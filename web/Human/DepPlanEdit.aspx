@@ -42,7 +42,7 @@
 	<asp:Button id="Btcopy" runat="server" Text="复制" /><br>
 	<asp:Button id="Button2" runat="server" Text="返回列表" /><br>
 	<asp:Button id="BtPrint" runat="server" Text="打印" /><br>
-	PrintList <asp:DropDownList id="PrintList" runat="server"><asp:ListItem Value="0">网页打印</asp:ListItem><asp:ListItem Value="1">导出Word</asp:ListItem></asp:DropDownList><br>
+	打印方式 <asp:DropDownList id="PrintList" runat="server"><asp:ListItem Value="0">网页打印</asp:ListItem><asp:ListItem Value="1">导出Word</asp:ListItem></asp:DropDownList><br>
 	<asp:Label id="Msg" runat="server" /><br>
 	<asp:Label id="Label12" runat="server" /><br>
 	作者 <asp:TextBox id="Melvovex_TalbeTra_Author" runat="server" /><br>
@@ -68,7 +68,7 @@
 	<asp:Label id="Label13" runat="server" /><br>
 	<asp:Label id="LabelCF" runat="server" /><br>
 	<FTB:FreeTextBox id="Melvovex_TalbeTra_Info" runat="server" Width="600px" Height="200px" /><br>
-	Melvovex_TalbeTra_Clientid <asp:TextBox id="Melvovex_TalbeTra_Clientid" runat="server" /><br>
+	客户编号 <asp:TextBox id="Melvovex_TalbeTra_Clientid" runat="server" /><br>
 	<asp:DataGrid id="DGValidate" runat="server" AutoGenerateColumns="True" AllowPaging="True" Width="100%"></asp:DataGrid><br>
 	<asp:Button id="BtFile" runat="server" Text="上传附件" /><br>
 </form>

@@ -59,9 +59,9 @@
 	合同结束 <asp:TextBox id="Melvovex_TalbeTra_BargainEndTime" runat="server" /><br>
 	<asp:ImageButton id="Imagebutton5" runat="server" ImageUrl="../images/blank.gif" AlternateText="时间差" ToolTip="时间差" BorderWidth="1px" Width="60px" Height="20px" /><br>
 	<asp:Label id="Label24" runat="server" /><br>
-	RightCode <asp:CheckBoxList id="RightCode" runat="server" RepeatDirection="Horizontal"><asp:ListItem Value="客户">客户</asp:ListItem><asp:ListItem Value="人事">人事</asp:ListItem><asp:ListItem Value="办公">办公</asp:ListItem><asp:ListItem Value="采购">采购</asp:ListItem><asp:ListItem Value="销售">销售</asp:ListItem><asp:ListItem Value="仓管">仓管</asp:ListItem><asp:ListItem Value="财务">财务</asp:ListItem><asp:ListItem Value="系统管理员">系统管理员</asp:ListItem></asp:CheckBoxList><br>
+	权限 <asp:CheckBoxList id="RightCode" runat="server" RepeatDirection="Horizontal"><asp:ListItem Value="客户">客户</asp:ListItem><asp:ListItem Value="人事">人事</asp:ListItem><asp:ListItem Value="办公">办公</asp:ListItem><asp:ListItem Value="采购">采购</asp:ListItem><asp:ListItem Value="销售">销售</asp:ListItem><asp:ListItem Value="仓管">仓管</asp:ListItem><asp:ListItem Value="财务">财务</asp:ListItem><asp:ListItem Value="系统管理员">系统管理员</asp:ListItem></asp:CheckBoxList><br>
 	<asp:Label id="Label28" runat="server" /><br>
-	RoleCode <asp:RadioButtonList id="RoleCode" runat="server" RepeatDirection="Horizontal"><asp:ListItem Value="管理员">管理员</asp:ListItem><asp:ListItem Value="员工">员工</asp:ListItem></asp:RadioButtonList><br>
+	角色 <asp:RadioButtonList id="RoleCode" runat="server" RepeatDirection="Horizontal"><asp:ListItem Value="管理员">管理员</asp:ListItem><asp:ListItem Value="员工">员工</asp:ListItem></asp:RadioButtonList><br>
 	<asp:CheckBox id="Melvovex_TalbeTra_IsPublic" runat="server" Text="公开" /><br>
 	<asp:CheckBox id="Melvovex_TalbeTra_Ismerry" runat="server" Text="已婚" /><br>
 	<asp:CheckBox id="Melvovex_TalbeTra_IsStay" runat="server" Text="在职" /><br>
@@ -130,7 +130,7 @@
 	<asp:Button id="PwReset" runat="server" Text="重置密码为1" /><br>
 	<asp:Button id="Button2" runat="server" Text="Button2" /><br>
 	<asp:Button id="BtPrint" runat="server" Text="打印" /><br>
-	PrintList <asp:DropDownList id="PrintList" runat="server"><asp:ListItem Value="0">网页打印</asp:ListItem><asp:ListItem Value="1">导出Word</asp:ListItem></asp:DropDownList><br>
+	打印方式 <asp:DropDownList id="PrintList" runat="server"><asp:ListItem Value="0">网页打印</asp:ListItem><asp:ListItem Value="1">导出Word</asp:ListItem></asp:DropDownList><br>
 	<asp:CheckBox id="CheckBox2" runat="server" Text="" /><br>
 	<asp:CheckBox id="CheckBox1" runat="server" Text="" /><br>
 	<asp:Button id="BtFile" runat="server" Text="上传附件" /><br>

@@ -41,7 +41,7 @@
 	页码 <asp:DropDownList id="Tbpage" runat="server"></asp:DropDownList><br>
 	<asp:Label id="Label2" runat="server" /><br>
 	<asp:Label id="Label53" runat="server" /><br>
-	RadioButtonList1 <asp:RadioButtonList id="RadioButtonList1" runat="server" AutoPostBack="True" RepeatDirection="Horizontal"><asp:ListItem Value="0">当天</asp:ListItem><asp:ListItem Value="1">明天</asp:ListItem><asp:ListItem Value="2">本周</asp:ListItem><asp:ListItem Value="3">本月</asp:ListItem></asp:RadioButtonList><br>
+	生日 <asp:RadioButtonList id="RadioButtonList1" runat="server" AutoPostBack="True" RepeatDirection="Horizontal"><asp:ListItem Value="0">当天</asp:ListItem><asp:ListItem Value="1">明天</asp:ListItem><asp:ListItem Value="2">本周</asp:ListItem><asp:ListItem Value="3">本月</asp:ListItem></asp:RadioButtonList><br>
 	<asp:DataGrid id="Datagrid2" runat="server" AutoGenerateColumns="False" AllowPaging="True" Width="100%" >
 	<Columns>
 		<asp:BoundColumn DataField="Melvovex_TalbeTra_Name" HeaderText="姓名"></asp:BoundColumn>
@@ -51,7 +51,7 @@
 	<PagerStyle Mode="NumericPages"></PagerStyle>
 </asp:DataGrid><br>
 	<asp:Label id="Labelbirth" runat="server" /><br>
-	RadioButtonList2 <asp:RadioButtonList id="RadioButtonList2" runat="server" AutoPostBack="True" RepeatDirection="Horizontal"><asp:ListItem Value="0">在职员工</asp:ListItem><asp:ListItem Value="1">回收站</asp:ListItem></asp:RadioButtonList><br>
+	员工 <asp:RadioButtonList id="RadioButtonList2" runat="server" AutoPostBack="True" RepeatDirection="Horizontal"><asp:ListItem Value="0">在职员工</asp:ListItem><asp:ListItem Value="1">回收站</asp:ListItem></asp:RadioButtonList><br>
 	<asp:ImageButton id="ImBtAdd" runat="server" ImageUrl="../images/blank.gif" AlternateText="新增" ToolTip="新增" BorderWidth="1px" Width="60px" Height="20px" /><br>
 </form>
 </body>

@@ -8,8 +8,8 @@
 	<asp:Button id="Button1" runat="server" Text="返回列表" /><br>
 	<asp:Button id="Button2" runat="server" Text="返回列表" /><br>
 	<asp:Calendar id="Calendar1" runat="server" /><br>
-	MonthSelect <asp:DropDownList id="MonthSelect" runat="server"></asp:DropDownList><br>
-	YearSelect <asp:DropDownList id="YearSelect" runat="server"></asp:DropDownList><br>
+	月份 <asp:DropDownList id="MonthSelect" runat="server"></asp:DropDownList><br>
+	年份 <asp:DropDownList id="YearSelect" runat="server"></asp:DropDownList><br>
 </form>
 </body>
 </html>

@@ -69,10 +69,10 @@
 </asp:DataGrid><br>
 	<FTB:FreeTextBox id="Melvovex_TalbeTra_Info" runat="server" Width="600px" Height="200px" /><br>
 	<asp:DataGrid id="DGValidate" runat="server" AutoGenerateColumns="True" AllowPaging="True" Width="100%"></asp:DataGrid><br>
-	Melvovex_TalbeTra_Linkmanid <asp:TextBox id="Melvovex_TalbeTra_Linkmanid" runat="server" /><br>
+	联系人编号 <asp:TextBox id="Melvovex_TalbeTra_Linkmanid" runat="server" /><br>
 	留言 <asp:TextBox id="TextBox1" runat="server" TextMode="MultiLine" Width="400px" /><br>
-	Melvovex_TalbeTra_Clientid <asp:TextBox id="Melvovex_TalbeTra_Clientid" runat="server" /><br>
-	PrintList <asp:DropDownList id="PrintList" runat="server"><asp:ListItem Value="0">网页打印</asp:ListItem><asp:ListItem Value="1">导出Word</asp:ListItem></asp:DropDownList><br>
+	客户编号 <asp:TextBox id="Melvovex_TalbeTra_Clientid" runat="server" /><br>
+	打印方式 <asp:DropDownList id="PrintList" runat="server"><asp:ListItem Value="0">网页打印</asp:ListItem><asp:ListItem Value="1">导出Word</asp:ListItem></asp:DropDownList><br>
 	<asp:Label id="Label14" runat="server" /><br>
 </form>
 </body>

@@ -10,8 +10,8 @@
 	<asp:Button id="Button1" runat="server" Text="Button1" /><br>
 	编号 <asp:TextBox id="Melvovex_TalbeTra_Id" runat="server" /><br>
 	<asp:Label id="LabelCF" runat="server" /><br>
-	Melvovex_TalbeTra_Clientid <asp:TextBox id="Melvovex_TalbeTra_Clientid" runat="server" /><br>
-	Melvovex_TalbeTra_Linkmanid <asp:TextBox id="Melvovex_TalbeTra_Linkmanid" runat="server" /><br>
+	客户编号 <asp:TextBox id="Melvovex_TalbeTra_Clientid" runat="server" /><br>
+	联系人编号 <asp:TextBox id="Melvovex_TalbeTra_Linkmanid" runat="server" /><br>
 	<asp:Label id="Label6" runat="server" /><br>
 	结果 <asp:TextBox id="Melvovex_TalbeTra_Result" runat="server" /><br>
 	<asp:Label id="Label4" runat="server" /><br>

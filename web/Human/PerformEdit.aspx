@@ -18,7 +18,7 @@
 	<asp:Button id="Btcopy" runat="server" Text="复制" /><br>
 	<asp:Button id="Button2" runat="server" Text="返回列表" /><br>
 	<asp:Button id="BtPrint" runat="server" Text="打印" /><br>
-	PrintList <asp:DropDownList id="PrintList" runat="server"><asp:ListItem Value="0">网页打印</asp:ListItem><asp:ListItem Value="1">导出Word</asp:ListItem></asp:DropDownList><br>
+	打印方式 <asp:DropDownList id="PrintList" runat="server"><asp:ListItem Value="0">网页打印</asp:ListItem><asp:ListItem Value="1">导出Word</asp:ListItem></asp:DropDownList><br>
 	<asp:Button id="BtFile" runat="server" Text="上传附件" /><br>
 	<asp:Label id="Msg" runat="server" /><br>
 	<asp:DataGrid id="DGValidate" runat="server" AutoGenerateColumns="True" AllowPaging="True" Width="100%"></asp:DataGrid><br>
@@ -35,10 +35,10 @@
 </asp:DataGrid><br>
 	<asp:Label id="Label40" runat="server" /><br>
 	员工 <asp:TextBox id="Melvovex_TalbeTra_Employee" runat="server" /><br>
-	StarHR_id <asp:TextBox id="StarHR_id" runat="server" /><br>
+	编号 <asp:TextBox id="StarHR_id" runat="server" /><br>
 	<asp:Label id="Label1" runat="server" /><br>
 	<asp:Label id="Label3" runat="server" /><br>
-	Textbox5 <asp:TextBox id="Textbox5" runat="server" /><br>
+	<asp:TextBox id="Textbox5" runat="server" /><br>
 	年 <asp:TextBox id="StarHR_year" runat="server" /><br>
 	<asp:Label id="Label4" runat="server" /><br>
 	月 <asp:TextBox id="StarHR_month" runat="server" /><br>

@@ -9,7 +9,7 @@
 	名称 <asp:TextBox id="Melvovex_TalbeTra_Name" runat="server" /><br>
 	<asp:Label id="Label2" runat="server" /><br>
 	详细内容 <asp:TextBox id="Melvovex_TalbeTra_Info" runat="server" /><br>
-	DropDownList1 <asp:DropDownList id="DropDownList1" runat="server"><asp:ListItem Value="0">正常记录</asp:ListItem><asp:ListItem Value="1">回收站</asp:ListItem></asp:DropDownList><br>
+	显示 <asp:DropDownList id="DropDownList1" runat="server"><asp:ListItem Value="0">正常记录</asp:ListItem><asp:ListItem Value="1">回收站</asp:ListItem></asp:DropDownList><br>
 	<asp:Button id="Button1" runat="server" Text="查询" /><br>
 	<asp:Button id="Button2" runat="server" Text="更多条件" /><br>
 	<asp:Label id="Label4" runat="server" /><br>

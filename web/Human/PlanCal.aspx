@@ -5,8 +5,8 @@
 <body>
 <uc1:Css id="Css1" runat="server" />
 <form id="Form1" method="post" runat="server">
-	MonthSelect <asp:DropDownList id="MonthSelect" runat="server"></asp:DropDownList><br>
-	YearSelect <asp:DropDownList id="YearSelect" runat="server"></asp:DropDownList><br>
+	月份 <asp:DropDownList id="MonthSelect" runat="server"></asp:DropDownList><br>
+	年份 <asp:DropDownList id="YearSelect" runat="server"></asp:DropDownList><br>
 	<asp:Button id="Button1" runat="server" Text="返回列表" /><br>
 	<asp:Calendar id="Calendar1" runat="server" /><br>
 	<asp:Button id="Button2" runat="server" Text="返回列表" /><br>

@@ -49,7 +49,7 @@
 	<asp:Label id="Labelinfo" runat="server" /><br>
 	<asp:Label id="Label3" runat="server" /><br>
 	填写时间 <asp:TextBox id="Melvovex_TalbeTra_WriteTime" runat="server" /><br>
-	PrintList <asp:DropDownList id="PrintList" runat="server"><asp:ListItem Value="0">网页打印</asp:ListItem><asp:ListItem Value="1">导出Word</asp:ListItem></asp:DropDownList><br>
+	打印方式 <asp:DropDownList id="PrintList" runat="server"><asp:ListItem Value="0">网页打印</asp:ListItem><asp:ListItem Value="1">导出Word</asp:ListItem></asp:DropDownList><br>
 	<asp:Label id="Label38" runat="server" /><br>
 	留言 <asp:TextBox id="TextBox1" runat="server" TextMode="MultiLine" Width="400px" /><br>
 	<asp:Button id="Button6" runat="server" Text="发表留言" /><br>
@@ -72,7 +72,7 @@
 </asp:DataGrid><br>
 	<asp:Label id="LabelCF" runat="server" /><br>
 	<FTB:FreeTextBox id="Melvovex_TalbeTra_Info" runat="server" Width="600px" Height="200px" /><br>
-	Melvovex_TalbeTra_Clientid <asp:TextBox id="Melvovex_TalbeTra_Clientid" runat="server" /><br>
+	客户编号 <asp:TextBox id="Melvovex_TalbeTra_Clientid" runat="server" /><br>
 	<asp:DataGrid id="DGValidate" runat="server" AutoGenerateColumns="True" AllowPaging="True" Width="100%"></asp:DataGrid><br>
 	<asp:Button id="Button4" runat="server" Text="提交进度" /><br>
 	<asp:Label id="Label14" runat="server" /><br>

@@ -10,7 +10,7 @@
 	<asp:Button id="Button1" runat="server" Text="Button1" /><br>
 	<asp:Label id="LabelCF" runat="server" /><br>
 	编号 <asp:TextBox id="Melvovex_TalbeTra_Id" runat="server" /><br>
-	Melvovex_TalbeTra_Clientid <asp:TextBox id="Melvovex_TalbeTra_Clientid" runat="server" /><br>
+	客户编号 <asp:TextBox id="Melvovex_TalbeTra_Clientid" runat="server" /><br>
 	<asp:Label id="Label6" runat="server" /><br>
 	名称 <asp:TextBox id="Melvovex_TalbeTra_Name" runat="server" /><br>
 	<asp:Label id="Label4" runat="server" /><br>

@@ -9,7 +9,7 @@
 	<asp:Label id="LabelCF" runat="server" /><br>
 	<asp:Label id="Label2" runat="server" /><br>
 	员工 <asp:TextBox id="Melvovex_TalbeTra_Employee" runat="server" /><br>
-	StarHR_id <asp:TextBox id="StarHR_id" runat="server" /><br>
+	编号 <asp:TextBox id="StarHR_id" runat="server" /><br>
 	<asp:Label id="Label1" runat="server" /><br>
 	年 <asp:TextBox id="StarHR_year" runat="server" /><br>
 	<asp:Label id="Label4" runat="server" /><br>

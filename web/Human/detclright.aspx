@@ -25,7 +25,7 @@
 	行业 <asp:TextBox id="SHY" runat="server" /><br>
 	性质 <asp:TextBox id="SXZ" runat="server" /><br>
 	来源 <asp:TextBox id="SSY" runat="server" /><br>
-	h8 <asp:RadioButtonList id="h8" runat="server"><asp:ListItem Value="0">默认范围(本人和公开客户)</asp:ListItem><asp:ListItem Value="1">按下列条件筛选本部门客户</asp:ListItem></asp:RadioButtonList><br>
+	客户资料范围 <asp:RadioButtonList id="h8" runat="server"><asp:ListItem Value="0">默认范围(本人和公开客户)</asp:ListItem><asp:ListItem Value="1">按下列条件筛选本部门客户</asp:ListItem></asp:RadioButtonList><br>
 	<asp:Button id="Button6" runat="server" Text="保存设置" /><br>
 </form>
 </body>

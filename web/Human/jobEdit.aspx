@@ -24,7 +24,7 @@
 	<asp:Button id="Btcopy" runat="server" Text="复制" /><br>
 	<asp:Button id="Button2" runat="server" Text="返回列表" /><br>
 	<asp:Button id="BtPrint" runat="server" Text="打印" /><br>
-	PrintList <asp:DropDownList id="PrintList" runat="server"><asp:ListItem Value="0">网页打印</asp:ListItem><asp:ListItem Value="1">导出Word</asp:ListItem></asp:DropDownList><br>
+	打印方式 <asp:DropDownList id="PrintList" runat="server"><asp:ListItem Value="0">网页打印</asp:ListItem><asp:ListItem Value="1">导出Word</asp:ListItem></asp:DropDownList><br>
 	<asp:Label id="Msg" runat="server" /><br>
 	编号 <asp:TextBox id="Id" runat="server" /><br>
 	姓名 <asp:TextBox id="name" runat="server" /><br>

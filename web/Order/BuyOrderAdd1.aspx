@@ -81,7 +81,7 @@
 	<asp:Button id="Btmodify" runat="server" Text="确认付款" /><br>
 	<asp:Button id="BtAdd" runat="server" Text="BtAdd" Visible="False" /><br>
 	<asp:Button id="Button3" runat="server" Text="返回" /><br>
-	DropDownList2 <asp:DropDownList id="DropDownList2" runat="server"></asp:DropDownList><br>
+	<asp:DropDownList id="DropDownList2" runat="server"></asp:DropDownList><br>
 	<asp:Button id="Button1" runat="server" Text="打印" /><br>
 	本次金额 <asp:TextBox id="Melvovex_TalbeTra_ThisAmount" runat="server" /><br>
 	<asp:Label id="Label28" runat="server" />

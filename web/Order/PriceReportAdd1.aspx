@@ -93,8 +93,8 @@
 	<asp:Button id="BtnDelete" runat="server" Text="删除所选" /><br>
 	打印格式 <asp:DropDownList id="DropDownList1" runat="server"><asp:ListItem Value="0">Word简单格式</asp:ListItem><asp:ListItem Value="1">Word标准格式</asp:ListItem><asp:ListItem Value="2">网页简单格式</asp:ListItem><asp:ListItem Value="3">网页标准格式</asp:ListItem></asp:DropDownList><br>
 	<asp:Button id="Button3" runat="server" Text="返回" /><br>
-	band <asp:TextBox id="band" runat="server" /><br>
-	Melvovex_TalbeTra_Spec1 <asp:TextBox id="Melvovex_TalbeTra_Spec1" runat="server" /><br>
+	品牌 <asp:TextBox id="band" runat="server" /><br>
+	规格 <asp:TextBox id="Melvovex_TalbeTra_Spec1" runat="server" /><br>
 	<asp:Label id="Label14" runat="server" />
 	<asp:Label id="Label15" runat="server" />
 	尺寸 <asp:TextBox id="psize" runat="server" /><br>
