@@ -8,7 +8,7 @@
 	<asp:Label id="Label1" runat="server" /><br>
 	<asp:Label id="right" runat="server" /><br>
 	<asp:Label id="Msg" runat="server" /><br>
-	<asp:ImageButton id="btHelpo" runat="server" ImageUrl="../images/blank.gif" AlternateText="btHelpo" /><br>
+	<asp:ImageButton id="btHelpo" runat="server" ImageUrl="../images/blank.gif" AlternateText="btHelpo" ToolTip="btHelpo" /><br>
 	<asp:Label id="Label11" runat="server" /><br>
 	<asp:Panel id="Panel1" runat="server"></asp:Panel><br>
 	<asp:Label id="Label3" runat="server" /><br>

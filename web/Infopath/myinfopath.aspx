@@ -7,11 +7,11 @@
 <form id="Form1" method="post" runat="server">
 <table width="100%" cellpadding="4">
 	<tr><td colspan="2"><asp:Label id="Label1" runat="server" Text="信息路径" Font-Bold="True" /> <asp:Label id="thisid" runat="server" Visible="False" />
-		<asp:ImageButton id="Imagebutton1" runat="server" ImageUrl="../images/blank.gif" AlternateText="添加" />
-		<asp:ImageButton id="BtnDelete" runat="server" ImageUrl="../images/blank.gif" AlternateText="放进回收站" />
-		<asp:ImageButton id="Btfresh" runat="server" ImageUrl="../images/blank.gif" AlternateText="刷新" />
-		<asp:ImageButton id="btConfig" runat="server" ImageUrl="../images/blank.gif" AlternateText="类别设置" />
-		<asp:ImageButton id="btHelp" runat="server" ImageUrl="../images/blank.gif" AlternateText="帮助" />
+		<asp:ImageButton id="Imagebutton1" runat="server" ImageUrl="../images/blank.gif" AlternateText="添加" ToolTip="添加" />
+		<asp:ImageButton id="BtnDelete" runat="server" ImageUrl="../images/blank.gif" AlternateText="放进回收站" ToolTip="放进回收站" />
+		<asp:ImageButton id="Btfresh" runat="server" ImageUrl="../images/blank.gif" AlternateText="刷新" ToolTip="刷新" />
+		<asp:ImageButton id="btConfig" runat="server" ImageUrl="../images/blank.gif" AlternateText="类别设置" ToolTip="类别设置" />
+		<asp:ImageButton id="btHelp" runat="server" ImageUrl="../images/blank.gif" AlternateText="帮助" ToolTip="帮助" />
 		<asp:HyperLink id="HyperLink1" runat="server" Target="_blank" /></td></tr>
 	<tr><td colspan="2"><asp:Label id="Label2" runat="server" Text="查找：" /><asp:TextBox id="Txtsearch" runat="server" /> <asp:Button id="Btsearch" runat="server" Text="搜索" />
 		<asp:Label id="Msg" runat="server" ForeColor="Red" /></td></tr>

@@ -6,9 +6,9 @@
 <uc1:Css id="Css1" runat="server" />
 <form id="Form1" method="post" runat="server">
 	<asp:Image id="Image2" runat="server" ImageUrl="../images/blank.gif" />
-	<asp:ImageButton id="Button1" runat="server" Width="60" Height="20" ImageUrl="../images/blank.gif" AlternateText="收件箱" BorderWidth="1" />
-	<asp:ImageButton id="Button2" runat="server" Width="60" Height="20" ImageUrl="../images/blank.gif" AlternateText="发件箱" BorderWidth="1" />
-	<asp:ImageButton id="Button3" runat="server" Width="60" Height="20" ImageUrl="../images/blank.gif" AlternateText="已删除" BorderWidth="1" />
+	<asp:ImageButton id="Button1" runat="server" Width="60" Height="20" ImageUrl="../images/blank.gif" AlternateText="收件箱" ToolTip="收件箱" BorderWidth="1" />
+	<asp:ImageButton id="Button2" runat="server" Width="60" Height="20" ImageUrl="../images/blank.gif" AlternateText="发件箱" ToolTip="发件箱" BorderWidth="1" />
+	<asp:ImageButton id="Button3" runat="server" Width="60" Height="20" ImageUrl="../images/blank.gif" AlternateText="已删除" ToolTip="已删除" BorderWidth="1" />
 	<a href="addmsg.aspx?type=New" target="info">写新消息</a>
 	<asp:DataGrid id="DataGrid1" runat="server" AutoGenerateColumns="False" AllowPaging="True" Width="100%">
 		<PagerStyle Mode="NumericPages"></PagerStyle>

@@ -26,7 +26,7 @@
 	合同项目: <asp:TextBox id="Melvovex_TalbeTra_Project" runat="server" /><br>
 	类型: <asp:TextBox id="Melvovex_TalbeTra_Type" runat="server" /><br>
 	优先级: <asp:TextBox id="Melvovex_TalbeTra_Prior" runat="server" /><br>
-	时间: <asp:TextBox id="Melvovex_TalbeTra_Time" runat="server" /> <asp:ImageButton id="ImageButton1" runat="server" Width="48" Height="20" ImageUrl="../images/blank.gif" AlternateText="计时" BorderWidth="1" /><br>
+	时间: <asp:TextBox id="Melvovex_TalbeTra_Time" runat="server" /> <asp:ImageButton id="ImageButton1" runat="server" Width="48" Height="20" ImageUrl="../images/blank.gif" AlternateText="计时" ToolTip="计时" BorderWidth="1" /><br>
 	部门: <asp:TextBox id="Melvovex_TalbeTra_Department" runat="server" /><br>
 	<asp:Panel id="Panel1" runat="server"></asp:Panel><br>
 	客户编号: <asp:TextBox id="Melvovex_TalbeTra_Clientid" runat="server" /><br>
@@ -34,8 +34,8 @@
 	公司名称: <asp:TextBox id="Melvovex_TalbeTra_CoName" runat="server" /><br>
 	方式: <asp:TextBox id="Melvovex_TalbeTra_Way" runat="server" /><br>
 	进度: <asp:TextBox id="Melvovex_TalbeTra_Rate" runat="server" /><br>
-	起始时间: <asp:TextBox id="Melvovex_TalbeTra_FromTime" runat="server" /> <asp:ImageButton id="Imagebutton2" runat="server" Width="48" Height="20" ImageUrl="../images/blank.gif" AlternateText="计时" BorderWidth="1" /><br>
-	截止时间: <asp:TextBox id="Melvovex_TalbeTra_ToTime" runat="server" /> <asp:ImageButton id="Imagebutton3" runat="server" Width="48" Height="20" ImageUrl="../images/blank.gif" AlternateText="计时" BorderWidth="1" /><br>
+	起始时间: <asp:TextBox id="Melvovex_TalbeTra_FromTime" runat="server" /> <asp:ImageButton id="Imagebutton2" runat="server" Width="48" Height="20" ImageUrl="../images/blank.gif" AlternateText="计时" ToolTip="计时" BorderWidth="1" /><br>
+	截止时间: <asp:TextBox id="Melvovex_TalbeTra_ToTime" runat="server" /> <asp:ImageButton id="Imagebutton3" runat="server" Width="48" Height="20" ImageUrl="../images/blank.gif" AlternateText="计时" ToolTip="计时" BorderWidth="1" /><br>
 	客户: <asp:TextBox id="Melvovex_TalbeTra_Client" runat="server" /><br>
 	联系人: <asp:TextBox id="Melvovex_TalbeTra_Linkman" runat="server" /><br>
 	<asp:CheckBox id="Melvovex_TalbeTra_IsPublic" runat="server" Text="公开" /><br>

@@ -20,10 +20,10 @@
 	签订地点: <asp:TextBox id="Melvovex_TalbeTra_subscribe" runat="server" /><br>
 	甲方: <asp:TextBox id="Melvovex_TalbeTra_A" runat="server" /><br>
 	甲方代理人: <asp:TextBox id="Melvovex_TalbeTra_Aagent" runat="server" /><br>
-	甲方签订日期: <asp:TextBox id="Melvovex_TalbeTra_ASignDate" runat="server" /> <asp:ImageButton id="ImageButton1" runat="server" Width="48" Height="20" ImageUrl="../images/blank.gif" AlternateText="计时" BorderWidth="1" /><br>
+	甲方签订日期: <asp:TextBox id="Melvovex_TalbeTra_ASignDate" runat="server" /> <asp:ImageButton id="ImageButton1" runat="server" Width="48" Height="20" ImageUrl="../images/blank.gif" AlternateText="计时" ToolTip="计时" BorderWidth="1" /><br>
 	乙方: <asp:TextBox id="Melvovex_TalbeTra_B" runat="server" /><br>
 	乙方代理人: <asp:TextBox id="Melvovex_TalbeTra_Bagent" runat="server" /><br>
-	乙方签订日期: <asp:TextBox id="Melvovex_TalbeTra_BSginDate" runat="server" /> <asp:ImageButton id="ImageButton2" runat="server" Width="48" Height="20" ImageUrl="../images/blank.gif" AlternateText="计时" BorderWidth="1" /><br>
+	乙方签订日期: <asp:TextBox id="Melvovex_TalbeTra_BSginDate" runat="server" /> <asp:ImageButton id="ImageButton2" runat="server" Width="48" Height="20" ImageUrl="../images/blank.gif" AlternateText="计时" ToolTip="计时" BorderWidth="1" /><br>
 	部门: <asp:TextBox id="Melvovex_TalbeTra_Department" runat="server" /><br>
 	<asp:Panel id="Panel1" runat="server"></asp:Panel><br>
 	<asp:CheckBox id="Melvovex_TalbeTra_IsPublic" runat="server" Text="公开" /><br>

@@ -8,12 +8,12 @@
 	<div>办公: <a href="Notes.aspx">公告通知</a> | <a href="Meeting.aspx">会议记录</a> | <a href="Train.aspx">培训讲座</a> | <a href="Knowledge.aspx">知识库</a> | <a href="Leave.aspx">请假申请</a> | <a href="OutSide.aspx">外出登记</a> | <a href="NeedReimb.aspx">报销申请</a> | <a href="Bargain.aspx">合同管理</a> | <a href="Things.aspx">办公物品</a> | <a href="PicUpload.aspx">图片库</a> | <a href="FileManage.aspx">文件</a> | <a href="../Message/inbox.aspx">在线消息</a></div>
 	<h3><asp:Label id="Label1" runat="server">知识库</asp:Label></h3>
 	<asp:TextBox id="Txtsearch" runat="server" /> <asp:Button id="Btsearch" runat="server" Text="查询" />
-	<asp:ImageButton id="ImBtAdd" runat="server" Width="48" Height="20" ImageUrl="../images/blank.gif" AlternateText="新增" BorderWidth="1" />
-	<asp:ImageButton id="BtnDelete" runat="server" Width="72" Height="20" ImageUrl="../images/blank.gif" AlternateText="放入回收站" BorderWidth="1" />
-	<asp:ImageButton id="btPrint" runat="server" Width="48" Height="20" ImageUrl="../images/blank.gif" AlternateText="打印" BorderWidth="1" />
-	<asp:ImageButton id="Btoutput" runat="server" Width="48" Height="20" ImageUrl="../images/blank.gif" AlternateText="导出" BorderWidth="1" />
-	<asp:ImageButton id="Btfresh" runat="server" Width="48" Height="20" ImageUrl="../images/blank.gif" AlternateText="刷新" BorderWidth="1" />
-	<asp:ImageButton id="btHelp" runat="server" Width="48" Height="20" ImageUrl="../images/blank.gif" AlternateText="帮助" BorderWidth="1" />
+	<asp:ImageButton id="ImBtAdd" runat="server" Width="48" Height="20" ImageUrl="../images/blank.gif" AlternateText="新增" ToolTip="新增" BorderWidth="1" />
+	<asp:ImageButton id="BtnDelete" runat="server" Width="72" Height="20" ImageUrl="../images/blank.gif" AlternateText="放入回收站" ToolTip="放入回收站" BorderWidth="1" />
+	<asp:ImageButton id="btPrint" runat="server" Width="48" Height="20" ImageUrl="../images/blank.gif" AlternateText="打印" ToolTip="打印" BorderWidth="1" />
+	<asp:ImageButton id="Btoutput" runat="server" Width="48" Height="20" ImageUrl="../images/blank.gif" AlternateText="导出" ToolTip="导出" BorderWidth="1" />
+	<asp:ImageButton id="Btfresh" runat="server" Width="48" Height="20" ImageUrl="../images/blank.gif" AlternateText="刷新" ToolTip="刷新" BorderWidth="1" />
+	<asp:ImageButton id="btHelp" runat="server" Width="48" Height="20" ImageUrl="../images/blank.gif" AlternateText="帮助" ToolTip="帮助" BorderWidth="1" />
 	<asp:Label id="Msg" runat="server" ForeColor="Red" /><asp:Label id="thisid" runat="server" Visible="False" />
 	<asp:DataGrid id="DataGrid1" runat="server" AutoGenerateColumns="False" AllowPaging="True" Width="100%">
 		<PagerStyle Mode="NumericPages"></PagerStyle>

@@ -19,8 +19,8 @@
 	优先级: <asp:TextBox id="Melvovex_TalbeTra_Prior" runat="server" /><br>
 	主持人: <asp:TextBox id="Melvovex_TalbeTra_Chair" runat="server" /><br>
 	参加人员: <asp:TextBox id="Melvovex_TalbeTra_People" runat="server" /><br>
-	开始时间: <asp:TextBox id="Melvovex_TalbeTra_StartTime" runat="server" /> <asp:ImageButton id="ImageButton1" runat="server" Width="48" Height="20" ImageUrl="../images/blank.gif" AlternateText="计时" BorderWidth="1" /><br>
-	结束时间: <asp:TextBox id="Melvovex_TalbeTra_EndTime" runat="server" /> <asp:ImageButton id="Imagebutton2" runat="server" Width="48" Height="20" ImageUrl="../images/blank.gif" AlternateText="计时" BorderWidth="1" /><br>
+	开始时间: <asp:TextBox id="Melvovex_TalbeTra_StartTime" runat="server" /> <asp:ImageButton id="ImageButton1" runat="server" Width="48" Height="20" ImageUrl="../images/blank.gif" AlternateText="计时" ToolTip="计时" BorderWidth="1" /><br>
+	结束时间: <asp:TextBox id="Melvovex_TalbeTra_EndTime" runat="server" /> <asp:ImageButton id="Imagebutton2" runat="server" Width="48" Height="20" ImageUrl="../images/blank.gif" AlternateText="计时" ToolTip="计时" BorderWidth="1" /><br>
 	部门: <asp:TextBox id="Melvovex_TalbeTra_Department" runat="server" /><br>
 	<asp:Panel id="Panel1" runat="server">
 		<asp:CheckBox id="Melvovex_TalbeTra_IsPublic" runat="server" Text="公开" /><br>

@@ -14,7 +14,7 @@
 	编号: <asp:TextBox id="Melvovex_TalbeTra_Id" runat="server" /><br>
 	通知简述: <asp:TextBox id="Melvovex_TalbeTra_Title" runat="server" /><br>
 	发表人: <asp:TextBox id="Melvovex_TalbeTra_Author" runat="server" /><br>
-	时间: <asp:TextBox id="Melvovex_TalbeTra_Time" runat="server" /> <asp:ImageButton id="ImageButton1" runat="server" Width="48" Height="20" ImageUrl="../images/blank.gif" AlternateText="计时" BorderWidth="1" /><br>
+	时间: <asp:TextBox id="Melvovex_TalbeTra_Time" runat="server" /> <asp:ImageButton id="ImageButton1" runat="server" Width="48" Height="20" ImageUrl="../images/blank.gif" AlternateText="计时" ToolTip="计时" BorderWidth="1" /><br>
 	部门: <asp:TextBox id="Melvovex_TalbeTra_Department" runat="server" /><br>
 	<asp:Panel id="Panel1" runat="server"></asp:Panel><br>
 	<asp:CheckBox id="Melvovex_TalbeTra_IsPublic" runat="server" Text="公开" /><br>

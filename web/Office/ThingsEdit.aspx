@@ -16,7 +16,7 @@
 	部门: <asp:TextBox id="Melvovex_TalbeTra_DepartMent" runat="server" /><br>
 	数量: <asp:TextBox id="Melvovex_TalbeTra_Num" runat="server" /><br>
 	单价: <asp:TextBox id="Melvovex_TalbeTra_Price" runat="server" /><br>
-	时间: <asp:TextBox id="Melvovex_TalbeTra_Time" runat="server" /> <asp:ImageButton id="ImageButton1" runat="server" Width="48" Height="20" ImageUrl="../images/blank.gif" AlternateText="计时" BorderWidth="1" /><br>
+	时间: <asp:TextBox id="Melvovex_TalbeTra_Time" runat="server" /> <asp:ImageButton id="ImageButton1" runat="server" Width="48" Height="20" ImageUrl="../images/blank.gif" AlternateText="计时" ToolTip="计时" BorderWidth="1" /><br>
 	<asp:Panel id="Panel1" runat="server">
 		<asp:CheckBox id="DeleteFlag" runat="server" Text="放入回收站" /><br>
 	</asp:Panel>

@@ -20,8 +20,8 @@
 	主讲人: <asp:TextBox id="Melvovex_TalbeTra_ChairMan" runat="server" /><br>
 	参加人员: <asp:TextBox id="Melvovex_TalbeTra_JionMan" runat="server" /><br>
 	地点: <asp:TextBox id="Melvovex_TalbeTra_Address" runat="server" /><br>
-	开始时间: <asp:TextBox id="Melvovex_TalbeTra_StartTime" runat="server" /> <asp:ImageButton id="ImageButton1" runat="server" Width="48" Height="20" ImageUrl="../images/blank.gif" AlternateText="计时" BorderWidth="1" /><br>
-	结束时间: <asp:TextBox id="Melvovex_TalbeTra_EndTime" runat="server" /> <asp:ImageButton id="ImageButton2" runat="server" Width="48" Height="20" ImageUrl="../images/blank.gif" AlternateText="计时" BorderWidth="1" /><br>
+	开始时间: <asp:TextBox id="Melvovex_TalbeTra_StartTime" runat="server" /> <asp:ImageButton id="ImageButton1" runat="server" Width="48" Height="20" ImageUrl="../images/blank.gif" AlternateText="计时" ToolTip="计时" BorderWidth="1" /><br>
+	结束时间: <asp:TextBox id="Melvovex_TalbeTra_EndTime" runat="server" /> <asp:ImageButton id="ImageButton2" runat="server" Width="48" Height="20" ImageUrl="../images/blank.gif" AlternateText="计时" ToolTip="计时" BorderWidth="1" /><br>
 	费用: <asp:TextBox id="Melvovex_TalbeTra_Pay" runat="server" /><br>
 	部门: <asp:TextBox id="Melvovex_TalbeTra_Department" runat="server" /><br>
 	<asp:Panel id="Panel1" runat="server">

@@ -27,12 +27,12 @@ function pick(id, name, spec, unit, market, agent, cost) {
 	<td valign="top">
 		<asp:Label id="Label2" runat="server">查询：</asp:Label><asp:TextBox id="Txtsearch" runat="server" />
 		<asp:Button id="Btsearch" runat="server" Text="查询" />
-		<asp:ImageButton id="ImBtAdd" runat="server" AlternateText="添加产品" />
-		<asp:ImageButton id="BtnDelete" runat="server" AlternateText="放进回收站" />
-		<asp:ImageButton id="btPrint" runat="server" AlternateText="打印" />
-		<asp:ImageButton id="Btoutput" runat="server" AlternateText="导出Word" />
-		<asp:ImageButton id="Btfresh" runat="server" AlternateText="刷新" />
-		<asp:ImageButton id="btHelp" runat="server" AlternateText="帮助" />
+		<asp:ImageButton id="ImBtAdd" runat="server" AlternateText="添加产品" ToolTip="添加产品" />
+		<asp:ImageButton id="BtnDelete" runat="server" AlternateText="放进回收站" ToolTip="放进回收站" />
+		<asp:ImageButton id="btPrint" runat="server" AlternateText="打印" ToolTip="打印" />
+		<asp:ImageButton id="Btoutput" runat="server" AlternateText="导出Word" ToolTip="导出Word" />
+		<asp:ImageButton id="Btfresh" runat="server" AlternateText="刷新" ToolTip="刷新" />
+		<asp:ImageButton id="btHelp" runat="server" AlternateText="帮助" ToolTip="帮助" />
 		<asp:Label id="Msg" runat="server" ForeColor="Red" /><br>
 		<asp:DataGrid id="DataGrid1" runat="server" AutoGenerateColumns="False" AllowPaging="True" Width="100%" CellPadding="3" BorderWidth="1">
 			<PagerStyle Mode="NumericPages"></PagerStyle>

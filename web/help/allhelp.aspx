@@ -7,12 +7,12 @@
 <form id="Form1" method="post" runat="server">
 <table width="100%" cellpadding="4">
 	<tr><td><asp:Label id="Label1" runat="server" Text="帮助管理" Font-Bold="True" /> <asp:Label id="thisid" runat="server" Visible="False" />
-		<asp:ImageButton id="ImBtAdd" runat="server" ImageUrl="../images/blank.gif" AlternateText="添加" />
-		<asp:ImageButton id="BtnDelete" runat="server" ImageUrl="../images/blank.gif" AlternateText="放进回收站" />
-		<asp:ImageButton id="btPrint" runat="server" ImageUrl="../images/blank.gif" AlternateText="打印" />
-		<asp:ImageButton id="Btoutput" runat="server" ImageUrl="../images/blank.gif" AlternateText="导出" />
-		<asp:ImageButton id="btfresh" runat="server" ImageUrl="../images/blank.gif" AlternateText="刷新" />
-		<asp:ImageButton id="btHelp" runat="server" ImageUrl="../images/blank.gif" AlternateText="帮助" /></td></tr>
+		<asp:ImageButton id="ImBtAdd" runat="server" ImageUrl="../images/blank.gif" AlternateText="添加" ToolTip="添加" />
+		<asp:ImageButton id="BtnDelete" runat="server" ImageUrl="../images/blank.gif" AlternateText="放进回收站" ToolTip="放进回收站" />
+		<asp:ImageButton id="btPrint" runat="server" ImageUrl="../images/blank.gif" AlternateText="打印" ToolTip="打印" />
+		<asp:ImageButton id="Btoutput" runat="server" ImageUrl="../images/blank.gif" AlternateText="导出" ToolTip="导出" />
+		<asp:ImageButton id="btfresh" runat="server" ImageUrl="../images/blank.gif" AlternateText="刷新" ToolTip="刷新" />
+		<asp:ImageButton id="btHelp" runat="server" ImageUrl="../images/blank.gif" AlternateText="帮助" ToolTip="帮助" /></td></tr>
 	<tr><td><asp:Label id="Label2" runat="server" Text="查找：" /><asp:TextBox id="Txtsearch" runat="server" /> <asp:Button id="Btsearch" runat="server" Text="搜索" />
 		<asp:Button id="Button1" runat="server" Text="Button1" Visible="False" /> <asp:Label id="msg" runat="server" ForeColor="Red" /></td></tr>
 	<tr><td>

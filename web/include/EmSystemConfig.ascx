@@ -1,6 +1,6 @@
 <%@ Control Language="c#" AutoEventWireup="false" Inherits="VelsaTor.Include.EmSystemConfig" %>
 <table width="100%" cellpadding="4">
-	<tr><td colspan="2"><b>系统配置</b> <asp:ImageButton id="btHelp" runat="server" ImageUrl="../images/blank.gif" AlternateText="帮助" />
+	<tr><td colspan="2"><b>系统配置</b> <asp:ImageButton id="btHelp" runat="server" ImageUrl="../images/blank.gif" AlternateText="帮助" ToolTip="帮助" />
 		<asp:Button id="ImBtAdd" runat="server" Text="添加" /> <asp:Button id="BtnDelete" runat="server" Text="放进回收站" />
 		<asp:Label id="Msg" runat="server" ForeColor="Red" /></td></tr>
 	<tr><td valign="top" width="160">配置类型：<br>

@@ -6,7 +6,7 @@
 <uc1:Css id="Css1" runat="server" />
 <form id="Form1" method="post" runat="server">
 <table width="100%" cellpadding="4">
-	<tr><td><b>系统设置</b> <asp:ImageButton id="btHelp" runat="server" ImageUrl="../images/blank.gif" AlternateText="帮助" /></td></tr>
+	<tr><td><b>系统设置</b> <asp:ImageButton id="btHelp" runat="server" ImageUrl="../images/blank.gif" AlternateText="帮助" ToolTip="帮助" /></td></tr>
 	<tr><td><asp:Panel id="Panel1" runat="server">
 		<asp:Button id="Button1" runat="server" Text="系统配置" OnClientClick="location.href='EsystemConfig.aspx';return false;" /> 各模块下拉列表的配置内容
 	</asp:Panel></td></tr>

@@ -5,7 +5,7 @@
 <body>
 <uc1:Css id="Css1" runat="server" />
 <form id="Form1" method="post" runat="server">
-<asp:ImageButton id="Image1" runat="server" ImageUrl="../images/blank.gif" AlternateText="仓库" /> <asp:HyperLink id="HyperLink2" runat="server" NavigateUrl="../Order/OrderIn.aspx" Text="采购入库" /> <asp:HyperLink id="HyperLink5" runat="server" NavigateUrl="../Order/SaleOut.aspx" Text="销售出库" />
+<asp:ImageButton id="Image1" runat="server" ImageUrl="../images/blank.gif" AlternateText="仓库" ToolTip="仓库" /> <asp:HyperLink id="HyperLink2" runat="server" NavigateUrl="../Order/OrderIn.aspx" Text="采购入库" /> <asp:HyperLink id="HyperLink5" runat="server" NavigateUrl="../Order/SaleOut.aspx" Text="销售出库" />
 <table width="100%" cellpadding="4">
 <tr><td valign="top"><asp:Label id="Label9" runat="server" Text="仓管首页" Font-Bold="True" /></td></tr>
 <tr><td valign="top"><table><tr><td valign="top">
