@@ -323,6 +323,28 @@ namespace Enterprise.Tests
 		}
 
 		[Fact]
+		public void TheCustomerDataScopeH8DecidesWhichCompaniesAUserSees()
+		{
+			foreach (string c in new[] { "'T6范围公开', 'Y', '财务部', '某人', '北京'", "'T6范围自己的', 'N', '财务部', 'T6范围零', '北京'",
+				"'T6范围同部门', 'N', '销售部', '某人', '北京'", "'T6范围上海', 'N', '销售部', '某人', '上海'" })
+				site.Scalar("INSERT INTO Melvovex_TalbeTra_Client (Melvovex_TalbeTra_Name, Melvovex_TalbeTra_IsPublic, Melvovex_TalbeTra_Department, Melvovex_TalbeTra_Employee, Melvovex_TalbeTra_City, IsClient, DeleteFlag) VALUES (" + c + ", 1, 'N')");
+
+			// h8 = 0: public companies and the user's own.
+			string own = LogIn("T6范围零", "a1, h8|1, 0").Get("Cl/Cl.aspx?type=1").Body;
+			Assert.Contains("T6范围公开", own);
+			Assert.Contains("T6范围自己的", own);
+			Assert.DoesNotContain("T6范围同部门", own);
+
+			// h8 = 1: public companies and the department's, narrowed by the scope's cities.
+			string department = LogIn("T6范围部门", "a1, h8|1, 1").Get("Cl/Cl.aspx?type=1").Body;
+			Assert.Contains("T6范围同部门", department);
+			Assert.DoesNotContain("T6范围自己的", department);
+			string shanghai = LogIn("T6范围上海员", "a1, h8, SCITY|1, 1, '上海'").Get("Cl/Cl.aspx?type=1").Body;
+			Assert.Contains("T6范围上海", shanghai);
+			Assert.DoesNotContain("T6范围同部门", shanghai);
+		}
+
+		[Fact]
 		public void PagesWithEmptyCodeOpen()
 		{
 			Browser b = site.Admin();
