@@ -77,10 +77,7 @@ namespace Enterprise.Tests
 		{
 			site.Scalar("INSERT INTO Melvovex_TalbeTra_Employee (Melvovex_TalbeTra_Name, PassWord, RightCode, RoleCode, Melvovex_TalbeTra_Department, " + flags.Split('|')[0]
 				+ ") VALUES ('" + name + "', 'pw', '客户', '职员', '销售部', " + flags.Split('|')[1] + ")");
-			Browser b = new Browser(site.BaseUrl);
-			Page login = b.Get("default.aspx");
-			Assert.Equal(302, b.Post(login, "Btlogin", new Dictionary<string, string> { { "Name", name }, { "PassWord", "pw" }, { "RadioButtonList1", "3" } }).Status);
-			return b;
+			return site.LogIn(name, "pw");
 		}
 
 		[Fact]

@@ -67,10 +67,7 @@ namespace Enterprise.Tests
 
 		private Browser LogIn(string name)
 		{
-			Browser b = new Browser(site.BaseUrl);
-			Page login = b.Get("default.aspx");
-			Assert.Equal(302, b.Post(login, "Btlogin", new Dictionary<string, string> { { "Name", name }, { "PassWord", "pw" }, { "RadioButtonList1", "3" } }).Status);
-			return b;
+			return site.LogIn(name, "pw");
 		}
 
 		/// <summary>An employee of 销售部 with the given right flags ("c3=1,c9=3").</summary>

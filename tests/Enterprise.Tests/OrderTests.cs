@@ -282,10 +282,7 @@ namespace Enterprise.Tests
 		private Browser Clerk(string name, string rights)
 		{
 			site.Scalar("insert into " + P + "Employee (" + P + "Name, PassWord, RightCode, " + P + "Department, " + rights.Split('=')[0] + ") values ('" + name + "', '1', '采购,销售,仓管,财务', '采购部', " + rights.Split('=')[1] + ")");
-			Browser b = new Browser(site.BaseUrl);
-			Page after = b.Post(b.Get("default.aspx"), "Btlogin", F("Name", name, "PassWord", "1", "RadioButtonList1", "3"));
-			Assert.Equal(302, after.Status);
-			return b;
+			return site.LogIn(name, "1");
 		}
 
 		[Fact]

@@ -42,10 +42,7 @@ namespace Enterprise.Tests
 
 		private Browser LogIn(string name, string password)
 		{
-			Browser b = new Browser(site.BaseUrl);
-			Page after = b.Post(b.Get("default.aspx"), "Btlogin", F("Name", name, "PassWord", password, "RadioButtonList1", "3"));
-			Assert.Equal(302, after.Status);
-			return b;
+			return site.LogIn(name, password);
 		}
 
 		/// <summary>Clicks an ImageButton (browsers post its click point).</summary>

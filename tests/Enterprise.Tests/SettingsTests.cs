@@ -83,10 +83,7 @@ namespace Enterprise.Tests
 		{
 			if (Convert.ToInt64(site.Scalar("select count(*) from Melvovex_TalbeTra_Employee where Melvovex_TalbeTra_Name='settingsclerk'")) == 0)
 				site.Scalar("INSERT INTO Melvovex_TalbeTra_Employee (Melvovex_TalbeTra_Name, PassWord, RightCode, RoleCode, Melvovex_TalbeTra_Department) VALUES ('settingsclerk', 'pw', '客户,办公,销售', '职员', '销售部')");
-			Browser b = new Browser(site.BaseUrl);
-			Page login = b.Get("default.aspx");
-			Assert.Equal(302, b.Post(login, "Btlogin", F("Name", "settingsclerk", "PassWord", "pw", "RadioButtonList1", "3")).Status);
-			return b;
+			return site.LogIn("settingsclerk", "pw");
 		}
 
 		[Fact]

@@ -45,11 +45,7 @@ namespace Enterprise.Tests
 
 		private Browser LogIn(string name, string password)
 		{
-			Browser b = new Browser(site.BaseUrl);
-			Page login = b.Get("default.aspx");
-			Page after = b.Post(login, "Btlogin", new Dictionary<string, string> { { "Name", name }, { "PassWord", password }, { "RadioButtonList1", "3" } });
-			Assert.Equal(302, after.Status);
-			return b;
+			return site.LogIn(name, password);
 		}
 
 		private void AddTask(string to, string title)

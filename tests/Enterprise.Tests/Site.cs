@@ -96,9 +96,15 @@ namespace Enterprise.Tests
 		/// <summary>A browser that has logged in as admin / 1234.</summary>
 		public Browser Admin()
 		{
+			return LogIn("admin", "1234");
+		}
+
+		/// <summary>A browser that has logged in through the login page.</summary>
+		public Browser LogIn(string name, string password)
+		{
 			Browser b = new Browser(BaseUrl);
 			Page login = b.Get("default.aspx");
-			Page after = b.Post(login, "Btlogin", new Dictionary<string, string> { { "Name", "admin" }, { "PassWord", "1234" }, { "RadioButtonList1", "3" } });
+			Page after = b.Post(login, "Btlogin", new Dictionary<string, string> { { "Name", name }, { "PassWord", password }, { "RadioButtonList1", "3" } });
 			Assert.Equal(302, after.Status);
 			return b;
 		}

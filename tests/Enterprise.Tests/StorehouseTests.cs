@@ -114,10 +114,7 @@ namespace Enterprise.Tests
 		private Browser User(string name, string rights)
 		{
 			Q("insert into Melvovex_TalbeTra_Employee(Melvovex_TalbeTra_Name,PassWord,RightCode,Melvovex_TalbeTra_Department," + rights.Split('=')[0].Replace(";", "") + ") values ('" + name + "','1','仓管','仓库'," + rights.Split('=')[1] + ")");
-			Browser b = new Browser(site.BaseUrl);
-			Page login = b.Get("default.aspx");
-			Assert.Equal(302, b.Post(login, "Btlogin", F("Name", name, "PassWord", "1", "RadioButtonList1", "3")).Status);
-			return b;
+			return site.LogIn(name, "1");
 		}
 
 		[Fact]
