@@ -173,6 +173,13 @@ namespace Enterprise.Tests
 			Assert.Equal("4", Value("select cast(" + P + "Num as int) from " + P + "StoreProduct where DeleteFlag='N' and " + P + "Class='采购入货' and " + P + "Type='+' and " + P + "Id='" + id + "' and " + P + "Storehouse='一号仓'"));
 			Assert.Equal("B1", Value("select BoxNo from " + P + "ProductInOut where mID=" + screw));
 			Assert.Contains("OrderInAdd1.aspx?id=" + id + "\">继续办理", b.Get("Order/OrderIn.aspx").Body);
+
+			// 全部入库 marks every line of the order received: the screw line, only partly received, and the nut line
+			string open = "select count(*) from " + P + "BuyOrderDetail where " + P + "FId='" + id + "' and IsInStorehouse<>'Y'";
+			Assert.Equal("2", Value(open));
+			Page all = Press(b, b.Get("Order/OrderInAdd1.aspx?id=" + id), "Button2", null);
+			Assert.Equal("0", Value(open));
+			Assert.Matches("螺母(?:(?!</tr>)[\\s\\S])*>Y</td>\\s*</tr>", all.Body);
 		}
 
 		[Fact]

@@ -198,6 +198,13 @@ namespace Enterprise.Tests
 			Assert.Equal("已成功发表评论！", Span(noted, "Msg"));
 			Assert.Contains("质量很好", b.Get("Storehouse/ProductEdit.aspx?mode=edit&id=" + gear).Body);
 			Assert.EndsWith("include/PrintInfo.aspx", b.Post(edit, "BtPrint", f).Location);
+
+			// 转到 with no type picked: one row a page, page 2 of the three found is the second newest
+			Product("翻页J1", "J"); Product("翻页J2", "J"); Product("翻页J3", "J");
+			Browser one = User("翻页员", "f2,PageSizeB=1,1");
+			Page searched = one.Post(one.Get("Storehouse/Product.aspx"), "Btsearch", F("Txtsearch", "翻页J"));
+			Assert.Contains("翻页J3", Grid(searched, "DataGrid1"));
+			Assert.Contains("翻页J2", Grid(one.Post(searched, "Btpage", F("Txtsearch", "翻页J", "Tbpage", "2")), "DataGrid1"));
 		}
 
 		[Fact]
@@ -273,8 +280,10 @@ namespace Enterprise.Tests
 			Assert.Contains("14", Footer(preFound));
 			Assert.Contains("InPreEdit.aspx?dotype=add", b.Post(pre, "BtAdd", F()).Location);
 
-			Assert.Contains("请输入正确的整数值", Move(b, "OtherInEdit.aspx", "甲仓M", "期初品M", id, "abc", "2", "Melvovex_TalbeTra_Class", "赠品", "Melvovex_TalbeTra_Amount", "1").Body);
-			Assert.Equal("已成功添加记录", Span(Move(b, "OtherInEdit.aspx", "甲仓M", "期初品M", id, "3", "2", "Melvovex_TalbeTra_Class", "赠品", "Melvovex_TalbeTra_Amount", "6"), "Msg"));
+			Assert.Contains("请输入正确的整数值", Move(b, "OtherInEdit.aspx", "甲仓M", "期初品M", id, "2.5", "2", "Melvovex_TalbeTra_Class", "赠品", "Melvovex_TalbeTra_Amount", "1").Body);
+			// the amount left empty is worked out from 数量 × 单价
+			Assert.Equal("已成功添加记录", Span(Move(b, "OtherInEdit.aspx", "甲仓M", "期初品M", id, "5", "2", "Melvovex_TalbeTra_Class", "赠品", "Melvovex_TalbeTra_Amount", ""), "Msg"));
+			Assert.Equal(10.0, Convert.ToDouble(Q("select Melvovex_TalbeTra_Amount from Melvovex_TalbeTra_StoreProduct where Melvovex_TalbeTra_Class='赠品' and Melvovex_TalbeTra_Productid=" + id)));
 			Move(b, "OtherInEdit.aspx", "乙仓M", "期初品M", id, "2", "2", "Melvovex_TalbeTra_Class", "盘盈", "Melvovex_TalbeTra_Amount", "4");
 			Assert.Contains("货仓", Row(Move(b, "OtherOutEdit.aspx", "", "期初品M", id, "1", "2", "Melvovex_TalbeTra_Class", "报损"), "不能为空"));
 			Assert.Equal("已成功添加记录", Span(Move(b, "OtherOutEdit.aspx", "甲仓M", "期初品M", id, "1", "2", "Melvovex_TalbeTra_Class", "报损"), "Msg"));

@@ -562,7 +562,8 @@ namespace RalvoLix.Order
 
 		private void Button2_Click(object sender, System.EventArgs e)
 		{
-
+			ExecuteUpdate("update Melvovex_TalbeTra_BuyOrderDetail set IsInStorehouse='Y' where Melvovex_TalbeTra_FId=?", Melvovex_TalbeTra_Id.Text);
+			BindDbGrid2(Melvovex_TalbeTra_Id.Text);
 		}
 
 

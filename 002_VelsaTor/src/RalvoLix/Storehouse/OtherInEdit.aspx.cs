@@ -73,6 +73,7 @@ namespace RalvoLix.Storehouse
 		{    
 			this.Button1.Click += new System.EventHandler(this.Button1_Click);
 			this.Button2.Click += new System.EventHandler(this.Button2_Click);
+			this.Melvovex_TalbeTra_Num.TextChanged += new System.EventHandler(this.Melvovex_TalbeTra_Num_TextChanged);
 			this.Load += new System.EventHandler(this.Page_Load);
 
 		}

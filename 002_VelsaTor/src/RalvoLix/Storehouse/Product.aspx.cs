@@ -297,7 +297,7 @@ namespace RalvoLix.Storehouse
     private void Btpage_Click(object sender, System.EventArgs e)
     {
       DataGrid1.CurrentPageIndex =  Convert.ToInt32(Tbpage.SelectedItem.Text)-1;
-      BindDbGrid(ListBox1.SelectedValue);
+      BindDbGrid(thisid.Text);
     }
 
     private int isokp()
