@@ -386,6 +386,56 @@ namespace Enterprise.Tests
 			Assert.Contains("本月工资8000", Submit(reader, keys, "Button4", "TM1", "K1K2K3K4").Body);
 		}
 
+		/// <summary>The office editors that hold the rich-text editor: list, add page, view page, table, the editor's field, then the fields of a record (its name first).</summary>
+		private static readonly string[][] RichTextPages =
+		{
+			new[] { "Notes", "NotesEdit.aspx?mode=add", "NoteView.aspx?id=", "Notes", "Melvovex_TalbeTra_Info", "Melvovex_TalbeTra_Title", "富文本通知" },
+			new[] { "Meeting", "MeetingEdit.aspx?mode=add", "MeetingView.aspx?id=", "Meeting", "Melvovex_TalbeTra_Info", "Melvovex_TalbeTra_Name", "富文本会议", "Melvovex_TalbeTra_StartTime", "2026-03-01 09:00", "Melvovex_TalbeTra_EndTime", "2026-03-01 11:00" },
+			new[] { "Train", "TrainEdit.aspx?mode=add", "TrainView.aspx?id=", "ChairTalk", "Melvovex_TalbeTra_Info", "Melvovex_TalbeTra_Name", "富文本培训", "Melvovex_TalbeTra_StartTime", "2026-04-01 14:00", "Melvovex_TalbeTra_EndTime", "2026-04-01 16:00", "Melvovex_TalbeTra_Pay", "1" },
+			new[] { "Knowledge", "KnowledgeEdit.aspx?mode=add", "KnowledgeView.aspx?id=", "Knowledge", "Wsdn_TalbeTra_Info", "Wsdn_TalbeTra_Name", "富文本知识", "Wsdn_TalbeTra_Department", "技术部" },
+			new[] { "Leave", "LeaveEdit.aspx?mode=add", "LeaveView.aspx?id=", "Leave", "Melvovex_TalbeTra_Info", "Melvovex_TalbeTra_Title", "富文本请假", "Melvovex_TalbeTra_Type", "事假", "Melvovex_TalbeTra_StartTime", "2026-05-01 09:00", "Melvovex_TalbeTra_EndTime", "2026-05-02 18:00" },
+			new[] { "OutSide", "OutSideEdit.aspx?mode=add", "OutSideView.aspx?id=", "OutSide", "Melvovex_TalbeTra_Info", "Melvovex_TalbeTra_Title", "富文本外出", "Melvovex_TalbeTra_StartTime", "2026-05-03 09:00", "Melvovex_TalbeTra_EndTime", "2026-05-03 17:00" },
+			new[] { "NeedReimb", "NeedReimbEdit.aspx?mode=add", "NeedReimbView.aspx?id=", "NeedReimb", "Melvovex_TalbeTra_Info", "Melvovex_TalbeTra_Title", "富文本报销", "Melvovex_TalbeTra_Type", "差旅" },
+			new[] { "Bargain", "BargainEdit.aspx?mode=add", "BargainView.aspx?id=", "Bargain", "Melvovex_TalbeTra_Info", "Melvovex_TalbeTra_Project", "富文本合同", "Melvovex_TalbeTra_ASignDate", "2026-06-01", "Melvovex_TalbeTra_BSginDate", "2026-06-02" },
+			new[] { "Things", "ThingsEdit.aspx?type=New", "ThingsEdit.aspx?id=", "Object", "Melvovex_TalbeTra_Info", "Melvovex_TalbeTra_Name", "富文本物品", "Melvovex_TalbeTra_Type", "办公设备", "Melvovex_TalbeTra_Num", "1", "Melvovex_TalbeTra_Price", "2" },
+		};
+
+		/// <summary>Saves a record through the editor of the row, with the given text in its rich-text editor; gives the record's id.</summary>
+		private string SaveRichText(Browser b, string[] r, string text)
+		{
+			List<string> kv = new List<string> { r[4], text };
+			for (int i = 5; i < r.Length; i++) kv.Add(r[i]);
+			Ok(Submit(b, b.Get("Office/" + r[1]), "BtSubmit", kv.ToArray()));
+			return S("select max(Melvovex_TalbeTra_Id) from Melvovex_TalbeTra_" + r[3]);
+		}
+
+		[Fact]
+		public void RichTextIsSavedAndShownAgainByEveryOfficeEditor()
+		{
+			Browser b = site.Admin();
+			foreach (string[] r in RichTextPages)
+			{
+				string id = SaveRichText(b, r, "<p>html</p>");
+				Assert.Equal("<p>html</p>", S("select Melvovex_TalbeTra_Info from Melvovex_TalbeTra_" + r[3] + " where Melvovex_TalbeTra_Id=" + id));
+				Assert.Contains("&lt;p&gt;html&lt;/p&gt;", b.Get("Office/" + r[2] + id).Body);
+			}
+		}
+
+		[Fact]
+		public void WordExportsOfTheOfficeListsFillTheirLastColumn()
+		{
+			Browser b = site.Admin();
+			foreach (string[] r in RichTextPages)
+			{
+				if (r[0] == "Meeting" || r[0] == "Things") continue;
+				SaveRichText(b, r, "导出");
+				Assert.EndsWith("include/PrintInfoWord.aspx", Submit(b, b.Get("Office/" + r[0] + ".aspx"), "Btoutput.x").Location);
+				string row = Regex.Match(b.Get("include/PrintInfoWord.aspx").Body, "<tr><td>(?:(?!</tr>).)*" + r[6] + "(?:(?!</tr>).)*</tr>", RegexOptions.Singleline).Value;
+				Match last = Regex.Match(row, "<td>([^<]*)</td></tr>$");
+				Assert.True(last.Success && last.Groups[1].Value.Trim() != "" && last.Groups[1].Value != "&nbsp;", r[0] + ": " + row);
+			}
+		}
+
 		[Fact]
 		public void RightFlagsBelowTheNeededLevelHideOrRefuse()
 		{

@@ -153,7 +153,6 @@ namespace Enterprise.Tests
 			Browser b = site.Admin();
 			Page form = b.Get("include/fileup.aspx?thisid=4711&url=" + site.BaseUrl + "Office/Notes.aspx&filetype=" + Uri.EscapeDataString("测试附件") + "&Status=" + Uri.EscapeDataString("相关文件"));
 			Assert.Equal(200, form.Status);
-			Assert.Contains("href=\"" + site.BaseUrl + "Office/Notes.aspx\">返回", form.Body);
 			string answer = Upload(b, form, "report.txt", "quarterly report body", "季度报告");
 			Assert.Contains("文件上传成功", answer);
 

@@ -8,7 +8,7 @@
 <uc1:Css id="Css1" runat="server" />
 <form id="Form1" method="post" runat="server">
 <h3>客户交流记录</h3>
-<div><asp:Button id="Button1" runat="server" Text="更多" /> <asp:Button id="BtPrint" runat="server" Text="打印" /> <asp:Button id="BtSubmit" runat="server" Text="保存" /> <asp:Button id="Button2" runat="server" Text="更多" /> <asp:Button id="BtEdit" runat="server" Text="修改" /> <asp:Button id="Btcopy" runat="server" Text="复制为新记录" /> <asp:Button id="BtFile" runat="server" Text="上传附件" /> <asp:Button id="Back" runat="server" Text="返回列表" /> <asp:Button id="Button6" runat="server" Text="发表备忘" /></div>
+<div><asp:Button id="Button1" runat="server" Text="更多" /> <asp:Button id="BtPrint" runat="server" Text="打印" /> <asp:Button id="BtSubmit" runat="server" Text="保存" /> <asp:Button id="Button2" runat="server" Text="更多" /> <asp:Button id="Btcopy" runat="server" Text="复制为新记录" /> <asp:Button id="BtFile" runat="server" Text="上传附件" /> <asp:Button id="Back" runat="server" Text="返回列表" /> <asp:Button id="Button6" runat="server" Text="发表备忘" /></div>
 <asp:Panel id="Panel1" runat="server">
 <table border="0" cellpadding="2">
 <tr><td colspan="2"><asp:Label id="Msg" runat="server" /></td></tr>

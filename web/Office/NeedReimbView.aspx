@@ -1,4 +1,4 @@
-<%@ Page language="c#" AutoEventWireup="false" Inherits="VelsaTor.Office.NeedReimbView" %>
+<%@ Page language="c#" AutoEventWireup="false" Inherits="VelsaTor.Office.NeedReimbView" ValidateRequest="false" %>
 <%@ Register TagPrefix="uc1" TagName="Css" Src="../include/Css.ascx" %>
 <%@ Register TagPrefix="FTB" Namespace="FreeTextBoxControls" Assembly="Stubs" %>
 <html>

@@ -1,4 +1,4 @@
-<%@ Page language="c#" AutoEventWireup="false" Inherits="VelsaTor.Office.NotesEdit" %>
+<%@ Page language="c#" AutoEventWireup="false" Inherits="VelsaTor.Office.NotesEdit" ValidateRequest="false" %>
 <%@ Register TagPrefix="uc1" TagName="Css" Src="../include/Css.ascx" %>
 <%@ Register TagPrefix="FTB" Namespace="FreeTextBoxControls" Assembly="Stubs" %>
 <html>

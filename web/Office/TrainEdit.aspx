@@ -1,4 +1,4 @@
-<%@ Page language="c#" AutoEventWireup="false" Inherits="CydaNex.Office.TrainEdit" %>
+<%@ Page language="c#" AutoEventWireup="false" Inherits="CydaNex.Office.TrainEdit" ValidateRequest="false" %>
 <%@ Register TagPrefix="uc1" TagName="Css" Src="../include/Css.ascx" %>
 <%@ Register TagPrefix="FTB" Namespace="FreeTextBoxControls" Assembly="Stubs" %>
 <html>

@@ -8,7 +8,6 @@
 <form id="Form1" method="post" runat="server" enctype="multipart/form-data">
 	<p><b>上传附件</b></p>
 	<uc1:FileControl id="FileControl1" runat="server" />
-	<p><a href="<%= Server.HtmlEncode(Request.QueryString["url"] + "") %>">返回</a></p>
 </form>
 </body>
 </html>

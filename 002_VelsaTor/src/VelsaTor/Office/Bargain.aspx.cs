@@ -234,7 +234,7 @@ namespace VelsaTor.Office
 			for (int j =0;j<DataGrid1.Items.Count;j++)
 			{
 				DataRow row = table.NewRow();
-				for (int k=0;k<7;k++)
+				for (int k=0;k<8;k++)
 					row[k] = DataGrid1.Items[j].Cells[k+1].Text;
 				table.Rows.Add(row);
 			}

@@ -230,7 +230,7 @@ namespace VelsaTor.Office
 			for(int i=0; i<DataGrid1.Items.Count; i++)
 			{			
 				dr=dtPrint.NewRow();			
-				for(int j=0;j<4;j++)
+				for(int j=0;j<5;j++)
 					dr[j]=DataGrid1.Items[i].Cells[j+1].Text;
 
 				dtPrint.Rows.Add(dr);

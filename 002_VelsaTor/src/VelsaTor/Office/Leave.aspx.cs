@@ -247,8 +247,7 @@ namespace VelsaTor.Office
 		{
 			DataTable myTable=new DataTable();
 
-			// Header columns 1 to 9 give nine columns. Each row below fills only the first eight
-			// from cells 1 to 8.
+			// Header columns 1 to 9 give nine columns. Each row below fills them from cells 1 to 9.
 			for (int i=1 ; i<10 ; i++)
 			{
 				myTable.Columns.Add(new DataColumn(DataGrid1.Columns[i].HeaderText.ToString(),typeof(string)));
@@ -258,7 +257,7 @@ namespace VelsaTor.Office
 			for (int i=0 ; i <DataGrid1.Items.Count ;i++ )
 			{
 				DataRow myRow=myTable.NewRow();				
-				for (int j=0 ; j <8 ;j ++ )
+				for (int j=0 ; j <9 ;j ++ )
 					myRow[j] =((TableRow)DataGrid1 .Items [i]).Cells [j+1].Text ;
 								
 				myTable.Rows.Add(myRow);

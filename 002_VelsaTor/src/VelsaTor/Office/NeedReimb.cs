@@ -219,7 +219,7 @@ namespace VelsaTor.Office
 			for(int i=0;i<DataGrid1.Items.Count;i++)
 			{
 				DataRow row=OutTable.NewRow();
-				for(int j=0;j<7;j++)row[j]=DataGrid1.Items[i].Cells[j+1].Text;
+				for(int j=0;j<8;j++)row[j]=DataGrid1.Items[i].Cells[j+1].Text;
 				OutTable.Rows.Add(row);
 			}
 			Session["PrintInfo"]=OutTable;

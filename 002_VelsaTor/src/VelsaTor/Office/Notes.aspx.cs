@@ -246,7 +246,7 @@ namespace VelsaTor.Office
 			for(int k=0;k<DataGrid1.Items.Count;k++)
 			{
 				DataRow row=DT.NewRow();
-				for(int cell=0;cell<4;cell++)
+				for(int cell=0;cell<5;cell++)
 					row[cell]=DataGrid1.Items[k].Cells[cell+1].Text.ToString();
 				DT.Rows.Add(row);
 			}

@@ -210,7 +210,7 @@ namespace VelsaTor.Office
 			for(int j=0;j < DataGrid1.Items.Count;j++)
 			{
 				dr = dt.NewRow();
-				for(int k=0;k<8;k++)
+				for(int k=0;k<9;k++)
 					dr[k]=DataGrid1.Items[j].Cells[k+1].Text;
 				dt.Rows.Add(dr);
 			}

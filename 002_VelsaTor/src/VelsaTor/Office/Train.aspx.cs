@@ -230,15 +230,14 @@ namespace VelsaTor.Office
 		{
 			System.Data.DataTable dt = new System.Data.DataTable();  
 			System.Data.DataRow dr;
-			// Headers 1 to 9 give nine string columns, but only cells 1 to 8 are copied, so the
-			// last column stays empty. Only the current page is exported.
+			// Headers 1 to 9 give nine string columns, filled from cells 1 to 9. Only the current page is exported.
 			for(int i=1;i<10;i++)
 				dt.Columns.Add(new System.Data.DataColumn(DataGrid1.Columns[i].HeaderText,typeof(string)));
 
 			for(int i=0;i<DataGrid1.Items.Count;i++)
 			{
 				dr  = dt.NewRow();
-				for(int j=0;j<8;j++)
+				for(int j=0;j<9;j++)
 					dr[j] = DataGrid1.Items[i].Cells[j+1].Text;
 				dt.Rows.Add(dr);		
 			}	
