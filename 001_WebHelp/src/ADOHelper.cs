@@ -74,6 +74,10 @@ namespace WebHelp
 			{
 				throw new Exception("示例软件(demo.example)提醒您：错误的SQL", se);
 			}
+			finally
+			{
+				con.Close();
+			}
 		}
 		#endregion
 
