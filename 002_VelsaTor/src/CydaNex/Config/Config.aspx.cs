@@ -54,7 +54,7 @@ namespace CydaNex.Config
 			{
                 ReadData();
                 Button1.Enabled = false;
-				if(WebHelp.Stringhelp.IsIn(Session["RightCode"].ToString(),"系统管理员"))
+				if(WebHelp.Stringhelp.IsIn(Convert.ToString(Session["RightCode"]),"系统管理员"))
 					Button1.Enabled = true;
 				Msg.Visible=true;
 			}
