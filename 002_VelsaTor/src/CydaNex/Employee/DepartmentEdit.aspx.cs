@@ -145,7 +145,10 @@ namespace CydaNex.Employee
 					}
 			else
 			{
+				Msg.Text="";
 				EditDepartMents(DepartmentCode.Text,Name.Text,this.Server.HtmlDecode(Melvovex_TalbeTra_Employee.Text),Phone.Text,Fax.Text,Address.Text,Postnum.Text,Btime.Text,this.DeleteFlag.Checked==true?"Y":"N",this.Server.HtmlDecode(Info.Text));
+				if (Msg.Text!="")
+					return;
 				Session["posttype"]="e";
 				Session["postnew"]="../Human/DepartmentEdit.aspx?type=new";
 				Session["postlist"]="../Human/Department.aspx";
