@@ -73,7 +73,7 @@ namespace CydaNex.Employee
                         ReadData();
                     }
 					Btcopy.Enabled=false;
-					BtSubmit.Enabled=false;
+					BtSubmit.Enabled=true;
 				}
 			    ImageButton1.Visible = (this.Melvovex_TalbeTra_ASignDate.Text != "");
 			    Imagebutton2.Visible = (this.Melvovex_TalbeTra_BSginDate.Text != "");
@@ -408,7 +408,7 @@ namespace CydaNex.Employee
 
 		private void BtFile_Click(object sender, System.EventArgs e)
 		{
-			Response.Redirect("../include/fileup.aspx?thisid="+Melvovex_TalbeTra_Id.Text+"&url="+Request.Url.AbsoluteUri+"&filetype=人事合同&Status=相关文件");
+			Response.Redirect("../include/fileup.aspx?thisid="+Melvovex_TalbeTra_Id.Text+"&url="+Server.UrlEncode(Request.Url.AbsoluteUri)+"&filetype=人事合同&Status=相关文件");
 		}
 
        
