@@ -56,6 +56,7 @@ namespace CydaNex.Message
 				else
 					Melvovex_TalbeTra_From.Text=Request.QueryString["id"];
 				int id=Convert.ToInt32(Melvovex_TalbeTra_From.Text.ToString());
+				ViewState["id"]=id;
 				ReadData(id);
 				BindDbGridFile();
 			}
@@ -70,6 +71,12 @@ namespace CydaNex.Message
 			dr=oDb.ExecuteRead(sql);
 			if(dr.Read())
 			{
+				if(dr["Melvovex_TalbeTra_From"].ToString()!=Session["Name"].ToString()&&dr["Melvovex_TalbeTra_To"].ToString()!=Session["Name"].ToString())
+				{
+					dr.Close();
+					oDb.DisposeD();
+					Response.End();
+				}
 				Melvovex_TalbeTra_From.Text = dr["Melvovex_TalbeTra_From"].ToString();
 				Melvovex_TalbeTra_To.Text = dr["Melvovex_TalbeTra_To"].ToString();
 				Melvovex_TalbeTra_Time.Text = dr["Melvovex_TalbeTra_Time"].ToString();
@@ -103,10 +110,12 @@ namespace CydaNex.Message
 			System.Data.OleDb.OleDbDataReader dr=null;
 			WebHelp.ADOHelper oDb =new WebHelp.ADOHelper();
 			dr=oDb.ExecuteRead(str);
+			int last=0;
 			if (dr.Read())
-			    return Convert.ToInt32(dr["Melvovex_TalbeTra_Id"].ToString());
-			else
-				return 0;
+			    last=Convert.ToInt32(dr["Melvovex_TalbeTra_Id"].ToString());
+			dr.Close();
+			oDb.DisposeD();
+			return last;
 
 		}
 
@@ -202,12 +211,12 @@ namespace CydaNex.Message
 
 		private void BtFile_Click(object sender, System.EventArgs e)
 		{
-			Response.Redirect("../include/fileup.aspx?thisid="+Request.QueryString["id"]+"&url="+Request.Url.AbsoluteUri+"&filetype=消息&Status=相关文件");
+			Response.Redirect("../include/fileup.aspx?thisid="+ViewState["id"]+"&url="+Server.UrlEncode(Request.Url.AbsoluteUri)+"&filetype=消息&Status=相关文件");
 		}
 
 		private void BindDbGridFile()
 		{
-    		string str="select * from Melvovex_TalbeTra_Url where DeleteFlag='N' and Melvovex_TalbeTra_Type='消息' and Melvovex_TalbeTra_ObjectId='"+(Request.QueryString["id"]+"").Replace("'","''")+"'";
+    		string str="select * from Melvovex_TalbeTra_Url where DeleteFlag='N' and Melvovex_TalbeTra_Type='消息' and Melvovex_TalbeTra_ObjectId='"+(ViewState["id"]+"").Replace("'","''")+"'";
     		str=str+" order by Melvovex_TalbeTra_Time desc";
 			DataSet ds=new DataSet();
 			WebHelp.ADOHelper oDb =new WebHelp.ADOHelper();
