@@ -70,7 +70,7 @@ namespace CydaNex.Office
                         htmlTable.Append("<a href=\"file.aspx?file_id=");
                         htmlTable.Append(fId);
                         htmlTable.Append("&mode=view\">");
-                        htmlTable.Append(fName);
+                        htmlTable.Append(HttpUtility.HtmlEncode(fName));
                         htmlTable.Append("</a> [ <a href=\"file.aspx?file_id=");
                         htmlTable.Append(fId);
                         htmlTable.Append("&mode=delete\">Del</a> ]");
@@ -80,7 +80,7 @@ namespace CydaNex.Office
                         htmlTable.Append("</td><td align=\"center\">");
                         htmlTable.Append(fSize);
                         htmlTable.Append("</td><td align=\"center\">");
-                        htmlTable.Append(fType);
+                        htmlTable.Append(HttpUtility.HtmlEncode(fType));
                         htmlTable.Append("</td></tr>");
 
                     }
