@@ -150,6 +150,7 @@ namespace FenneLio.HR{
 		private void Button1_Click(object sender, System.EventArgs e)
 		{
 			this.DataGrid1.PageSize=Convert.ToInt32(Session["PageSizeB"]);
+			this.DataGrid1.CurrentPageIndex=0;
 			this.BindDbGrid(this.Melvovex_TalbeTra_Employee.Text,this.StarHR_year.Text,this.StarHR_month.Text,this.StarHR_week.Text,this.StarHR_fromtime.Text,this.StarHR_totime.Text,this.StarHR_rate.SelectedValue);
 		}
  
@@ -218,7 +219,7 @@ namespace FenneLio.HR{
 		{
 			// The list shows page numbers starting at 1, and CurrentPageIndex starts at 0, hence
 			// the minus one.
-			DataGrid1.CurrentPageIndex=Convert.ToInt32(this.Tbpage.SelectedItem.Text)-1;
+			DataGrid1.CurrentPageIndex=Math.Max(0,Math.Min(Convert.ToInt32(this.Tbpage.SelectedItem.Text)-1,DataGrid1.PageCount-1));
 			BindDbGrid(this.Melvovex_TalbeTra_Employee.Text,this.StarHR_year.Text,this.StarHR_month.Text,this.StarHR_week.Text,this.StarHR_fromtime.Text,this.StarHR_totime.Text,this.StarHR_rate.SelectedValue);
 		}
 
