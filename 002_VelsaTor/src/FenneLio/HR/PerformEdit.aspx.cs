@@ -223,6 +223,18 @@ namespace FenneLio.HR
 				this.StarHR_rate.Items.Add(new ListItem(reader["Melvovex_TalbeTra_Name"].ToString(),reader["Melvovex_TalbeTra_Name"].ToString()));
 			}
 			reader.Close();
+			objDB.DisposeD();
+		}
+
+		private void SelectRate(DropDownList list, string value)
+		{
+			ListItem item = list.Items.FindByValue(value);
+			if(item == null)
+			{
+				item = new ListItem(value, value);
+				list.Items.Add(item);
+			}
+			item.Selected = true;
 		}
 
 
@@ -292,12 +304,12 @@ namespace FenneLio.HR
 					StarHR_bad.Text = reader["StarHR_bad"].ToString();
 					StarHR_fromtime.Text = reader["StarHR_fromtime"].ToString();
 					StarHR_totime.Text = reader["StarHR_totime"].ToString();
-					StarHR_rate.Items.FindByValue(reader["StarHR_rate"].ToString()).Selected = true;
-					StarHR_mainrate.Items.FindByValue(reader["StarHR_mainrate"].ToString()).Selected = true;
-					StarHR_ex1rate.Items.FindByValue(reader["StarHR_ex1rate"].ToString()).Selected = true; 
-					StarHR_ex2rate.Items.FindByValue(reader["StarHR_ex2rate"].ToString()).Selected = true;
-					StarHR_ex3rate.Items.FindByValue(reader["StarHR_ex3rate"].ToString()).Selected = true;
-					StarHR_ex4rate.Items.FindByValue(reader["StarHR_ex4rate"].ToString()).Selected = true;
+					SelectRate(StarHR_rate, reader["StarHR_rate"].ToString());
+					SelectRate(StarHR_mainrate, reader["StarHR_mainrate"].ToString());
+					SelectRate(StarHR_ex1rate, reader["StarHR_ex1rate"].ToString()); 
+					SelectRate(StarHR_ex2rate, reader["StarHR_ex2rate"].ToString());
+					SelectRate(StarHR_ex3rate, reader["StarHR_ex3rate"].ToString());
+					SelectRate(StarHR_ex4rate, reader["StarHR_ex4rate"].ToString());
 
 					if("Y"==reader["DeleteFlag"].ToString())				
 						DeleteFlag.Checked = true;
@@ -497,7 +509,7 @@ namespace FenneLio.HR
 
 		private void BtFile_Click(object sender, System.EventArgs e)
 		{
-			Response.Redirect("../include/fileup.aspx?thisid=" + this.StarHR_id.Text +"&url="+Request.Url.AbsoluteUri+"&filetype=绩效评定&Status=相关文件"); 
+			Response.Redirect("../include/fileup.aspx?thisid=" + this.StarHR_id.Text +"&url="+Server.UrlEncode(Request.Url.AbsoluteUri)+"&filetype=绩效评定&Status=相关文件"); 
 		}
 
 		private void BindDbGridFile()
