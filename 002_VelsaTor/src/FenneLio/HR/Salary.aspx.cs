@@ -171,7 +171,9 @@ namespace FenneLio.HR
 		private void Button1_Click(object sender, System.EventArgs e)
 		{
 			DataGrid1.PageSize=Convert.ToInt32(Session["PageSizeB"]);
+			DataGrid1.CurrentPageIndex=0;
 			BindDbGrid(Melvovex_TalbeTra_Employee.Text,StarHR_year.Text,StarHR_month.Text,StarHR_week.Text,StarHR_base.Text,StarHR_real.Text,StarHR_time.Text);//绑定数据表
+			this.Tbpagelist();
 		}
 		//更多条件
 		private void Button5_Click(object sender, System.EventArgs e)
