@@ -371,8 +371,17 @@ namespace FenneLio.HR
 
 		private void CountData()
 		{
-			this.StarHR_real.Text = Convert.ToString(Convert.ToDecimal(this.StarHR_base.Text)+Convert.ToDecimal(this.StarHR_bonus.Text)+Convert.ToDecimal(this.StarHR_plus1.Text)+Convert.ToDecimal(this.StarHR_plus2.Text)+Convert.ToDecimal(this.StarHR_plus3.Text)+Convert.ToDecimal(this.StarHR_plus4.Text)-Convert.ToDecimal(this.StarHR_reduce1.Text)
-				-Convert.ToDecimal(this.StarHR_reduce2.Text)-Convert.ToDecimal(this.StarHR_reduce3.Text)-Convert.ToDecimal(this.StarHR_reduce4.Text));
+			try
+			{
+				this.StarHR_real.Text = Convert.ToString(Convert.ToDecimal(this.StarHR_base.Text)+Convert.ToDecimal(this.StarHR_bonus.Text)+Convert.ToDecimal(this.StarHR_plus1.Text)+Convert.ToDecimal(this.StarHR_plus2.Text)+Convert.ToDecimal(this.StarHR_plus3.Text)+Convert.ToDecimal(this.StarHR_plus4.Text)-Convert.ToDecimal(this.StarHR_reduce1.Text)
+					-Convert.ToDecimal(this.StarHR_reduce2.Text)-Convert.ToDecimal(this.StarHR_reduce3.Text)-Convert.ToDecimal(this.StarHR_reduce4.Text));
+			}
+			catch(FormatException)
+			{
+			}
+			catch(OverflowException)
+			{
+			}
 		}
 
 		private void ReadData()
