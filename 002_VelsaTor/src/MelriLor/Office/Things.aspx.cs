@@ -142,7 +142,9 @@ namespace MelriLor.Office
 		#region 事件
 		private void Button1_Click(object sender, System.EventArgs e)
 		{
+			DataGrid1.CurrentPageIndex=0;
 			BindDbGrid1(TextBox1.Text,Melvovex_TalbeTra_Type.SelectedValue);
+			Tbpagelist();
 		}
 		private void BtAdd_Click(object sender, System.EventArgs e)
 		{
@@ -171,6 +173,7 @@ namespace MelriLor.Office
 				Melvovex_TalbeTra_Type.Items.Add(new ListItem(oledrqq["Melvovex_TalbeTra_Name"].ToString(),oledrqq["Melvovex_TalbeTra_Name"].ToString()));
 			}
 			oledrqq.Close(); 
+			oleadonq.DisposeD();
 		}
 
 		private void Melvovex_TalbeTra_Type_SelectedIndexChanged(object sender, System.EventArgs e)
