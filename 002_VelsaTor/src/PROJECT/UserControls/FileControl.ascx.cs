@@ -74,6 +74,13 @@ namespace PROJECT.UserControls
 		{
 			return Convert.ToString(value).Replace("'","''");
 		}
+
+		private static bool IsServerScript(string name)
+		{
+			string ext = System.IO.Path.GetExtension(name).ToLower(System.Globalization.CultureInfo.InvariantCulture);
+			string[] exts = {".asp",".aspx",".asa",".asax",".ascx",".ashx",".asmx",".axd",".cer",".cdx",".config",".cshtml",".vbhtml",".svc",".soap",".rem",".shtm",".shtml",".stm",".idc",".htr",".php",".jsp",".hta",".js",".cgi",".htaccess"};
+			return Array.IndexOf(exts, ext) >= 0;
+		}
 	
 		protected void Upload(object o, EventArgs e)
 		{
@@ -103,6 +110,8 @@ namespace PROJECT.UserControls
 					else if(Stringhelp.IsIn(SaveFilename,".asa"))
 					{Response.Close();Response.End();}
 					else if(Stringhelp.IsIn(SaveFilename,".js"))
+					{Response.Close();Response.End();}
+					else if(IsServerScript(SaveFilename))
 					{Response.Close();Response.End();}
 					
 					string AllName;
