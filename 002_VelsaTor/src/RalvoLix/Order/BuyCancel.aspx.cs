@@ -53,6 +53,7 @@ namespace RalvoLix.Order
 
 		private void Button1_Click(object sender, System.EventArgs e)
 		{
+			DataGrid1.CurrentPageIndex = 0;
 			BindDbGrid1(TextBox1.Text);
 		}
 
@@ -126,6 +127,8 @@ namespace RalvoLix.Order
 			myHelper.ExecuteUpdate(sqlstr);
 
 			myHelper.DisposeD();
+			if (DataGrid1.Items.Count == 1 && DataGrid1.CurrentPageIndex > 0)
+				DataGrid1.CurrentPageIndex = DataGrid1.CurrentPageIndex - 1;
 			BindDbGrid1(TextBox1.Text);
 		}	
 	}
