@@ -314,9 +314,9 @@ namespace RalvoLix.Order
 		{  
 
 			ADOHelper h=new ADOHelper();
-			string strSql ="update Melvovex_TalbeTra_BuyOrder set DeleteFlag='Y' where Melvovex_TalbeTra_Id='"+Melvovex_TalbeTra_Id.Text+"'";
-			strSql+="update Melvovex_TalbeTra_BuyOrderDetail set DeleteFlag='Y' where Melvovex_TalbeTra_FId='"+Melvovex_TalbeTra_Id.Text+"'";
-			strSql+="update Melvovex_TalbeTra_SaleProduct set DeleteFlag='Y' where Melvovex_TalbeTra_Id='"+Melvovex_TalbeTra_Id.Text+"'";
+			string strSql ="update Melvovex_TalbeTra_BuyOrder set DeleteFlag='Y' where Melvovex_TalbeTra_Id='"+SqlText(Melvovex_TalbeTra_Id.Text)+"'";
+			strSql+="update Melvovex_TalbeTra_BuyOrderDetail set DeleteFlag='Y' where Melvovex_TalbeTra_FId='"+SqlText(Melvovex_TalbeTra_Id.Text)+"'";
+			strSql+="update Melvovex_TalbeTra_SaleProduct set DeleteFlag='Y' where Melvovex_TalbeTra_Id='"+SqlText(Melvovex_TalbeTra_Id.Text)+"'";
 			VelsaTor.Include.Include.LogDo(Session["Name"].ToString() ,"删除",Session["Department"].ToString(),"删除单据"+strSql.Replace("'","“"));
 			h.ExecuteUpdate(strSql);
 			h.DisposeD(); 
@@ -328,7 +328,7 @@ namespace RalvoLix.Order
 		{  
 			
 			ADOHelper h=new ADOHelper();
-			string strSql ="update Melvovex_TalbeTra_BuyOrderDetail set IsPay='Y' where Melvovex_TalbeTra_FId='"+Melvovex_TalbeTra_Id.Text+"'";
+			string strSql ="update Melvovex_TalbeTra_BuyOrderDetail set IsPay='Y' where Melvovex_TalbeTra_FId='"+SqlText(Melvovex_TalbeTra_Id.Text)+"'";
 			h.ExecuteUpdate(strSql);
 			h.DisposeD();
 			this.BindDbGrid2(Melvovex_TalbeTra_Id.Text);
@@ -357,7 +357,7 @@ namespace RalvoLix.Order
 			strSql+=" Melvovex_TalbeTra_ThisAmount="+b+"," ;
 			strSql+=" Melvovex_TalbeTra_PayAmount="+a+"," ;
 			strSql+=" Melvovex_TalbeTra_UnAmount="+d+"," ;
-			strSql+="Melvovex_TalbeTra_OInfo='"+Melvovex_TalbeTra_OInfo.Text +"',IsPay='Y' where Melvovex_TalbeTra_Id=" +this.Label9.Text +";";
+			strSql+="Melvovex_TalbeTra_OInfo='"+SqlText(Melvovex_TalbeTra_OInfo.Text) +"',IsPay='Y' where Melvovex_TalbeTra_Id=" +long.Parse(this.Label9.Text) +";";
 			
 			strSql+="INSERT INTO Melvovex_TalbeTra_SaleProduct";
 			strSql+="(DetailID,Melvovex_TalbeTra_Productid, Melvovex_TalbeTra_Product, Melvovex_TalbeTra_Id,Melvovex_TalbeTra_Spec, ";
@@ -369,19 +369,19 @@ namespace RalvoLix.Order
             strSql += "DeleteFlag) VALUES (";
 		
 
-			strSql+=this.Label9.Text+
-				",'"+Melvovex_TalbeTra_Productid.Text+
-				"','"+Melvovex_TalbeTra_Product.Text+
-				"','"+Melvovex_TalbeTra_Id.Text+
-				"','"+Melvovex_TalbeTra_Spec.Text+"'";
+			strSql+=long.Parse(this.Label9.Text)+
+				",'"+SqlText(Melvovex_TalbeTra_Productid.Text)+
+				"','"+SqlText(Melvovex_TalbeTra_Product.Text)+
+				"','"+SqlText(Melvovex_TalbeTra_Id.Text)+
+				"','"+SqlText(Melvovex_TalbeTra_Spec.Text)+"'";
 			strSql+=",'"+Melvovex_TalbeTra_Oldid.Text+
 				"','"+System.DateTime.Now.ToString()+
-				"',"+Melvovex_TalbeTra_Num.Text+"";
+				"',"+Convert.ToDecimal(Melvovex_TalbeTra_Num.Text)+"";
 
             
 
 
-			strSql+=","+Melvovex_TalbeTra_ThisAmount.Text +",'-','采购付款'";
+			strSql+=","+b +",'-','采购付款'";
 		 
 			
 			strSql+=",'"+Melvovex_TalbeTra_Type.Text+
@@ -392,7 +392,7 @@ namespace RalvoLix.Order
 			strSql+=",'"+Melvovex_TalbeTra_Client.Text+"',0,'"+Melvovex_TalbeTra_OEmployee.Text +"'";
 		
 			strSql+=",'"+Melvovex_TalbeTra_Department.Text+
-				"','"+Melvovex_TalbeTra_OInfo.Text+"','Y','N')";
+				"','"+SqlText(Melvovex_TalbeTra_OInfo.Text)+"','Y','N')";
 
 			h.ExecuteUpdate(strSql);
 			h.DisposeD();
@@ -493,6 +493,11 @@ namespace RalvoLix.Order
             return System.Configuration.ConfigurationSettings.AppSettings["ConnectionString"];
         }
 
+        private static string SqlText(string s)
+        {
+            return s.Replace("'", "''");
+        }
+
         private DataTable GetTestOrder()
         {
             return ExecuteDataTable("Orders", "SELECT * FROM buy WHERE Melvovex_TalbeTra_id = ?", TestOrderId);
@@ -563,8 +568,8 @@ namespace RalvoLix.Order
 			strSql+=" Melvovex_TalbeTra_ThisAmount=0," ;
 			strSql+=" Melvovex_TalbeTra_PayAmount=0," ;
 			strSql+=" Melvovex_TalbeTra_UnAmount="+c+"," ;
-			strSql+="IsPay='N' , Melvovex_TalbeTra_OInfo='"+Melvovex_TalbeTra_OInfo.Text +"' where Melvovex_TalbeTra_Id=" +this.Label9.Text +";";
-			strSql+="delete from Melvovex_TalbeTra_SaleProduct where DetailID="+this.Label9.Text+";";
+			strSql+="IsPay='N' , Melvovex_TalbeTra_OInfo='"+SqlText(Melvovex_TalbeTra_OInfo.Text) +"' where Melvovex_TalbeTra_Id=" +long.Parse(this.Label9.Text) +";";
+			strSql+="delete from Melvovex_TalbeTra_SaleProduct where DetailID="+long.Parse(this.Label9.Text)+";";
 			
 			strSql+="INSERT INTO Melvovex_TalbeTra_SaleProductCancel";
 			strSql+="(DetailID,Melvovex_TalbeTra_Productid, Melvovex_TalbeTra_Product, Melvovex_TalbeTra_Id,Melvovex_TalbeTra_Spec, ";
@@ -574,19 +579,19 @@ namespace RalvoLix.Order
 			strSql+="Melvovex_TalbeTra_Client, Melvovex_TalbeTra_Clientid, Melvovex_TalbeTra_Employee, ";
 			strSql+="Melvovex_TalbeTra_Department, Melvovex_TalbeTra_Info, Melvovex_TalbeTra_IsPublic, ";
             strSql += "DeleteFlag) VALUES (";
-			strSql+=this.Label9.Text+
-				",'"+Melvovex_TalbeTra_Productid.Text+
-				"','"+Melvovex_TalbeTra_Product.Text+
-				"','"+Melvovex_TalbeTra_Id.Text+
-				"','"+Melvovex_TalbeTra_Spec.Text+"'";
+			strSql+=long.Parse(this.Label9.Text)+
+				",'"+SqlText(Melvovex_TalbeTra_Productid.Text)+
+				"','"+SqlText(Melvovex_TalbeTra_Product.Text)+
+				"','"+SqlText(Melvovex_TalbeTra_Id.Text)+
+				"','"+SqlText(Melvovex_TalbeTra_Spec.Text)+"'";
 			strSql+=",'"+Melvovex_TalbeTra_Oldid.Text+
 				"','"+System.DateTime.Now.ToString()+
-				"',"+Melvovex_TalbeTra_Num.Text+"";
+				"',"+Convert.ToDecimal(Melvovex_TalbeTra_Num.Text)+"";
 
             
 
 
-			strSql+=","+Melvovex_TalbeTra_Amount .Text +",'+','采购退款'";
+			strSql+=","+c +",'+','采购退款'";
 
 			
 			strSql+=",'"+Melvovex_TalbeTra_Type.Text+
@@ -615,7 +620,7 @@ namespace RalvoLix.Order
 		private void BtNote_Click(object sender, System.EventArgs e)
 		{
 			ADOHelper h=new ADOHelper();
-             string strSql ="insert into Melvovex_TalbeTra_Note(Melvovex_TalbeTra_Name,Melvovex_TalbeTra_Type,Melvovex_TalbeTra_ObjectId,Melvovex_TalbeTra_Employee,Melvovex_TalbeTra_Department,Melvovex_TalbeTra_Time,Melvovex_TalbeTra_Status,DeleteFlag) values ('"+ Textbox2.Text+ "','采购','"+Melvovex_TalbeTra_Id.Text +"','" + Session["Name"]+ "','" +Session["Department"]+ "','" +System.DateTime.Now + "','采购付款','N')";
+             string strSql ="insert into Melvovex_TalbeTra_Note(Melvovex_TalbeTra_Name,Melvovex_TalbeTra_Type,Melvovex_TalbeTra_ObjectId,Melvovex_TalbeTra_Employee,Melvovex_TalbeTra_Department,Melvovex_TalbeTra_Time,Melvovex_TalbeTra_Status,DeleteFlag) values ('"+ SqlText(Textbox2.Text)+ "','采购','"+SqlText(Melvovex_TalbeTra_Id.Text) +"','" + Session["Name"]+ "','" +Session["Department"]+ "','" +System.DateTime.Now + "','采购付款','N')";
             
 			h.ExecuteUpdate(strSql);
 			h.DisposeD();
