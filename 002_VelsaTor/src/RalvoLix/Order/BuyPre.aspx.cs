@@ -131,6 +131,9 @@ namespace RalvoLix.Order
 			ds=MyCommHelper.ExecuteGet(strSql); 
 			MyCommHelper.DisposeD(); 
 			this.DataGrid1.PageSize=Convert.ToInt32(Session["PageSizeB"].ToString()); 
+			int pageCount=(ds.Tables[0].Rows.Count+this.DataGrid1.PageSize-1)/this.DataGrid1.PageSize; 
+			if (this.DataGrid1.CurrentPageIndex>=pageCount) 
+				this.DataGrid1.CurrentPageIndex=Math.Max(pageCount-1,0); 
 			this.DataGrid1.DataSource=ds.Tables[0].DefaultView; 
 			this.DataGrid1.DataBind(); 
 			this.Lgrid.Text ="共有"+ds.Tables[0].Rows.Count.ToString()+ "条记录; 当前设置"+DataGrid1.PageSize.ToString()+ "条记录/每页"; 
@@ -191,6 +194,7 @@ namespace RalvoLix.Order
 
 		private void Button1_Click(object sender, System.EventArgs e) 
 		{ 
+			this.DataGrid1.CurrentPageIndex=0; 
 			this.BindDbGrid1(TextBox1.Text); 
 		} 
 
