@@ -102,6 +102,8 @@ namespace RalvoLix.Order
 			string SSQL="select top 1 Melvovex_TalbeTra_Id from  [Melvovex_TalbeTra_BuyOrder] order by id desc ";
 			WebHelp.ADOHelper MyCommHelper=new WebHelp.ADOHelper();
 			OleDbDataReader rs=MyCommHelper.ExecuteRead(SSQL);
+			try
+			{
 			string i=System.DateTime.Now.Year.ToString();
 			string j="";
 			if(System.DateTime.Now.Month>9) j=System.DateTime.Now.Month.ToString();
@@ -141,6 +143,12 @@ namespace RalvoLix.Order
 			else
 			{
 				return "CG" + i + j + k + "001";
+			}
+			}
+			finally
+			{
+				rs.Close();
+				MyCommHelper.DisposeD();
 			}
 		}
 			#endregion
