@@ -104,12 +104,12 @@ namespace RalvoLix.Order
 						Melvovex_TalbeTra_Id.Text = Request.QueryString["Melvovex_TalbeTra_Id"];
 						Melvovex_TalbeTra_Oldid.Text = Request.QueryString["Melvovex_TalbeTra_Oldid"];
 						Session["Bjid"] =Melvovex_TalbeTra_Id.Text;
-						Melvovex_TalbeTra_Client.Text = Request.QueryString["Melvovex_TalbeTra_Client"];
-						Melvovex_TalbeTra_Employee.Text = Request.QueryString["Melvovex_TalbeTra_Employee"];
-						Melvovex_TalbeTra_Department.Text = Request.QueryString["Melvovex_TalbeTra_Department"];
-						Melvovex_TalbeTra_Time.Text = Request.QueryString["Melvovex_TalbeTra_Time"];
-						Info.Text = Request.QueryString["Melvovex_TalbeTra_Info"];
-						ShipPostalCode.Text = Request.QueryString["ShipPostalCode"];
+						Melvovex_TalbeTra_Client.Text = Server.HtmlEncode(Request.QueryString["Melvovex_TalbeTra_Client"]);
+						Melvovex_TalbeTra_Employee.Text = Server.HtmlEncode(Request.QueryString["Melvovex_TalbeTra_Employee"]);
+						Melvovex_TalbeTra_Department.Text = Server.HtmlEncode(Request.QueryString["Melvovex_TalbeTra_Department"]);
+						Melvovex_TalbeTra_Time.Text = Server.HtmlEncode(Request.QueryString["Melvovex_TalbeTra_Time"]);
+						Info.Text = Server.HtmlEncode(Request.QueryString["Melvovex_TalbeTra_Info"]);
+						ShipPostalCode.Text = Server.HtmlEncode(Request.QueryString["ShipPostalCode"]);
 						Melvovex_TalbeTra_Num.Text = "1"; 
 						BindBj(Melvovex_TalbeTra_Id.Text);
 					}
@@ -319,7 +319,7 @@ namespace RalvoLix.Order
 			WebHelp.ADOHelper datatool = new WebHelp.ADOHelper();
 			string strsql = "update Melvovex_TalbeTra_BuyOrderDetail set Melvovex_TalbeTra_Product='" + SqlEscape(Melvovex_TalbeTra_Product.Text) + "',";
 			strsql+=" Melvovex_TalbeTra_Unit='" + SqlEscape(Melvovex_TalbeTra_Unit.Text) + "',Melvovex_TalbeTra_Spec='" + SqlEscape(Melvovex_TalbeTra_Spec.Text) + "',huoqi='" + SqlEscape(huoqi.Text) +"',";
-			strsql+=" Melvovex_TalbeTra_Productid=" + Melvovex_TalbeTra_Productid.Text + ",Melvovex_TalbeTra_Num=" + Melvovex_TalbeTra_Num.Text + ",";
+			strsql+=" Melvovex_TalbeTra_Productid=" + Convert.ToInt32(Melvovex_TalbeTra_Productid.Text).ToString() + ",Melvovex_TalbeTra_Num=" + Melvovex_TalbeTra_Num.Text + ",";
 			strsql+=" Melvovex_TalbeTra_Amount=" + Melvovex_TalbeTra_Amount.Text + ",Melvovex_TalbeTra_UnAmount=" + Melvovex_TalbeTra_Amount.Text + ",Melvovex_TalbeTra_Price=" + Melvovex_TalbeTra_Price.Text + ",";
 			strsql+=" Melvovex_TalbeTra_Info='" + SqlEscape(Melvovex_TalbeTra_Info.Text) + "' where Melvovex_TalbeTra_Id=" + Convert.ToInt32(Label9.Text).ToString() + "";
 			this.Trace.Write("sql",strsql);
@@ -333,7 +333,7 @@ namespace RalvoLix.Order
 			if(!ValidateCustom()) return;
 			if (Melvovex_TalbeTra_Amount.Text=="") return;
 			WebHelp.ADOHelper datatool = new WebHelp.ADOHelper();
-			string strsql="insert into Melvovex_TalbeTra_BuyOrderDetail (Melvovex_TalbeTra_FId,Melvovex_TalbeTra_Product,Melvovex_TalbeTra_Productid,Melvovex_TalbeTra_Num,Melvovex_TalbeTra_Amount,Melvovex_TalbeTra_UnAmount,Melvovex_TalbeTra_Price,Melvovex_TalbeTra_Unit,Melvovex_TalbeTra_Spec,huoqi,thisin,Melvovex_TalbeTra_Info,DeleteFlag) values ('" + SqlEscape(Melvovex_TalbeTra_Id.Text)  + "','" + SqlEscape(Melvovex_TalbeTra_Product.Text) + "'," + Melvovex_TalbeTra_Productid.Text +","+ Melvovex_TalbeTra_Num.Text + ","+ Melvovex_TalbeTra_Amount.Text + ","+ Melvovex_TalbeTra_Amount.Text + ","+ Melvovex_TalbeTra_Price.Text + ",'" + SqlEscape(Melvovex_TalbeTra_Unit.Text) + "','" + SqlEscape(Melvovex_TalbeTra_Spec.Text) + "','" + SqlEscape(huoqi.Text) + "',0,'" + SqlEscape(Melvovex_TalbeTra_Info.Text) + "','N')" ;
+			string strsql="insert into Melvovex_TalbeTra_BuyOrderDetail (Melvovex_TalbeTra_FId,Melvovex_TalbeTra_Product,Melvovex_TalbeTra_Productid,Melvovex_TalbeTra_Num,Melvovex_TalbeTra_Amount,Melvovex_TalbeTra_UnAmount,Melvovex_TalbeTra_Price,Melvovex_TalbeTra_Unit,Melvovex_TalbeTra_Spec,huoqi,thisin,Melvovex_TalbeTra_Info,DeleteFlag) values ('" + SqlEscape(Melvovex_TalbeTra_Id.Text)  + "','" + SqlEscape(Melvovex_TalbeTra_Product.Text) + "'," + Convert.ToInt32(Melvovex_TalbeTra_Productid.Text).ToString() +","+ Melvovex_TalbeTra_Num.Text + ","+ Melvovex_TalbeTra_Amount.Text + ","+ Melvovex_TalbeTra_Amount.Text + ","+ Melvovex_TalbeTra_Price.Text + ",'" + SqlEscape(Melvovex_TalbeTra_Unit.Text) + "','" + SqlEscape(Melvovex_TalbeTra_Spec.Text) + "','" + SqlEscape(huoqi.Text) + "',0,'" + SqlEscape(Melvovex_TalbeTra_Info.Text) + "','N')" ;
 			datatool.ExecuteUpdate(strsql);
 			datatool.DisposeD();
 			this.Msg.Text="已成功添加记录";
@@ -477,7 +477,13 @@ namespace RalvoLix.Order
 
 		private void Melvovex_TalbeTra_Num_TextChanged(object sender, System.EventArgs e)
 		{
-			this.Melvovex_TalbeTra_Amount.Text = System.Convert.ToString(System.Convert.ToDecimal(this.Melvovex_TalbeTra_Num.Text)*System.Convert.ToDecimal(this.Melvovex_TalbeTra_Price.Text));
+			try
+			{
+				this.Melvovex_TalbeTra_Amount.Text = System.Convert.ToString(System.Convert.ToDecimal(this.Melvovex_TalbeTra_Num.Text)*System.Convert.ToDecimal(this.Melvovex_TalbeTra_Price.Text));
+			}
+			catch(FormatException)
+			{
+			}
 		}
 		private bool ValidateCustom()
 		{
