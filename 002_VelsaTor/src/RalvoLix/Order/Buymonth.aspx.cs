@@ -78,7 +78,7 @@ namespace RalvoLix.Order
 		#endregion
 
 		private void Button1_Click(object sender, System.EventArgs e)
-		{BindDbGrid1(TextBox1.Text,TextBox2.Text,TextBox3.Text);}
+		{DataGrid1.CurrentPageIndex=0;BindDbGrid1(TextBox1.Text,TextBox2.Text,TextBox3.Text);}
 
 		private void BindDbGrid1(string TextBox1,string TextBox2,string TextBox3)
 		{
@@ -124,10 +124,14 @@ namespace RalvoLix.Order
 
 		private void DataGrid1_DeleteCommand(object source, System.Web.UI.WebControls.DataGridCommandEventArgs e)
 		{
+			if (Employee.Employee.getint("g6",Convert.ToInt32(Session["EmployeeCode"]))<3)
+				return;
 			ADOHelper MyData=new ADOHelper();
 			string MyQuery="delete  from Melvovex_TalbeTra_SaleProduct where Id="+ Convert.ToInt32(e.Item.Cells[0].Text);
 			MyData.ExecuteUpdate(MyQuery);
 			MyData.DisposeD();
+			if (DataGrid1.Items.Count==1 && DataGrid1.CurrentPageIndex>0)
+				DataGrid1.CurrentPageIndex--;
 			BindDbGrid1(TextBox1.Text,TextBox2.Text,TextBox3.Text);
 		}
 
