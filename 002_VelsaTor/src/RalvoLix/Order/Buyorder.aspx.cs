@@ -83,7 +83,7 @@ namespace RalvoLix.Order
         {
             string strSql = "SELECT distinct b.Melvovex_TalbeTra_id,b.* FROM Melvovex_TalbeTra_BuyOrder b INNER JOIN  Melvovex_TalbeTra_BuyOrderDetail d ON ";
             strSql = strSql + " b.Melvovex_TalbeTra_Id = d.Melvovex_TalbeTra_FId";
-            strSql = strSql + " WHERE (b.DeleteFlag = 'N') AND (b.IsBuyOrder = 'Y') AND  (d.Melvovex_TalbeTra_Amount - d.Melvovex_TalbeTra_PayAmount = 0)";
+            strSql = strSql + " WHERE (b.DeleteFlag = 'N') AND (d.DeleteFlag = 'N') AND (b.IsBuyOrder = 'Y') AND  (d.Melvovex_TalbeTra_Amount - d.Melvovex_TalbeTra_PayAmount = 0)";
             if ((TextBox1 != string.Empty) && (TextBox1 != null))
             {
                 strSql = strSql + " AND b." + QuoteColumn(this.DropDownList1.SelectedValue) + " like '%" + TextBox1.Replace("'", "''") + "%'";
@@ -149,6 +149,9 @@ namespace RalvoLix.Order
 
         private void Button1_Click(object sender, EventArgs e)
         {
+            this.DataGrid1.CurrentPageIndex = 0;
+            this.Datagrid3.CurrentPageIndex = 0;
+            this.Datagrid4.CurrentPageIndex = 0;
             this.BindDbGrid1(this.TextBox1.Text);
             this.BindDbGrid3(this.TextBox1.Text);
             this.BindDbGrid4(this.TextBox1.Text);
