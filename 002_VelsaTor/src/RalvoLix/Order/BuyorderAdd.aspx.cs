@@ -98,15 +98,15 @@ namespace RalvoLix.Order
             ADOHelper.ExecuteUpdate(strSql);
             ADOHelper.DisposeD();
             this.Msg.Text = "已保存记录";
-            nexturl = "BuyOrderAdd1.aspx?Melvovex_TalbeTra_Id=" + this.Melvovex_TalbeTra_Id.Text + "&Melvovex_TalbeTra_Client=" + this.Melvovex_TalbeTra_Client.Text + "&";
-            nexturl = nexturl + "Melvovex_TalbeTra_Employee=" + this.Melvovex_TalbeTra_Employee.Text + "&Melvovex_TalbeTra_Department=" + this.Melvovex_TalbeTra_Department.Text + "&";
-            nexturl = nexturl + "Melvovex_TalbeTra_Time=" + this.Melvovex_TalbeTra_Time.Text + "&Melvovex_TalbeTra_Info=" + this.Melvovex_TalbeTra_Info.Text + "&";
-            nexturl = nexturl + "Melvovex_TalbeTra_SEmployee=" + this.Melvovex_TalbeTra_SEmployee.Text + "&Melvovex_TalbeTra_SDepartment=" + this.Melvovex_TalbeTra_SDepartment.Text + "&";
-            nexturl = nexturl + "Melvovex_TalbeTra_Storehouse=" + this.Melvovex_TalbeTra_Storehouse.Text + "&Melvovex_TalbeTra_STime=" + this.Melvovex_TalbeTra_STime.Text + "&";
-            nexturl = nexturl + "Melvovex_TalbeTra_OEmployee=" + this.Melvovex_TalbeTra_OEmployee.Text + "&Melvovex_TalbeTra_ODepartment=" + this.Melvovex_TalbeTra_ODepartment.Text + "&";
-            nexturl = nexturl + "Melvovex_TalbeTra_OTime=" + this.Melvovex_TalbeTra_OTime.Text + "&Melvovex_TalbeTra_Type=" + this.Melvovex_TalbeTra_Type.Text + "&";
-            nexturl = nexturl + "Melvovex_TalbeTra_Number=" + this.Melvovex_TalbeTra_Number.Text + "&Melvovex_TalbeTra_OInfo=" + this.Melvovex_TalbeTra_OInfo.Text + "&";
-            nexturl = nexturl + "Melvovex_TalbeTra_SInfo=" + this.Melvovex_TalbeTra_SInfo.Text + "";
+            nexturl = "BuyOrderAdd1.aspx?Melvovex_TalbeTra_Id=" + base.Server.UrlEncode(this.Melvovex_TalbeTra_Id.Text) + "&Melvovex_TalbeTra_Client=" + base.Server.UrlEncode(this.Melvovex_TalbeTra_Client.Text) + "&";
+            nexturl = nexturl + "Melvovex_TalbeTra_Employee=" + base.Server.UrlEncode(this.Melvovex_TalbeTra_Employee.Text) + "&Melvovex_TalbeTra_Department=" + base.Server.UrlEncode(this.Melvovex_TalbeTra_Department.Text) + "&";
+            nexturl = nexturl + "Melvovex_TalbeTra_Time=" + base.Server.UrlEncode(this.Melvovex_TalbeTra_Time.Text) + "&Melvovex_TalbeTra_Info=" + base.Server.UrlEncode(this.Melvovex_TalbeTra_Info.Text) + "&";
+            nexturl = nexturl + "Melvovex_TalbeTra_SEmployee=" + base.Server.UrlEncode(this.Melvovex_TalbeTra_SEmployee.Text) + "&Melvovex_TalbeTra_SDepartment=" + base.Server.UrlEncode(this.Melvovex_TalbeTra_SDepartment.Text) + "&";
+            nexturl = nexturl + "Melvovex_TalbeTra_Storehouse=" + base.Server.UrlEncode(this.Melvovex_TalbeTra_Storehouse.Text) + "&Melvovex_TalbeTra_STime=" + base.Server.UrlEncode(this.Melvovex_TalbeTra_STime.Text) + "&";
+            nexturl = nexturl + "Melvovex_TalbeTra_OEmployee=" + base.Server.UrlEncode(this.Melvovex_TalbeTra_OEmployee.Text) + "&Melvovex_TalbeTra_ODepartment=" + base.Server.UrlEncode(this.Melvovex_TalbeTra_ODepartment.Text) + "&";
+            nexturl = nexturl + "Melvovex_TalbeTra_OTime=" + base.Server.UrlEncode(this.Melvovex_TalbeTra_OTime.Text) + "&Melvovex_TalbeTra_Type=" + base.Server.UrlEncode(this.Melvovex_TalbeTra_Type.Text) + "&";
+            nexturl = nexturl + "Melvovex_TalbeTra_Number=" + base.Server.UrlEncode(this.Melvovex_TalbeTra_Number.Text) + "&Melvovex_TalbeTra_OInfo=" + base.Server.UrlEncode(this.Melvovex_TalbeTra_OInfo.Text) + "&";
+            nexturl = nexturl + "Melvovex_TalbeTra_SInfo=" + base.Server.UrlEncode(this.Melvovex_TalbeTra_SInfo.Text) + "";
             base.Response.Redirect(nexturl);
         }
 
