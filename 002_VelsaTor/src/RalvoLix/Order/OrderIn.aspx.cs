@@ -36,9 +36,9 @@ namespace RalvoLix.Order
 			{
 				if(Request.QueryString["id"]!=null)
 				{
-					if(Request.Cookies["melvovex"]["ipage1"]!=null) DataGrid1.CurrentPageIndex=Convert.ToInt32(Request.Cookies["melvovex"]["ipage1"]);
-					if(Request.Cookies["melvovex"]["ipage3"]!=null) Datagrid3.CurrentPageIndex=Convert.ToInt32(Request.Cookies["melvovex"]["ipage3"]);
-					if(Request.Cookies["melvovex"]["ipage4"]!=null) Datagrid4.CurrentPageIndex=Convert.ToInt32(Request.Cookies["melvovex"]["ipage4"]);
+					if(Request.Cookies["melvovex"]!=null && Request.Cookies["melvovex"]["ipage1"]!=null) DataGrid1.CurrentPageIndex=Convert.ToInt32(Request.Cookies["melvovex"]["ipage1"]);
+					if(Request.Cookies["melvovex"]!=null && Request.Cookies["melvovex"]["ipage3"]!=null) Datagrid3.CurrentPageIndex=Convert.ToInt32(Request.Cookies["melvovex"]["ipage3"]);
+					if(Request.Cookies["melvovex"]!=null && Request.Cookies["melvovex"]["ipage4"]!=null) Datagrid4.CurrentPageIndex=Convert.ToInt32(Request.Cookies["melvovex"]["ipage4"]);
 					BindDbGrid2(Request.QueryString["id"]);
 					BindDbGridNote();
 				}
@@ -222,6 +222,9 @@ namespace RalvoLix.Order
 
 		private void Button1_Click(object sender, System.EventArgs e)
 		{
+			DataGrid1.CurrentPageIndex = 0;
+			Datagrid3.CurrentPageIndex = 0;
+			Datagrid4.CurrentPageIndex = 0;
 			BindDbGrid1(TextBox1.Text);
 			BindDbGrid3(TextBox1.Text);
 			BindDbGrid4(TextBox1.Text);
