@@ -122,12 +122,12 @@ namespace RalvoLix.Order
 			RecCn.ExecuteUpdate(strSql);
 			RecCn.DisposeD();
 			Msg.Text="已保存记录";
-            str = "OrderInAdd1.aspx?Melvovex_TalbeTra_Id=" + Melvovex_TalbeTra_Id.Text + "&Melvovex_TalbeTra_Client=" + Melvovex_TalbeTra_Client.Text + "&";
-            str = str + "Melvovex_TalbeTra_Employee=" + Melvovex_TalbeTra_Employee.Text + "&Melvovex_TalbeTra_Department=" + Melvovex_TalbeTra_Department.Text + "&";
-			str = str + "Melvovex_TalbeTra_Time=" + Melvovex_TalbeTra_Time.Text + "&Melvovex_TalbeTra_Info=" + Melvovex_TalbeTra_Info.Text + "&";
-            str = str + "Melvovex_TalbeTra_SEmployee=" + Melvovex_TalbeTra_SEmployee.Text + "&Melvovex_TalbeTra_SDepartment=" + Melvovex_TalbeTra_SDepartment.Text + "&";
-            str = str + "Melvovex_TalbeTra_Storehouse=" + Melvovex_TalbeTra_Storehouse.Text + "&Melvovex_TalbeTra_STime=" + Melvovex_TalbeTra_STime.Text + "&";
-            str = str + "Melvovex_TalbeTra_SInfo=" + Melvovex_TalbeTra_SInfo.Text + "";
+            str = "OrderInAdd1.aspx?Melvovex_TalbeTra_Id=" + Server.UrlEncode(Melvovex_TalbeTra_Id.Text) + "&Melvovex_TalbeTra_Client=" + Server.UrlEncode(Melvovex_TalbeTra_Client.Text) + "&";
+            str = str + "Melvovex_TalbeTra_Employee=" + Server.UrlEncode(Melvovex_TalbeTra_Employee.Text) + "&Melvovex_TalbeTra_Department=" + Server.UrlEncode(Melvovex_TalbeTra_Department.Text) + "&";
+			str = str + "Melvovex_TalbeTra_Time=" + Server.UrlEncode(Melvovex_TalbeTra_Time.Text) + "&Melvovex_TalbeTra_Info=" + Server.UrlEncode(Melvovex_TalbeTra_Info.Text) + "&";
+            str = str + "Melvovex_TalbeTra_SEmployee=" + Server.UrlEncode(Melvovex_TalbeTra_SEmployee.Text) + "&Melvovex_TalbeTra_SDepartment=" + Server.UrlEncode(Melvovex_TalbeTra_SDepartment.Text) + "&";
+            str = str + "Melvovex_TalbeTra_Storehouse=" + Server.UrlEncode(Melvovex_TalbeTra_Storehouse.Text) + "&Melvovex_TalbeTra_STime=" + Server.UrlEncode(Melvovex_TalbeTra_STime.Text) + "&";
+            str = str + "Melvovex_TalbeTra_SInfo=" + Server.UrlEncode(Melvovex_TalbeTra_SInfo.Text) + "";
             Response.Redirect(str);
 		
 		}
