@@ -103,22 +103,22 @@ namespace RalvoLix.Order
 				if(Request.QueryString["id"]==null)
 					if(Request.QueryString["Melvovex_TalbeTra_Id"]!=null)
 				{
-					Melvovex_TalbeTra_Id.Text=Request.QueryString["Melvovex_TalbeTra_Id"];
-					Melvovex_TalbeTra_Oldid.Text=Request.QueryString["Melvovex_TalbeTra_Oldid"];
+					Melvovex_TalbeTra_Id.Text=HttpUtility.HtmlEncode(Request.QueryString["Melvovex_TalbeTra_Id"]);
+					Melvovex_TalbeTra_Oldid.Text=HttpUtility.HtmlEncode(Request.QueryString["Melvovex_TalbeTra_Oldid"]);
 					Session["Bjid"]=Melvovex_TalbeTra_Id.Text;
 					
 
 								
-					Melvovex_TalbeTra_Client.Text=Request.QueryString["Melvovex_TalbeTra_Client"];
-					Melvovex_TalbeTra_Employee.Text=Request.QueryString["Melvovex_TalbeTra_Employee"];
-					Melvovex_TalbeTra_SEmployee.Text=Request.QueryString["Melvovex_TalbeTra_SEmployee"];
-					Melvovex_TalbeTra_Storehouse.Text=Request.QueryString["Melvovex_TalbeTra_Storehouse"];
-					Melvovex_TalbeTra_Department.Text=Request.QueryString["Melvovex_TalbeTra_Department"];
-					Melvovex_TalbeTra_SDepartment.Text=Request.QueryString["Melvovex_TalbeTra_SDepartment"];
-					Melvovex_TalbeTra_Time.Text=Request.QueryString["Melvovex_TalbeTra_Time"];
-					Melvovex_TalbeTra_STime.Text=Request.QueryString["Melvovex_TalbeTra_STime"];
-					Info.Text=Request.QueryString["Melvovex_TalbeTra_Info"];
-					SInfo.Text=Request.QueryString["Melvovex_TalbeTra_SInfo"];
+					Melvovex_TalbeTra_Client.Text=HttpUtility.HtmlEncode(Request.QueryString["Melvovex_TalbeTra_Client"]);
+					Melvovex_TalbeTra_Employee.Text=HttpUtility.HtmlEncode(Request.QueryString["Melvovex_TalbeTra_Employee"]);
+					Melvovex_TalbeTra_SEmployee.Text=HttpUtility.HtmlEncode(Request.QueryString["Melvovex_TalbeTra_SEmployee"]);
+					Melvovex_TalbeTra_Storehouse.Text=HttpUtility.HtmlEncode(Request.QueryString["Melvovex_TalbeTra_Storehouse"]);
+					Melvovex_TalbeTra_Department.Text=HttpUtility.HtmlEncode(Request.QueryString["Melvovex_TalbeTra_Department"]);
+					Melvovex_TalbeTra_SDepartment.Text=HttpUtility.HtmlEncode(Request.QueryString["Melvovex_TalbeTra_SDepartment"]);
+					Melvovex_TalbeTra_Time.Text=HttpUtility.HtmlEncode(Request.QueryString["Melvovex_TalbeTra_Time"]);
+					Melvovex_TalbeTra_STime.Text=HttpUtility.HtmlEncode(Request.QueryString["Melvovex_TalbeTra_STime"]);
+					Info.Text=HttpUtility.HtmlEncode(Request.QueryString["Melvovex_TalbeTra_Info"]);
+					SInfo.Text=HttpUtility.HtmlEncode(Request.QueryString["Melvovex_TalbeTra_SInfo"]);
 					BindBj(Melvovex_TalbeTra_Id.Text);
 				}
 				else
@@ -136,7 +136,7 @@ namespace RalvoLix.Order
 				{
 					Btmodify.Enabled=true;
 					Button4.Enabled=true;
-					Label9.Text=Request.QueryString["mid"];
+					Label9.Text=HttpUtility.HtmlEncode(Request.QueryString["mid"]);
 					
 					BindPro(Request.QueryString["mid"]);
 					if(Session["Bjid"]!=null)
