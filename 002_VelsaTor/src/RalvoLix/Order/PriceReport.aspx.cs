@@ -50,7 +50,7 @@ namespace RalvoLix.Order
 		}
 		private void BindDbGrid2(string id)
 		{
-			string SqlString="select * from Melvovex_TalbeTra_PriceReportDetail where Melvovex_TalbeTra_FId='" + SqlText(id) + "' and  DeleteFlag='N' ";
+			string SqlString="select * from Melvovex_TalbeTra_PriceReportDetail where Melvovex_TalbeTra_FId='" + SqlText(id) + "' and  DeleteFlag='N' and Melvovex_TalbeTra_FId in (select Melvovex_TalbeTra_Id from Melvovex_TalbeTra_PriceReport where Melvovex_TalbeTra_IsPublic='Y' or Melvovex_TalbeTra_Department='" + SqlText(Session["Department"].ToString()) + "') ";
 			SqlString=SqlString + " order by Melvovex_TalbeTra_Id ";
 			DataSet objDataSet = new DataSet();
 			ADOHelper objADOHelper = new ADOHelper();
