@@ -75,9 +75,9 @@ namespace RalvoLix.Order
 		private void Button2_Click(object sender, System.EventArgs e)
 		{
 			string url;
-			url="PriceReportAdd1.aspx?Melvovex_TalbeTra_Id="+Melvovex_TalbeTra_Id.Text+"&Melvovex_TalbeTra_Client="+Melvovex_TalbeTra_Client.Text+"&Melvovex_TalbeTra_Clientid="+Melvovex_TalbeTra_Clientid.Text+"&";
-			url=url + "Melvovex_TalbeTra_Employee=" + Melvovex_TalbeTra_Employee.Text + "&Melvovex_TalbeTra_Department=" + Melvovex_TalbeTra_Department.Text +"&";
-			url=url + "Melvovex_TalbeTra_Time=" + Melvovex_TalbeTra_Time.Text+ "&Melvovex_TalbeTra_Info=" + Melvovex_TalbeTra_Info.Text +"&";
+			url="PriceReportAdd1.aspx?Melvovex_TalbeTra_Id="+Server.UrlEncode(Melvovex_TalbeTra_Id.Text)+"&Melvovex_TalbeTra_Client="+Server.UrlEncode(Melvovex_TalbeTra_Client.Text)+"&Melvovex_TalbeTra_Clientid="+Server.UrlEncode(Melvovex_TalbeTra_Clientid.Text)+"&";
+			url=url + "Melvovex_TalbeTra_Employee=" + Server.UrlEncode(Melvovex_TalbeTra_Employee.Text) + "&Melvovex_TalbeTra_Department=" + Server.UrlEncode(Melvovex_TalbeTra_Department.Text) +"&";
+			url=url + "Melvovex_TalbeTra_Time=" + Server.UrlEncode(Melvovex_TalbeTra_Time.Text)+ "&Melvovex_TalbeTra_Info=" + Server.UrlEncode(Melvovex_TalbeTra_Info.Text) +"&";
 			url=url+ "Melvovex_TalbeTra_IsPublic=";
 			if(Melvovex_TalbeTra_IsPublic.Checked)
 				url =url +"Y";
@@ -107,6 +107,8 @@ namespace RalvoLix.Order
 				nowDay=System.DateTime.Now.Day.ToString();
 			else
 				nowDay="0"+System.DateTime.Now.Day.ToString();
+			try
+			{
 			if(objDataread.Read())
 			{
 				string j=objDataread["Melvovex_TalbeTra_Id"].ToString();
@@ -133,6 +135,12 @@ namespace RalvoLix.Order
 			{
 				return "Bj" + nowYear+ nowMonth+ nowDay + "001";
 			}
+			}
+			finally
+			{
+				objDataread.Close();
+				objADOHelper.DisposeD();
+			}
 		}
 
 		private void Button3_Click(object sender, System.EventArgs e)
@@ -149,7 +157,7 @@ namespace RalvoLix.Order
 			strSql = strSql +"DeleteFlag) values ('";
 			strSql = strSql +  SqlText(Melvovex_TalbeTra_Id.Text)   + "','";
 			strSql = strSql +  SqlText(Melvovex_TalbeTra_Client.Text)   + "',";
-			strSql = strSql +  Convert.ToInt64(Melvovex_TalbeTra_Clientid.Text).ToString()   + ",'";
+			strSql = strSql +  (Melvovex_TalbeTra_Clientid.Text.Trim()==""?"0":Convert.ToInt64(Melvovex_TalbeTra_Clientid.Text).ToString())   + ",'";
 			strSql = strSql +  SqlText(Melvovex_TalbeTra_Employee.Text)   + "','";
 			strSql = strSql +  SqlText(Melvovex_TalbeTra_Time.Text)   + "','"; 
 			strSql = strSql +  SqlText(Melvovex_TalbeTra_Info.Text)   + "','"; 
@@ -163,9 +171,9 @@ namespace RalvoLix.Order
 			objADOHelper.DisposeD();
 			Msg.Text = "已成功添加记录";
 			string url;
-			url="PriceReportAdd1.aspx?Melvovex_TalbeTra_Id="+Melvovex_TalbeTra_Id.Text+"&Melvovex_TalbeTra_Client="+Melvovex_TalbeTra_Client.Text+"&Melvovex_TalbeTra_Clientid="+Melvovex_TalbeTra_Clientid.Text+"&";
-			url=url + "Melvovex_TalbeTra_Employee=" + Melvovex_TalbeTra_Employee.Text + "&Melvovex_TalbeTra_Department=" + Melvovex_TalbeTra_Department.Text +"&";
-			url=url + "Melvovex_TalbeTra_Time=" + Melvovex_TalbeTra_Time.Text+ "&Melvovex_TalbeTra_Info=" + Melvovex_TalbeTra_Info.Text +"&";
+			url="PriceReportAdd1.aspx?Melvovex_TalbeTra_Id="+Server.UrlEncode(Melvovex_TalbeTra_Id.Text)+"&Melvovex_TalbeTra_Client="+Server.UrlEncode(Melvovex_TalbeTra_Client.Text)+"&Melvovex_TalbeTra_Clientid="+Server.UrlEncode(Melvovex_TalbeTra_Clientid.Text)+"&";
+			url=url + "Melvovex_TalbeTra_Employee=" + Server.UrlEncode(Melvovex_TalbeTra_Employee.Text) + "&Melvovex_TalbeTra_Department=" + Server.UrlEncode(Melvovex_TalbeTra_Department.Text) +"&";
+			url=url + "Melvovex_TalbeTra_Time=" + Server.UrlEncode(Melvovex_TalbeTra_Time.Text)+ "&Melvovex_TalbeTra_Info=" + Server.UrlEncode(Melvovex_TalbeTra_Info.Text) +"&";
 			url=url+ "Melvovex_TalbeTra_IsPublic=";
 			if(Melvovex_TalbeTra_IsPublic.Checked)
 				url =url +"Y";
