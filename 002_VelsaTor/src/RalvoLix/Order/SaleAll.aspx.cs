@@ -186,6 +186,7 @@ namespace RalvoLix.Order
 			else 
 				searchsql ="select count(*) as countid,sum(Melvovex_TalbeTra_SaleDetail.Melvovex_TalbeTra_Num) as num,sum(Melvovex_TalbeTra_SaleDetail.Melvovex_TalbeTra_Amount) as amout,MAX(DATENAME(year, Melvovex_TalbeTra_Sale.Melvovex_TalbeTra_Time) + '-' + DATENAME(month, Melvovex_TalbeTra_Sale.Melvovex_TalbeTra_Time)+ '-' + DATENAME(d, Melvovex_TalbeTra_Sale.Melvovex_TalbeTra_Time)) AS thetime from Melvovex_TalbeTra_Sale,Melvovex_TalbeTra_SaleDetail where Melvovex_TalbeTra_Sale.Melvovex_TalbeTra_Id=Melvovex_TalbeTra_SaleDetail.Melvovex_TalbeTra_FId and Melvovex_TalbeTra_Sale.DeleteFlag='N'";
 
+			searchsql =searchsql+" and Melvovex_TalbeTra_SaleDetail.DeleteFlag='N' ";
 			searchsql =searchsql+" AND DATEDIFF(day,Melvovex_TalbeTra_Sale.Melvovex_TalbeTra_Time,'"+T1.Text.Replace("'","''")+"') <=0 ";
 			searchsql =searchsql+" AND DATEDIFF(day,Melvovex_TalbeTra_Sale.Melvovex_TalbeTra_Time,'"+T2.Text.Replace("'","''")+"') >=0 ";
 			searchsql+=" group BY DATEPART (dayofyear,Melvovex_TalbeTra_Sale.Melvovex_TalbeTra_Time)  ";
