@@ -63,9 +63,9 @@ namespace RalvoLix.Order
 			{
 				if(Request.QueryString["id"] != null)
 				{
-					if(Request.Cookies["melvovex"]!=null&&Request.Cookies["melvovex"]["ipage1"]!=null)   this.DataGrid1.CurrentPageIndex=Convert.ToInt32(Request.Cookies["melvovex"]["ipage1"]);
-					if(Request.Cookies["melvovex"]!=null&&Request.Cookies["melvovex"]["ipage3"]!=null)   this.Datagrid3.CurrentPageIndex=Convert.ToInt32(Request.Cookies["melvovex"]["ipage3"]);
-					if(Request.Cookies["melvovex"]!=null&&Request.Cookies["melvovex"]["ipage4"]!=null)   this.Datagrid4.CurrentPageIndex=Convert.ToInt32(Request.Cookies["melvovex"]["ipage4"]);
+					if(Request.Cookies["melvovex"]!=null&&Request.Cookies["melvovex"]["ipage1"]!=null)   this.DataGrid1.CurrentPageIndex=PageIndex(Request.Cookies["melvovex"]["ipage1"]);
+					if(Request.Cookies["melvovex"]!=null&&Request.Cookies["melvovex"]["ipage3"]!=null)   this.Datagrid3.CurrentPageIndex=PageIndex(Request.Cookies["melvovex"]["ipage3"]);
+					if(Request.Cookies["melvovex"]!=null&&Request.Cookies["melvovex"]["ipage4"]!=null)   this.Datagrid4.CurrentPageIndex=PageIndex(Request.Cookies["melvovex"]["ipage4"]);
 
 					BindDbGrid2(Request.QueryString["id"]);
 					BindDbGridNote();
@@ -106,6 +106,13 @@ namespace RalvoLix.Order
 			return true;
 		}
 
+		private static int PageIndex(string value)
+		{
+			try { return Math.Max(0,Convert.ToInt32(value)); }
+			catch(FormatException) { return 0; }
+			catch(OverflowException) { return 0; }
+		}
+
 		#region private void BindDbGridNote()
 		//=====================================================
 		private void BindDbGridNote()
@@ -135,6 +142,7 @@ namespace RalvoLix.Order
 			ds2=myado.ExecuteGet(sql);
 			myado.DisposeD(); 
 			DataGrid1.PageSize=Convert.ToInt32(Session["PageSizeS"].ToString());
+			if(DataGrid1.CurrentPageIndex*DataGrid1.PageSize>=ds2.Tables[0].Rows.Count) DataGrid1.CurrentPageIndex=0;
 			DataGrid1.DataSource=ds2.Tables[0].DefaultView;
 			DataGrid1.DataBind();
 			Lgrid.Text="共有"+ds2.Tables[0].Rows.Count.ToString()+"条记录; 当前设置"+DataGrid1.PageSize.ToString()+"条记录/每页"; 
@@ -146,7 +154,8 @@ namespace RalvoLix.Order
 		{
 			string sql="SELECT  distinct b.Melvovex_TalbeTra_id,b.* FROM Melvovex_TalbeTra_Sale b INNER JOIN  Melvovex_TalbeTra_SaleDetail d ON ";
 			sql+=" b.Melvovex_TalbeTra_Id = d.Melvovex_TalbeTra_FId";
-			sql+=" WHERE (b.DeleteFlag = 'N') AND (b.IsSale = 'Y') AND  (d.Melvovex_TalbeTra_Amount - d.Melvovex_TalbeTra_PayAmount = 0)";
+			sql+=" WHERE (b.DeleteFlag = 'N') AND (d.DeleteFlag = 'N') AND (b.IsSale = 'Y') AND  (d.Melvovex_TalbeTra_Amount - d.Melvovex_TalbeTra_PayAmount = 0)";
+			sql+=" AND NOT EXISTS (SELECT 1 FROM Melvovex_TalbeTra_SaleDetail u WHERE u.Melvovex_TalbeTra_FId = b.Melvovex_TalbeTra_Id AND u.DeleteFlag = 'N' AND u.Melvovex_TalbeTra_Amount - u.Melvovex_TalbeTra_PayAmount <> 0)";
 			if(TextBox1!=string.Empty&&TextBox1!=null&&IsColumnName(DropDownList1.SelectedValue))sql+=" AND b."+DropDownList1.SelectedValue.ToString()+" like '%"+SqlText(TextBox1)+"%'";
 			string id=Request.QueryString["Client"];
 			if(id!=string.Empty&&id!=null&&IsDigits(id))sql+=" AND b.Melvovex_TalbeTra_Clientid ="+id+"";
@@ -156,6 +165,7 @@ namespace RalvoLix.Order
 			ds2=myado.ExecuteGet(sql);
 			myado.DisposeD(); 
 			Datagrid3.PageSize=Convert.ToInt32(Session["PageSizeS"].ToString());
+			if(Datagrid3.CurrentPageIndex*Datagrid3.PageSize>=ds2.Tables[0].Rows.Count) Datagrid3.CurrentPageIndex=0;
 			Datagrid3.DataSource=ds2.Tables[0].DefaultView;
 			Datagrid3.DataBind();
 			Lgrid1.Text="当前页有"+Datagrid3.Items.Count.ToString()+"条记录; 当前设置"+Datagrid3.PageSize.ToString()+"条记录/每页"; 
@@ -179,6 +189,7 @@ namespace RalvoLix.Order
 			ds2=myado.ExecuteGet(sql);
 			myado.DisposeD(); 
 			Datagrid4.PageSize=Convert.ToInt32(Session["PageSizeS"].ToString());
+			if(Datagrid4.CurrentPageIndex*Datagrid4.PageSize>=ds2.Tables[0].Rows.Count) Datagrid4.CurrentPageIndex=0;
 			Datagrid4.DataSource=ds2.Tables[0].DefaultView;
 			Datagrid4.DataBind();
 			Lgrid4.Text="当前页有"+Datagrid4.Items.Count.ToString()+"条记录; 当前设置"+Datagrid4.PageSize.ToString()+"条记录/每页"; 
