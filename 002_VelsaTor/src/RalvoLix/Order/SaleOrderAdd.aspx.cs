@@ -132,15 +132,15 @@ namespace RalvoLix.Order
 			myado.DisposeD(); 
 			Msg.Text="已保存记录";
 			string strid;
-			strid="SaleOrderAdd1.aspx?Melvovex_TalbeTra_Id="+Melvovex_TalbeTra_Id.Text+"&Melvovex_TalbeTra_Client="+Melvovex_TalbeTra_Client.Text+"&";
-			strid+="Melvovex_TalbeTra_Employee="+Melvovex_TalbeTra_Employee.Text+"&Melvovex_TalbeTra_Department="+Melvovex_TalbeTra_Department.Text+"&";
-			strid+="Melvovex_TalbeTra_Time="+Melvovex_TalbeTra_Time.Text+"&Melvovex_TalbeTra_Info="+Melvovex_TalbeTra_Info.Text+"&";
-			strid+="Melvovex_TalbeTra_SEmployee="+Melvovex_TalbeTra_SEmployee.Text+"&Melvovex_TalbeTra_SDepartment="+Melvovex_TalbeTra_SDepartment.Text+"&";
-			strid+="Melvovex_TalbeTra_Storehouse="+Melvovex_TalbeTra_Storehouse.Text+"&Melvovex_TalbeTra_STime="+Melvovex_TalbeTra_STime.Text+"&";
-			strid+="Melvovex_TalbeTra_OEmployee="+Melvovex_TalbeTra_OEmployee.Text+"&Melvovex_TalbeTra_ODepartment="+Melvovex_TalbeTra_ODepartment.Text+"&";
-			strid+="Melvovex_TalbeTra_OTime="+Melvovex_TalbeTra_OTime.Text+"&Melvovex_TalbeTra_Type="+Melvovex_TalbeTra_Type.Text+"&";
-			strid+="Melvovex_TalbeTra_Number="+Melvovex_TalbeTra_Number.Text+"&Melvovex_TalbeTra_OInfo="+Melvovex_TalbeTra_OInfo.Text+"&"; 
-			strid+="Melvovex_TalbeTra_SInfo="+Melvovex_TalbeTra_SInfo.Text+"";
+			strid="SaleOrderAdd1.aspx?Melvovex_TalbeTra_Id="+Server.UrlEncode(Melvovex_TalbeTra_Id.Text)+"&Melvovex_TalbeTra_Client="+Server.UrlEncode(Melvovex_TalbeTra_Client.Text)+"&";
+			strid+="Melvovex_TalbeTra_Employee="+Server.UrlEncode(Melvovex_TalbeTra_Employee.Text)+"&Melvovex_TalbeTra_Department="+Server.UrlEncode(Melvovex_TalbeTra_Department.Text)+"&";
+			strid+="Melvovex_TalbeTra_Time="+Server.UrlEncode(Melvovex_TalbeTra_Time.Text)+"&Melvovex_TalbeTra_Info="+Server.UrlEncode(Melvovex_TalbeTra_Info.Text)+"&";
+			strid+="Melvovex_TalbeTra_SEmployee="+Server.UrlEncode(Melvovex_TalbeTra_SEmployee.Text)+"&Melvovex_TalbeTra_SDepartment="+Server.UrlEncode(Melvovex_TalbeTra_SDepartment.Text)+"&";
+			strid+="Melvovex_TalbeTra_Storehouse="+Server.UrlEncode(Melvovex_TalbeTra_Storehouse.Text)+"&Melvovex_TalbeTra_STime="+Server.UrlEncode(Melvovex_TalbeTra_STime.Text)+"&";
+			strid+="Melvovex_TalbeTra_OEmployee="+Server.UrlEncode(Melvovex_TalbeTra_OEmployee.Text)+"&Melvovex_TalbeTra_ODepartment="+Server.UrlEncode(Melvovex_TalbeTra_ODepartment.Text)+"&";
+			strid+="Melvovex_TalbeTra_OTime="+Server.UrlEncode(Melvovex_TalbeTra_OTime.Text)+"&Melvovex_TalbeTra_Type="+Server.UrlEncode(Melvovex_TalbeTra_Type.Text)+"&";
+			strid+="Melvovex_TalbeTra_Number="+Server.UrlEncode(Melvovex_TalbeTra_Number.Text)+"&Melvovex_TalbeTra_OInfo="+Server.UrlEncode(Melvovex_TalbeTra_OInfo.Text)+"&"; 
+			strid+="Melvovex_TalbeTra_SInfo="+Server.UrlEncode(Melvovex_TalbeTra_SInfo.Text)+"";
 			Response.Redirect(strid);
 		}
 
