@@ -209,13 +209,21 @@ namespace RalvoLix.Order
 			string strSQl="select * from Melvovex_TalbeTra_product where Melvovex_TalbeTra_Id="+pid+"  ";
 			ADOHelper myDB=new ADOHelper();
 			OleDbDataReader dr=myDB.ExecuteRead(strSQl);
-			if(dr.Read())
+			try
 			{
-				return Convert.ToDecimal(dr["Melvovex_TalbeTra_CostPrice"].ToString());
+				if(dr.Read())
+				{
+					return Convert.ToDecimal(dr["Melvovex_TalbeTra_CostPrice"].ToString());
 				
+				}
+				else
+					return 0;
 			}
-			else
-				return 0;
+			finally
+			{
+				dr.Close();
+				myDB.DisposeD();
+			}
 		}
 
 		private void BindDbGrid2(string id)
