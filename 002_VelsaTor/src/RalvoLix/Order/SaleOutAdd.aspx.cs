@@ -129,14 +129,14 @@ namespace RalvoLix.Order
 			Msg.Text = "已保存记录";		
 
 
-			string strURL="SaleOutAdd1.aspx?Melvovex_TalbeTra_Id="+Melvovex_TalbeTra_Id.Text+"&Melvovex_TalbeTra_Client="+Melvovex_TalbeTra_Client.Text+"&";
-			strURL=strURL+"Melvovex_TalbeTra_Employee="+Melvovex_TalbeTra_Employee.Text+"&Melvovex_TalbeTra_Department="+Melvovex_TalbeTra_Department.Text+"&";
-			strURL=strURL+"Melvovex_TalbeTra_Time="+Melvovex_TalbeTra_Time.Text+"&Melvovex_TalbeTra_Info="+Melvovex_TalbeTra_Info.Text+"&";
-			strURL=strURL+"Melvovex_TalbeTra_SEmployee="+Melvovex_TalbeTra_SEmployee.Text+"&Melvovex_TalbeTra_SDepartment="+Melvovex_TalbeTra_SDepartment.Text+"&";
-			strURL=strURL+"Melvovex_TalbeTra_Storehouse="+Melvovex_TalbeTra_Storehouse.Text+"&Melvovex_TalbeTra_STime="+Melvovex_TalbeTra_STime.Text+"&";
-			strURL=strURL+"Melvovex_TalbeTra_OutType="+Melvovex_TalbeTra_OutType.Text+"&Melvovex_TalbeTra_TranType="+Melvovex_TalbeTra_TranType.Text+"&";
-			strURL=strURL+"Melvovex_TalbeTra_Address="+Melvovex_TalbeTra_Address.Text+"&";
-			strURL=strURL+"Melvovex_TalbeTra_SInfo="+Melvovex_TalbeTra_SInfo.Text+"";
+			string strURL="SaleOutAdd1.aspx?Melvovex_TalbeTra_Id="+Server.UrlEncode(Melvovex_TalbeTra_Id.Text)+"&Melvovex_TalbeTra_Client="+Server.UrlEncode(Melvovex_TalbeTra_Client.Text)+"&";
+			strURL=strURL+"Melvovex_TalbeTra_Employee="+Server.UrlEncode(Melvovex_TalbeTra_Employee.Text)+"&Melvovex_TalbeTra_Department="+Server.UrlEncode(Melvovex_TalbeTra_Department.Text)+"&";
+			strURL=strURL+"Melvovex_TalbeTra_Time="+Server.UrlEncode(Melvovex_TalbeTra_Time.Text)+"&Melvovex_TalbeTra_Info="+Server.UrlEncode(Melvovex_TalbeTra_Info.Text)+"&";
+			strURL=strURL+"Melvovex_TalbeTra_SEmployee="+Server.UrlEncode(Melvovex_TalbeTra_SEmployee.Text)+"&Melvovex_TalbeTra_SDepartment="+Server.UrlEncode(Melvovex_TalbeTra_SDepartment.Text)+"&";
+			strURL=strURL+"Melvovex_TalbeTra_Storehouse="+Server.UrlEncode(Melvovex_TalbeTra_Storehouse.Text)+"&Melvovex_TalbeTra_STime="+Server.UrlEncode(Melvovex_TalbeTra_STime.Text)+"&";
+			strURL=strURL+"Melvovex_TalbeTra_OutType="+Server.UrlEncode(Melvovex_TalbeTra_OutType.Text)+"&Melvovex_TalbeTra_TranType="+Server.UrlEncode(Melvovex_TalbeTra_TranType.Text)+"&";
+			strURL=strURL+"Melvovex_TalbeTra_Address="+Server.UrlEncode(Melvovex_TalbeTra_Address.Text)+"&";
+			strURL=strURL+"Melvovex_TalbeTra_SInfo="+Server.UrlEncode(Melvovex_TalbeTra_SInfo.Text)+"";
 			Response.Redirect(strURL);
 
 
