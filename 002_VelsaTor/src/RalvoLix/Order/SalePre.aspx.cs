@@ -32,7 +32,7 @@ namespace  RalvoLix.Order
 				if(Request.QueryString["id"]!=null)
 				{
 					if(Request.Cookies["melvovex"]!=null&&Request.Cookies["melvovex"]["ipage"]!=null)
-					DataGrid1.CurrentPageIndex=System.Convert.ToInt32(Request.Cookies["melvovex"]["ipage"]);
+					DataGrid1.CurrentPageIndex=Math.Max(0,Math.Min(System.Convert.ToInt32(Request.Cookies["melvovex"]["ipage"]),DataGrid1.PageCount-1));
 				    BindDbGrid2(Request.QueryString["id"]);
 				    BindDbGrid1(TextBox1.Text);
 					BindDbGridNote();
