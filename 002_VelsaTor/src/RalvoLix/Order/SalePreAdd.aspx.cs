@@ -109,6 +109,8 @@ namespace  RalvoLix.Order
 			    string strAccess;
 			    strAccess="select top 1 Melvovex_TalbeTra_Id from  [Melvovex_TalbeTra_Sale] order by id desc ";
 			    OleDbDataReader odr=ah.ExecuteRead(strAccess);
+			try
+			{
 
 				string stryear=System.DateTime.Now.Year.ToString();
 				string strmonth="";
@@ -149,6 +151,12 @@ namespace  RalvoLix.Order
 			else
 			{
 				return "XS"+stryear+strmonth+strday+"001";
+			}
+			}
+			finally
+			{
+				odr.Close();
+				ah.DisposeD();
 			}
 		}
 
