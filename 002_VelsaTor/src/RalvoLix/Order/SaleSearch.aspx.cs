@@ -84,6 +84,14 @@ namespace RalvoLix.Order
                     }
                     L1.Text = "销售收款单高级搜索";
                 }
+                if (caltype != "pre" && caltype != "sto" && caltype != "pay")
+                {
+                    string Err = "<Script language=javascript>";
+                    Err += " alert('很抱歉，您没有访问这个页面的权限。');";
+                    Err += "</script>";
+                    Response.Write(Err);
+                    Response.End();
+                }
 
                 T1.Text = System.DateTime.Now.AddDays(-1).ToShortDateString();
                 T2.Text = System.DateTime.Now.ToShortDateString();
@@ -154,7 +162,7 @@ namespace RalvoLix.Order
             else if (this.ViewState["caltype"].ToString() == "sto")
             {
                 sqlstr = "select * from Melvovex_TalbeTra_Sale,Melvovex_TalbeTra_SaleDetail where Melvovex_TalbeTra_Sale.Melvovex_TalbeTra_Id=Melvovex_TalbeTra_SaleDetail.Melvovex_TalbeTra_FId and Melvovex_TalbeTra_Sale.DeleteFlag='N' and Melvovex_TalbeTra_Sale.IsOut='Y'  and Melvovex_TalbeTra_SaleDetail.IsInStorehouse='Y'";
-                if (Employee.Employee.getint("f11",Convert.ToInt32(Session["EmployeeCode"])) > 3)
+                bool seeAll = Employee.Employee.getint("f11",Convert.ToInt32(Session["EmployeeCode"])) > 3;
                 {
 
                     if (TextBox1 != string.Empty && TextBox1 != null)
@@ -173,7 +181,7 @@ namespace RalvoLix.Order
                         sqlstr = sqlstr + " AND Melvovex_TalbeTra_SaleDetail.Melvovex_TalbeTra_Spec ='" + Melvovex_TalbeTra_Spec.Replace("'", "''") + "' ";
 
                 }
-                else
+                if (!seeAll)
                     sqlstr = sqlstr + " and Melvovex_TalbeTra_Sale.Melvovex_TalbeTra_Employee='" + Session["Name"].ToString().Replace("'", "''") + "'";
             }
 
@@ -182,7 +190,7 @@ namespace RalvoLix.Order
 
                 sqlstr = "select * from Melvovex_TalbeTra_Sale,Melvovex_TalbeTra_SaleDetail where Melvovex_TalbeTra_Sale.Melvovex_TalbeTra_Id=Melvovex_TalbeTra_SaleDetail.Melvovex_TalbeTra_FId and Melvovex_TalbeTra_Sale.DeleteFlag='N' and Melvovex_TalbeTra_Sale.IsSale='Y'  and Melvovex_TalbeTra_SaleDetail.IsPay='Y'";
 
-                if (Employee.Employee.getint("g9",Convert.ToInt32(Session["EmployeeCode"])) > 3)
+                bool seeAll = Employee.Employee.getint("g9",Convert.ToInt32(Session["EmployeeCode"])) > 3;
                 {
                     if (TextBox1 != string.Empty && TextBox1 != null)
                         sqlstr = sqlstr + " AND DATEDIFF(day,Melvovex_TalbeTra_Sale.Melvovex_TalbeTra_Time,'" + TextBox1.Replace("'", "''") + "') <=0 ";
@@ -200,7 +208,7 @@ namespace RalvoLix.Order
                         sqlstr = sqlstr + " AND Melvovex_TalbeTra_SaleDetail.Melvovex_TalbeTra_Spec ='" + Melvovex_TalbeTra_Spec.Replace("'", "''") + "' ";
 
                 }
-                else
+                if (!seeAll)
                     sqlstr = sqlstr + " and Melvovex_TalbeTra_Sale.Melvovex_TalbeTra_Employee='" + Session["Name"].ToString().Replace("'", "''") + "'";
                 Datagrid2.Columns[0].Visible = false;
             }
