@@ -27,24 +27,24 @@ namespace RalvoLix.Order
 		private void Page_Load(object sender, System.EventArgs e)
 		{
 			// 在此处放置用户代码以初始化页面
+			string str;
+			//访问权限 暂用建表权限
+			int chkdelk=Employee.Employee.getint("g14",Convert.ToInt32(Session["EmployeeCode"]));//取权限
+			if(chkdelk< 1)
+			{
+				//没有访问权限
+				str="<Script language=javascript>";
+				str+=" alert('很抱歉，您没有访问这个页面的权限。');";
+				str+="</script>";
+				Response.Write(str);
+				Response.End();
+			}
 			if (!IsPostBack)
 			{
 				TextBox1.Text=System.DateTime.Now.Year.ToString();
 				TextBox2.Text=System.DateTime.Now.Month.ToString();
 				BindDbGrid1(TextBox1.Text,TextBox2.Text,TextBox3.Text);
 				DataGrid1.Columns[9].Visible=false;
-				string str;
-				//访问权限 暂用建表权限
-				int chkdelk=Employee.Employee.getint("g14",Convert.ToInt32(Session["EmployeeCode"]));//取权限
-				if(chkdelk< 1)
-				{
-					//没有访问权限
-					str="<Script language=javascript>";
-					str+=" alert('很抱歉，您没有访问这个页面的权限。');";
-					str+="</script>";
-					Response.Write(str);
-					Response.End();
-				}
 				if(chkdelk< 2)
 				{
 					//没有设置权限
@@ -86,6 +86,7 @@ namespace RalvoLix.Order
 
 		private void Button1_Click(object sender, System.EventArgs e)
 		{
+			DataGrid1.CurrentPageIndex=0;
 			BindDbGrid1(TextBox1.Text,TextBox2.Text,TextBox3.Text);
 		}
 		private void DataGrid1_PageIndexChanged(object source,System.Web.UI.WebControls.DataGridPageChangedEventArgs e)
@@ -138,6 +139,8 @@ namespace RalvoLix.Order
 			MyData.ExecuteUpdate(delstr);
 			MyData.DisposeD();		
 			//**************
+			if(DataGrid1.Items.Count<=1&&DataGrid1.CurrentPageIndex>0)
+				DataGrid1.CurrentPageIndex--;
 			BindDbGrid1(TextBox1.Text,TextBox2.Text,TextBox3.Text);
 		}
 
