@@ -67,6 +67,7 @@ namespace RalvoLix.Order
         #endregion
         private void Button1_Click(object sender, System.EventArgs e)
         {
+            DataGrid1.CurrentPageIndex = 0;
             BindDbGrid1(TextBox1.Text);
             return;
         }
