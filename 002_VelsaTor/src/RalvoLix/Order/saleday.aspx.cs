@@ -88,6 +88,7 @@ namespace RalvoLix.Order
 
 		private void Button1_Click(object sender, System.EventArgs e)
 		{
+			DataGrid1.CurrentPageIndex=0;
 			BindDbGrid1(TextBox1.Text,TextBox2.Text,TextBox3.Text,TextBox4.Text);
 		}
 		private void DataGrid1_PageIndexChanged(object source,System.Web.UI.WebControls.DataGridPageChangedEventArgs e)
@@ -136,12 +137,18 @@ namespace RalvoLix.Order
 		}
 		private void DataGrid1_DeleteCommand(object source, System.Web.UI.WebControls.DataGridCommandEventArgs e)
 		{
+			//删除权限
+			int chkdelk=Employee.Employee.getint("g15",Convert.ToInt32(Session["EmployeeCode"]));//取权限
+			if(chkdelk< 3)
+				return;
 			//**************删除数据
 			ADOHelper MyData = new ADOHelper();
 			string delstr="delete  from Melvovex_TalbeTra_SaleProduct where Id="+e.Item.Cells[0].Text;
 			MyData.ExecuteUpdate(delstr);
 			MyData.DisposeD();		
 			//**************
+			if(DataGrid1.Items.Count==1&&DataGrid1.CurrentPageIndex>0)
+				DataGrid1.CurrentPageIndex--;
 			BindDbGrid1(TextBox1.Text,TextBox2.Text,TextBox3.Text,TextBox4.Text);
 		}
 
