@@ -118,7 +118,13 @@ namespace RalvoLix.Storehouse
 
 		private void Melvovex_TalbeTra_Num_TextChanged(object sender, System.EventArgs e)
 		{
-			Melvovex_TalbeTra_Amount.Text=Convert.ToString(Convert.ToDecimal(Melvovex_TalbeTra_Num.Text)*Convert.ToDecimal(Melvovex_TalbeTra_Price.Text));
+			try
+			{
+				Melvovex_TalbeTra_Amount.Text=Convert.ToString(Convert.ToDecimal(Melvovex_TalbeTra_Num.Text)*Convert.ToDecimal(Melvovex_TalbeTra_Price.Text));
+			}
+			catch(FormatException)
+			{
+			}
 		}
 	}
 }
