@@ -26,9 +26,9 @@ namespace RalvoLix.Storehouse
 	
 		private void Page_Load(object sender, System.EventArgs e)
 		{
-			if(!IsPostBack)
 			{
-				BindDbGrid1(TextBox1.Text);
+				if(!IsPostBack)
+					BindDbGrid1(TextBox1.Text);
 
 				if (Employee.Employee.getint("f7",Convert.ToInt32(Session["EmployeeCode"]))<1)
 				{
@@ -79,6 +79,7 @@ namespace RalvoLix.Storehouse
 
 		private void Button1_Click(object sender, System.EventArgs e)
 		{
+			DataGrid1.CurrentPageIndex = 0;
 			BindDbGrid1(TextBox1.Text);
 		}
 
