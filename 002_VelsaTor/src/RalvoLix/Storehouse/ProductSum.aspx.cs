@@ -28,7 +28,7 @@ namespace RalvoLix.Storehouse
 		{
 			if(!IsPostBack)
 			{
-				Label2.Text=Request.QueryString["name"].ToString();
+				Label2.Text=HttpUtility.HtmlEncode(Request.QueryString["name"].ToString());
 				Melvovex_TalbeTra_Id.Text=Request.QueryString["id"].ToString();
 				BindDbGrid1(Melvovex_TalbeTra_Id.Text,TextBox1.Text,TextBox2.Text);
 			}
