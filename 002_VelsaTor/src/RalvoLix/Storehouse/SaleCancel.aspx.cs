@@ -101,6 +101,10 @@ namespace RalvoLix.Storehouse
 			string mess="delete from Melvovex_TalbeTra_StoreProductCancel where Id="+e.Item.Cells[0].Text;
 			data.ExecuteUpdate(mess);	
 			data.DisposeD();
+			if(DataGrid1.Items.Count==1 && DataGrid1.CurrentPageIndex>0)
+			{
+				DataGrid1.CurrentPageIndex=DataGrid1.CurrentPageIndex-1;
+			}
 			BindDbGrid1(TextBox1.Text);
 		}
 	}
