@@ -289,12 +289,17 @@ namespace VelsaTor.CL
             try
             {
                 WebHelp.ADOHelper ado = new WebHelp.ADOHelper();
-                System.Data.OleDb.OleDbDataReader read = ado.ExecuteRead(strsql);
-                if (read.Read())
+                System.Data.OleDb.OleDbDataReader read = null;
+                try
                 {
-                    return true;
+                    read = ado.ExecuteRead(strsql);
+                    return read.Read();
                 }
-                return false;
+                finally
+                {
+                    if (read != null) read.Close();
+                    ado.DisposeD();
+                }
             }
             catch (System.Exception ex)
             {
