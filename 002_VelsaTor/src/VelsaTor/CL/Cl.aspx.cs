@@ -435,6 +435,7 @@ namespace VelsaTor.CL
 		{
 			DataGrid1.CurrentPageIndex = 0;
 			BindDbGrid("Melvovex_TalbeTra_Id");
+			Tbpagelist();
 		}
 		private void Btoutput_Click(object sender, System.Web.UI.ImageClickEventArgs e)
 		{
