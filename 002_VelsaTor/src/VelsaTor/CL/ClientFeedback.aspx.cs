@@ -207,7 +207,9 @@ namespace VelsaTor.CL
 				if (chkDelete.Checked)
 					DoDelete(System.Convert.ToInt32(ScanStatues.CssClass.ToString()),"Y");
 			}
+			DataGrid1.CurrentPageIndex=0;
 			BindDbGrid();
+			Tbpagelist();
 		}
 
 		//删除
@@ -268,6 +270,7 @@ namespace VelsaTor.CL
 			// pages.
 			DataGrid1.CurrentPageIndex=0;
 			BindDbGrid();		
+			Tbpagelist();
 		}
 		private void Btpage_Click(object sender, System.EventArgs e)
 		{
