@@ -199,12 +199,14 @@ namespace VelsaTor.CL
 		{//删除
 			System.Web.UI.WebControls.CheckBox checkDelete;
 			System.Web.UI.WebControls.TextBox ReadOnly;
+			int deleted=0;
 			for( int i=0 ;i<DataGrid1.Items.Count ; i++)
 			{
 				checkDelete=(System.Web.UI.WebControls.CheckBox) DataGrid1.Items[i].FindControl( "ChkDelete" ) ;
 				ReadOnly=(System.Web.UI.WebControls.TextBox) DataGrid1.Items[i].FindControl( "TextBox1" ) ;
-				if(checkDelete.Checked)DoDelete(Convert.ToInt32(ReadOnly.CssClass.ToString()) ,"Y" );
+				if(checkDelete.Checked){DoDelete(Convert.ToInt32(ReadOnly.CssClass.ToString()) ,"Y" );deleted++;}
 			}	
+			if(deleted==DataGrid1.Items.Count && DataGrid1.CurrentPageIndex>0)DataGrid1.CurrentPageIndex--;
 			BindDbGrid();
 		}
 
@@ -263,7 +265,7 @@ namespace VelsaTor.CL
 		private void Button1_Click(object sender, System.EventArgs e)
 		{
 			//Datagrid1翻页
-			DataGrid1.CurrentPageIndex =Convert.ToInt32(Tbpage.SelectedItem.Text) -1;
+			DataGrid1.CurrentPageIndex =Math.Max(Math.Min(Convert.ToInt32(Tbpage.SelectedItem.Text) -1,DataGrid1.PageCount-1),0);
 			BindDbGrid();
 		}
 
