@@ -187,6 +187,11 @@ namespace VelsaTor.CL
 		/// </summary>
 		private void BindDbGrid(String sort)
 		{
+			if(this.RadioButtonList2.SelectedIndex > 0)
+			{
+				RadioButtonList2_SelectedIndexChanged(this, EventArgs.Empty);
+				return;
+			}
 			string strsql;
 			if(Employee.Employee.getint("a6",Convert.ToInt32(Session["EmployeeCode"]))>3)
 				strsql = "select l.*  from Melvovex_TalbeTra_Linkman as l  where l.DeleteFlag='N' and (l.Melvovex_TalbeTra_IsPublic='Y' or l.Melvovex_TalbeTra_Department='"+SqlText(Session["Department"].ToString())+"' )  "; 
@@ -223,6 +228,9 @@ namespace VelsaTor.CL
 			// PageSize is set before DataBind because paging and PageCount depend on it.
 			this.DataGrid1.PageSize = Convert.ToInt32(Session["PageSizeB"].ToString());
 			this.DataGrid1.DataSource = thisDataSet.Tables[0].DefaultView;
+			int rows = thisDataSet.Tables[0].Rows.Count;
+			if(this.DataGrid1.CurrentPageIndex * this.DataGrid1.PageSize >= rows)
+				this.DataGrid1.CurrentPageIndex = rows > 0 ? (rows - 1) / this.DataGrid1.PageSize : 0;
 			this.DataGrid1.DataBind();
 		    // The count is all matching rows, not just the ones on this page.
 		    Lgrid.Text = "共有" + thisDataSet.Tables[0].Rows.Count.ToString() +"条记录; 当前设置"+ this.DataGrid1.PageSize.ToString()+"条记录/每页";
@@ -235,6 +243,7 @@ namespace VelsaTor.CL
 			// throws when CurrentPageIndex is at or past PageCount.
 			DataGrid1.CurrentPageIndex = 0;
 			BindDbGrid("Melvovex_TalbeTra_Id");
+			Tbpagelist();
 		}
 		/// <summary>
 		/// Exports only the rows on the current page, because DataGrid1.Items holds just that page.
@@ -376,7 +385,7 @@ namespace VelsaTor.CL
 			}
 			if(this.RadioButtonList1.SelectedIndex ==2)
 			{	//本周生日联系人
-				sql = sql + " and DATEPART([Day], Melvovex_TalbeTra_Birthday) - DATEPART([Day], GETDATE())<=7 and DATEPART([month], Melvovex_TalbeTra_Birthday) = DATEPART([month], GETDATE())";
+				sql = sql + " and DATEPART([Day], Melvovex_TalbeTra_Birthday) - DATEPART([Day], GETDATE())>=0 and DATEPART([Day], Melvovex_TalbeTra_Birthday) - DATEPART([Day], GETDATE())<=7 and DATEPART([month], Melvovex_TalbeTra_Birthday) = DATEPART([month], GETDATE())";
 				Labelbirth.Text="本周生日联系人";
 			}
 			if(this.RadioButtonList1.SelectedIndex ==3)
@@ -407,23 +416,23 @@ namespace VelsaTor.CL
 			if(this.RadioButtonList2.SelectedIndex ==0)
 			{
 				if(Employee.Employee.getint("a6",Convert.ToInt32(Session["EmployeeCode"]))>3)
-					strsql = "select l.*,c.Melvovex_TalbeTra_name as cname  from Melvovex_TalbeTra_Linkman as l,Melvovex_TalbeTra_client as c  where l.DeleteFlag='N' and (l.Melvovex_TalbeTra_IsPublic='Y' or l.Melvovex_TalbeTra_Department='"+SqlText(Session["Department"].ToString())+"' ) and (l.Melvovex_TalbeTra_clientid=0 or l.Melvovex_TalbeTra_clientid=c.Melvovex_TalbeTra_id)"; 
+					strsql = "select l.*,c.Melvovex_TalbeTra_name as cname  from Melvovex_TalbeTra_Linkman as l left join Melvovex_TalbeTra_client as c on l.Melvovex_TalbeTra_clientid=c.Melvovex_TalbeTra_id  where l.DeleteFlag='N' and (l.Melvovex_TalbeTra_IsPublic='Y' or l.Melvovex_TalbeTra_Department='"+SqlText(Session["Department"].ToString())+"' ) and (l.Melvovex_TalbeTra_clientid=0 or c.Melvovex_TalbeTra_id is not null)"; 
 				else
-					strsql = "select l.*,c.Melvovex_TalbeTra_name as cname  from Melvovex_TalbeTra_Linkman as l,Melvovex_TalbeTra_client as c  where l.DeleteFlag='N' and (l.Melvovex_TalbeTra_IsPublic='Y' or l.Melvovex_TalbeTra_Recorder='"+SqlText(Session["Name"].ToString())+"' ) and (l.Melvovex_TalbeTra_clientid=0 or l.Melvovex_TalbeTra_clientid=c.Melvovex_TalbeTra_id)" ;
+					strsql = "select l.*,c.Melvovex_TalbeTra_name as cname  from Melvovex_TalbeTra_Linkman as l left join Melvovex_TalbeTra_client as c on l.Melvovex_TalbeTra_clientid=c.Melvovex_TalbeTra_id  where l.DeleteFlag='N' and (l.Melvovex_TalbeTra_IsPublic='Y' or l.Melvovex_TalbeTra_Recorder='"+SqlText(Session["Name"].ToString())+"' ) and (l.Melvovex_TalbeTra_clientid=0 or c.Melvovex_TalbeTra_id is not null)" ;
 
 				if(Stringhelp.IsIn(Session["RightCode"].ToString(),"系统管理员"))
-					strsql = "select l.*,c.Melvovex_TalbeTra_name as cname from Melvovex_TalbeTra_Linkman as l,Melvovex_TalbeTra_client as c where l.DeleteFlag='N' and (l.Melvovex_TalbeTra_clientid=0 or l.Melvovex_TalbeTra_clientid=c.Melvovex_TalbeTra_id) ";
+					strsql = "select l.*,c.Melvovex_TalbeTra_name as cname from Melvovex_TalbeTra_Linkman as l left join Melvovex_TalbeTra_client as c on l.Melvovex_TalbeTra_clientid=c.Melvovex_TalbeTra_id where l.DeleteFlag='N' and (l.Melvovex_TalbeTra_clientid=0 or c.Melvovex_TalbeTra_id is not null) ";
 
 			}
 			else
 			{
 				if(Employee.Employee.getint("a6",Convert.ToInt32(Session["EmployeeCode"]))>3)
-					strsql = "select l.*,c.Melvovex_TalbeTra_name as cname  from Melvovex_TalbeTra_Linkman as l,Melvovex_TalbeTra_client as c  where l.DeleteFlag='Y' and (l.Melvovex_TalbeTra_IsPublic='Y' or l.Melvovex_TalbeTra_Department='"+SqlText(Session["Department"].ToString())+"' ) and (l.Melvovex_TalbeTra_clientid=0 or l.Melvovex_TalbeTra_clientid=c.Melvovex_TalbeTra_id) "; 
+					strsql = "select l.*,c.Melvovex_TalbeTra_name as cname  from Melvovex_TalbeTra_Linkman as l left join Melvovex_TalbeTra_client as c on l.Melvovex_TalbeTra_clientid=c.Melvovex_TalbeTra_id  where l.DeleteFlag='Y' and (l.Melvovex_TalbeTra_IsPublic='Y' or l.Melvovex_TalbeTra_Department='"+SqlText(Session["Department"].ToString())+"' ) and (l.Melvovex_TalbeTra_clientid=0 or c.Melvovex_TalbeTra_id is not null) "; 
 				else
-					strsql = "select l.*,c.Melvovex_TalbeTra_name as cname  from Melvovex_TalbeTra_Linkman as l,Melvovex_TalbeTra_client as c  where l.DeleteFlag='Y' and (l.Melvovex_TalbeTra_IsPublic='Y' or l.Melvovex_TalbeTra_Recorder='"+SqlText(Session["Name"].ToString())+"' ) and (l.Melvovex_TalbeTra_clientid=0 or l.Melvovex_TalbeTra_clientid=c.Melvovex_TalbeTra_id) " ;
+					strsql = "select l.*,c.Melvovex_TalbeTra_name as cname  from Melvovex_TalbeTra_Linkman as l left join Melvovex_TalbeTra_client as c on l.Melvovex_TalbeTra_clientid=c.Melvovex_TalbeTra_id  where l.DeleteFlag='Y' and (l.Melvovex_TalbeTra_IsPublic='Y' or l.Melvovex_TalbeTra_Recorder='"+SqlText(Session["Name"].ToString())+"' ) and (l.Melvovex_TalbeTra_clientid=0 or c.Melvovex_TalbeTra_id is not null) " ;
 				
 				if(Stringhelp.IsIn(Session["RightCode"].ToString(),"系统管理员"))
-					strsql = "select l.*,c.Melvovex_TalbeTra_name as cname from Melvovex_TalbeTra_Linkman as l,Melvovex_TalbeTra_client as c where l.DeleteFlag='Y' and (l.Melvovex_TalbeTra_clientid=0 or l.Melvovex_TalbeTra_clientid=c.Melvovex_TalbeTra_id)";
+					strsql = "select l.*,c.Melvovex_TalbeTra_name as cname from Melvovex_TalbeTra_Linkman as l left join Melvovex_TalbeTra_client as c on l.Melvovex_TalbeTra_clientid=c.Melvovex_TalbeTra_id where l.DeleteFlag='Y' and (l.Melvovex_TalbeTra_clientid=0 or c.Melvovex_TalbeTra_id is not null)";
 			}
 
 			// This list covers fewer columns than the search in BindDbGrid: Dept, Tech, Nation and
@@ -447,6 +456,9 @@ namespace VelsaTor.CL
 			
 			this.DataGrid1.PageSize = Convert.ToInt32(Session["PageSizeB"].ToString());
 			this.DataGrid1.DataSource = thisDataSet.Tables[0].DefaultView;
+			int rows = thisDataSet.Tables[0].Rows.Count;
+			if(this.DataGrid1.CurrentPageIndex * this.DataGrid1.PageSize >= rows)
+				this.DataGrid1.CurrentPageIndex = rows > 0 ? (rows - 1) / this.DataGrid1.PageSize : 0;
 			this.DataGrid1.DataBind();
 			Lgrid.Text = "共有" + thisDataSet.Tables[0].Rows.Count.ToString() +"条记录; 当前设置"+ this.DataGrid1.PageSize.ToString()+"条记录/每页";
 		}
