@@ -275,7 +275,7 @@ namespace VelsaTor.CL
 					workRow[1]=Melvovex_TalbeTra_Name.Text;
 					dt.Rows.Add(workRow);
 				}
-				if(Melvovex_TalbeTra_Sex.SelectedItem.Text!="")
+				if(Melvovex_TalbeTra_Sex.SelectedItem!=null && Melvovex_TalbeTra_Sex.SelectedItem.Text!="")
 				{	
 					workRow=dt.NewRow();
 					workRow[0]="性别";
@@ -584,7 +584,9 @@ namespace VelsaTor.CL
 				{
 					Melvovex_TalbeTra_Id.Text=dr["Melvovex_TalbeTra_Id"].ToString();
 					Melvovex_TalbeTra_Name.Text=dr["Melvovex_TalbeTra_Name"].ToString();
-					Melvovex_TalbeTra_Sex.Items.FindByValue(dr["Melvovex_TalbeTra_Sex"].ToString()).Selected=true;
+					ListItem sexItem=Melvovex_TalbeTra_Sex.Items.FindByValue(dr["Melvovex_TalbeTra_Sex"].ToString());
+					if(sexItem!=null)
+						sexItem.Selected=true;
 					Melvovex_TalbeTra_Clientid.Text=dr["Melvovex_TalbeTra_Clientid"].ToString();
 					Melvovex_TalbeTra_Dept.Text=dr["Melvovex_TalbeTra_Dept"].ToString();
 					Melvovex_TalbeTra_Class.Text=dr["Melvovex_TalbeTra_Class"].ToString();
@@ -1022,13 +1024,21 @@ namespace VelsaTor.CL
 			{	
 				WebHelp.ADOHelper ad=new ADOHelper();
 				OleDbDataReader dr=ad.ExecuteRead(strSql);
-				if(dr.Read())
+				try
 				{
-					return dr["Melvovex_TalbeTra_name"].ToString();
+					if(dr.Read())
+					{
+						return dr["Melvovex_TalbeTra_name"].ToString();
+					}
+					else
+					{
+						return "未知";
+					}
 				}
-				else
+				finally
 				{
-					return "未知";
+					dr.Close();
+					ad.DisposeD();
 				}
 			}
 			catch(Exception Error)
