@@ -117,6 +117,8 @@ namespace VelsaTor.CL
 			DataGrid1.PageSize  = System.Convert.ToInt32(Session["PageSizeB"].ToString());
 			
 			DataGrid1.DataSource=ds.Tables[0].DefaultView;
+			if(DataGrid1.CurrentPageIndex>0 && DataGrid1.CurrentPageIndex*DataGrid1.PageSize>=ds.Tables[0].Rows.Count)
+				DataGrid1.CurrentPageIndex=Math.Max(0,(ds.Tables[0].Rows.Count-1)/DataGrid1.PageSize);
 			DataGrid1.DataBind();
 			Lgrid.Text  ="共有"+ds.Tables[0].Rows.Count.ToString() + "条记录; 当前设置" +DataGrid1.PageSize.ToString()+"条记录/每页";
 		}
