@@ -11,7 +11,7 @@ namespace VelsaTor.CL
 		private void Page_Load(object sender, System.EventArgs e)
 		{
 			string clidd=Request.QueryString["clid"];
-			string cltype=Session["cltype"].ToString();
+			string cltype=Convert.ToString(Session["cltype"]);
 			Response.Redirect("Cl.aspx?clid="+clidd+"&type="+cltype+"");
 
 			
