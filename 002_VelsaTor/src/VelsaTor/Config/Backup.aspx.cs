@@ -71,6 +71,8 @@ namespace VelsaTor.Config
 
 		private void Button2_Click(object sender, System.EventArgs e)
 		{
+			if(!Stringhelp.IsIn(Session["RightCode"].ToString(),"系统管理员"))
+				return;
 			ADOHelper dt=new ADOHelper();
 			string strSql = TextBox1.Text;
 			string strCon;
