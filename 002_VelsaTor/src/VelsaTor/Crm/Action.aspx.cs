@@ -231,7 +231,9 @@ namespace VelsaTor.Crm
 		private void Button1_Click(object sender, System.EventArgs e)
 		{
 			DataGrid1.PageSize=Convert.ToInt32(Session["PageSizeB"]);
+			DataGrid1.CurrentPageIndex=0;
 			BindDbGrid(Wsdn_TalbeTra_Name.Text,Wsdn_TalbeTra_Time.Text,Wsdn_TalbeTra_CoName.Text,Wsdn_TalbeTra_Type.Text,Wsdn_TalbeTra_FromTime.Text,Wsdn_TalbeTra_ToTime.Text,Wsdn_TalbeTra_Linkman.Text,Wsdn_TalbeTra_Title.Text,Wsdn_TalbeTra_Info.Text);
+			Tbpagelist();
 		}
 
 		private void Button2_Click(object sender, System.EventArgs e)
@@ -255,8 +257,8 @@ namespace VelsaTor.Crm
 		private void Tbpagelist()
 		{
 			Tbpage.Items.Clear(); 
-			// One entry per grid page, 1 to PageCount. It is filled only on first load, so it does
-			// not change when later searches change the page count.
+			// One entry per grid page, 1 to PageCount. It is refilled after first load, each
+			// search and each delete, so it follows the page count.
 			for(int i=1;i<DataGrid1.PageCount+1;i++)
 			{
 				Tbpage.Items.Add(i.ToString()); 
@@ -284,6 +286,7 @@ namespace VelsaTor.Crm
 			}
 			// Rebinds so the moved rows drop out of the current view.
 			BindDbGrid(Wsdn_TalbeTra_Name.Text,Wsdn_TalbeTra_Time.Text,Wsdn_TalbeTra_CoName.Text,Wsdn_TalbeTra_Type.Text,Wsdn_TalbeTra_FromTime.Text,Wsdn_TalbeTra_ToTime.Text,Wsdn_TalbeTra_Linkman.Text,Wsdn_TalbeTra_Title.Text,Wsdn_TalbeTra_Info.Text);
+			Tbpagelist();
 		}
 
 		private void DoDelete(int id,string YorN)
