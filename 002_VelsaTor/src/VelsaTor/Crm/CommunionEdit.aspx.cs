@@ -132,10 +132,18 @@ namespace VelsaTor.Crm
 			{
 				ADOHelper MyIdH = new ADOHelper();   
 				System.Data.OleDb.OleDbDataReader MyDR=MyIdH.ExecuteRead(StrSql);
-				if (MyDR.Read())            
-					return  MyDR["Melvovex_TalbeTra_name"].ToString() ; 
-				else
-					return "未知" ;
+				try
+				{
+					if (MyDR.Read())            
+						return  MyDR["Melvovex_TalbeTra_name"].ToString() ; 
+					else
+						return "未知" ;
+				}
+				finally
+				{
+					MyDR.Close();
+					MyIdH.DisposeD();
+				}
 											
 			}
 			catch (Exception Ex)
