@@ -237,6 +237,8 @@ namespace VelsaTor.Crm
 						else
 							DeleteFlag.Checked=false;
 					}
+					dr.Close();
+					myDB.DisposeD();
 				}
 				catch(Exception myerr)
 				{
@@ -373,7 +375,7 @@ namespace VelsaTor.Crm
 			else
 				EndTime1=EndTime.Text;
 			
-			if((uid==string.Empty)|(uid==null))
+			if(((uid==string.Empty)|(uid==null))&&(ProjectId.Text==""))
 			{
 				AddProject(Wsdn_TalbeTra_Project.Text,Wsdn_TalbeTra_Client.Text,Wsdn_TalbeTra_Clientid.Text,Wsdn_TalbeTra_Employee.Text,Wsdn_TalbeTra_Order.Text,System.Convert.ToDouble(SumCount.Text),StrTime,EndTime1,DeleteFlag.Checked?"Y":"N",Info.Text);
 				Msg.Text="已成功添加"+ProjectId.Text;
@@ -385,6 +387,7 @@ namespace VelsaTor.Crm
 			else
 			{
 				EditProject(ProjectId.Text,Wsdn_TalbeTra_Project.Text,Wsdn_TalbeTra_Client.Text,Wsdn_TalbeTra_Clientid.Text,Wsdn_TalbeTra_Employee.Text,Wsdn_TalbeTra_Order.Text,System.Convert.ToDouble(SumCount.Text),StrTime,EndTime1,DeleteFlag.Checked?"Y":"N",Info.Text);
+				if(Msg.Text!="已成功修改"+ProjectId.Text) return;
 				Session["posttype"]="e";
 				Session["postnew"]="../Cl/ProjectEdit.aspx?type=new";
 				Session["postlist"]="../Cl/Project.aspx";
