@@ -179,10 +179,12 @@ namespace VelsaTor.Crm
 
             strSql = "select * from  [Melvovex_TalbeTra_WorkForm] where  Id=" + Number(tempid);
 		
+            ADOHelper myado = null;
+            OleDbDataReader dr = null;
             try
             {
-                ADOHelper myado = new ADOHelper();
-                OleDbDataReader dr = myado.ExecuteRead(strSql);
+                myado = new ADOHelper();
+                dr = myado.ExecuteRead(strSql);
 			
                 while (dr.Read())
                 {
@@ -231,6 +233,13 @@ namespace VelsaTor.Crm
             catch(Exception ee)
             {
                 Msg.Text = ee.Message.ToString();
+            }
+            finally
+            {
+                if (dr != null && !dr.IsClosed)
+                    dr.Close();
+                if (myado != null)
+                    myado.DisposeD();
             }
         }
         private void BtSubmit_Click(object sender, System.EventArgs e)
@@ -344,6 +353,12 @@ namespace VelsaTor.Crm
 			else
 			{
 				this.DGValidate.Visible = false; 
+				double money;
+				if( !double.TryParse(Melvovex_TalbeTra_Money.Text, out money) )
+				{
+					Msg.Text = "费用必须为数字";
+					return false;
+				}
 				return true;
 			}
 		}
@@ -546,7 +561,7 @@ namespace VelsaTor.Crm
 		
         private void BtFile_Click(object sender, System.EventArgs e)
         {
-            Response.Redirect("../include/fileup.aspx?thisid=" + Melvovex_TalbeTra_Id.Text + "&url=" + Request.Url.AbsoluteUri + "&filetype=派工单管理&Status=相关文件");
+            Response.Redirect("../include/fileup.aspx?thisid=" + Melvovex_TalbeTra_Id.Text + "&url=" + Server.UrlEncode(Request.Url.AbsoluteUri) + "&filetype=派工单管理&Status=相关文件");
         }
 		
         private void BindDbGridFile()
