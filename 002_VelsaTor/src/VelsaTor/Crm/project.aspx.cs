@@ -196,7 +196,9 @@ namespace VelsaTor.Crm
 
 		private void Button1_Click(object sender, System.EventArgs e)
 		{
+			DataGrid1.CurrentPageIndex=0;
 			FindData(TextBox1.Text,TextBox2.Text,TextBox3.Text);
+			Tbpagelist();
 		}
 
 		private void Button2_Click(object sender, System.EventArgs e)
