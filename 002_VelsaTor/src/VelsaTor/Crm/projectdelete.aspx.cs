@@ -60,6 +60,8 @@ namespace VelsaTor.Crm
 
 		private void Button1_Click(object sender, System.EventArgs e)
 		{
+			if (Convert.ToInt32(Employee.Employee.getint("a7",Convert.ToInt32(Session["EmployeeCode"]))) <= 3)
+				return;
 			DoDelete(TextBox1.Text); 
 			// The redirect follows the delete at once, so the message set in DoDelete is not
 			// shown.
