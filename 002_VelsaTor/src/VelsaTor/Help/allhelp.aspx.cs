@@ -105,6 +105,11 @@ namespace VelsaTor.Help
 			ADOH.DisposeD();
 			DataGrid1.PageSize =System.Convert.ToInt32( Session["PageSizeB"].ToString());
 			DataGrid1.DataSource=dsPower.Tables[0].DefaultView;
+			int pageCount=Math.Max(1,(dsPower.Tables[0].Rows.Count+DataGrid1.PageSize-1)/DataGrid1.PageSize);
+			if (DataGrid1.CurrentPageIndex>=pageCount)
+			{
+				DataGrid1.CurrentPageIndex=pageCount-1;
+			}
 			DataGrid1.DataBind();
 			Lgrid.Text="当前页有"+DataGrid1.Items.Count.ToString()+"条记录; 当前设置"+DataGrid1.PageSize.ToString()+"条记录/每页";
 
@@ -114,6 +119,7 @@ namespace VelsaTor.Help
 		{
 			DataGrid1.CurrentPageIndex=0;
 			BindDbGrid();
+			Tbpagelist();
 		}
 
 		private void Imagebutton1_Click(object sender, System.Web.UI.ImageClickEventArgs e)
