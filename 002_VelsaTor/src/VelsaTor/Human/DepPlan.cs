@@ -237,6 +237,7 @@ namespace VelsaTor.Human
 		{
 			DataGrid1.CurrentPageIndex = 0;
 			BindDbGrid();
+			Tbpagelist();
 		}
 
 		private void Btpage_Click(object sender, System.EventArgs e)
