@@ -154,7 +154,9 @@ namespace VelsaTor.Human
 			}
 			else
 			{
+				Msg.Text="";
 				EditDepartMents(DepartmentCode.Text,Name.Text,Server.HtmlDecode(Melvovex_TalbeTra_Employee.Text),Phone.Text,Fax.Text,Address.Text,Postnum.Text,Btime.Text,(DeleteFlag.Checked)?"Y":"N",Server.HtmlDecode(Info.Text));
+				if(Msg.Text!="") return;
 				Session["posttype"]="e";
 				Session["postnew"]="../Human/DepartmentEdit.aspx?type=new";
 				Session["postlist"]="../Human/Department.aspx";
