@@ -71,6 +71,14 @@ namespace VelsaTor.Human
 					BtPrint.Enabled=false;
 					BtSubmit.Text="添加合同记录";
                     BtFile.Enabled = false;
+					if(Employee.Employee.getint("b7",Convert.ToInt32(Session["EmployeeCode"]))<2)
+					{
+						string sclose="<Script language=javascript>";
+						sclose+=" alert('很抱歉，您没有访问这个页面的权限。');";
+						sclose+="</script>";
+						Response.Write(sclose);
+						Response.End();
+					}
 				}
 				else
 				{
@@ -155,6 +163,7 @@ namespace VelsaTor.Human
 
 		private void BtSubmit_Click(object sender, System.EventArgs e)
 		{
+			if(Request.QueryString["mode"]=="add" && Employee.Employee.getint("b7",Convert.ToInt32(Session["EmployeeCode"]))<2)return;
 			if(!ValidateCustom())return;
 			if(Request.QueryString["mode"]=="add")	
 			{
@@ -375,6 +384,7 @@ namespace VelsaTor.Human
 
 		private void Btcopy_Click(object sender, System.EventArgs e)
 		{
+			if(Employee.Employee.getint("b7",Convert.ToInt32(Session["EmployeeCode"]))<2)return;
 			if(!ValidateCustom())return;
 			AddData( Wsdn_TalbeTra_Project.Text,Wsdn_TalbeTra_subscribe.Text,Wsdn_TalbeTra_A.Text,Wsdn_TalbeTra_B.Text,Wsdn_TalbeTra_Aagent.Text,Wsdn_TalbeTra_Bagent.Text,Wsdn_TalbeTra_ASignDate.Text,Wsdn_TalbeTra_BSginDate.Text,add_x.Text,Wsdn_TalbeTra_Info.Text,Wsdn_TalbeTra_Department.Text,Wsdn_TalbeTra_IsPublic.Checked?"Y":"N",DeleteFlag.Checked?"Y":"N");
 			Msg.Text="已成功复制记录";
