@@ -208,7 +208,7 @@ namespace VelsaTor.Human
             ADOHelper Db;
 
             Db = new ADOHelper();
-            strsql = "delete from Melvovex_TalbeTra_BargainEm where Melvovex_TalbeTra_Id=" + id + "";
+            strsql = "update Melvovex_TalbeTra_BargainEm set DeleteFlag='" + YorN.Replace("'", "''") + "' where Melvovex_TalbeTra_Id=" + id + "";
             Db.ExecuteUpdate(strsql);
             Db.DisposeD();
             //记录操作日志
@@ -266,7 +266,9 @@ namespace VelsaTor.Human
         private void Btpage_Click(object sender, System.EventArgs e)
         {
 
-            DataGrid1.CurrentPageIndex = Convert.ToInt32(Tbpage.SelectedItem.Text) - 1;
+            int page = Convert.ToInt32(Tbpage.SelectedItem.Text) - 1;
+            if (page >= DataGrid1.PageCount) page = DataGrid1.PageCount - 1;
+            DataGrid1.CurrentPageIndex = page < 0 ? 0 : page;
             BindDbGrid();
         }
         private void Tbpagelist()
