@@ -134,6 +134,8 @@ namespace VelsaTor.Human
       myh.DisposeD();
 
       DataGrid1.PageSize = Convert.ToInt32(Session["PageSizeB"].ToString());
+      int pageCount = (myDataSet.Tables[0].Rows.Count + DataGrid1.PageSize - 1) / DataGrid1.PageSize;
+      if (DataGrid1.CurrentPageIndex >= pageCount) DataGrid1.CurrentPageIndex = Math.Max(pageCount - 1, 0);
       DataGrid1.DataSource = myDataSet.Tables[0].DefaultView;
       DataGrid1.DataBind();
 
@@ -251,7 +253,7 @@ namespace VelsaTor.Human
       DataTable myData = new DataTable();
       // Column 0 is the checkbox, so headers start at column 1. Cells j+1 line up with those
       // headers.
-      for (int i = 1; i < 8; i++) myData.Columns.Add(new DataColumn(DataGrid1.Columns[i].HeaderText, typeof(string)));
+      for (int i = 1; i < 7; i++) myData.Columns.Add(new DataColumn(DataGrid1.Columns[i].HeaderText, typeof(string)));
       // DataGrid1.Items holds only the current page, so only that page is exported.
       for (int i = 0; i < DataGrid1.Items.Count; i++)
       {
