@@ -129,6 +129,9 @@ namespace VelsaTor.Human
             ado.DisposeD();
 
             DataGrid1.PageSize=Convert.ToInt32(Session["PageSizeB"].ToString());
+            int pageCount=(myDataSet.Tables[0].Rows.Count+DataGrid1.PageSize-1)/DataGrid1.PageSize;
+            if (DataGrid1.CurrentPageIndex>=pageCount)
+                DataGrid1.CurrentPageIndex=Math.Max(pageCount-1,0);
             DataGrid1.DataSource = myDataSet.Tables[0].DefaultView;	
             DataGrid1.DataBind();
             Lgrid.Text="共有"+myDataSet.Tables[0].Rows.Count.ToString()+"条记录; 当前设置"+DataGrid1.PageSize.ToString()+"条记录/每页";
