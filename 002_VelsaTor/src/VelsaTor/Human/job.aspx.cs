@@ -200,6 +200,7 @@ namespace VelsaTor.Human
 				}
 			}
 			BindDbGrid();	
+			Tbpagelist();
 		}
 
 		/*数据执行删除处理*/
@@ -238,12 +239,14 @@ namespace VelsaTor.Human
 		private void Btfresh_Click(object sender, System.Web.UI.ImageClickEventArgs e)
 		{
 			BindDbGrid();
+			Tbpagelist();
 		}
 
 		private void Btsearch_Click(object sender, System.EventArgs e)
 		{
 			DataGrid1.CurrentPageIndex =0;
 			BindDbGrid();
+			Tbpagelist();
 		}
 
 		private void Btpage_Click(object sender, System.EventArgs e)
