@@ -34,10 +34,11 @@ namespace VelsaTor.Include
 		{
 			string getstr="";
 			getstr="select Melvovex_TalbeTra_name from  [Melvovex_TalbeTra_Client] where Melvovex_TalbeTra_Id="+id+"";
+			ADOHelper ad=null;
 			try
 			{
-				ADOHelper ad=new ADOHelper();
-				OleDbDataReader read =ad.ExecuteRead(getstr);
+				ad=new ADOHelper();
+				using(OleDbDataReader read =ad.ExecuteRead(getstr))
 
 				if(read.Read())
 				{  return read["Melvovex_TalbeTra_name"].ToString();}
@@ -50,7 +51,9 @@ namespace VelsaTor.Include
 				return "未知";
 			}
 			finally
-			{}
+			{
+				if(ad!=null) ad.DisposeD();
+			}
 		}
 
 
@@ -62,10 +65,11 @@ namespace VelsaTor.Include
 		{
 			string getstr="";
 			getstr="select Melvovex_TalbeTra_Name from  [Melvovex_TalbeTra_Config] where Melvovex_TalbeTra_Id="+id+"";
+			ADOHelper ad=null;
 			try
 			{
-				ADOHelper ad=new ADOHelper();
-				OleDbDataReader read =ad.ExecuteRead(getstr);
+				ad=new ADOHelper();
+				using(OleDbDataReader read =ad.ExecuteRead(getstr))
 
 				if(read.Read())
 				{  return read["Melvovex_TalbeTra_name"].ToString();}
@@ -78,7 +82,9 @@ namespace VelsaTor.Include
 				return "未知";
 			}
 			finally
-			{}
+			{
+				if(ad!=null) ad.DisposeD();
+			}
 		}
 
 		/*********************************************************
