@@ -280,6 +280,8 @@ namespace VelsaTor.include
 			// 查询数据的SQL语句			
 			sql="select  top 10  * from Melvovex_TalbeTra_Client where DeleteFlag='N' ";
 						
+			if(sql=="")
+				return;
 			// Appended after all AND conditions, since ORDER BY must end the statement.
 			sql=sql+" order by Melvovex_TalbeTra_id desc";
 			// 构造DataSet
