@@ -120,6 +120,9 @@ namespace VelsaTor.Infopath
 			DataGrid1.PageSize = Convert.ToInt32(Session["PageSizeB"].ToString());
 
 			this.DataGrid1.DataSource    = ds.Tables[0].DefaultView;
+			int pageCount=(ds.Tables[0].DefaultView.Count+DataGrid1.PageSize-1)/DataGrid1.PageSize;
+			if (DataGrid1.CurrentPageIndex>=pageCount)
+				DataGrid1.CurrentPageIndex=Math.Max(0,pageCount-1);
 
 			if (ListBox1.SelectedValue!="")
 				showlabel(Convert.ToInt32(ListBox1.SelectedValue));
