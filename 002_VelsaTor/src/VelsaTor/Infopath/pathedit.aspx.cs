@@ -384,7 +384,7 @@ namespace VelsaTor.Infopath
 		}
 		private void BtFile_Click(object sender, System.EventArgs e)
 		{
-			Response.Redirect("../include/fileup.aspx?thisid="+Id.Text +"&url="+Request.Url.AbsoluteUri+"&filetype="+"随心所欲"+"&Status="+"相关文件");
+			Response.Redirect("../include/fileup.aspx?thisid="+Id.Text +"&url="+Server.UrlEncode(Request.Url.AbsoluteUri)+"&filetype="+"随心所欲"+"&Status="+"相关文件");
 		}
 		private void BindDbGridNote()
 		{
