@@ -80,7 +80,8 @@ namespace VelsaTor.Office
 				ADOHelper myRss = new ADOHelper();
 				System.Data.OleDb.OleDbDataReader objReader;
 				objReader=myRss.ExecuteRead(SelectCommand);
-			
+				try
+				{
 				while (objReader.Read())
 				{
 					Melvovex_TalbeTra_Id.Text = objReader["Melvovex_TalbeTra_Id"].ToString();
@@ -106,6 +107,12 @@ namespace VelsaTor.Office
 						Melvovex_TalbeTra_IsPublic.Checked = true;
 					else
 						Melvovex_TalbeTra_IsPublic.Checked = false;
+				}
+				}
+				finally
+				{
+					objReader.Close();
+					myRss.DisposeD();
 				}
 			}catch(Exception e1)
 			{
