@@ -88,6 +88,15 @@ namespace VelsaTor.Office
 				if(Request.QueryString["mode"]=="add")
 				{   
 					this.BtSubmit.Text="添加合同记录";
+					if(Employee.Employee.getint("a11",Convert.ToInt32(Session["EmployeeCode"]))<2)
+					{
+						String strScript ="<Script language=javascript>";
+						strScript+=" alert('很抱歉，您没有访问这个页面的权限。');";
+						strScript+="</script>";
+						Response.Write(strScript);
+						Response.End();
+					}
+					this.DeleteFlag.Enabled=Employee.Employee.getint("a11",Convert.ToInt32(Session["EmployeeCode"]))>3;
 					this.BtPrint.Enabled=false;
 					this.Btcopy.Enabled=false;    
 					this.BtFile.Enabled=false;
@@ -177,6 +186,8 @@ namespace VelsaTor.Office
 
 		private void BtSubmit_Click(object sender, System.EventArgs e)
 		{
+			if(Employee.Employee.getint("a11",Convert.ToInt32(Session["EmployeeCode"]))<2)
+				return;
 			if(!(ValidateCustom()))
 				return;
 			if(Request.QueryString["mode"]=="add")
@@ -294,6 +305,18 @@ namespace VelsaTor.Office
 			Response.Redirect("Bargain.aspx");
 		}
 
+		private static void SelectListValue(System.Web.UI.WebControls.DropDownList list,string value)
+		{
+			System.Web.UI.WebControls.ListItem item=list.Items.FindByValue(value);
+			if(item==null)
+			{
+				item=new System.Web.UI.WebControls.ListItem(value,value);
+				list.Items.Add(item);
+			}
+			list.ClearSelection();
+			item.Selected=true;
+		}
+
 		private static string SqlText(string value)
 		{
 			if(value==null)
@@ -318,8 +341,8 @@ namespace VelsaTor.Office
 				this.Melvovex_TalbeTra_Id.Text=dr["Melvovex_TalbeTra_Id"].ToString();
 				this.Melvovex_TalbeTra_Project.Text=dr["Melvovex_TalbeTra_Project"].ToString();
 				this.Melvovex_TalbeTra_subscribe.Text=dr["Melvovex_TalbeTra_subscribe"].ToString();
-				this.Melvovex_TalbeTra_A.Items.FindByValue(dr["Melvovex_TalbeTra_A"].ToString()).Selected=true;
-				this.Melvovex_TalbeTra_B.Items.FindByValue(dr["Melvovex_TalbeTra_B"].ToString()).Selected=true;
+				SelectListValue(this.Melvovex_TalbeTra_A,dr["Melvovex_TalbeTra_A"].ToString());
+				SelectListValue(this.Melvovex_TalbeTra_B,dr["Melvovex_TalbeTra_B"].ToString());
 				this.Melvovex_TalbeTra_Aagent.Text=dr["Melvovex_TalbeTra_Aagent"].ToString();
 				this.Melvovex_TalbeTra_Bagent.Text=dr["Melvovex_TalbeTra_Bagent"].ToString();
 				this.Melvovex_TalbeTra_ASignDate.Text=dr["Melvovex_TalbeTra_ASignDate"].ToString();
@@ -407,6 +430,8 @@ namespace VelsaTor.Office
 
 		private void Btcopy_Click(object sender, System.EventArgs e)
 		{
+			if(Employee.Employee.getint("a11",Convert.ToInt32(Session["EmployeeCode"]))<2)
+				return;
 			if(!(ValidateCustom()))
 				return;
 
@@ -432,7 +457,7 @@ namespace VelsaTor.Office
 
 		private void BtFile_Click(object sender, System.EventArgs e)
 		{
-			Response.Redirect("../include/fileup.aspx?thisid=" + this.Melvovex_TalbeTra_Id.Text+"&url="+ Request.Url.AbsoluteUri+"&filetype=合同&Status=相关文件");
+			Response.Redirect("../include/fileup.aspx?thisid=" + this.Melvovex_TalbeTra_Id.Text+"&url="+ Server.UrlEncode(Request.Url.AbsoluteUri)+"&filetype=合同&Status=相关文件");
 		}
 
 		private void BindDbGridFile()
