@@ -250,7 +250,10 @@ namespace VelsaTor.Office
 		}
 		private void Btpage_Click(object sender, System.EventArgs e)
 		{
-			DataGrid1.CurrentPageIndex =Convert.ToInt32(Tbpage.SelectedItem.Text)-1;
+			int page=Convert.ToInt32(Tbpage.SelectedItem.Text)-1;
+			if(page>=DataGrid1.PageCount)
+				page=Math.Max(DataGrid1.PageCount-1,0);
+			DataGrid1.CurrentPageIndex =page;
 			BindDbGrid();
 		}
 		
