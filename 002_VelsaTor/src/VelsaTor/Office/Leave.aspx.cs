@@ -217,6 +217,7 @@ namespace VelsaTor.Office
 			}
 			// The query filters on DeleteFlag='N', so rebinding drops the rows just recycled.
 			BindDbGrid();
+			Tbpagelist();
 		}
 
 		private void DoDelete(int id ,string YorN)
@@ -278,6 +279,7 @@ namespace VelsaTor.Office
 			// page.
 			DataGrid1.CurrentPageIndex=0;
 			BindDbGrid();
+			Tbpagelist();
 		}
 
 		private void Btpage_Click(object sender, System.EventArgs e)
@@ -289,7 +291,7 @@ namespace VelsaTor.Office
 		private void Tbpagelist()
 		{
 			Tbpage.Items.Clear(); 
-			// This is built once, from PageCount after the first bind. For example, 45 rows at 20
+			// This is built from PageCount after a bind that can change it. For example, 45 rows at 20
 			// per page give 3 pages, listed as "1", "2" and "3".
 			for (int i=1;i <this.DataGrid1.PageCount + 1; i++)
 				Tbpage.Items.Add(i.ToString());
