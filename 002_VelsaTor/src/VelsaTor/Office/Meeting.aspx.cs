@@ -131,6 +131,9 @@ namespace VelsaTor.Office
 			thisDataSet = AdoHelper.ExecuteGet(strsql);
 			AdoHelper.DisposeD();
 			DataGrid1.PageSize=Convert.ToInt32(Session["PageSizeB"].ToString());
+			int pageCount=(thisDataSet.Tables[0].Rows.Count+DataGrid1.PageSize-1)/DataGrid1.PageSize;
+			if(DataGrid1.CurrentPageIndex>=pageCount)
+				DataGrid1.CurrentPageIndex=Math.Max(pageCount-1,0);
 			DataGrid1.DataSource = thisDataSet.Tables[0].DefaultView;
 			DataGrid1.DataBind();
 			this.Lgrid.Text="共有"+thisDataSet.Tables[0].Rows.Count+"条记录; 当前设置"+DataGrid1.PageSize+"条记录/每页";
