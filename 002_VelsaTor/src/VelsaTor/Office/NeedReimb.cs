@@ -116,6 +116,8 @@ namespace VelsaTor.Office
 			ado.DisposeD();
 			DataGrid1.PageSize=System.Convert.ToInt32(Session["PageSizeB"].ToString());
 			DataGrid1.DataSource =ds.Tables[0].DefaultView;
+			int pageCount=(ds.Tables[0].Rows.Count+DataGrid1.PageSize-1)/DataGrid1.PageSize;
+			if(DataGrid1.CurrentPageIndex>=pageCount) DataGrid1.CurrentPageIndex=Math.Max(pageCount-1,0);
 			DataGrid1.DataBind();
             Lgrid.Text = "共有" + ds.Tables[0].Rows.Count.ToString() + "条记录; 当前设置" + DataGrid1.PageSize.ToString() + "条记录/每页";
 		}
