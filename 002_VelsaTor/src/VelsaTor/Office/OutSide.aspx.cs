@@ -177,6 +177,7 @@ namespace VelsaTor.Office
 				TextBox tbid=(TextBox)DataGrid1.Items[i].FindControl("TextBox1");
 				if(ch.Checked)DoDelete(Convert.ToInt32(tbid.CssClass.ToString()),"Y" );
 			}
+			DataGrid1.CurrentPageIndex=0;
 			BindDbGrid();
 		}
 		private void DoDelete(int id,string YorN)
@@ -232,8 +233,16 @@ namespace VelsaTor.Office
 
 		private void Button1_Click(object sender, System.EventArgs e)
 		{
-			DataGrid1.CurrentPageIndex=Convert.ToInt32(Tbpage.SelectedItem.Text)-1;
+			int page=Convert.ToInt32(Tbpage.SelectedItem.Text)-1;
+			DataGrid1.CurrentPageIndex=0;
 			BindDbGrid();
+			if(page>=DataGrid1.PageCount)
+				page=DataGrid1.PageCount-1;
+			if(page>0)
+			{
+				DataGrid1.CurrentPageIndex=page;
+				BindDbGrid();
+			}
 		}
 		private void Tbpagelist()
 		{
