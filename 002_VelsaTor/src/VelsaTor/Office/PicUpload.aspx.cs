@@ -169,7 +169,9 @@ namespace VelsaTor.Office
 
 		private void BtSearch_Click(object sender, System.EventArgs e)
 		{
+			DataGrid1.CurrentPageIndex=0;
 			this.BindDbSetGrid(Melvovex_TalbeTra_Name.Text,Melvovex_TalbeTra_Uploader.Text,Melvovex_TalbeTra_Class.Text,Melvovex_TalbeTra_Time.Text,Melvovex_TalbeTra_Prior1.Text,Melvovex_TalbeTra_Department.Text);
+			Tbpagelist();
 		}
 
 		private void Btmore_Click(object sender, System.EventArgs e)
