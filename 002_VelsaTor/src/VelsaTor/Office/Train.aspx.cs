@@ -123,6 +123,9 @@ namespace VelsaTor.Office
 			AdoHelper.DisposeD();	
 
 			DataGrid1.PageSize = Convert.ToInt32(Session["PageSizeB"].ToString());
+			int Pages = (MyDataSet.Tables[0].Rows.Count + DataGrid1.PageSize - 1) / DataGrid1.PageSize;
+			if (DataGrid1.CurrentPageIndex >= Pages)
+				DataGrid1.CurrentPageIndex = Math.Max(Pages - 1, 0);
 			this.DataGrid1.DataSource = MyDataSet.Tables[0].DefaultView;
 			this.DataGrid1.DataBind();
 			// The count covers all matching rows, not just this page.
@@ -183,7 +186,8 @@ namespace VelsaTor.Office
 
 		private void BtnDelete_Click(object sender, System.Web.UI.ImageClickEventArgs e)
 		{
-		
+			if (Employee.Employee.getint("c2",Convert.ToInt32(Session["EmployeeCode"]))<=3)
+				return;
 			System.Web.UI.WebControls.CheckBox ChkDelete;
 			System.Web.UI.WebControls.TextBox Tid;
 			for (int i = 0; i < DataGrid1.Items.Count; i++)
@@ -228,6 +232,8 @@ namespace VelsaTor.Office
 
 		private void Btoutput_Click(object sender, System.Web.UI.ImageClickEventArgs e)
 		{
+			if (Employee.Employee.getint("c2",Convert.ToInt32(Session["EmployeeCode"]))<=2)
+				return;
 			System.Data.DataTable dt = new System.Data.DataTable();  
 			System.Data.DataRow dr;
 			// Headers 1 to 9 give nine string columns, filled from cells 1 to 9. Only the current page is exported.
@@ -253,9 +259,12 @@ namespace VelsaTor.Office
 
 		private void Btsearch_Click(object sender, System.EventArgs e)
 		{
+			if (Employee.Employee.getint("c2",Convert.ToInt32(Session["EmployeeCode"]))<1)
+				return;
 			// Back to the first page, since a new search may give fewer pages.
 			DataGrid1.CurrentPageIndex=0;
 			BindDbGrid();
+			Tbpagelist();
 		}
 
 		private void Btpage_Click(object sender, System.EventArgs e)
