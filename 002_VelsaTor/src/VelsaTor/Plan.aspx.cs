@@ -158,7 +158,9 @@ namespace VelsaTor
 		{
 			//查询按钮,查询的时候会将记录转到第一页，查询所有符合条件的记录
 			DataGrid1.PageSize=Convert.ToInt32(Session["PageSizeB"]);
+			DataGrid1.CurrentPageIndex=0;
 			BindDbGrid(Melvovex_TalbeTra_Name.Text, Melvovex_TalbeTra_Info.Text, Melvovex_TalbeTra_StartTime.Text, Melvovex_TalbeTra_EndTime.Text, Melvovex_TalbeTra_Percent.Text, Melvovex_TalbeTra_From.Text);
+			Tbpagelist();
 		}
 
 		private void Button2_Click(object sender, System.EventArgs e)
@@ -217,6 +219,7 @@ namespace VelsaTor
 					DoDelete(Convert.ToInt32(TB1.CssClass.ToString()), "Y");
 			}
 			BindDbGrid(Melvovex_TalbeTra_Name.Text, Melvovex_TalbeTra_Info.Text, Melvovex_TalbeTra_StartTime.Text, Melvovex_TalbeTra_EndTime.Text, Melvovex_TalbeTra_Percent.Text, Melvovex_TalbeTra_From.Text);
+			Tbpagelist();
 		}
 
 		//当点击分页按钮的时候的相应操作
