@@ -24,7 +24,8 @@ namespace VelsaTor.Tools
 
 		private void Page_Load(object sender, System.EventArgs e)
 		{
-			getsmtp();
+			if (!IsPostBack)
+				getsmtp();
 		}
 		private void getsmtp()
 		{
@@ -112,10 +113,13 @@ namespace VelsaTor.Tools
 				w1.Text=w1.Text+"<br>"+i;
 				msg.AddRecipient(i,"","");
 			}
+			bool sent;
 			if (TextBox7.Text=="")
-				msg.Send("mail.drarevia.com",false);
+				sent=msg.Send("mail.drarevia.com",false);
 			else
-				msg.Send(TextBox7.Text,false);
+				sent=msg.Send(TextBox7.Text,false);
+			if (!sent)
+				w1.Text="邮件发送失败";
 			msg.Close();
 
 		}
