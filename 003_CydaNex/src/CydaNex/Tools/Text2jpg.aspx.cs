@@ -56,7 +56,24 @@ namespace CydaNex.Tools
 
         private void Button1_Click(object sender, System.EventArgs e)
         {
-            ba(Convert.ToInt32(TextBox1.Text),Convert.ToInt32(TextBox2.Text),TextBox3.Text,Textbox5.Text,Textbox8.Text, Convert.ToInt32(TextBox4.Text));
+            int w, h, size;
+            if (!int.TryParse(TextBox1.Text, out w) || !int.TryParse(TextBox2.Text, out h) || !int.TryParse(TextBox4.Text, out size)
+                || w <= 0 || h <= 0 || size <= 0)
+            {
+                return;
+            }
+            try
+            {
+                ba(w,h,TextBox3.Text,Textbox5.Text,Textbox8.Text, size);
+            }
+            catch (ArgumentException)
+            {
+                return;
+            }
+            catch (OutOfMemoryException)
+            {
+                return;
+            }
         }
 
         private void ba(int aa, int bb, string color, string color2, string s1, int ccc)
