@@ -268,6 +268,17 @@ namespace CydaNex.Tools
             System.Drawing.Imaging.EncoderParameter myEncoderParameter = new System.Drawing.Imaging.EncoderParameter(myEncoder, 95L);
             myEncoderParameters.Param[0] = myEncoderParameter;
             bmp.Save(Response.OutputStream, myImageCodecInfo, myEncoderParameters);
+            myEncoderParameters.Dispose();
+            DisposeAll(g, bmp, p, f2, f3, font12, white, black,
+                bAliceBlue, bAntiqueWhite, bAqua, bAzure, bBeige, bBisque, bBlack, bBlanchedAlmond, bBlue, bBROWN, bBurlyWood, bCadetBlue, bChartreuse,
+                bChocolate, bCoral, bCornSilk, bCrimson, bDarkOrange, bDarkRed, bDarkSlateBlue, bDarkTurquoise, bDarkViolet, bDarkSeaGreen, bAzure2, bDarkSlateGray,
+                bbg, bbg2, bbg3, bbg4, bbg5, bbg6, bbg7, bbg8, bbg9, bbg10, bbg11, bbg12, bbg13);
+        }
+
+        private static void DisposeAll(params IDisposable[] items)
+        {
+            foreach (IDisposable item in items)
+                item.Dispose();
         }
         //Returns the image codec 返回这个图片编码
         private static ImageCodecInfo GetEncoderInfo(string mimeType)
