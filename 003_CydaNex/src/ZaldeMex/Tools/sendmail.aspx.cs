@@ -91,7 +91,10 @@ namespace ZaldeMex.Tools
                 w1.Text = w1.Text + "<br>" + i;
                 msg.AddRecipient(i, "", "");
             }
-            msg.Send("mail.mailer.example", false);
+            if (!msg.Send("mail.mailer.example", false))
+            {
+                w1.Text = "邮件发送失败。";
+            }
             msg.Close();
 
         }
