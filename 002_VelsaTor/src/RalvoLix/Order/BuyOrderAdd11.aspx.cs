@@ -118,25 +118,25 @@ namespace RalvoLix.Order
 				{
 					if (Request.QueryString["Melvovex_TalbeTra_Id"] != null)
 					{
-						Melvovex_TalbeTra_Id.Text =Request.QueryString["Melvovex_TalbeTra_Id"];
-						Melvovex_TalbeTra_Oldid.Text =Request.QueryString["Melvovex_TalbeTra_Oldid"];
+						Melvovex_TalbeTra_Id.Text =Server.HtmlEncode(Request.QueryString["Melvovex_TalbeTra_Id"]);
+						Melvovex_TalbeTra_Oldid.Text =Server.HtmlEncode(Request.QueryString["Melvovex_TalbeTra_Oldid"]);
 						Session["Bjid"]=Melvovex_TalbeTra_Id.Text ;
-						Melvovex_TalbeTra_Client.Text =Request.QueryString["Melvovex_TalbeTra_Client"];
-						Melvovex_TalbeTra_Employee.Text =Request.QueryString["Melvovex_TalbeTra_Employee"];
-						Melvovex_TalbeTra_Storehouse.Text =Request.QueryString["Melvovex_TalbeTra_Storehouse"];
-						Melvovex_TalbeTra_Department.Text =Request.QueryString["Melvovex_TalbeTra_Department"];
-						Melvovex_TalbeTra_SEmployee.Text =Request.QueryString["Melvovex_TalbeTra_SEmployee"];
-						Melvovex_TalbeTra_SDepartment.Text =Request.QueryString["Melvovex_TalbeTra_SDepartment"];
-						Melvovex_TalbeTra_STime.Text =Request.QueryString["Melvovex_TalbeTra_STime"];
-						this.SInfo.Text =Request.QueryString["Melvovex_TalbeTra_SInfo"];
-						Melvovex_TalbeTra_Time.Text =Request.QueryString["Melvovex_TalbeTra_Time"];
-						Info.Text =Request.QueryString["Melvovex_TalbeTra_Info"];
-						Melvovex_TalbeTra_Type.Text =Request.QueryString["Melvovex_TalbeTra_Type"];
-						Melvovex_TalbeTra_Number.Text =Request.QueryString["Melvovex_TalbeTra_Number"];	
-						Melvovex_TalbeTra_OEmployee.Text =Request.QueryString["Melvovex_TalbeTra_OEmployee"];
-						Melvovex_TalbeTra_ODepartment.Text =Request.QueryString["Melvovex_TalbeTra_ODepartment"];	
-						Melvovex_TalbeTra_OTime.Text =Request.QueryString["Melvovex_TalbeTra_OTime"];
-						this.OInfo.Text =Request.QueryString["Melvovex_TalbeTra_OInfo"];
+						Melvovex_TalbeTra_Client.Text =Server.HtmlEncode(Request.QueryString["Melvovex_TalbeTra_Client"]);
+						Melvovex_TalbeTra_Employee.Text =Server.HtmlEncode(Request.QueryString["Melvovex_TalbeTra_Employee"]);
+						Melvovex_TalbeTra_Storehouse.Text =Server.HtmlEncode(Request.QueryString["Melvovex_TalbeTra_Storehouse"]);
+						Melvovex_TalbeTra_Department.Text =Server.HtmlEncode(Request.QueryString["Melvovex_TalbeTra_Department"]);
+						Melvovex_TalbeTra_SEmployee.Text =Server.HtmlEncode(Request.QueryString["Melvovex_TalbeTra_SEmployee"]);
+						Melvovex_TalbeTra_SDepartment.Text =Server.HtmlEncode(Request.QueryString["Melvovex_TalbeTra_SDepartment"]);
+						Melvovex_TalbeTra_STime.Text =Server.HtmlEncode(Request.QueryString["Melvovex_TalbeTra_STime"]);
+						this.SInfo.Text =Server.HtmlEncode(Request.QueryString["Melvovex_TalbeTra_SInfo"]);
+						Melvovex_TalbeTra_Time.Text =Server.HtmlEncode(Request.QueryString["Melvovex_TalbeTra_Time"]);
+						Info.Text =Server.HtmlEncode(Request.QueryString["Melvovex_TalbeTra_Info"]);
+						Melvovex_TalbeTra_Type.Text =Server.HtmlEncode(Request.QueryString["Melvovex_TalbeTra_Type"]);
+						Melvovex_TalbeTra_Number.Text =Server.HtmlEncode(Request.QueryString["Melvovex_TalbeTra_Number"]);	
+						Melvovex_TalbeTra_OEmployee.Text =Server.HtmlEncode(Request.QueryString["Melvovex_TalbeTra_OEmployee"]);
+						Melvovex_TalbeTra_ODepartment.Text =Server.HtmlEncode(Request.QueryString["Melvovex_TalbeTra_ODepartment"]);	
+						Melvovex_TalbeTra_OTime.Text =Server.HtmlEncode(Request.QueryString["Melvovex_TalbeTra_OTime"]);
+						this.OInfo.Text =Server.HtmlEncode(Request.QueryString["Melvovex_TalbeTra_OInfo"]);
 		 
 						this.BindBj(Melvovex_TalbeTra_Id.Text);
 					}
@@ -158,7 +158,7 @@ namespace RalvoLix.Order
 				{
 					Btmodify.Enabled= true;
 					Button4.Enabled=true;
-					this.Label9.Text = Request.QueryString["mid"];
+					this.Label9.Text = Server.HtmlEncode(Request.QueryString["mid"]);
 					this.BindPro(Request.QueryString["mid"]);
 					if (Session["Bjid"]!=null)
 					{
@@ -374,7 +374,7 @@ namespace RalvoLix.Order
 				"','"+SqlText(Melvovex_TalbeTra_Product.Text)+
 				"','"+SqlText(Melvovex_TalbeTra_Id.Text)+
 				"','"+SqlText(Melvovex_TalbeTra_Spec.Text)+"'";
-			strSql+=",'"+Melvovex_TalbeTra_Oldid.Text+
+			strSql+=",'"+SqlText(Melvovex_TalbeTra_Oldid.Text)+
 				"','"+System.DateTime.Now.ToString()+
 				"',"+Convert.ToDecimal(Melvovex_TalbeTra_Num.Text)+"";
 
@@ -384,14 +384,14 @@ namespace RalvoLix.Order
 			strSql+=","+b +",'-','采购付款'";
 		 
 			
-			strSql+=",'"+Melvovex_TalbeTra_Type.Text+
-				"','"+Melvovex_TalbeTra_Number.Text+
+			strSql+=",'"+SqlText(Melvovex_TalbeTra_Type.Text)+
+				"','"+SqlText(Melvovex_TalbeTra_Number.Text)+
 				"'";
             
 			
-			strSql+=",'"+Melvovex_TalbeTra_Client.Text+"',0,'"+Melvovex_TalbeTra_OEmployee.Text +"'";
+			strSql+=",'"+SqlText(Melvovex_TalbeTra_Client.Text)+"',0,'"+SqlText(Melvovex_TalbeTra_OEmployee.Text) +"'";
 		
-			strSql+=",'"+Melvovex_TalbeTra_Department.Text+
+			strSql+=",'"+SqlText(Melvovex_TalbeTra_Department.Text)+
 				"','"+SqlText(Melvovex_TalbeTra_OInfo.Text)+"','Y','N')";
 
 			h.ExecuteUpdate(strSql);
@@ -584,7 +584,7 @@ namespace RalvoLix.Order
 				"','"+SqlText(Melvovex_TalbeTra_Product.Text)+
 				"','"+SqlText(Melvovex_TalbeTra_Id.Text)+
 				"','"+SqlText(Melvovex_TalbeTra_Spec.Text)+"'";
-			strSql+=",'"+Melvovex_TalbeTra_Oldid.Text+
+			strSql+=",'"+SqlText(Melvovex_TalbeTra_Oldid.Text)+
 				"','"+System.DateTime.Now.ToString()+
 				"',"+Convert.ToDecimal(Melvovex_TalbeTra_Num.Text)+"";
 
@@ -594,15 +594,15 @@ namespace RalvoLix.Order
 			strSql+=","+c +",'+','采购退款'";
 
 			
-			strSql+=",'"+Melvovex_TalbeTra_Type.Text+
-				"','"+Melvovex_TalbeTra_Number.Text+
+			strSql+=",'"+SqlText(Melvovex_TalbeTra_Type.Text)+
+				"','"+SqlText(Melvovex_TalbeTra_Number.Text)+
 				"'";
 
 			
-			strSql+=",'"+Melvovex_TalbeTra_Client.Text+"',0,'"+Melvovex_TalbeTra_OEmployee.Text +"'";
+			strSql+=",'"+SqlText(Melvovex_TalbeTra_Client.Text)+"',0,'"+SqlText(Melvovex_TalbeTra_OEmployee.Text) +"'";
 		
-			strSql+=",'"+Melvovex_TalbeTra_Department.Text+
-				"','"+SInfo .Text+"','Y','N')";
+			strSql+=",'"+SqlText(Melvovex_TalbeTra_Department.Text)+
+				"','"+SqlText(SInfo .Text)+"','Y','N')";
 			
 			h.ExecuteUpdate(strSql);
 			h.DisposeD();
@@ -688,7 +688,7 @@ namespace RalvoLix.Order
 
 		private void BtFile_Click(object sender, System.EventArgs e)
 		{
-			 Response.Redirect ("../include/fileup.aspx?thisid="+Melvovex_TalbeTra_Id.Text+"&url="+Request.Url.AbsoluteUri  +"&filetype=采购&Status=相关文件");
+			 Response.Redirect ("../include/fileup.aspx?thisid="+Melvovex_TalbeTra_Id.Text+"&url="+Server.UrlEncode(Request.Url.AbsoluteUri)  +"&filetype=采购&Status=相关文件");
 		}
 		private void BindDbGridFile()
 		{

@@ -193,11 +193,11 @@ namespace RalvoLix.Order
 			Msg.Text="已成功添加记录";
 
 			string urlstr;
-			urlstr="BuyPreAdd1.aspx?Melvovex_TalbeTra_Id=" + this.Melvovex_TalbeTra_Id.Text+ "&Melvovex_TalbeTra_Oldid="+this.Melvovex_TalbeTra_Oldid.Text +"&Melvovex_TalbeTra_Clientid=" + this.ProviderID.Text+ "&Melvovex_TalbeTra_Client=" + this.Providername.Text +"&";
-			urlstr=urlstr + "Melvovex_TalbeTra_Employee=" + this.Melvovex_TalbeTra_Employee.Text + "&Melvovex_TalbeTra_Department=" + this.Melvovex_TalbeTra_Department.Text +"&";
-			urlstr=urlstr + "Melvovex_TalbeTra_Time=" + this.Melvovex_TalbeTra_Time.Text + "&Melvovex_TalbeTra_Info=" + this.Melvovex_TalbeTra_Info.Text +"&";
+			urlstr="BuyPreAdd1.aspx?Melvovex_TalbeTra_Id=" + Server.UrlEncode(this.Melvovex_TalbeTra_Id.Text)+ "&Melvovex_TalbeTra_Oldid="+Server.UrlEncode(this.Melvovex_TalbeTra_Oldid.Text) +"&Melvovex_TalbeTra_Clientid=" + Server.UrlEncode(this.ProviderID.Text)+ "&Melvovex_TalbeTra_Client=" + Server.UrlEncode(this.Providername.Text) +"&";
+			urlstr=urlstr + "Melvovex_TalbeTra_Employee=" + Server.UrlEncode(this.Melvovex_TalbeTra_Employee.Text) + "&Melvovex_TalbeTra_Department=" + Server.UrlEncode(this.Melvovex_TalbeTra_Department.Text) +"&";
+			urlstr=urlstr + "Melvovex_TalbeTra_Time=" + Server.UrlEncode(this.Melvovex_TalbeTra_Time.Text) + "&Melvovex_TalbeTra_Info=" + Server.UrlEncode(this.Melvovex_TalbeTra_Info.Text) +"&";
 			
-			urlstr=urlstr + "ShipPostalCode=" + this.ShipPostalCode.Text +"&";
+			urlstr=urlstr + "ShipPostalCode=" + Server.UrlEncode(this.ShipPostalCode.Text) +"&";
 			Response.Redirect(urlstr);
 		}
 

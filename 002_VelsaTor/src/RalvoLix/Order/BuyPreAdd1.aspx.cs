@@ -101,8 +101,8 @@ namespace RalvoLix.Order
 				{
 					if(Request.QueryString["Melvovex_TalbeTra_Id"]!=null)
 					{
-						Melvovex_TalbeTra_Id.Text = Request.QueryString["Melvovex_TalbeTra_Id"];
-						Melvovex_TalbeTra_Oldid.Text = Request.QueryString["Melvovex_TalbeTra_Oldid"];
+						Melvovex_TalbeTra_Id.Text = Server.HtmlEncode(Request.QueryString["Melvovex_TalbeTra_Id"]);
+						Melvovex_TalbeTra_Oldid.Text = Server.HtmlEncode(Request.QueryString["Melvovex_TalbeTra_Oldid"]);
 						Session["Bjid"] =Melvovex_TalbeTra_Id.Text;
 						Melvovex_TalbeTra_Client.Text = Server.HtmlEncode(Request.QueryString["Melvovex_TalbeTra_Client"]);
 						Melvovex_TalbeTra_Employee.Text = Server.HtmlEncode(Request.QueryString["Melvovex_TalbeTra_Employee"]);

@@ -47,6 +47,8 @@ namespace RalvoLix.Order
             ds = ADOHelper.ExecuteGet(strSql);
             ADOHelper.DisposeD();
             this.DataGrid1.PageSize = Convert.ToInt32(Session["PageSizeS"].ToString());
+            if (this.DataGrid1.CurrentPageIndex * this.DataGrid1.PageSize >= ds.Tables[0].Rows.Count)
+                this.DataGrid1.CurrentPageIndex = Math.Max(0, (ds.Tables[0].Rows.Count - 1) / this.DataGrid1.PageSize);
             this.DataGrid1.DataSource = ds.Tables[0].DefaultView;
             this.DataGrid1.DataBind();
             this.Lgrid.Text = "共有" + ds.Tables[0].Rows.Count.ToString() + "条记录; 当前设置" + this.DataGrid1.PageSize.ToString() + "条记录/每页";
@@ -99,6 +101,8 @@ namespace RalvoLix.Order
             ds = ADOHelper.ExecuteGet(strSql);
             ADOHelper.DisposeD();
             this.Datagrid3.PageSize = Convert.ToInt32(Session["PageSizeS"].ToString());
+            if (this.Datagrid3.CurrentPageIndex * this.Datagrid3.PageSize >= ds.Tables[0].Rows.Count)
+                this.Datagrid3.CurrentPageIndex = Math.Max(0, (ds.Tables[0].Rows.Count - 1) / this.Datagrid3.PageSize);
             this.Datagrid3.DataSource = ds.Tables[0].DefaultView;
             this.Datagrid3.DataBind();
             this.Lgrid1.Text = "当前页有" + this.Datagrid3.Items.Count.ToString() + "条记录; 当前设置" + this.Datagrid3.PageSize.ToString() + "条记录/每页";
@@ -124,6 +128,8 @@ namespace RalvoLix.Order
             ds = ADOHelper.ExecuteGet(strSql);
             ADOHelper.DisposeD();
             this.Datagrid4.PageSize = Convert.ToInt32(Session["PageSizeS"].ToString());
+            if (this.Datagrid4.CurrentPageIndex * this.Datagrid4.PageSize >= ds.Tables[0].Rows.Count)
+                this.Datagrid4.CurrentPageIndex = Math.Max(0, (ds.Tables[0].Rows.Count - 1) / this.Datagrid4.PageSize);
             this.Datagrid4.DataSource = ds.Tables[0].DefaultView;
             this.Datagrid4.DataBind();
             this.Lgrid4.Text = "当前页有" + this.Datagrid4.Items.Count.ToString() + "条记录; 当前设置" + this.Datagrid4.PageSize.ToString() + "条记录/每页";

@@ -116,6 +116,8 @@ namespace RalvoLix.Order
 			ds=cn.ExecuteGet(strSql);
 			cn.DisposeD();
 			DataGrid1.PageSize = Convert.ToInt32(Session["PageSizeS"].ToString());
+			if (DataGrid1.CurrentPageIndex * DataGrid1.PageSize >= ds.Tables[0].Rows.Count)
+				DataGrid1.CurrentPageIndex = Math.Max(0, (ds.Tables[0].Rows.Count - 1) / DataGrid1.PageSize);
 			DataGrid1.DataSource = ds.Tables[0].DefaultView;
 			DataGrid1.DataBind();
 			Lgrid.Text="共有" + ds.Tables[0].Rows.Count.ToString() + "条记录; 当前设置" + DataGrid1.PageSize.ToString() + "条记录/每页";
@@ -139,6 +141,8 @@ namespace RalvoLix.Order
 			ds=cn.ExecuteGet(strSql);
 			cn.DisposeD();
 			Datagrid3.PageSize = Convert.ToInt32(Session["PageSizeS"].ToString());
+			if (Datagrid3.CurrentPageIndex * Datagrid3.PageSize >= ds.Tables[0].Rows.Count)
+				Datagrid3.CurrentPageIndex = Math.Max(0, (ds.Tables[0].Rows.Count - 1) / Datagrid3.PageSize);
 			Datagrid3.DataSource = ds.Tables[0].DefaultView;
 			Datagrid3.DataBind();
 			Lgrid1.Text="当前页有" + Datagrid3.Items.Count.ToString() + "条记录; 当前设置" + Datagrid3.PageSize.ToString() + "条记录/每页";
@@ -163,6 +167,8 @@ namespace RalvoLix.Order
 			ds=cn.ExecuteGet(strSql);
 			cn.DisposeD();
 			Datagrid4.PageSize = Convert.ToInt32(Session["PageSizeS"].ToString());
+			if (Datagrid4.CurrentPageIndex * Datagrid4.PageSize >= ds.Tables[0].Rows.Count)
+				Datagrid4.CurrentPageIndex = Math.Max(0, (ds.Tables[0].Rows.Count - 1) / Datagrid4.PageSize);
 			Datagrid4.DataSource = ds.Tables[0].DefaultView;
 			Datagrid4.DataBind();
 			Lgrid2.Text="当前页有" + Datagrid4.Items.Count.ToString() + "条记录; 当前设置" + Datagrid4.PageSize.ToString() + "条记录/每页";		

@@ -44,6 +44,8 @@ namespace RalvoLix.Order
 			objDataSet  = objADOHelper.ExecuteGet(SqlString);
 			objADOHelper.DisposeD();
 			DataGrid1.PageSize= Convert.ToInt32(Session["PageSizeB"].ToString());
+			if (DataGrid1.CurrentPageIndex * DataGrid1.PageSize >= objDataSet.Tables[0].Rows.Count)
+				DataGrid1.CurrentPageIndex = Math.Max(0, (objDataSet.Tables[0].Rows.Count - 1) / DataGrid1.PageSize);
 			DataGrid1.DataSource = objDataSet.Tables[0].DefaultView;
 			DataGrid1.DataBind();
 			Lgrid.Text="共有" + objDataSet.Tables[0].Rows.Count.ToString() + "条记录; 当前设置" + DataGrid1.PageSize.ToString() + "条记录/每页";
@@ -145,6 +147,7 @@ namespace RalvoLix.Order
 
 		private void Button1_Click(object sender, System.EventArgs e)
 		{
+			DataGrid1.CurrentPageIndex = 0;
 			BindDbGrid1(TextBox1.Text);
 		}
 

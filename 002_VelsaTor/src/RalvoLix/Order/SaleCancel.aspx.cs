@@ -56,6 +56,7 @@ namespace RalvoLix.Order
 
 		private void Button1_Click(object sender, System.EventArgs e)
 		{
+			DataGrid1.CurrentPageIndex=0;
 			BindDbGrid1(TextBox1.Text);
 		}
 
@@ -117,6 +118,8 @@ namespace RalvoLix.Order
 			string searchsql = "delete  from Melvovex_TalbeTra_SaleProductCancel where Id="+((TableRow)e.Item).Cells[0].Text;
 			ado.ExecuteUpdate(searchsql);
 			ado.DisposeD();
+			if(DataGrid1.Items.Count<=1&&DataGrid1.CurrentPageIndex>0)
+				DataGrid1.CurrentPageIndex--;
 			BindDbGrid1(TextBox1.Text);
 		}
 	}

@@ -113,6 +113,7 @@ namespace RalvoLix.Order
 			ds=helper.ExecuteGet(strSql);
 			helper.DisposeD();
 			DataGrid1.PageSize=Convert.ToInt32(Session["PageSizeS"].ToString());
+			if(DataGrid1.CurrentPageIndex*DataGrid1.PageSize>=ds.Tables[0].Rows.Count) DataGrid1.CurrentPageIndex=0;
 			DataGrid1.DataSource = ds.Tables[0].DefaultView;
 			DataGrid1. DataBind();
 
@@ -124,8 +125,9 @@ namespace RalvoLix.Order
 			string strSql="SELECT  distinct b.Melvovex_TalbeTra_id,b.* FROM Melvovex_TalbeTra_Sale b INNER JOIN ";
 			strSql+=" Melvovex_TalbeTra_SaleDetail d ON ";
 			strSql+=" b.Melvovex_TalbeTra_Id = d.Melvovex_TalbeTra_FId";
-			strSql+=" WHERE (b.DeleteFlag = 'N') AND (b.IsOut = 'Y') AND ";
+			strSql+=" WHERE (b.DeleteFlag = 'N') AND (d.DeleteFlag = 'N') AND (b.IsOut = 'Y') AND ";
 			strSql+=" (d.Melvovex_TalbeTra_Num - d.thisin = 0)";
+			strSql+=" AND NOT EXISTS (SELECT 1 FROM Melvovex_TalbeTra_SaleDetail u WHERE u.Melvovex_TalbeTra_FId = b.Melvovex_TalbeTra_Id AND u.DeleteFlag = 'N' AND u.Melvovex_TalbeTra_Num - u.thisin <> 0)";
 
 			if(TextBox1!=String.Empty && TextBox1!=null)
 				strSql=strSql+" AND b."+DropDownList1.SelectedValue+" like '%"+SqlText(TextBox1)+"%'";
@@ -138,6 +140,7 @@ namespace RalvoLix.Order
 			helper.DisposeD();
 			
 			Datagrid3.PageSize=Convert.ToInt32(Session["PageSizeS"].ToString());
+			if(Datagrid3.CurrentPageIndex*Datagrid3.PageSize>=ds.Tables[0].Rows.Count) Datagrid3.CurrentPageIndex=0;
 			Datagrid3.DataSource = ds.Tables[0].DefaultView;
 			Datagrid3. DataBind();
 
@@ -149,7 +152,7 @@ namespace RalvoLix.Order
 			string strSql="SELECT  distinct b.Melvovex_TalbeTra_id,b.* FROM Melvovex_TalbeTra_Sale b INNER JOIN ";
 			strSql+=" Melvovex_TalbeTra_SaleDetail d ON ";
 			strSql+=" b.Melvovex_TalbeTra_Id = d.Melvovex_TalbeTra_FId";
-			strSql+=" WHERE (b.DeleteFlag = 'N') AND (b.IsOut = 'Y') AND ";
+			strSql+=" WHERE (b.DeleteFlag = 'N') AND (d.DeleteFlag = 'N') AND (b.IsOut = 'Y') AND ";
 			strSql+=" (d.Melvovex_TalbeTra_Num - d.thisin <> 0)";
 
 			if(TextBox1!=String.Empty && TextBox1!=null)
@@ -163,6 +166,7 @@ namespace RalvoLix.Order
 			helper.DisposeD();
 			
 			Datagrid4.PageSize=Convert.ToInt32(Session["PageSizeS"].ToString());
+			if(Datagrid4.CurrentPageIndex*Datagrid4.PageSize>=ds.Tables[0].Rows.Count) Datagrid4.CurrentPageIndex=0;
 			Datagrid4.DataSource = ds.Tables[0].DefaultView;
 			Datagrid4. DataBind();
 

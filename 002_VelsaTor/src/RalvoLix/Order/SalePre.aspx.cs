@@ -173,6 +173,7 @@ namespace  RalvoLix.Order
 		private void Button1_Click(object sender, System.EventArgs e)
 		{
        
+			DataGrid1.CurrentPageIndex=0;
 			BindDbGrid1(TextBox1.Text);
 		}
 

@@ -95,9 +95,9 @@ namespace  RalvoLix.Order
 
 			Msg.Text="已成功添加记录";	
 			string strCookie;
-			strCookie="SalePreAdd1.aspx?Melvovex_TalbeTra_Id="+Melvovex_TalbeTra_Id.Text+"&Melvovex_TalbeTra_Oldid="+Melvovex_TalbeTra_Oldid.Text+"&Melvovex_TalbeTra_Client="+Melvovex_TalbeTra_Client.Text+"&Melvovex_TalbeTra_Clientid="+Melvovex_TalbeTra_Clientid.Text+"&";
-			strCookie=strCookie+"Melvovex_TalbeTra_Employee="+Melvovex_TalbeTra_Employee.Text+"&Melvovex_TalbeTra_Department="+Melvovex_TalbeTra_Department.Text+"&";
-			strCookie=strCookie+"Melvovex_TalbeTra_Time="+Melvovex_TalbeTra_Time.Text+"&Melvovex_TalbeTra_Info="+Melvovex_TalbeTra_Info.Text+"&";
+			strCookie="SalePreAdd1.aspx?Melvovex_TalbeTra_Id="+Server.UrlEncode(Melvovex_TalbeTra_Id.Text)+"&Melvovex_TalbeTra_Oldid="+Server.UrlEncode(Melvovex_TalbeTra_Oldid.Text)+"&Melvovex_TalbeTra_Client="+Server.UrlEncode(Melvovex_TalbeTra_Client.Text)+"&Melvovex_TalbeTra_Clientid="+Server.UrlEncode(Melvovex_TalbeTra_Clientid.Text)+"&";
+			strCookie=strCookie+"Melvovex_TalbeTra_Employee="+Server.UrlEncode(Melvovex_TalbeTra_Employee.Text)+"&Melvovex_TalbeTra_Department="+Server.UrlEncode(Melvovex_TalbeTra_Department.Text)+"&";
+			strCookie=strCookie+"Melvovex_TalbeTra_Time="+Server.UrlEncode(Melvovex_TalbeTra_Time.Text)+"&Melvovex_TalbeTra_Info="+Server.UrlEncode(Melvovex_TalbeTra_Info.Text)+"&";
 			Response.Redirect(strCookie);
 			
 		}
