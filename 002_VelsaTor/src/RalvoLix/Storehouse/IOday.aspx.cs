@@ -53,6 +53,7 @@ namespace RalvoLix.Storehouse
 
 		private void Button1_Click(object sender, System.EventArgs e)
 		{
+			DataGrid1.CurrentPageIndex=0;
 			BindDbGrid1(TextBox1.Text,TextBox2.Text,TextBox3.Text,TextBox4.Text);
 		}
 		//函数定义：用于绘制数据网格的函数

@@ -51,6 +51,7 @@ namespace RalvoLix.Storehouse
 
 		private void Button1_Click(object sender, System.EventArgs e)
 		{
+			DataGrid1.CurrentPageIndex=0;
 			BindDbGrid1(TextBox1.Text,TextBox2.Text,TextBox3.Text);
 		}
 		//函数定义：用于绘制数据网格的函数

@@ -89,6 +89,8 @@ namespace RalvoLix.Storehouse
 			string Sql="delete from Melvovex_TalbeTra_StoreProductCancel where Id="+e.Item.Cells[0].Text;
 			myAD.ExecuteUpdate(Sql);
 			myAD.DisposeD();
+			if(DataGrid1.Items.Count==1 && DataGrid1.CurrentPageIndex>0)
+				DataGrid1.CurrentPageIndex--;
 			BindDbGrid1(TextBox1.Text);	
 		}
 		

@@ -113,10 +113,14 @@ namespace RalvoLix.Storehouse
 
 		private void DataGrid1_DeleteCommand(object source, System.Web.UI.WebControls.DataGridCommandEventArgs e)
 		{
+			if (Employee.Employee.getint("f7",Convert.ToInt32(Session["EmployeeCode"]))<2)
+				return;
 			WebHelp.ADOHelper myAD = new WebHelp.ADOHelper();
 			string Sql="update Melvovex_TalbeTra_StoreProduct set DeleteFlag='Y' where Id="+e.Item.Cells[0].Text;
 			myAD.ExecuteUpdate(Sql);
 			myAD.DisposeD();
+			if(DataGrid1.Items.Count==1 && DataGrid1.CurrentPageIndex>0)
+				DataGrid1.CurrentPageIndex--;
 			BindDbGrid1(TextBox1.Text);	
 		}
 		

@@ -105,7 +105,9 @@ namespace RalvoLix.Storehouse
 
 		private void Melvovex_TalbeTra_Num_TextChanged(object sender, System.EventArgs e)
 		{
-			Melvovex_TalbeTra_Amount.Text=Convert.ToString(Convert.ToDecimal(Melvovex_TalbeTra_Num.Text)*Convert.ToDecimal(Melvovex_TalbeTra_Price.Text));
+			decimal num, price;
+			if (decimal.TryParse(Melvovex_TalbeTra_Num.Text, out num) && decimal.TryParse(Melvovex_TalbeTra_Price.Text, out price))
+				Melvovex_TalbeTra_Amount.Text=Convert.ToString(num*price);
 		}
 		
 		/// <summary>

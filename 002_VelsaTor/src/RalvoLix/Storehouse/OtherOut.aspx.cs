@@ -80,6 +80,7 @@ namespace RalvoLix.Storehouse
 
 		private void Button1_Click(object sender, System.EventArgs e)
 		{
+			DataGrid1.CurrentPageIndex = 0;
 			BindDbGrid1(TextBox1.Text);
 		}
 
@@ -118,6 +119,8 @@ namespace RalvoLix.Storehouse
 			string Sql="update  Melvovex_TalbeTra_StoreProduct set DeleteFlag='Y' where Id="+e.Item.Cells[0].Text;
 			myAD.ExecuteUpdate(Sql);
 			myAD.DisposeD();
+			if(DataGrid1.Items.Count==1 && DataGrid1.CurrentPageIndex>0)
+				DataGrid1.CurrentPageIndex--;
 			BindDbGrid1(TextBox1.Text);	
 		}
 		

@@ -56,6 +56,7 @@ namespace RalvoLix.Storehouse
 
 		private void Button1_Click(object sender, System.EventArgs e)
 		{
+			DataGrid1.CurrentPageIndex=0;
 			BindDbGrid1(TextBox1.Text);
 		}
 		//SQL 字符串转义

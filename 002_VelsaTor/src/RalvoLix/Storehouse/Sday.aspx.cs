@@ -147,6 +147,7 @@ namespace RalvoLix.Storehouse
 
 		private void Button1_Click(object sender, System.EventArgs e)
 		{
+			DataGrid1.CurrentPageIndex=0;
 			BindDbGrid1(TextBox1 .Text ,TextBox2 .Text ,TextBox3 .Text ,TextBox4 .Text );
 		}
 		//分页
@@ -158,10 +159,14 @@ namespace RalvoLix.Storehouse
 		//删除记录
 		private void DataGrid1_DeleteCommand(object source, System.Web.UI.WebControls.DataGridCommandEventArgs e)
 		{
+			if(Employee.Employee.getint("f5",Convert.ToInt32(Session["EmployeeCode"]))<3)
+				return;
 			ADOHelper data=new ADOHelper();
 			string mess="delete  from Melvovex_TalbeTra_StoreProduct where Id="+e.Item.Cells[0].Text;
 			data.ExecuteUpdate(mess);	
 			data.DisposeD();
+			if(DataGrid1.Items.Count==1&&DataGrid1.CurrentPageIndex>0)
+				DataGrid1.CurrentPageIndex--;
 			BindDbGrid1(TextBox1 .Text ,TextBox2 .Text ,TextBox3 .Text ,TextBox4 .Text );
 		}
 
