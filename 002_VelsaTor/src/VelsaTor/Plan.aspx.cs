@@ -218,6 +218,7 @@ namespace VelsaTor
 				if (chkDelete.Checked == true)
 					DoDelete(Convert.ToInt32(TB1.CssClass.ToString()), "Y");
 			}
+			DataGrid1.CurrentPageIndex=0;
 			BindDbGrid(Melvovex_TalbeTra_Name.Text, Melvovex_TalbeTra_Info.Text, Melvovex_TalbeTra_StartTime.Text, Melvovex_TalbeTra_EndTime.Text, Melvovex_TalbeTra_Percent.Text, Melvovex_TalbeTra_From.Text);
 			Tbpagelist();
 		}

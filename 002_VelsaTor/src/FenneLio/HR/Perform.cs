@@ -204,6 +204,7 @@ namespace FenneLio.HR{
 				this.StarHR_rate.Items.Add(new ListItem(dr1["Melvovex_TalbeTra_Name"].ToString(),dr1["Melvovex_TalbeTra_Name"].ToString()));
 			}
 			dr1.Close();
+			ado1.DisposeD();
 		}
 
 		private void Button3_Click(object sender, System.EventArgs e)

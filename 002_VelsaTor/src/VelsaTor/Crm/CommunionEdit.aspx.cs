@@ -198,6 +198,7 @@ namespace VelsaTor.Crm
 					else Melvovex_TalbeTra_IsPublic.Checked =false;  
 				}
 				MyDR.Close();                             
+				MyIdH.DisposeD();
 			}
 			catch (Exception Ex)
 			{
@@ -366,7 +367,7 @@ namespace VelsaTor.Crm
 		private void BtFile_Click(object sender, System.EventArgs e)
 		{ 
 			Response.Redirect("../include/fileup.aspx?thisid="+Melvovex_TalbeTra_Id.Text 
-				+ "&url=" + Request.Url.AbsoluteUri + "&filetype=客户交流&Status=相关文件");	
+				+ "&url=" + Server.UrlEncode(Request.Url.AbsoluteUri) + "&filetype=客户交流&Status=相关文件");	
 		}
 
 

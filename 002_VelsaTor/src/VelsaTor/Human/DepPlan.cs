@@ -121,6 +121,8 @@ namespace VelsaTor.Human
 			aList.DisposeD();
 			
             DataGrid1.PageSize = Convert.ToInt32(Session["PageSizeB"].ToString());
+            int pageCount = (dsTask.Tables[0].Rows.Count + DataGrid1.PageSize - 1) / DataGrid1.PageSize;
+            if (DataGrid1.CurrentPageIndex >= pageCount) DataGrid1.CurrentPageIndex = Math.Max(pageCount - 1, 0);
             DataGrid1.DataSource = dsTask.Tables[0].DefaultView;
             DataGrid1.DataBind();
 
@@ -215,7 +217,7 @@ namespace VelsaTor.Human
 		private void Btoutput_Click(object sender, System.Web.UI.ImageClickEventArgs e)
 		{
 			DataTable dt=new DataTable();
-			for(int i=1;i<8;i++)
+			for(int i=1;i<7;i++)
 				dt.Columns.Add(new DataColumn(DataGrid1.Columns[i].HeaderText,typeof(string)));
 			for(int i=0;i<DataGrid1.Items.Count;i++)
 			{

@@ -125,6 +125,8 @@ namespace VelsaTor.Human
             DS = Db.ExecuteGet(strSQL);
             Db.DisposeD();
             DataGrid1.PageSize = Convert.ToInt32(Session["PageSizeB"].ToString());
+            int pageCount = (DS.Tables[0].Rows.Count + DataGrid1.PageSize - 1) / DataGrid1.PageSize;
+            if (DataGrid1.CurrentPageIndex >= pageCount) DataGrid1.CurrentPageIndex = Math.Max(pageCount - 1, 0);
             DataGrid1.DataSource = DS.Tables[0].DefaultView;
             DataGrid1.DataBind();
             Lgrid.Text = "共有" + DS.Tables[0].Rows.Count.ToString() + "条记录; 当前设置" + DataGrid1.PageSize.ToString() + "条记录/每页";
@@ -244,7 +246,7 @@ namespace VelsaTor.Human
             for (int i = 0; i < DataGrid1.Items.Count; i++)
             {
                 dr = Dt.NewRow();
-                for (int j = 0; j < 7; j++)
+                for (int j = 0; j < 8; j++)
                     dr[j] = DataGrid1.Items[i].Cells[j + 1].Text;
                 Dt.Rows.Add(dr);
             }

@@ -228,7 +228,7 @@ namespace VelsaTor.Human
         private void Btoutput_Click(object sender, ImageClickEventArgs e)
         {
             DataTable myDataTable = new DataTable();
-            for(int i=1;i<9;i++)						
+            for(int i=1;i<8;i++)						
                 myDataTable.Columns.Add(new DataColumn(DataGrid1.Columns[i].HeaderText, typeof(string)));
 
             DataRow newRow;

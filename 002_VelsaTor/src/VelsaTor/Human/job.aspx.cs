@@ -129,6 +129,8 @@ namespace VelsaTor.Human
 			ds=data.ExecuteGet (sql);
 			data.DisposeD();
 			DataGrid1.PageSize=Convert.ToInt32 (Session["PageSizeB"].ToString ());
+			int pageCount=(ds.Tables[0].Rows.Count+DataGrid1.PageSize-1)/DataGrid1.PageSize;
+			if(DataGrid1.CurrentPageIndex>=pageCount) DataGrid1.CurrentPageIndex=Math.Max(pageCount-1,0);
 			DataGrid1.DataSource=ds.Tables[0].DefaultView;
 			DataGrid1.DataBind();	
 			Lgrid.Text="共有"+ds.Tables[0].Rows.Count.ToString ()+"条记录; 当前设置"+DataGrid1.PageSize.ToString ()+"条记录/每页";
@@ -220,7 +222,7 @@ namespace VelsaTor.Human
 			// Create the DataTable.
 			DataTable myTable = new DataTable();
 			//打印列头设置
-			for(int i=1;i<9;i++)
+			for(int i=1;i<8;i++)
 				myTable.Columns.Add(new DataColumn(DataGrid1.Columns[i].HeaderText, typeof(string))); 
 			//打印数据记录
 			for(int i=0;i<DataGrid1.Items.Count;i++)

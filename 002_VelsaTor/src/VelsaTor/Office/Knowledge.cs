@@ -195,6 +195,7 @@ namespace VelsaTor.Office
 				if(TempChkBox1.Checked)
 					DoDelete(Convert.ToInt32(TempTextBox1.CssClass.ToString()),"Y");
 			}
+			DataGrid1.CurrentPageIndex=0;
 			BindDbGrid();	
 		} 
 

@@ -215,6 +215,7 @@ namespace VelsaTor.Office
 				if (ChkDelete.Checked)
 					DoDelete(Convert.ToInt32(Texthiddenid.CssClass.ToString()),"Y");
 			}
+			DataGrid1.CurrentPageIndex=0;
 			// The query filters on DeleteFlag='N', so rebinding drops the rows just recycled.
 			BindDbGrid();
 			Tbpagelist();

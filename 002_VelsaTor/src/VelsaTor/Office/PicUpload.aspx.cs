@@ -200,6 +200,7 @@ namespace VelsaTor.Office
 				else
 					DoDelete(System.Convert.ToInt32(temp.CssClass.ToString()),"N");
 			}
+			DataGrid1.CurrentPageIndex=0;
 			this.BindDbSetGrid(Melvovex_TalbeTra_Name.Text,Melvovex_TalbeTra_Uploader.Text,Melvovex_TalbeTra_Class.Text,Melvovex_TalbeTra_Time.Text,Melvovex_TalbeTra_Prior1.Text,Melvovex_TalbeTra_Department.Text);
 		}
 
