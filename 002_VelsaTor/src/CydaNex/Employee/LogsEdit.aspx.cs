@@ -509,7 +509,7 @@ namespace CydaNex.Employee
 
 		private void BtFile_Click(object sender, System.EventArgs e)
 		{
-			Response.Redirect("../include/fileup.aspx?thisid="+Melvovex_TalbeTra_Id.Text+"&url="+Request.Url.AbsoluteUri+"&filetype=工作日志&Status=相关文件");
+			Response.Redirect("../include/fileup.aspx?thisid="+Melvovex_TalbeTra_Id.Text+"&url="+Server.UrlEncode(Request.Url.AbsoluteUri)+"&filetype=工作日志&Status=相关文件");
 		}
 		/// <summary>
 		/// 绑定数据库数据至DataGridFile

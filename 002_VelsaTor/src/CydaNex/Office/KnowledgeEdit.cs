@@ -320,7 +320,7 @@ namespace CydaNex.Office
 
 		private void BtFile_Click(object sender, System.EventArgs e)
 		{ 
-			Response.Redirect("../include/fileup.aspx?thisid=" + Wsdn_TalbeTra_Id.Text+ "&url=" + Request.Url.AbsoluteUri + "&filetype=知识库&Status=相关文件"); 
+			Response.Redirect("../include/fileup.aspx?thisid=" + Wsdn_TalbeTra_Id.Text+ "&url=" + Server.UrlEncode(Request.Url.AbsoluteUri) + "&filetype=知识库&Status=相关文件"); 
 		}
 
 

@@ -382,7 +382,7 @@ namespace CydaNex.Office
 
         private void BtFile_Click(object sender, System.EventArgs e)
         {
-            Response.Redirect("../include/fileup.aspx?thisid=" + Melvovex_TalbeTra_Id.Text + "&url=" + Request.Url.AbsoluteUri + "&filetype=会议&Status=相关文件");
+            Response.Redirect("../include/fileup.aspx?thisid=" + Melvovex_TalbeTra_Id.Text + "&url=" + Server.UrlEncode(Request.Url.AbsoluteUri) + "&filetype=会议&Status=相关文件");
         }
 
         private void BindDbGridFile()

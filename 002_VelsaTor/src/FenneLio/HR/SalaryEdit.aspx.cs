@@ -256,7 +256,7 @@ namespace FenneLio.HR
 
 		private void BtFile_Click(object sender, System.EventArgs e)
 		{
-			Response.Redirect("../include/fileup.aspx?thisid="+this.StarHR_id.Text+"&url="+Request.Url.AbsoluteUri+"&filetype=工资管理&Status=相关文件");
+			Response.Redirect("../include/fileup.aspx?thisid="+this.StarHR_id.Text+"&url="+Server.UrlEncode(Request.Url.AbsoluteUri)+"&filetype=工资管理&Status=相关文件");
 		}
 		private static string SqlText(string value)
 		{

@@ -407,7 +407,7 @@ namespace MelriLor.Office
 
 		private void BtFile_Click(object sender, System.EventArgs e)
 		{
-            Response.Redirect("../include/fileup.aspx?thisid="+this.Melvovex_TalbeTra_Id.Text+"&url="+Request.Url.AbsoluteUri+"&filetype="+"办公物品"+"&Status="+"相关文件"+"");
+            Response.Redirect("../include/fileup.aspx?thisid="+this.Melvovex_TalbeTra_Id.Text+"&url="+Server.UrlEncode(Request.Url.AbsoluteUri)+"&filetype="+"办公物品"+"&Status="+"相关文件"+"");
 		}
 
 		private void BindDbGridFile()

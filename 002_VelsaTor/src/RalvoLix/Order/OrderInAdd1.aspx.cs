@@ -613,7 +613,7 @@ namespace RalvoLix.Order
 
 		private void BtFile_Click(object sender, System.EventArgs e)
 		{
-			Response.Redirect("../include/fileup.aspx?thisid="+Melvovex_TalbeTra_Id.Text+"&url="+Request.Url.AbsoluteUri.ToString()+"&filetype=采购&Status=相关文件");
+			Response.Redirect("../include/fileup.aspx?thisid="+Melvovex_TalbeTra_Id.Text+"&url="+Server.UrlEncode(Request.Url.AbsoluteUri)+"&filetype=采购&Status=相关文件");
 		}
 
 		private void BtNote_Click(object sender, System.EventArgs e)

@@ -571,7 +571,7 @@ namespace RalvoLix.Order
 		//添加文档
 		private void BtFile_Click(object sender, System.EventArgs e)
 		{
-			Response.Redirect("../include/fileup.aspx?thisid="+Melvovex_TalbeTra_Id.Text+"&url="+Request.Url.AbsoluteUri+"&filetype=销售&Status=相关文件");
+			Response.Redirect("../include/fileup.aspx?thisid="+Melvovex_TalbeTra_Id.Text+"&url="+Server.UrlEncode(Request.Url.AbsoluteUri)+"&filetype=销售&Status=相关文件");
 		}
 		//绑定绑定附件列表
 		private void BindDbGridFile()

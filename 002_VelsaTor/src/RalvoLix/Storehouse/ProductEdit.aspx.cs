@@ -585,7 +585,7 @@ namespace RalvoLix.Storehouse
 		#region 上传文件
 		private void BtFile_Click(object sender, System.EventArgs e)
 		{
-			Response.Redirect("../include/fileup.aspx?thisid="+Melvovex_TalbeTra_Id.Text+"&url="+Request.Url.AbsoluteUri+"&filetype=产品&Status=相关文件");
+			Response.Redirect("../include/fileup.aspx?thisid="+Melvovex_TalbeTra_Id.Text+"&url="+Server.UrlEncode(Request.Url.AbsoluteUri)+"&filetype=产品&Status=相关文件");
 		}
 
 		//读取归档文件的DataGrid

@@ -361,7 +361,7 @@ namespace VelsaTor.Crm
 		}
 		private void BtFile_Click(object sender, System.EventArgs e)
 		{
-			Response.Redirect("../include/fileup.aspx?thisid="+ Melvovex_TalbeTra_Id.Text +"&url="+Request.Url.AbsoluteUri+"&filetype=客户建议&Status=相关文件");
+			Response.Redirect("../include/fileup.aspx?thisid="+ Melvovex_TalbeTra_Id.Text +"&url="+Server.UrlEncode(Request.Url.AbsoluteUri)+"&filetype=客户建议&Status=相关文件");
 		}
 		private void BindDbGridFile()
 		{			

@@ -406,7 +406,7 @@ namespace VelsaTor.Human
 
         private void BtFile_Click(object sender, System.EventArgs e)
         {
-            Response.Redirect("../include/fileup.aspx?thisid=" + Wsdn_TalbeTra_Id.Text + "&url=" + Request.Url.AbsoluteUri + "&filetype=人事合同&Status=相关文件");
+            Response.Redirect("../include/fileup.aspx?thisid=" + Wsdn_TalbeTra_Id.Text + "&url=" + Server.UrlEncode(Request.Url.AbsoluteUri) + "&filetype=人事合同&Status=相关文件");
         }
         private void BindDbGridFile()
         {

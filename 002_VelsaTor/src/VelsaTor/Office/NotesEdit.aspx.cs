@@ -381,7 +381,7 @@ namespace VelsaTor.Office
 
 		private void BtFile_Click(object sender, System.EventArgs e)
 		{
-			Response.Redirect("../include/fileup.aspx?thisid="+this.Melvovex_TalbeTra_Id.Text+"&url="+Request.Url.AbsoluteUri+"&filetype=公告&Status=相关文件");
+			Response.Redirect("../include/fileup.aspx?thisid="+this.Melvovex_TalbeTra_Id.Text+"&url="+Server.UrlEncode(Request.Url.AbsoluteUri)+"&filetype=公告&Status=相关文件");
 		}
 
 		private void Button6_Click(object sender, System.EventArgs e)
