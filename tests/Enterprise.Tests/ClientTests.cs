@@ -258,6 +258,10 @@ namespace Enterprise.Tests
 			Assert.Equal(302, Submit(b, "Cl/projectdelete.aspx?id=" + other, "Button1").Status);
 			Assert.Equal("Y", site.Scalar("SELECT DeleteFlag FROM Melvovex_TalbeTra_Project WHERE ProjectId=" + other));
 			Assert.DoesNotContain("T6机房建设", b.Get("Cl/Project.aspx").Body);
+
+			Assert.Equal(302, Submit(b, "Cl/ProjectEdit.aspx?StrName=" + HttpUtility.UrlEncode("T6网络改造"), "BtEdit", "SumCount=7000").Status);
+			Assert.Equal("1", Convert.ToString(site.Scalar("SELECT COUNT(*) FROM Melvovex_TalbeTra_Project WHERE Melvovex_TalbeTra_Project='T6网络改造'")));
+			Assert.Equal(7000.0, Convert.ToDouble(site.Scalar("SELECT SumCount FROM Melvovex_TalbeTra_Project WHERE ProjectId=" + id)));
 		}
 
 		[Fact]

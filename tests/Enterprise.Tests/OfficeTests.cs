@@ -238,6 +238,12 @@ namespace Enterprise.Tests
 			Assert.Equal("王经理|2026-06-01 00:00:00", S("select Melvovex_TalbeTra_Aagent || '|' || Melvovex_TalbeTra_ASignDate from Melvovex_TalbeTra_Bargain where Melvovex_TalbeTra_Id=" + id));
 			Assert.Contains("软件采购合同", b.Get("Office/Bargain.aspx").Body);
 			Assert.Contains("王经理", b.Get("Office/BargainView.aspx?id=" + id).Body);
+
+			site.Scalar("UPDATE Melvovex_TalbeTra_Client SET DeleteFlag='Y' WHERE Melvovex_TalbeTra_Name='甲公司'");
+			edit = b.Get("Office/BargainEdit.aspx?mode=edit&id=" + id);
+			Assert.Contains("王经理", edit.Body);
+			Ok(Submit(b, edit, "BtSubmit"));
+			Assert.Equal("甲公司|王经理", S("select Melvovex_TalbeTra_A || '|' || Melvovex_TalbeTra_Aagent from Melvovex_TalbeTra_Bargain where Melvovex_TalbeTra_Id=" + id));
 		}
 
 		[Fact]

@@ -156,6 +156,11 @@ namespace Enterprise.Tests
 			Assert.Contains("已退订并撤销", Msg(refund));
 			Assert.Contains(id, b.Get("Order/BuyCancel.aspx").Body);
 			Assert.Equal("0", Value("select count(*) from " + P + "SaleProduct where DetailID=" + screw));
+
+			// a remark with an apostrophe is kept with the payment
+			string nut = LineId("BuyOrderDetail", id, "螺母");
+			Assert.Contains("已成功确认付款", Msg(Press(b, b.Get("Order/BuyOrderAdd1.aspx?mid=" + nut), "Btmodify", F(P + "ThisAmount", "5", P + "OInfo", "it's ok"))));
+			Assert.Equal("it's ok", Value("select " + P + "OInfo from " + P + "BuyOrderDetail where " + P + "Id=" + nut));
 		}
 
 		[Fact]
@@ -200,13 +205,26 @@ namespace Enterprise.Tests
 			Assert.Contains("请输入正确的小数值", Press(b, line, "Btmodify", F(P + "ThisAmount", "x")).Body);
 			Assert.Contains("已成功确认收款", Msg(Press(b, line, "Btmodify", F(P + "ThisAmount", "20"))));
 			Assert.Equal("0", Value("select cast(" + P + "UnAmount as int) from " + P + "SaleDetail where " + P + "Id=" + screw));
-			Assert.Contains("SaleOrderAdd1.aspx?id=" + id + "\">继续办理", b.Get("Order/SaleOrder.aspx").Body);
+			// with the nut line still unpaid the sale is listed as open, not as settled
+			string orders = b.Get("Order/SaleOrder.aspx").Body;
+			int settled = orders.IndexOf("id=\"Datagrid3\""), open = orders.IndexOf("id=\"Datagrid4\"");
+			Assert.DoesNotContain(id, orders.Substring(settled, open - settled));
+			Assert.Contains("SaleOrderAdd1.aspx?id=" + id + "\">继续办理", orders.Substring(open));
 			Assert.Contains(id, b.Get("Order/saleday.aspx").Body);
 			Assert.Contains(id, b.Get("Order/Salemonth.aspx").Body);
 			Assert.Contains(id, Press(b, b.Get("Order/SearchGet.aspx"), "Button1", F("TextBox1", id, "DropDownList1", P + "Id")).Body);
 
 			Assert.Contains("已退订并撤销", Msg(Press(b, b.Get("Order/SaleOrderAdd1.aspx?mid=" + screw), "Button4", null)));
 			Assert.Contains(id, b.Get("Order/SaleCancel.aspx").Body);
+
+			// a search run from the third page of the list (one line a page) shows the first page of what it finds
+			string other = PreOrder(b, false, true);
+			Press(b, b.Get("Order/SaleOrderAdd.aspx?id=" + other), "Button3", F(P + "Type", "现金"));
+			Browser pager = Clerk("pager", "g16,PageSizeB=1,1");
+			Page list = pager.Get("Order/SearchGet.aspx");
+			for (int i = 0; i < 2; i++)
+				list = Press(pager, list, null, F("__EVENTTARGET", Regex.Match(list.Body, "doPostBack\\(&#39;([^&]*)&#39;,&#39;&#39;\\)\">&gt;<").Groups[1].Value, "__EVENTARGUMENT", ""));
+			Assert.Contains("<td>" + id + "</td>", Press(pager, list, "Button1", F("TextBox1", id, "DropDownList1", P + "Id")).Body);
 		}
 
 		[Fact]
@@ -228,6 +246,12 @@ namespace Enterprise.Tests
 			Page print = Follow(b, b.Post(lines, "Button1", F("DropDownList1", "0")));
 			Assert.Contains("螺母", print.Body);
 			Assert.Contains(id, print.Body);
+
+			// a typed client name with no client picked is saved with client 0
+			Page typed = b.Get("Order/PriceReportAdd.aspx");
+			string quote = Regex.Match(typed.Body, "value=\"(Bj\\d{11})\"").Groups[1].Value;
+			Press(b, typed, "Button3", F(P + "Client", "客户丁", P + "Clientid", ""));
+			Assert.Equal("0", Value("select " + P + "Clientid from " + P + "PriceReport where " + P + "Id='" + quote + "' and " + P + "Client='客户丁'"));
 		}
 
 		[Fact]

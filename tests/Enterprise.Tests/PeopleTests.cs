@@ -279,6 +279,10 @@ namespace Enterprise.Tests
 			string expiring = Grid(admin.Post(list, "Button1", new Dictionary<string, string>()), "DataGrid1");
 			Assert.Contains(soon, expiring);
 			Assert.DoesNotContain(later, expiring);
+
+			Click(admin, list, "BtnDelete", F(CheckBoxOf(list, later), "on"));
+			Assert.Equal("Y", site.Scalar("select DeleteFlag from Melvovex_TalbeTra_BargainEm where Melvovex_TalbeTra_Project='" + later + "'"));
+			Assert.DoesNotContain(later, Grid(admin.Get("Human/EmBargain.aspx"), "DataGrid1"));
 		}
 
 		[Fact]
@@ -357,6 +361,18 @@ namespace Enterprise.Tests
 			admin.Post(list, "BtnDelete", F(CheckBoxOf(list, name), "on"));
 			Assert.Equal("Y", site.Scalar("select DeleteFlag from StarHR_Pay where StarHR_id=" + id));
 			Assert.Contains(name, Grid(admin.Post(admin.Get("Human/Salary.aspx"), "Button1", F("DropDownList1", "1")), "DataGrid1"));
+
+			// A search from a later page shows its one match.
+			string clerk = Unique("工资页"), key = Unique("月薪");
+			Employee(clerk, 4);
+			site.Scalar("update Melvovex_TalbeTra_Employee set PageSizeB=1 where Melvovex_TalbeTra_Name='" + clerk + "'");
+			for (int i = 0; i < 3; i++)
+				site.Scalar("insert into StarHR_Pay (Melvovex_TalbeTra_Employee,StarHR_base,StarHR_real) values ('" + key + i + "',1000,1000)");
+			Browser b = LogIn(clerk, "1");
+			Page third = b.Post(b.Get("Human/Salary.aspx"), "Btpage", F("Tbpage", "3"));
+			Page searched = b.Post(third, "Button1", F("Melvovex_TalbeTra_Employee", key + "0"));
+			Assert.Equal(200, searched.Status);
+			Assert.Contains(key + "0", Grid(searched, "DataGrid1"));
 		}
 
 		[Fact]
@@ -374,6 +390,17 @@ namespace Enterprise.Tests
 			Page list = admin.Get("Human/Perform.aspx");
 			Assert.Contains(name, Grid(admin.Post(list, "Button1", F("StarHR_rate", "合格")), "DataGrid1"));
 			Assert.DoesNotContain(name, Grid(admin.Post(list, "Button1", F("StarHR_rate", "优秀")), "DataGrid1"));
+
+			// A rating whose grade is no longer configured keeps it and its lock when opened and saved.
+			string old = Unique("旧绩效");
+			site.Scalar("insert into StarHR_Porf (Melvovex_TalbeTra_Employee,StarHR_rate,Locked) values ('" + old + "','旧等级','Y')");
+			long oldId = Id("select StarHR_id from StarHR_Porf where Melvovex_TalbeTra_Employee='" + old + "'");
+			Page opened = admin.Get("Human/PerformEdit.aspx?mode=edit&id=" + oldId);
+			Assert.Matches("<input[^>]*name=\"Locked\"[^>]*checked=\"checked\"", opened.Body);
+			Assert.Matches("<option selected=\"selected\" value=\"旧等级\"", opened.Body);
+			Saved(admin.Post(opened, "BtSubmit", F("Melvovex_TalbeTra_Employee", old, "StarHR_rate", "旧等级", "Locked", "on")));
+			Assert.Equal("Y", site.Scalar("select Locked from StarHR_Porf where StarHR_id=" + oldId));
+			Assert.Equal("旧等级", site.Scalar("select StarHR_rate from StarHR_Porf where StarHR_id=" + oldId));
 		}
 
 		[Fact]

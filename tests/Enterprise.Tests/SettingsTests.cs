@@ -162,6 +162,13 @@ namespace Enterprise.Tests
 			Browser admin = site.Admin();
 			Assert.False(disabled(admin.Get("Config/Config.aspx").Body, "Button1"));
 			Assert.False(disabled(admin.Get("include/EsystemConfig.aspx").Body, "EmSystemConfig1$ImBtAdd"));
+
+			// The clear button is for administrators only: a clerk's press leaves the order and stock data.
+			string marker = "清除检查" + Guid.NewGuid().ToString("N").Substring(0, 6);
+			site.Scalar("insert into Melvovex_TalbeTra_Sale (Melvovex_TalbeTra_Id) values ('" + marker + "')");
+			Page cleared = clerk.Post(clerk.Get("Config/Backup.aspx"), "Button2", F());
+			Assert.True(site.Scalar("select id from Melvovex_TalbeTra_Sale where Melvovex_TalbeTra_Id='" + marker + "'") != null, "a clerk's 清除数据 emptied the sales tables");
+			Assert.DoesNotContain("已成功清除所有进销存数据", cleared.Body);
 		}
 
 		[Fact]

@@ -326,6 +326,12 @@ namespace Enterprise.Tests
 			Page byHouse = b.Post(num, "Button3", F("Textbox2", "调拨品T", "T5", "", "T6", ""));
 			Assert.Matches(">源仓T</td><td>6<", Regex.Replace(Row(Grid(byHouse, "Datagrid2"), "源仓T"), "\\s", ""));
 			Assert.Matches(">目标仓T</td><td>4<", Regex.Replace(Row(Grid(byHouse, "Datagrid2"), "目标仓T"), "\\s", ""));
+
+			f["Melvovex_TalbeTra_Price"] = "";
+			f["Melvovex_TalbeTra_Num"] = "1";
+			f["Melvovex_TalbeTra_Amount"] = "1";
+			Assert.Equal("已成功添加记录", Span(b.Post(b.Get("Storehouse/InOutEdit.aspx?dotype=add"), "Button1", f), "Msg"));
+			Assert.Equal(2L, N("select count(*) from Melvovex_TalbeTra_StoreProduct where Melvovex_TalbeTra_Product='调拨品T' and Melvovex_TalbeTra_Class='调拨入库'"));
 		}
 
 		[Fact]
