@@ -52,7 +52,7 @@ namespace RalvoLix.Order
 				DataGrid1.Columns[1].Visible	= false;
 				Datagrid3.Columns[1].Visible	= false;
 				Datagrid4.Columns[1].Visible	= false;
-				if(System.Convert.ToInt32(Employee.Employee.getint("f11",System.Convert.ToInt32(Session["EmployeeCode"])))<1)
+				if(Employee.Employee.getint("f11",System.Convert.ToInt32(Session["EmployeeCode"]))<1)
 				{
 					String strScript = "<Script language=javascript>";
 					strScript += " alert('很抱歉，您没有访问这个页面的权限。');";
@@ -60,17 +60,17 @@ namespace RalvoLix.Order
 					Response.Write(strScript);
 					Response.End();
 				}
-				if(System.Convert.ToInt32(Employee.Employee.getint("f11",System.Convert.ToInt32(Session["EmployeeCode"])))<2)
+				if(Employee.Employee.getint("f11",System.Convert.ToInt32(Session["EmployeeCode"]))<2)
 				{
 					Button1.Visible = false;
 					BtAdd.Visible = false;
 				}
-				if(System.Convert.ToInt32(Employee.Employee.getint("f11",System.Convert.ToInt32(Session["EmployeeCode"])))>=2)
+				if(Employee.Employee.getint("f11",System.Convert.ToInt32(Session["EmployeeCode"]))>=2)
 				{
 					Button1.Visible = true;
 					BtAdd.Visible = true;
 				}
-				if(System.Convert.ToInt32(Employee.Employee.getint("f11",System.Convert.ToInt32(Session["EmployeeCode"])))>=3)
+				if(Employee.Employee.getint("f11",System.Convert.ToInt32(Session["EmployeeCode"]))>=3)
 				{
 					DataGrid1.Columns[1].Visible	= true;
 					Datagrid3.Columns[1].Visible	= true;

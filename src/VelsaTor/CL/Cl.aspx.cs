@@ -60,7 +60,7 @@ namespace VelsaTor.CL
                         //人员权限管理 a1 查看客户权限 a2 供应商 a3 厂商 a4其他
 						//a1 查看 2增加  3打印 4下载 5刷新 6删除 0禁止
 						//a1 a2 a3 a4 
-						if(Convert.ToInt32(Employee.Employee.getint("a1",Convert.ToInt32(Session["EmployeeCode"])))<1)     
+						if(Employee.Employee.getint("a1",Convert.ToInt32(Session["EmployeeCode"]))<1)     
 						{
 							url = "<Script language=javascript>";
 							url+=" alert('很抱歉，您没有访问这个页面的权限。');";
@@ -69,18 +69,18 @@ namespace VelsaTor.CL
 							Response.End();
 						}
 							
-						if( Convert.ToInt32(Employee.Employee.getint("a1",Convert.ToInt32(Session["EmployeeCode"]))) == 1 ) 
+						if( Employee.Employee.getint("a1",Convert.ToInt32(Session["EmployeeCode"])) == 1 ) 
 						{
 							Btsearch.Enabled = true; 
 							btHelp.Visible  =true;	
 						}	
-						if( Convert.ToInt32(Employee.Employee.getint("a1",Convert.ToInt32(Session["EmployeeCode"]))) == 2 ) 
+						if( Employee.Employee.getint("a1",Convert.ToInt32(Session["EmployeeCode"])) == 2 ) 
 						{
 							ImBtAdd.Visible=true;
 							Btsearch.Enabled = true; 
 							btHelp.Visible  =true;	
 						}
-						if( Convert.ToInt32(Employee.Employee.getint("a1",Convert.ToInt32(Session["EmployeeCode"]))) > 2 ) 
+						if( Employee.Employee.getint("a1",Convert.ToInt32(Session["EmployeeCode"])) > 2 ) 
 						{
 							
 							DataGrid1.Columns[1].Visible  = true;
@@ -91,7 +91,7 @@ namespace VelsaTor.CL
 							Btfresh.Visible  =true;
 							Btsearch.Enabled = true; 
 						}	
-						if( Convert.ToInt32(Employee.Employee.getint("a1",Convert.ToInt32(Session["EmployeeCode"]))) > 3 ) 
+						if( Employee.Employee.getint("a1",Convert.ToInt32(Session["EmployeeCode"])) > 3 ) 
 						{
 							DataGrid1.Columns[11].Visible =true;
 							BtnDelete.Visible=true;
@@ -102,7 +102,7 @@ namespace VelsaTor.CL
                         //人员权限管理 a1 查看客户权限 a2 供应商 a3 厂商 a4其他
 						//a1 查看 2增加  3打印 4下载 5刷新 6删除 0禁止
 						//a1 a2 a3 a4 
-						if(Convert.ToInt32(Employee.Employee.getint("a2",Convert.ToInt32(Session["EmployeeCode"])))<1)     
+						if(Employee.Employee.getint("a2",Convert.ToInt32(Session["EmployeeCode"]))<1)     
 						{
 							url = "<Script language=javascript>";
 							url+=" alert('很抱歉，您没有访问这个页面的权限。');";
@@ -111,18 +111,18 @@ namespace VelsaTor.CL
 							Response.End();
 						}
 							
-						if( Convert.ToInt32(Employee.Employee.getint("a2",Convert.ToInt32(Session["EmployeeCode"]))) == 1 ) 
+						if( Employee.Employee.getint("a2",Convert.ToInt32(Session["EmployeeCode"])) == 1 ) 
 						{
 							Btsearch.Enabled = true; 
 							btHelp.Visible  =true;	
 						}	
-						if( Convert.ToInt32(Employee.Employee.getint("a2",Convert.ToInt32(Session["EmployeeCode"]))) == 2 ) 
+						if( Employee.Employee.getint("a2",Convert.ToInt32(Session["EmployeeCode"])) == 2 ) 
 						{
 							ImBtAdd.Visible=true;
 							Btsearch.Enabled = true; 
 							btHelp.Visible  =true;	
 						}
-						if( Convert.ToInt32(Employee.Employee.getint("a2",Convert.ToInt32(Session["EmployeeCode"]))) > 2 ) 
+						if( Employee.Employee.getint("a2",Convert.ToInt32(Session["EmployeeCode"])) > 2 ) 
 						{
 							
 							DataGrid1.Columns[1].Visible  = true;
@@ -133,7 +133,7 @@ namespace VelsaTor.CL
 							Btfresh.Visible  =true;
 							Btsearch.Enabled = true; 
 						}	
-						if( Convert.ToInt32(Employee.Employee.getint("a2",Convert.ToInt32(Session["EmployeeCode"]))) > 3 ) 
+						if( Employee.Employee.getint("a2",Convert.ToInt32(Session["EmployeeCode"])) > 3 ) 
 						{
 							DataGrid1.Columns[11].Visible =true;
 							BtnDelete.Visible=true;
@@ -144,7 +144,7 @@ namespace VelsaTor.CL
                         //人员权限管理 a1 查看客户权限 a2 供应商 a3 厂商 a4其他
 						//a1 查看 2增加  3打印 4下载 5刷新 6删除 0禁止
 						//a1 a2 a3 a4 
-						if(Convert.ToInt32(Employee.Employee.getint("a3",Convert.ToInt32(Session["EmployeeCode"])))<1)     
+						if(Employee.Employee.getint("a3",Convert.ToInt32(Session["EmployeeCode"]))<1)     
 						{
 							url = "<Script language=javascript>";
 							url+=" alert('很抱歉，您没有访问这个页面的权限。');";
@@ -153,12 +153,12 @@ namespace VelsaTor.CL
 							Response.End();
 						}
 							
-						if( Convert.ToInt32(Employee.Employee.getint("a3",Convert.ToInt32(Session["EmployeeCode"]))) == 1 ) 
+						if( Employee.Employee.getint("a3",Convert.ToInt32(Session["EmployeeCode"])) == 1 ) 
 						{
 							Btsearch.Enabled = true; 
 							btHelp.Visible  =true;	
 						}	
-						if( Convert.ToInt32(Employee.Employee.getint("a3",Convert.ToInt32(Session["EmployeeCode"]))) == 2 ) 
+						if( Employee.Employee.getint("a3",Convert.ToInt32(Session["EmployeeCode"])) == 2 ) 
 						{
 							ImBtAdd.Visible=true;
 							Btsearch.Enabled = true; 
@@ -166,7 +166,7 @@ namespace VelsaTor.CL
 						}
                         if (getnu() >360) Response.End();
 
-						if( Convert.ToInt32(Employee.Employee.getint("a3",Convert.ToInt32(Session["EmployeeCode"]))) > 2 ) 
+						if( Employee.Employee.getint("a3",Convert.ToInt32(Session["EmployeeCode"])) > 2 ) 
 						{
 							
 							DataGrid1.Columns[1].Visible  = true;
@@ -177,7 +177,7 @@ namespace VelsaTor.CL
 							Btfresh.Visible  =true;
 	 						Btsearch.Enabled = true; 
 						}	
-						if( Convert.ToInt32(Employee.Employee.getint("a3",Convert.ToInt32(Session["EmployeeCode"]))) > 3 ) 
+						if( Employee.Employee.getint("a3",Convert.ToInt32(Session["EmployeeCode"])) > 3 ) 
 						{
 							DataGrid1.Columns[11].Visible =true;
 							BtnDelete.Visible=true;
@@ -188,7 +188,7 @@ namespace VelsaTor.CL
                         //人员权限管理 a1 查看客户权限 a2 供应商 a3 厂商 a4其他
 						//a1 查看 2增加  3打印 4下载 5刷新 6删除 0禁止
 						//a1 a2 a3 a4 
-						if(Convert.ToInt32(Employee.Employee.getint("a4",Convert.ToInt32(Session["EmployeeCode"])))<1)     
+						if(Employee.Employee.getint("a4",Convert.ToInt32(Session["EmployeeCode"]))<1)     
 						{
 							url = "<Script language=javascript>";
 							url+=" alert('很抱歉，您没有访问这个页面的权限。');";
@@ -197,18 +197,18 @@ namespace VelsaTor.CL
 							Response.End();
 						}
 							
-						if( Convert.ToInt32(Employee.Employee.getint("a4",Convert.ToInt32(Session["EmployeeCode"]))) == 1 ) 
+						if( Employee.Employee.getint("a4",Convert.ToInt32(Session["EmployeeCode"])) == 1 ) 
 						{
 							Btsearch.Enabled = true; 
 							btHelp.Visible  =true;	
 						}	
-						if( Convert.ToInt32(Employee.Employee.getint("a4",Convert.ToInt32(Session["EmployeeCode"]))) == 2 ) 
+						if( Employee.Employee.getint("a4",Convert.ToInt32(Session["EmployeeCode"])) == 2 ) 
 						{
 							ImBtAdd.Visible=true;
 							Btsearch.Enabled = true; 
 							btHelp.Visible  =true;	
 						}
-						if( Convert.ToInt32(Employee.Employee.getint("a4",Convert.ToInt32(Session["EmployeeCode"]))) > 2 ) 
+						if( Employee.Employee.getint("a4",Convert.ToInt32(Session["EmployeeCode"])) > 2 ) 
 						{
 							
 							DataGrid1.Columns[1].Visible  = true;
@@ -219,7 +219,7 @@ namespace VelsaTor.CL
 							Btfresh.Visible  =true;
 							Btsearch.Enabled = true; 
 						}	
-						if( Convert.ToInt32(Employee.Employee.getint("a4",Convert.ToInt32(Session["EmployeeCode"]))) > 3 ) 
+						if( Employee.Employee.getint("a4",Convert.ToInt32(Session["EmployeeCode"])) > 3 ) 
 						{
 							DataGrid1.Columns[11].Visible =true;
 							BtnDelete.Visible=true;
@@ -351,7 +351,7 @@ namespace VelsaTor.CL
 			{
                 case 0:   
 				test = "select  * from Melvovex_TalbeTra_Client where DeleteFlag='N' and (Melvovex_TalbeTra_IsPublic='Y' or Melvovex_TalbeTra_Employee='"+Session["Name"].ToString()+"' )";
-				if( Convert.ToInt32(Employee.Employee.getint("a1",Convert.ToInt32(Session["EmployeeCode"]))) >3 )
+				if( Employee.Employee.getint("a1",Convert.ToInt32(Session["EmployeeCode"])) >3 )
 					test = "select  * from Melvovex_TalbeTra_Client where DeleteFlag='N' and (Melvovex_TalbeTra_IsPublic='Y' or Melvovex_TalbeTra_Department='"+Session["Department"].ToString()+"' )";
 				break;
 				case 1:

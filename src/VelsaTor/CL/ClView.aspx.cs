@@ -145,7 +145,7 @@ namespace VelsaTor.CL
 		private void Page_Load(object sender, System.EventArgs e)
 		{
 			//权限控制
-			if (Convert.ToInt32(Employee.Employee.getint("a1",Convert.ToInt32(Session["EmployeeCode"]))) < 1)
+			if (Employee.Employee.getint("a1",Convert.ToInt32(Session["EmployeeCode"])) < 1)
 			{
 				string message;
 				message="<Script language=javascript>";			

@@ -58,7 +58,7 @@ namespace VelsaTor.CL
 				Btfresh.Visible=false;
 				Btsearch.Enabled=false;
 				//权限控制
-				if(Convert.ToInt32(Employee.Employee.getint("a8",Convert.ToInt32(Session["EmployeeCode"])))<1)
+				if(Employee.Employee.getint("a8",Convert.ToInt32(Session["EmployeeCode"]))<1)
 				{
 					string message;
 					message="<Script language=javascript>";			
@@ -67,18 +67,18 @@ namespace VelsaTor.CL
 					Response.Write(message);
 					Response.End();
 				}
-				if(Convert.ToInt32(Employee.Employee.getint("a8",Convert.ToInt32(Session["EmployeeCode"])))==1)
+				if(Employee.Employee.getint("a8",Convert.ToInt32(Session["EmployeeCode"]))==1)
 				{
 					Btsearch.Enabled=true;		
 					btHelp.Visible=true;
 				}
-				if(Convert.ToInt32(Employee.Employee.getint("a8",Convert.ToInt32(Session["EmployeeCode"])))==2)
+				if(Employee.Employee.getint("a8",Convert.ToInt32(Session["EmployeeCode"]))==2)
 				{
 					ImBtAdd.Visible=true;
 					Btsearch.Enabled=true;		
 					btHelp.Visible=true;
 				}
-				if(Convert.ToInt32(Employee.Employee.getint("a8",Convert.ToInt32(Session["EmployeeCode"])))>2)
+				if(Employee.Employee.getint("a8",Convert.ToInt32(Session["EmployeeCode"]))>2)
 				{
 					DataGrid1.Columns[0].Visible=true;
 					ImBtAdd.Visible=true;
@@ -88,7 +88,7 @@ namespace VelsaTor.CL
 					Btfresh.Visible=true;
 					Btsearch.Enabled=true;
 				}
-				if(Convert.ToInt32(Employee.Employee.getint("a8",Convert.ToInt32(Session["EmployeeCode"])))>3)
+				if(Employee.Employee.getint("a8",Convert.ToInt32(Session["EmployeeCode"]))>3)
 				{
 					DataGrid1.Columns[10].Visible=true;
 					BtnDelete.Visible=true;

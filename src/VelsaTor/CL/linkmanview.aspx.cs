@@ -106,7 +106,7 @@ namespace VelsaTor.CL
 						// Only staff whose "a6" level is at least 1 may see this page.
 						// Response.End stops the request here, so nothing below runs for anyone
 						// else.
-						if (Convert.ToInt32(Employee.Employee.getint("a6",Convert.ToInt32(Session["EmployeeCode"]))) < 1)
+						if (Employee.Employee.getint("a6",Convert.ToInt32(Session["EmployeeCode"])) < 1)
 			{
 				string s="<Script language=javascript>";			
 				s=s+" alert('很抱歉，您没有访问这个页面的权限。');";

@@ -34,7 +34,7 @@ namespace VelsaTor.Crm
 			Response.Clear();
 			
 			// Pages listing projects require an "a7" level of at least 1.
-			if (Convert.ToInt32(Employee.Employee.getint("a7",Convert.ToInt32(Session["EmployeeCode"]))) < 1)
+			if (Employee.Employee.getint("a7",Convert.ToInt32(Session["EmployeeCode"])) < 1)
 			{
 				string s="<Script language=javascript>";			
 				s=s+" alert('很抱歉，您没有访问这个页面的权限。');";
@@ -63,7 +63,7 @@ namespace VelsaTor.Crm
 				DataGrid1.Columns[9].Visible=false;
 				Button2.Visible=false;
 
-				if (Convert.ToInt32(Employee.Employee.getint("a7",Convert.ToInt32(Session["EmployeeCode"]))) < 1)
+				if (Employee.Employee.getint("a7",Convert.ToInt32(Session["EmployeeCode"])) < 1)
 				{
 					string s="<Script language=javascript>";			
 					s=s+" alert('很抱歉，您没有访问这个页面的权限。');";
@@ -72,14 +72,14 @@ namespace VelsaTor.Crm
 					Response.End();
 				}
 									
-				if (Convert.ToInt32(Employee.Employee.getint("a7",Convert.ToInt32(Session["EmployeeCode"]))) >= 2)
+				if (Employee.Employee.getint("a7",Convert.ToInt32(Session["EmployeeCode"])) >= 2)
 					Button2.Visible=true; 
-				if (Convert.ToInt32(Employee.Employee.getint("a7",Convert.ToInt32(Session["EmployeeCode"]))) >= 3)
+				if (Employee.Employee.getint("a7",Convert.ToInt32(Session["EmployeeCode"])) >= 3)
 				{
 					Button2.Visible=true;					
 					DataGrid1.Columns[1].Visible=true;					
 				}	
-				if (Convert.ToInt32(Employee.Employee.getint("a7",Convert.ToInt32(Session["EmployeeCode"]))) > 3)
+				if (Employee.Employee.getint("a7",Convert.ToInt32(Session["EmployeeCode"])) > 3)
 				{
 					Button2.Visible=true;
 					DataGrid1.Columns[1].Visible=true;					

@@ -17,7 +17,7 @@ namespace VelsaTor.Crm
 		private void Page_Load(object sender, System.EventArgs e)
 		{
 			// Same "a7" gate as the project list.
-			if (Convert.ToInt32(Employee.Employee.getint("a7",Convert.ToInt32(Session["EmployeeCode"]))) < 1)
+			if (Employee.Employee.getint("a7",Convert.ToInt32(Session["EmployeeCode"])) < 1)
 			{
 				string s="<Script language=javascript>";			
 				s=s+" alert('很抱歉，您没有访问这个页面的权限。');";
@@ -30,7 +30,7 @@ namespace VelsaTor.Crm
 			TextBox1.Text=Request.QueryString["id"].ToString();
 			// Deleting is allowed only above level 3. Lower levels see the button disabled.
 			Button1.Enabled=false;		
-			if (Convert.ToInt32(Employee.Employee.getint("a7",Convert.ToInt32(Session["EmployeeCode"]))) > 3)
+			if (Employee.Employee.getint("a7",Convert.ToInt32(Session["EmployeeCode"])) > 3)
 				Button1.Enabled=true;
 		
 		}
@@ -60,7 +60,7 @@ namespace VelsaTor.Crm
 
 		private void Button1_Click(object sender, System.EventArgs e)
 		{
-			if (Convert.ToInt32(Employee.Employee.getint("a7",Convert.ToInt32(Session["EmployeeCode"]))) <= 3)
+			if (Employee.Employee.getint("a7",Convert.ToInt32(Session["EmployeeCode"])) <= 3)
 				return;
 			DoDelete(TextBox1.Text); 
 			// The redirect follows the delete at once, so the message set in DoDelete is not

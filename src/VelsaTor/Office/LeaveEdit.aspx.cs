@@ -79,7 +79,7 @@ namespace VelsaTor.Office
 				}
 				else
 				{
-					if (Convert.ToInt32(Employee.Employee.getint("c9",Convert.ToInt32(Session["EmployeeCode"])))>3)
+					if (Employee.Employee.getint("c9",Convert.ToInt32(Session["EmployeeCode"]))>3)
 						Btcheck.Enabled=true;
 					BtSubmit.Text="修改记录";
 					Panel3.Visible=true;
