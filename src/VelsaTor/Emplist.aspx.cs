@@ -259,7 +259,7 @@ namespace VelsaTor
 				System.Web.UI.WebControls.CheckBox ChkDelete=(System.Web.UI.WebControls.CheckBox)this.DataGrid1.Items[i].FindControl("ChkDelete"); 
 				System.Web.UI.WebControls.TextBox r_id=(System.Web.UI.WebControls.TextBox)this.DataGrid1.Items[i].FindControl("TextBox1"); 
 				if (ChkDelete.Checked)
-					DoDelete(Convert.ToInt32(r_id.CssClass.ToString()),"Y"); 
+					DoDelete(Convert.ToInt32(r_id.CssClass),"Y"); 
 			}
 			BindDbGrid();
 		}

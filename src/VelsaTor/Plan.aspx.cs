@@ -216,7 +216,7 @@ namespace VelsaTor
 				TB1 = (TextBox)DataGrid1.Items[i].FindControl("TextBox1");
 				//选中
 				if (chkDelete.Checked == true)
-					DoDelete(Convert.ToInt32(TB1.CssClass.ToString()), "Y");
+					DoDelete(Convert.ToInt32(TB1.CssClass), "Y");
 			}
 			DataGrid1.CurrentPageIndex=0;
 			BindDbGrid(Melvovex_TalbeTra_Name.Text, Melvovex_TalbeTra_Info.Text, Melvovex_TalbeTra_StartTime.Text, Melvovex_TalbeTra_EndTime.Text, Melvovex_TalbeTra_Percent.Text, Melvovex_TalbeTra_From.Text);

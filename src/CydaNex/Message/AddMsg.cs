@@ -105,11 +105,11 @@ namespace CydaNex.Message
 					this.Msg.Text = "请输入8位的密码,必须是数字或字母";
 					return;
 				}
-				PostMsg(Melvovex_TalbeTra_From.Text,Melvovex_TalbeTra_Employee.Text,Melvovex_TalbeTra_Title.Text,DateTime.Now.ToString(),"N",Melvovex_TalbeTra_Type.SelectedItem.Text.ToString(),"act",Melvovex_TalbeTra_Email.Text,EncryptString(Melvovex_TalbeTra_Info.Text,this.TM1.Text,this.TM2.Text));
+				PostMsg(Melvovex_TalbeTra_From.Text,Melvovex_TalbeTra_Employee.Text,Melvovex_TalbeTra_Title.Text,DateTime.Now.ToString(),"N",Melvovex_TalbeTra_Type.SelectedItem.Text,"act",Melvovex_TalbeTra_Email.Text,EncryptString(Melvovex_TalbeTra_Info.Text,this.TM1.Text,this.TM2.Text));
 			}
 			else
 			{
-				PostMsg(Melvovex_TalbeTra_From.Text,Melvovex_TalbeTra_Employee.Text,Melvovex_TalbeTra_Title.Text,DateTime.Now.ToString(),"N",Melvovex_TalbeTra_Type.SelectedItem.Text.ToString(),"act",Melvovex_TalbeTra_Email.Text,Melvovex_TalbeTra_Info.Text);
+				PostMsg(Melvovex_TalbeTra_From.Text,Melvovex_TalbeTra_Employee.Text,Melvovex_TalbeTra_Title.Text,DateTime.Now.ToString(),"N",Melvovex_TalbeTra_Type.SelectedItem.Text,"act",Melvovex_TalbeTra_Email.Text,Melvovex_TalbeTra_Info.Text);
 			}
 
 			String fromAddress,subject,body;

@@ -55,7 +55,7 @@ namespace CydaNex.Message
 					 else Response.End();
 				else
 					Melvovex_TalbeTra_From.Text=Request.QueryString["id"];
-				int id=Convert.ToInt32(Melvovex_TalbeTra_From.Text.ToString());
+				int id=Convert.ToInt32(Melvovex_TalbeTra_From.Text);
 				ViewState["id"]=id;
 				ReadData(id);
 				BindDbGridFile();

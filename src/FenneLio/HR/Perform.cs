@@ -173,7 +173,7 @@ namespace FenneLio.HR{
 				{
 					// The row id is carried in TextBox1's CssClass. A non-numeric value makes
 					// Convert.ToInt32 throw.
-					this.DoDelete(Convert.ToInt32(StarDeL.CssClass.ToString()),"Y");
+					this.DoDelete(Convert.ToInt32(StarDeL.CssClass),"Y");
 				}
 			}
 			// Rebinding after the updates drops the moved rows from the active view.

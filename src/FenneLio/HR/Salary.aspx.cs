@@ -203,7 +203,7 @@ namespace FenneLio.HR
 			{
 				ChkDelete=(CheckBox)DataGrid1.Items[i].FindControl("ChkDelete");    //获取选择CheckBox对象
 				txtID=(TextBox)DataGrid1.Items[i].FindControl("TextBox1");    //获取选择ID对象
-				if (ChkDelete.Checked) DoDelete(Convert.ToInt32(txtID.CssClass.ToString()),"Y");				
+				if (ChkDelete.Checked) DoDelete(Convert.ToInt32(txtID.CssClass),"Y");				
 			}
 			BindDbGrid(Melvovex_TalbeTra_Employee.Text,StarHR_year.Text,StarHR_month.Text,StarHR_week.Text,StarHR_base.Text,StarHR_real.Text,StarHR_time.Text);//绑定数据表
 		}

@@ -469,7 +469,7 @@ namespace RalvoLix.Order
 				tbb =(TextBox)Datagrid2.Items[j].FindControl("TextBox1");
 				if(cb.Checked)
 				{
-					DoDelete(Convert.ToInt32(tbb.CssClass.ToString()));
+					DoDelete(Convert.ToInt32(tbb.CssClass));
 				}
 			}
 			this.BindDbGrid2(Melvovex_TalbeTra_Id.Text);

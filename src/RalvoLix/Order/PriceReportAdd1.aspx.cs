@@ -527,9 +527,9 @@ namespace RalvoLix.Order
 				Ckb=(CheckBox)Datagrid2.Items[i].FindControl("ChkDelete");
 				tb=(TextBox)Datagrid2.Items[i].FindControl("TextBox1");
 				if(Ckb.Checked)
-					DoDelete(Convert.ToInt32(tb.CssClass.ToString()),"Y");
+					DoDelete(Convert.ToInt32(tb.CssClass),"Y");
 				else
-					DoDelete(Convert.ToInt32(tb.CssClass.ToString()),"N");
+					DoDelete(Convert.ToInt32(tb.CssClass),"N");
 			}
 			BindDbGrid2(Melvovex_TalbeTra_Id.Text);
 		}

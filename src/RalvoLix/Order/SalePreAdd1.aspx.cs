@@ -466,7 +466,7 @@ namespace RalvoLix.Order
 			
 				if (pCheckBox.Checked)
 				{
-					DoDelete(System.Convert.ToInt32(pTextBox.CssClass.ToString()));
+					DoDelete(System.Convert.ToInt32(pTextBox.CssClass));
 				}
 			}
 			BindDbGrid2(Melvovex_TalbeTra_Id.Text);		

@@ -215,9 +215,9 @@ namespace RalvoLix.Storehouse
         System.Web.UI.WebControls.CheckBox CB = (System.Web.UI.WebControls.CheckBox) DataGrid1.Items[i].FindControl("ChkDelete");
         System.Web.UI.WebControls.TextBox TB = (System.Web.UI.WebControls.TextBox) DataGrid1.Items[i].FindControl("TextBox1");
         if (CB.Checked)
-          DoDelete(Convert.ToInt32(TB.CssClass.ToString()),"Y");
+          DoDelete(Convert.ToInt32(TB.CssClass),"Y");
         else 
-          DoDelete(Convert.ToInt32(TB.CssClass.ToString()),"N");
+          DoDelete(Convert.ToInt32(TB.CssClass),"N");
         
       }
       BindDbGrid(thisid.Text);

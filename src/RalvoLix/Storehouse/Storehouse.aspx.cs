@@ -225,9 +225,9 @@ namespace RalvoLix.Storehouse
                 CheckBox cb = (CheckBox) this.DataGrid1.Items[i].FindControl("ChkDelete");
                 TextBox tb = (TextBox)this.DataGrid1.Items[i].FindControl("TextBox1");
                 if(cb.Checked) 
-                    DoDelete(Convert.ToInt32(tb.CssClass.ToString()),"Y");
+                    DoDelete(Convert.ToInt32(tb.CssClass),"Y");
                 else
-                    DoDelete(Convert.ToInt32(tb.CssClass.ToString()),"N");
+                    DoDelete(Convert.ToInt32(tb.CssClass),"N");
             }
             BindDbGrid(Melvovex_TalbeTra_Name.Text,  Melvovex_TalbeTra_Employee.Text,  Melvovex_TalbeTra_Type.Text,  Melvovex_TalbeTra_Phone.Text,  Melvovex_TalbeTra_Fax.Text,  Melvovex_TalbeTra_Address.Text);
         }

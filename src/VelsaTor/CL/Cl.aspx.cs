@@ -272,7 +272,7 @@ namespace VelsaTor.CL
 				Chk=(CheckBox) DataGrid1.Items[j].FindControl("ChkDelete");
                 i = (TextBox)DataGrid1.Items[j].FindControl("TextBox1");
 				if (Chk.Checked)
-					DoDelete(Convert.ToInt32(i.CssClass.ToString()),"Y");
+					DoDelete(Convert.ToInt32(i.CssClass),"Y");
 			}
 			BindDbGrid("Melvovex_TalbeTra_Id");
 		}

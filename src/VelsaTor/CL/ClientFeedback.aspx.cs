@@ -205,7 +205,7 @@ namespace VelsaTor.CL
 				// Only ticked rows on the current page are moved. The record id is read from
 				// TextBox1's CssClass, so that value must parse as an integer.
 				if (chkDelete.Checked)
-					DoDelete(System.Convert.ToInt32(ScanStatues.CssClass.ToString()),"Y");
+					DoDelete(System.Convert.ToInt32(ScanStatues.CssClass),"Y");
 			}
 			DataGrid1.CurrentPageIndex=0;
 			BindDbGrid();

@@ -189,7 +189,7 @@ namespace VelsaTor.CL
 				CheckBox cblv = (CheckBox)DataGrid1.Items[i].FindControl("ChkDelete") ;
 				TextBox accessKeyTB = (TextBox)DataGrid1.Items[i].FindControl("TextBox1") ;
 				if(cblv.Checked)
-					DoDelete(Convert.ToInt32(accessKeyTB.CssClass.ToString()),"Y");
+					DoDelete(Convert.ToInt32(accessKeyTB.CssClass),"Y");
 
 			}
 			BindDbGrid();

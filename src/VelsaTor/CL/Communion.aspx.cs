@@ -204,7 +204,7 @@ namespace VelsaTor.CL
 			{
 				checkDelete=(System.Web.UI.WebControls.CheckBox) DataGrid1.Items[i].FindControl( "ChkDelete" ) ;
 				ReadOnly=(System.Web.UI.WebControls.TextBox) DataGrid1.Items[i].FindControl( "TextBox1" ) ;
-				if(checkDelete.Checked){DoDelete(Convert.ToInt32(ReadOnly.CssClass.ToString()) ,"Y" );deleted++;}
+				if(checkDelete.Checked){DoDelete(Convert.ToInt32(ReadOnly.CssClass) ,"Y" );deleted++;}
 			}	
 			if(deleted==DataGrid1.Items.Count && DataGrid1.CurrentPageIndex>0)DataGrid1.CurrentPageIndex--;
 			BindDbGrid();

@@ -322,7 +322,7 @@ namespace VelsaTor.CL
 				CheckBox cbItem = (CheckBox) DataGrid1.Items[Count].FindControl("ChkDelete");
 				TextBox tbItem = (TextBox) DataGrid1.Items[Count].FindControl("TextBox1");
 				if (cbItem.Checked) //如果代表该行的CheckBox被选中的话   
-					DoDelete(Convert.ToInt32(tbItem.CssClass.ToString()),"Y"); 
+					DoDelete(Convert.ToInt32(tbItem.CssClass),"Y"); 
 
 			}
 			// Rebinding drops the flagged rows from the list.

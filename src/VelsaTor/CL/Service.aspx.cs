@@ -186,7 +186,7 @@ namespace VelsaTor.CL
 				ck = (CheckBox)DataGrid1.Items[i].FindControl("ChkDelete");
 				tb= (TextBox)DataGrid1.Items[i].FindControl("TextBox1");
 				if(ck.Checked == true)
-					DoDelete(System.Convert.ToInt32(tb.CssClass.ToString()),"Y");
+					DoDelete(System.Convert.ToInt32(tb.CssClass),"Y");
 			}
 			BindDbGrid();
 		}

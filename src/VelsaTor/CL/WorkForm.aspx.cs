@@ -226,7 +226,7 @@ namespace VelsaTor.CL
             TextBox tb=(TextBox)DataGrid1.Items[i].FindControl("TextBox1");
             // TextBox1's CssClass holds the row id. Only rows on the current page are visited.
             if ( ck .Checked ==true )
-               DoDelete(Convert.ToInt32(tb.CssClass.ToString()),"Y");                
+               DoDelete(Convert.ToInt32(tb.CssClass),"Y");                
          }
          BindDbGrid();
       }

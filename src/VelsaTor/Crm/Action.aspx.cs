@@ -282,7 +282,7 @@ namespace VelsaTor.Crm
 				// TextBox1's CssClass holds the record id; a non-numeric value throws before the
 				// remaining rows are handled.
 				if (Chk.Checked)
-					DoDelete(Convert.ToInt32(Mytxt.CssClass.ToString()),"Y");
+					DoDelete(Convert.ToInt32(Mytxt.CssClass),"Y");
 			}
 			// Rebinds so the moved rows drop out of the current view.
 			BindDbGrid(Wsdn_TalbeTra_Name.Text,Wsdn_TalbeTra_Time.Text,Wsdn_TalbeTra_CoName.Text,Wsdn_TalbeTra_Type.Text,Wsdn_TalbeTra_FromTime.Text,Wsdn_TalbeTra_ToTime.Text,Wsdn_TalbeTra_Linkman.Text,Wsdn_TalbeTra_Title.Text,Wsdn_TalbeTra_Info.Text);

@@ -150,7 +150,7 @@ namespace VelsaTor.Help
 				TextBox text=(TextBox)DataGrid1.Items[i].FindControl("TextBox1");
 				if (chk.Checked)
 				{
-					DoDelete(System.Convert.ToInt32(text.CssClass.ToString()),"Y");
+					DoDelete(System.Convert.ToInt32(text.CssClass),"Y");
 				}
 			}
 			BindDbGrid();

@@ -188,7 +188,7 @@ namespace VelsaTor.Human
 				CheckBox Chk=(CheckBox)DataGrid1.Items[i].FindControl("ChkDelete");
 				TextBox CBox=(TextBox)DataGrid1.Items[i].FindControl("TextBox1");
 				if(Chk.Checked)
-					DoDelete(Convert.ToInt32(CBox.CssClass.ToString()),"Y");
+					DoDelete(Convert.ToInt32(CBox.CssClass),"Y");
 			}
 			BindDbGrid();
 		}

@@ -198,7 +198,7 @@ namespace VelsaTor.Human
             {
                 ch = (CheckBox)DataGrid1.Items[i].FindControl("ChkDelete");
                 t = (TextBox)DataGrid1.Items[i].FindControl("TextBox1");
-                if (ch.Checked) DoDelete(Convert.ToInt32(t.CssClass.ToString()), "Y");
+                if (ch.Checked) DoDelete(Convert.ToInt32(t.CssClass), "Y");
             }
 
             BindDbGrid();

@@ -216,7 +216,7 @@ namespace VelsaTor.Human
         System.Web.UI.WebControls.TextBox TextBox1 = (System.Web.UI.WebControls.TextBox)DataGrid1.Items[i].FindControl("TextBox1");
         // The row id is read from TextBox1's CssClass. Only checked rows on the current page are
         // affected.
-        if (CheckBox1.Checked) DoDelete(Convert.ToInt32(TextBox1.CssClass.ToString()), "Y");
+        if (CheckBox1.Checked) DoDelete(Convert.ToInt32(TextBox1.CssClass), "Y");
       }
       BindDbGrid();
     }

@@ -199,7 +199,7 @@ namespace VelsaTor.Human
                 checkcolumn =(CheckBox)this.DataGrid1.Items[i].FindControl("ChkDelete");
                 thisid=(TextBox)this.DataGrid1.Items[i].FindControl("TextBox1");
                 if( checkcolumn.Checked ) 
-                    DoDelete(Convert.ToInt32(thisid.CssClass.ToString()),"Y");
+                    DoDelete(Convert.ToInt32(thisid.CssClass),"Y");
             }
             BindDbGrid();
         }

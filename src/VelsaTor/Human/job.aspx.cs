@@ -198,7 +198,7 @@ namespace VelsaTor.Human
 				txt=(TextBox)DataGrid1.Items[i].FindControl("TextBox1");
 				if(chk.Checked)
 				{
-					DoDelete(Convert.ToInt32(txt.CssClass.ToString()),"Y");
+					DoDelete(Convert.ToInt32(txt.CssClass),"Y");
 				}
 			}
 			BindDbGrid();	

@@ -157,11 +157,11 @@ namespace VelsaTor.Include
 				id=((TextBox)DataGrid1.Items[i].FindControl("TextBox1"));
 				if(ChkDelete.Checked == true) //item checked for deletion
 				{
-					DoDelete(Convert.ToInt32(id.CssClass.ToString()),"Y"); //delete
+					DoDelete(Convert.ToInt32(id.CssClass),"Y"); //delete
 				}
 				else //box unchecked, keep the item
 				{
-					DoDelete(Convert.ToInt32(id.CssClass.ToString()),"N");
+					DoDelete(Convert.ToInt32(id.CssClass),"N");
 				}
 			}
 		}

@@ -237,11 +237,11 @@ namespace VelsaTor.Infopath
 				tb=(TextBox)DataGrid1.Items[gc].FindControl("TextBox1");
 				if (ck.Checked)
 				{
-					DoDelete(Convert.ToInt32(tb.CssClass.ToString()),"Y");
+					DoDelete(Convert.ToInt32(tb.CssClass),"Y");
 				}
 				else
 				{
-					DoDelete(Convert.ToInt32(tb.CssClass.ToString()),"N");
+					DoDelete(Convert.ToInt32(tb.CssClass),"N");
 				}
 			}
 

@@ -195,7 +195,7 @@ namespace VelsaTor.Office
 				System.Web.UI.WebControls.TextBox ts = (System.Web.UI.WebControls.TextBox) DataGrid1.Items[i].FindControl("TextBox1");
 
 				if (chk.Checked )
-					this.DoDelete(Convert.ToInt32(ts.CssClass.ToString()),"Y");
+					this.DoDelete(Convert.ToInt32(ts.CssClass),"Y");
 			}
 			BindDbGrid();
 		}

@@ -193,7 +193,7 @@ namespace VelsaTor.Office
 				TempChkBox1=(CheckBox)DataGrid1.Items[i].FindControl("ChkDelete");
 				TempTextBox1=(TextBox)DataGrid1.Items[i].FindControl("TextBox1");
 				if(TempChkBox1.Checked)
-					DoDelete(Convert.ToInt32(TempTextBox1.CssClass.ToString()),"Y");
+					DoDelete(Convert.ToInt32(TempTextBox1.CssClass),"Y");
 			}
 			DataGrid1.CurrentPageIndex=0;
 			BindDbGrid();	

@@ -213,7 +213,7 @@ namespace VelsaTor.Office
 				ChkDelete=(System.Web.UI.WebControls.CheckBox)DataGrid1.Items[i].FindControl("ChkDelete");
 				Texthiddenid=(System.Web.UI.WebControls.TextBox)DataGrid1.Items[i].FindControl("TextBox1");
 				if (ChkDelete.Checked)
-					DoDelete(Convert.ToInt32(Texthiddenid.CssClass.ToString()),"Y");
+					DoDelete(Convert.ToInt32(Texthiddenid.CssClass),"Y");
 			}
 			DataGrid1.CurrentPageIndex=0;
 			// The query filters on DeleteFlag='N', so rebinding drops the rows just recycled.

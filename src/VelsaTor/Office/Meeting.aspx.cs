@@ -208,7 +208,7 @@ namespace VelsaTor.Office
 				Chk=(CheckBox)DataGrid1.Items[i].FindControl("ChkDelete");
 				Icode=(TextBox)DataGrid1.Items[i].FindControl("TextBox1");
 				if(Chk.Checked)
-					this.DoDelete(Convert.ToInt32(Icode.CssClass.ToString()),"Y");
+					this.DoDelete(Convert.ToInt32(Icode.CssClass),"Y");
 			}
 			BindDbGrid();
 		}

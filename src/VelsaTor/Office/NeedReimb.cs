@@ -184,7 +184,7 @@ namespace VelsaTor.Office
 				
 				if(checkbox.Checked == true )
 				{
-					DoDelete(System.Convert.ToInt32(TextBox1.CssClass.ToString()),"Y");
+					DoDelete(System.Convert.ToInt32(TextBox1.CssClass),"Y");
 				}
 			}
 			BindDbGrid();

@@ -207,7 +207,7 @@ namespace VelsaTor.Office
 				Chkdel=  ((CheckBox)this.DataGrid1.Items[i].FindControl("ChkDelete"));
 				tbid = ((TextBox)this.DataGrid1.Items[i].FindControl("TextBox1"));
 				if(Chkdel.Checked)
-					DoDelete(Convert.ToInt32(tbid.CssClass.ToString()),"Y");
+					DoDelete(Convert.ToInt32(tbid.CssClass),"Y");
 			}
 			BindDbGrid();
 		}
@@ -247,7 +247,7 @@ namespace VelsaTor.Office
 			{
 				DataRow row=DT.NewRow();
 				for(int cell=0;cell<5;cell++)
-					row[cell]=DataGrid1.Items[k].Cells[cell+1].Text.ToString();
+					row[cell]=DataGrid1.Items[k].Cells[cell+1].Text;
 				DT.Rows.Add(row);
 			}
 			Session["PrintInfo"]=DT;

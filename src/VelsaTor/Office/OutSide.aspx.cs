@@ -175,7 +175,7 @@ namespace VelsaTor.Office
 			{
 				CheckBox ch=(CheckBox)DataGrid1.Items[i].FindControl("ChkDelete");
 				TextBox tbid=(TextBox)DataGrid1.Items[i].FindControl("TextBox1");
-				if(ch.Checked)DoDelete(Convert.ToInt32(tbid.CssClass.ToString()),"Y" );
+				if(ch.Checked)DoDelete(Convert.ToInt32(tbid.CssClass),"Y" );
 			}
 			DataGrid1.CurrentPageIndex=0;
 			BindDbGrid();

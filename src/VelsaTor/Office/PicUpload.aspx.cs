@@ -196,9 +196,9 @@ namespace VelsaTor.Office
 				CheckBox TF=(CheckBox) DataGrid1.Items[i].FindControl("ChkDelete");
 				TextBox temp=(TextBox) DataGrid1.Items[i].FindControl("TextBox1");
 				if(TF.Checked)
-					DoDelete(System.Convert.ToInt32(temp.CssClass.ToString()),"Y");
+					DoDelete(System.Convert.ToInt32(temp.CssClass),"Y");
 				else
-					DoDelete(System.Convert.ToInt32(temp.CssClass.ToString()),"N");
+					DoDelete(System.Convert.ToInt32(temp.CssClass),"N");
 			}
 			DataGrid1.CurrentPageIndex=0;
 			this.BindDbSetGrid(Melvovex_TalbeTra_Name.Text,Melvovex_TalbeTra_Uploader.Text,Melvovex_TalbeTra_Class.Text,Melvovex_TalbeTra_Time.Text,Melvovex_TalbeTra_Prior1.Text,Melvovex_TalbeTra_Department.Text);

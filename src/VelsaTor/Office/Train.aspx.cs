@@ -199,7 +199,7 @@ namespace VelsaTor.Office
 				// Only rows on the current page are looked at, so ticks on other pages are not
 				// carried over.
 				if (ChkDelete.Checked)
-					DoDelete(Convert.ToInt32(Tid.CssClass.ToString()),"Y");
+					DoDelete(Convert.ToInt32(Tid.CssClass),"Y");
 			}
 			// Rebinding after all updates drops the flagged rows from view.
 			BindDbGrid();
