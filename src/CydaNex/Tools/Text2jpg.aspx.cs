@@ -64,7 +64,7 @@ namespace CydaNex.Tools
             }
             try
             {
-                ba(w,h,TextBox3.Text,Textbox5.Text,Textbox8.Text, size);
+                DrawText(w,h,TextBox3.Text,Textbox5.Text,Textbox8.Text, size);
             }
             catch (ArgumentException)
             {
@@ -76,20 +76,19 @@ namespace CydaNex.Tools
             }
         }
 
-        private void ba(int aa, int bb, string color, string color2, string s1, int ccc)
+        private void DrawText(int width, int height, string color, string backColor, string text, int fontSize)
 
         {
             StringFormat stringFormat1 = new StringFormat();	//执行文本布局和格式化
-            Bitmap copybits = new Bitmap(aa, bb);	//创建位图
+            Bitmap copybits = new Bitmap(width, height);	//创建位图
             Graphics g = Graphics.FromImage(copybits);	//创建居于复制位图图像水平方向的画布
-            g.Clear(System.Drawing.ColorTranslator.FromHtml(color2));//清除画布并设置背景颜色
+            g.Clear(System.Drawing.ColorTranslator.FromHtml(backColor));//清除画布并设置背景颜色
             g.SmoothingMode = SmoothingMode.AntiAlias;	//平滑模式
 
-            string drawString = s1;	//设置待显示的文本
-            Font drawFont = new System.Drawing.Font("Arial Bold", ccc);	//字体设置 
+            Font drawFont = new System.Drawing.Font("Arial Bold", fontSize);	//字体设置 
             SolidBrush drawBrush = new SolidBrush(System.Drawing.ColorTranslator.FromHtml(color));//字体样式设置
             PointF drawPoint = new PointF(0, 0);
-            g.DrawString(drawString, drawFont, drawBrush, drawPoint);
+            g.DrawString(text, drawFont, drawBrush, drawPoint);
 
             //生成Jpeg格式图片
             Response.ContentType = "image/jpeg";
