@@ -113,6 +113,9 @@ namespace VelsaTor.Office
 			ds=ad.ExecuteGet(strsql);
 			ad.DisposeD();
 			DataGrid1.PageSize = Convert.ToInt32(Session["PageSizeB"].ToString());
+			int rows=ds.Tables[0].Rows.Count;
+			if(DataGrid1.CurrentPageIndex*DataGrid1.PageSize>=rows)
+				DataGrid1.CurrentPageIndex=rows>0?(rows-1)/DataGrid1.PageSize:0;
 			DataGrid1.DataSource=ds.Tables[0].DefaultView;
 			DataGrid1.DataBind();
 			Lgrid.Text="共有" + ds.Tables[0].Rows.Count.ToString() + "条记录; 当前设置" + DataGrid1.PageSize.ToString() + "条记录/每页";
@@ -233,16 +236,8 @@ namespace VelsaTor.Office
 
 		private void Button1_Click(object sender, System.EventArgs e)
 		{
-			int page=Convert.ToInt32(Tbpage.SelectedItem.Text)-1;
-			DataGrid1.CurrentPageIndex=0;
+			DataGrid1.CurrentPageIndex=Convert.ToInt32(Tbpage.SelectedItem.Text)-1;
 			BindDbGrid();
-			if(page>=DataGrid1.PageCount)
-				page=DataGrid1.PageCount-1;
-			if(page>0)
-			{
-				DataGrid1.CurrentPageIndex=page;
-				BindDbGrid();
-			}
 		}
 		private void Tbpagelist()
 		{
