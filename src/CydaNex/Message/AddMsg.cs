@@ -100,7 +100,7 @@ namespace CydaNex.Message
 			if(Checkbox2.Checked)
 			{
 
-				if(this.TM1.Text.Length != 8)
+				if(System.Text.Encoding.UTF8.GetByteCount(this.TM1.Text) != 8 || System.Text.Encoding.UTF8.GetByteCount(this.TM2.Text) != 8)
 				{
 					this.Msg.Text = "请输入8位的密码,必须是数字或字母";
 					return;
@@ -125,7 +125,7 @@ namespace CydaNex.Message
 				mail.Logging=true;
 				mail.Charset="GB2312";
 				mail.MailServerUserName="support@mailer.example";
-				mail.MailServerPassWord="YOUR_MAIL_PASSWORD";
+				mail.MailServerPassWord=System.Configuration.ConfigurationSettings.AppSettings["MailServerPassWord"];
 
 				mail.From=fromAddress;
 				mail.Subject=subject;
@@ -198,7 +198,7 @@ namespace CydaNex.Message
 			{
 				LM1.Visible = true;
 				TM1.Visible = true;
-				TM1.Text = "A1B2C3D4";
+				TM1.Text = "";
 				CheckBox3.Visible = true;
 			}
 		}

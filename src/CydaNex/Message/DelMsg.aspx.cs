@@ -16,9 +16,14 @@ namespace CydaNex.Message
 		private void DoDelete(int id)
 		{
 			string sql="";
-			sql="update Melvovex_TalbeTra_Message set Melvovex_TalbeTra_Status='del'  where Melvovex_TalbeTra_id="+id+"";
-			WebHelp.ADOHelper oDb =new WebHelp.ADOHelper();
-			oDb.ExecuteUpdate(sql);
+			sql="update Melvovex_TalbeTra_Message set Melvovex_TalbeTra_Status='del'  where Melvovex_TalbeTra_id="+id+" and (Melvovex_TalbeTra_To=? or Melvovex_TalbeTra_From=?)";
+			System.Data.OleDb.OleDbConnection con=new System.Data.OleDb.OleDbConnection(WebHelp.ADOHelper.ConnectionString());
+			System.Data.OleDb.OleDbCommand cmd=new System.Data.OleDb.OleDbCommand(sql,con);
+			cmd.Parameters.AddWithValue("?",Session["Name"].ToString());
+			cmd.Parameters.AddWithValue("?",Session["Name"].ToString());
+			con.Open();
+			cmd.ExecuteNonQuery();
+			con.Close();
 		}
 
 		#region Web Form Designer generated code
