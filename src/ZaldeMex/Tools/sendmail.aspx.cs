@@ -81,7 +81,7 @@ namespace ZaldeMex.Tools
             msg.Charset = "GB2312";
             msg.From = FromEmail;
             msg.MailServerUserName = "support@mailer.example";
-            msg.MailServerPassWord = "<MAIL_SERVER_PASSWORD>";
+            msg.MailServerPassWord = System.Configuration.ConfigurationSettings.AppSettings["MailServerPassWord"];
             msg.Subject = mailTitle;
             msg.Body = mailBody + "本邮件由http://www.mailer.example提供发送服务，欢迎您使用我们的产品。";
             string[] sArray = mailaddress.Split(';');
