@@ -143,9 +143,9 @@ namespace VelsaTor
 			//创建sql语句
 			string sqlstring;
 			if(WebHelp.Stringhelp.IsIn(Session["RightCode"].ToString(),"系统管理员"))
-				sqlstring="select top 10 * from Melvovex_TalbeTra_Employee where DeleteFlag='N' ";
+				sqlstring="select * from Melvovex_TalbeTra_Employee where DeleteFlag='N' ";
 			else
-				sqlstring="select  top 10  * from Melvovex_TalbeTra_Employee where DeleteFlag='N' and (Melvovex_TalbeTra_IsPublic='Y' or Melvovex_TalbeTra_Department='"+Session["Department"].ToString().Replace("'","''")+"' )";
+				sqlstring="select  * from Melvovex_TalbeTra_Employee where DeleteFlag='N' and (Melvovex_TalbeTra_IsPublic='Y' or Melvovex_TalbeTra_Department='"+Session["Department"].ToString().Replace("'","''")+"' )";
 			
 			if(Txtsearch.Text!="")
 			{

@@ -36,6 +36,17 @@ namespace FenneLio.HR
 
 		private void Page_Load(object sender, System.EventArgs e)
 		{
+			//检查是否有权限
+			if (Employee.Employee.getint("b9",Convert.ToInt32(Session["EmployeeCode"]))<1)
+			{
+				string str = "<Script language=javascript>";
+				str += " alert('很抱歉，您没有访问这个页面的权限。');";
+				str += "</script>";
+				Response.Write(str);
+				Response.End();
+			}
+			if (Employee.Employee.getint("b9",Convert.ToInt32(Session["EmployeeCode"]))<2) //检查新增权限
+				Button1.Visible=false;
 			if (!IsPostBack)
 				ReadData();
 		}

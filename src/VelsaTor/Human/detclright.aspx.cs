@@ -61,6 +61,14 @@ namespace VelsaTor.Human
 
         private void Page_Load(object sender, System.EventArgs e)
         {
+            if (Employee.Employee.getint("b2",Convert.ToInt32(Session["EmployeeCode"]))<4 && !WebHelp.Stringhelp.IsIn(Session["RightCode"].ToString(),"系统管理员"))
+            {
+                string str = "<Script language=javascript>";
+                str+=" alert('很抱歉，您没有访问这个页面的权限。');";
+                str+="</script>";
+                Response.Write(str);
+                Response.End();
+            }
             if (!Page.IsPostBack)
                 getname();
         }
