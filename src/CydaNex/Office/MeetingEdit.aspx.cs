@@ -176,6 +176,9 @@ namespace CydaNex.Office
 				System.Data.OleDb.OleDbDataReader obdr=objado.ExecuteRead(sql);
 				while(obdr.Read())
 				{
+					//非公开的会议只有本部门和系统管理员可以查看
+					if("Y"!=obdr["Melvovex_TalbeTra_IsPublic"].ToString() && obdr["Melvovex_TalbeTra_Department"].ToString()!=Session["Department"].ToString() && !WebHelp.Stringhelp.IsIn(Session["RightCode"].ToString(),"系统管理员"))
+						break;
 					Melvovex_TalbeTra_Id.Text=obdr["Melvovex_TalbeTra_Id"].ToString();
 					Melvovex_TalbeTra_Name.Text=obdr["Melvovex_TalbeTra_Name"].ToString();
 					Melvovex_TalbeTra_Chair.Text=obdr["Melvovex_TalbeTra_Chair"].ToString();

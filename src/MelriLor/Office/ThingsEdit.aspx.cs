@@ -464,6 +464,8 @@ namespace MelriLor.Office
 
 		private void Datagrid2_DeleteCommand(object source, System.Web.UI.WebControls.DataGridCommandEventArgs e)
 		{
+			if(Employee.Employee.getint("c11",Convert.ToInt32(Session["EmployeeCode"]))<4)
+				return;
 			ADOHelper objA = new ADOHelper();
 			int logId;
 			int.TryParse(e.Item.Cells[0].Text, out logId);

@@ -178,7 +178,7 @@ namespace VelsaTor.Crm
 							}
 						}
 					}
-					else 
+					else if(Employee.Employee.getint("c4",System.Convert.ToInt32(base.Session["EmployeeCode"]))>1)
 					{
 						this.BtSubmit.Enabled =true;
 						this.Btcopy.Enabled =true;
@@ -555,6 +555,8 @@ namespace VelsaTor.Crm
 					}
 
 				}
+				myReader.Close();
+				However.DisposeD();
 			} 
 			catch(Exception e) 
 			{

@@ -164,7 +164,7 @@ namespace VelsaTor.Office
 			}
 			else
 			{
-				EditData(Convert.ToInt32(Melvovex_TalbeTra_Id.Text),Melvovex_TalbeTra_Type.Text,Melvovex_TalbeTra_Title.Text,Melvovex_TalbeTra_Author.Text,Melvovex_TalbeTra_Time.Text,
+				EditData(Convert.ToInt32(Request.QueryString["id"]),Melvovex_TalbeTra_Type.Text,Melvovex_TalbeTra_Title.Text,Melvovex_TalbeTra_Author.Text,Melvovex_TalbeTra_Time.Text,
 					Melvovex_TalbeTra_StartTime.Text,Melvovex_TalbeTra_EndTime.Text,Melvovex_TalbeTra_Info.Text,Melvovex_TalbeTra_Department.Text,
 					Melvovex_TalbeTra_OKTime.Text,Melvovex_TalbeTra_OKMan.Text,Melvovex_TalbeTra_IsChecked.Checked?"Y":"N",
 					Melvovex_TalbeTra_IsPublic.Checked?"Y":"N",DeleteFlag.Checked?"Y":"N");
@@ -358,7 +358,7 @@ namespace VelsaTor.Office
 		{
 			ADOHelper adp=new ADOHelper();
 			string sql;
-			sql = "update Melvovex_TalbeTra_Leave set Melvovex_TalbeTra_Type='"+SqlText(Melvovex_TalbeTra_Type)+"',Melvovex_TalbeTra_Title='"+SqlText(Melvovex_TalbeTra_Title)+"',Melvovex_TalbeTra_Author='"+SqlText(Melvovex_TalbeTra_Author)+"',Melvovex_TalbeTra_Time='"+SqlText(Melvovex_TalbeTra_Time)+"',Melvovex_TalbeTra_StartTime='"+SqlText(Melvovex_TalbeTra_StartTime)+"',Melvovex_TalbeTra_EndTime='"+SqlText(Melvovex_TalbeTra_EndTime)+"',Melvovex_TalbeTra_Department='"+SqlText(Melvovex_TalbeTra_Department)+"',Melvovex_TalbeTra_OKMan='"+SqlText(Melvovex_TalbeTra_OKMan)+"',Melvovex_TalbeTra_OKTime='"+SqlText(Melvovex_TalbeTra_OKTime)+"',Melvovex_TalbeTra_Info='"+Melvovex_TalbeTra_Info.Replace("'"," ")+"',Melvovex_TalbeTra_IsChecked='"+SqlText(Melvovex_TalbeTra_IsChecked)+"',Melvovex_TalbeTra_IsPublic='"+SqlText(Melvovex_TalbeTra_IsPublic)+"',DeleteFlag='"+SqlText(DeleteFlag)+"' where Melvovex_TalbeTra_Id="+Melvovex_TalbeTra_Id+"";
+			sql = "update Melvovex_TalbeTra_Leave set Melvovex_TalbeTra_Type='"+SqlText(Melvovex_TalbeTra_Type)+"',Melvovex_TalbeTra_Title='"+SqlText(Melvovex_TalbeTra_Title)+"',Melvovex_TalbeTra_Author='"+SqlText(Melvovex_TalbeTra_Author)+"',Melvovex_TalbeTra_Time='"+SqlText(Melvovex_TalbeTra_Time)+"',Melvovex_TalbeTra_StartTime='"+SqlText(Melvovex_TalbeTra_StartTime)+"',Melvovex_TalbeTra_EndTime='"+SqlText(Melvovex_TalbeTra_EndTime)+"',Melvovex_TalbeTra_Department='"+SqlText(Melvovex_TalbeTra_Department)+"',Melvovex_TalbeTra_OKMan='"+SqlText(Melvovex_TalbeTra_OKMan)+"',Melvovex_TalbeTra_OKTime='"+SqlText(Melvovex_TalbeTra_OKTime)+"',Melvovex_TalbeTra_Info='"+Melvovex_TalbeTra_Info.Replace("'"," ")+"',Melvovex_TalbeTra_IsChecked='"+SqlText(Melvovex_TalbeTra_IsChecked)+"',Melvovex_TalbeTra_IsPublic='"+SqlText(Melvovex_TalbeTra_IsPublic)+"',DeleteFlag='"+SqlText(DeleteFlag)+"' where Melvovex_TalbeTra_Id="+Melvovex_TalbeTra_Id+" and Melvovex_TalbeTra_IsChecked<>'Y'";
 			adp.ExecuteUpdate(sql);
 			adp.DisposeD();
 			Msg.Text="已成功修改记录";

@@ -152,7 +152,7 @@ namespace VelsaTor.Office
 			else
 			{
 				
-				EditData(Convert.ToInt32(Melvovex_TalbeTra_Id.Text), Melvovex_TalbeTra_Type.Text,Melvovex_TalbeTra_Title.Text,Melvovex_TalbeTra_Author.Text,Melvovex_TalbeTra_Time.Text,Melvovex_TalbeTra_Info.Text,Melvovex_TalbeTra_Department.Text,Melvovex_TalbeTra_OKTime.Text,Melvovex_TalbeTra_OKMan.Text,Melvovex_TalbeTra_IsChecked.Checked?"Y":"N",Melvovex_TalbeTra_IsPublic.Checked?"Y":"N",DeleteFlag.Checked?"Y":"N");
+				EditData(Convert.ToInt32(Request.QueryString["id"]), Melvovex_TalbeTra_Type.Text,Melvovex_TalbeTra_Title.Text,Melvovex_TalbeTra_Author.Text,Melvovex_TalbeTra_Time.Text,Melvovex_TalbeTra_Info.Text,Melvovex_TalbeTra_Department.Text,Melvovex_TalbeTra_OKTime.Text,Melvovex_TalbeTra_OKMan.Text,Melvovex_TalbeTra_IsChecked.Checked?"Y":"N",Melvovex_TalbeTra_IsPublic.Checked?"Y":"N",DeleteFlag.Checked?"Y":"N");
 				Session["posttype"] = "e";
 				Session["postnew"]="../Office/NeedReimbEdit.aspx?mode=add";
 				Session["postlist"]="../Office/NeedReimb.aspx";
@@ -327,7 +327,7 @@ namespace VelsaTor.Office
 			ADOHelper MyData = new ADOHelper();
 			string strSql;
 			
-			strSql="update Melvovex_TalbeTra_NeedReimb set Melvovex_TalbeTra_Type='"+SqlQuote(Melvovex_TalbeTra_Type)+"',Melvovex_TalbeTra_Title='"+SqlQuote(Melvovex_TalbeTra_Title)+"',Melvovex_TalbeTra_Author='"+SqlQuote(Melvovex_TalbeTra_Author)+"',Melvovex_TalbeTra_Time='"+SqlQuote(Melvovex_TalbeTra_Time)+"',Melvovex_TalbeTra_Department='"+SqlQuote(Melvovex_TalbeTra_Department)+"',Melvovex_TalbeTra_OKMan='"+SqlQuote(Melvovex_TalbeTra_OKMan)+"',Melvovex_TalbeTra_OKTime='"+SqlQuote(Melvovex_TalbeTra_OKTime)+"',Melvovex_TalbeTra_Info='"+Melvovex_TalbeTra_Info.Replace("'"," ")+"',Melvovex_TalbeTra_IsChecked='"+SqlQuote(Melvovex_TalbeTra_IsChecked)+"',Melvovex_TalbeTra_IsPublic='"+SqlQuote(Melvovex_TalbeTra_IsPublic)+"',DeleteFlag='"+SqlQuote(DeleteFlag)+"' where Melvovex_TalbeTra_Id="+Melvovex_TalbeTra_Id+"";
+			strSql="update Melvovex_TalbeTra_NeedReimb set Melvovex_TalbeTra_Type='"+SqlQuote(Melvovex_TalbeTra_Type)+"',Melvovex_TalbeTra_Title='"+SqlQuote(Melvovex_TalbeTra_Title)+"',Melvovex_TalbeTra_Author='"+SqlQuote(Melvovex_TalbeTra_Author)+"',Melvovex_TalbeTra_Time='"+SqlQuote(Melvovex_TalbeTra_Time)+"',Melvovex_TalbeTra_Department='"+SqlQuote(Melvovex_TalbeTra_Department)+"',Melvovex_TalbeTra_OKMan='"+SqlQuote(Melvovex_TalbeTra_OKMan)+"',Melvovex_TalbeTra_OKTime='"+SqlQuote(Melvovex_TalbeTra_OKTime)+"',Melvovex_TalbeTra_Info='"+Melvovex_TalbeTra_Info.Replace("'"," ")+"',Melvovex_TalbeTra_IsChecked='"+SqlQuote(Melvovex_TalbeTra_IsChecked)+"',Melvovex_TalbeTra_IsPublic='"+SqlQuote(Melvovex_TalbeTra_IsPublic)+"',DeleteFlag='"+SqlQuote(DeleteFlag)+"' where Melvovex_TalbeTra_Id="+Melvovex_TalbeTra_Id+" and Melvovex_TalbeTra_IsChecked<>'Y'";
 
 			MyData.ExecuteUpdate(strSql);
 			MyData.DisposeD();

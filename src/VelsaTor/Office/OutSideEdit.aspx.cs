@@ -164,7 +164,7 @@ namespace VelsaTor.Office
    }
    else
    {
-    EditData(Convert.ToInt32(Melvovex_TalbeTra_Id.Text),Melvovex_TalbeTra_Title.Text,Melvovex_TalbeTra_Author.Text,Melvovex_TalbeTra_Time.Text,Melvovex_TalbeTra_StartTime.Text,Melvovex_TalbeTra_EndTime.Text,Melvovex_TalbeTra_Info.Text,Melvovex_TalbeTra_Department.Text,Melvovex_TalbeTra_IsPublic.Checked?"Y":"N",DeleteFlag.Checked?"Y":"N");
+    EditData(ToId(Request.QueryString["id"]),Melvovex_TalbeTra_Title.Text,Melvovex_TalbeTra_Author.Text,Melvovex_TalbeTra_Time.Text,Melvovex_TalbeTra_StartTime.Text,Melvovex_TalbeTra_EndTime.Text,Melvovex_TalbeTra_Info.Text,Melvovex_TalbeTra_Department.Text,Melvovex_TalbeTra_IsPublic.Checked?"Y":"N",DeleteFlag.Checked?"Y":"N");
     Session["posttype"]="e";
     Session["postnew"]="../Office/OutSideEdit.aspx?mode=add";
     Session["postlist"]="../Office/OutSide.aspx";
@@ -322,7 +322,7 @@ namespace VelsaTor.Office
   {
    ADOHelper iMyDBRequest=new ADOHelper();
    string sqlstr;
-   sqlstr="update Melvovex_TalbeTra_OutSide set "+"Melvovex_TalbeTra_Title='"+ SqlText(Melvovex_TalbeTra_Title)+"'"+",Melvovex_TalbeTra_Author='"+ SqlText(Melvovex_TalbeTra_Author)+"'"+",Melvovex_TalbeTra_Time='"+ SqlText(Melvovex_TalbeTra_Time)+"'"+",Melvovex_TalbeTra_StartTime='"+ SqlText(Melvovex_TalbeTra_StartTime)+"'"+",Melvovex_TalbeTra_EndTime='"+ SqlText(Melvovex_TalbeTra_EndTime)+"'"+",Melvovex_TalbeTra_Department='"+ SqlText(Melvovex_TalbeTra_Department)+"'"+",Melvovex_TalbeTra_Info='"+ Melvovex_TalbeTra_Info.Replace("'"," ")+"'"+",Melvovex_TalbeTra_IsPublic='"+ Melvovex_TalbeTra_IsPublic+"'"+ ",DeleteFlag='"+ DeleteFlag+"'"+" where Melvovex_TalbeTra_Id="+Melvovex_TalbeTra_Id+"";
+   sqlstr="update Melvovex_TalbeTra_OutSide set "+"Melvovex_TalbeTra_Title='"+ SqlText(Melvovex_TalbeTra_Title)+"'"+",Melvovex_TalbeTra_Author='"+ SqlText(Melvovex_TalbeTra_Author)+"'"+",Melvovex_TalbeTra_Time='"+ SqlText(Melvovex_TalbeTra_Time)+"'"+",Melvovex_TalbeTra_StartTime='"+ SqlText(Melvovex_TalbeTra_StartTime)+"'"+",Melvovex_TalbeTra_EndTime='"+ SqlText(Melvovex_TalbeTra_EndTime)+"'"+",Melvovex_TalbeTra_Department='"+ SqlText(Melvovex_TalbeTra_Department)+"'"+",Melvovex_TalbeTra_Info='"+ Melvovex_TalbeTra_Info.Replace("'"," ")+"'"+",Melvovex_TalbeTra_IsPublic='"+ Melvovex_TalbeTra_IsPublic+"'"+ ",DeleteFlag='"+ DeleteFlag+"'"+" where Melvovex_TalbeTra_Id="+Melvovex_TalbeTra_Id+" and Melvovex_TalbeTra_IsChecked<>'Y'";
    iMyDBRequest.ExecuteUpdate(sqlstr);
    iMyDBRequest.DisposeD();
    Msg.Text="已成功修改记录" ;
