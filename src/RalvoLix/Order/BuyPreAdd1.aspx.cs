@@ -156,12 +156,16 @@ namespace RalvoLix.Order
 				BtAdd.Visible = false;
 				BtCancel.Visible = false;
 				BtnDelete.Visible = false;
+				BtSet.Visible = false;
+				BtSetPublic.Visible = false;
 				Checked.Enabled = false;
 				if(Employee.Employee.getint("d1",Convert.ToInt32(Session["EmployeeCode"]))>=2)//只有编辑者以上级才有修改和添加权限
 				{
 					Btmodify.Visible = true;
 					BtAdd.Visible = true;
 					BtnDelete.Visible = true;
+					BtSet.Visible = true;
+					BtSetPublic.Visible = true;
 				}
 				if(Employee.Employee.getint("d1",Convert.ToInt32(Session["EmployeeCode"]))>3)//只有审批以上级才有删除权限
 				{
@@ -514,7 +518,13 @@ namespace RalvoLix.Order
 
 		private void Melvovex_TalbeTra_Price_TextChanged(object sender, System.EventArgs e)
 		{
-			this.Melvovex_TalbeTra_Amount.Text = System.Convert.ToString(System.Convert.ToDecimal(this.Melvovex_TalbeTra_Num.Text)*System.Convert.ToDecimal(this.Melvovex_TalbeTra_Price.Text));
+			try
+			{
+				this.Melvovex_TalbeTra_Amount.Text = System.Convert.ToString(System.Convert.ToDecimal(this.Melvovex_TalbeTra_Num.Text)*System.Convert.ToDecimal(this.Melvovex_TalbeTra_Price.Text));
+			}
+			catch(FormatException)
+			{
+			}
 		}
 
 		private void DropDownList2_SelectedIndexChanged(object sender, System.EventArgs e)
@@ -524,7 +534,13 @@ namespace RalvoLix.Order
 
 		private void Button2_Click(object sender, System.EventArgs e)
 		{
-			this.Melvovex_TalbeTra_Amount.Text = System.Convert.ToString(System.Convert.ToDecimal(this.Melvovex_TalbeTra_Num.Text)*System.Convert.ToDecimal(this.Melvovex_TalbeTra_Price.Text));		
+			try
+			{
+				this.Melvovex_TalbeTra_Amount.Text = System.Convert.ToString(System.Convert.ToDecimal(this.Melvovex_TalbeTra_Num.Text)*System.Convert.ToDecimal(this.Melvovex_TalbeTra_Price.Text));		
+			}
+			catch(FormatException)
+			{
+			}
 		}
 		private void BPrint()
 		{

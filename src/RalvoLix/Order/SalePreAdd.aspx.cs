@@ -36,6 +36,14 @@ namespace  RalvoLix.Order
 		private void Page_Load(object sender, System.EventArgs e)
 		{
 			// 在此处放置用户代码以初始化页面
+			if (Employee.Employee.getint("e2",System.Convert.ToInt32(Session["EmployeeCode"]))<2)
+			{
+				string s="<Script language=javascript>";
+				s+=" alert('很抱歉，您没有访问这个页面的权限。');";
+				s+="</script>";
+				Response.Write(s);
+				Response.End();
+			}
 			if(!IsPostBack)
 			{
 				Melvovex_TalbeTra_Clientid.Text="0";

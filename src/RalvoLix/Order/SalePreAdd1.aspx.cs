@@ -148,12 +148,16 @@ namespace RalvoLix.Order
 				BtAdd.Visible=false;
 				BtCancel.Visible=false;
 				BtnDelete.Visible=false;
+				BtSet.Visible=false;
+				BtSetPublic.Visible=false;
 				Checked.Enabled=false;
 				if (Employee.Employee.getint("e2",System.Convert.ToInt32(Session["EmployeeCode"]))>=2)
 				{
 					Btmodify.Visible=true;
 					BtAdd.Visible=true;
 					BtnDelete.Visible=true;
+					BtSet.Visible=true;
+					BtSetPublic.Visible=true;
 				}
 				if (Employee.Employee.getint("e2",System.Convert.ToInt32(Session["EmployeeCode"]))>3)
 					BtCancel.Visible=true;
@@ -474,12 +478,16 @@ namespace RalvoLix.Order
 
 		private void Melvovex_TalbeTra_Num_TextChanged(object sender, System.EventArgs e)
 		{
-			Melvovex_TalbeTra_Amount.Text=System.Convert.ToString(System.Convert.ToDecimal(Melvovex_TalbeTra_Num.Text)*System.Convert.ToDecimal(Melvovex_TalbeTra_MarketPrice.Text));
+			decimal num, price;
+			if (decimal.TryParse(Melvovex_TalbeTra_Num.Text, out num) && decimal.TryParse(Melvovex_TalbeTra_MarketPrice.Text, out price))
+				Melvovex_TalbeTra_Amount.Text=System.Convert.ToString(num*price);
 		}
 
 		private void Melvovex_TalbeTra_Price_TextChanged(object sender, System.EventArgs e)
 		{
-			Melvovex_TalbeTra_Amount.Text=System.Convert.ToString(System.Convert.ToDecimal(Melvovex_TalbeTra_Num.Text)*System.Convert.ToDecimal(Melvovex_TalbeTra_MarketPrice.Text));
+			decimal num, price;
+			if (decimal.TryParse(Melvovex_TalbeTra_Num.Text, out num) && decimal.TryParse(Melvovex_TalbeTra_MarketPrice.Text, out price))
+				Melvovex_TalbeTra_Amount.Text=System.Convert.ToString(num*price);
 		}
  
 		private bool ValidateCustom()
@@ -521,12 +529,16 @@ namespace RalvoLix.Order
 
 		private void Button2_Click(object sender, System.EventArgs e)
 		{
-			Melvovex_TalbeTra_Amount.Text=System.Convert.ToString(System.Convert.ToDecimal(Melvovex_TalbeTra_Num.Text)*System.Convert.ToDecimal(Melvovex_TalbeTra_MarketPrice.Text));	
+			decimal num, price;
+			if (decimal.TryParse(Melvovex_TalbeTra_Num.Text, out num) && decimal.TryParse(Melvovex_TalbeTra_MarketPrice.Text, out price))
+				Melvovex_TalbeTra_Amount.Text=System.Convert.ToString(num*price);	
 		}
 
 		private void Melvovex_TalbeTra_MarketPrice_TextChanged(object sender, System.EventArgs e)
 		{
-			Melvovex_TalbeTra_Amount.Text=System.Convert.ToString(System.Convert.ToDecimal(Melvovex_TalbeTra_Num.Text)*System.Convert.ToDecimal(Melvovex_TalbeTra_MarketPrice.Text));
+			decimal num, price;
+			if (decimal.TryParse(Melvovex_TalbeTra_Num.Text, out num) && decimal.TryParse(Melvovex_TalbeTra_MarketPrice.Text, out price))
+				Melvovex_TalbeTra_Amount.Text=System.Convert.ToString(num*price);
 		}
 
 		private void Button4_Click(object sender, System.EventArgs e)
