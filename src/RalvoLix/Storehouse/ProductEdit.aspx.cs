@@ -748,10 +748,10 @@ namespace RalvoLix.Storehouse
 					else
 					{ 
 						strResult.Append(fname+" <font color=\"red\">请您上传gif或jpg的格式的图片</font> <BR>");  
-						if (iFile==0 & Imageurl.Text=="")
-							image1url="noname.gif";  
-						if (iFile==1 & BigImageurl.Text=="")
-							image2url="noname1.gif";  
+						if (iFile==0)
+							image1url=(Imageurl.Text=="") ? "noname.gif" : Imageurl.Text;  
+						if (iFile==1)
+							image2url=(BigImageurl.Text=="") ? "noname1.gif" : BigImageurl.Text;  
 					}
      
 				} 
