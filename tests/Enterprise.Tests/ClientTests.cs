@@ -315,6 +315,10 @@ namespace Enterprise.Tests
 			Page actions = reader.Get("Office/Action.aspx");
 			Assert.Matches("<input[^>]*name=\"BtnDelete\"[^>]*disabled", actions.Body);
 			Assert.Matches("<input[^>]*name=\"ImBtAdd\"[^>]*disabled", actions.Body);
+			// a reader may not save even his own action plan
+			site.Scalar("INSERT INTO Melvovex_TalbeTra_Action (Melvovex_TalbeTra_Name, Melvovex_TalbeTra_Title, Melvovex_TalbeTra_Department, Melvovex_TalbeTra_FromTime, Melvovex_TalbeTra_ToTime, BeforeDay, BeforeHour, BeforeMinute, DeleteFlag) VALUES ('T6只读员', 'T6自己的行动', '销售部', '2020-01-01 09:00:00', '2020-01-01 10:00:00', '0', '0', '0', 'N')");
+			string own = Id("Action", "Melvovex_TalbeTra_Id", "Melvovex_TalbeTra_Title='T6自己的行动'");
+			Assert.Matches("<input[^>]*name=\"BtSubmit\"[^>]*disabled", reader.Get("Office/ActionEdit.aspx?id=" + own + "&mode=edit").Body);
 
 			Browser writer = LogIn("T6录入员", "a1, a6|2, 2");
 			list = writer.Get("Cl/Cl.aspx?type=1");

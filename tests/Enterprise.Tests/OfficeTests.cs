@@ -141,6 +141,12 @@ namespace Enterprise.Tests
 			Assert.Contains("MeetingEdit.aspx?mode=edit&id=", Submit(b, list, null, "__EVENTTARGET", "DataGrid1$ctl02$ctl00").Body);
 			Assert.EndsWith("include/PrintInfoWord.aspx", Submit(b, list, "Btoutput.x").Location);
 			Assert.Contains("张总", b.Get("include/PrintInfoWord.aspx").Body);
+
+			// a meeting that is not public is shown to its own department only
+			site.Scalar("INSERT INTO Melvovex_TalbeTra_Meeting (Melvovex_TalbeTra_Name, Melvovex_TalbeTra_Department, Melvovex_TalbeTra_IsPublic, DeleteFlag) VALUES ('财务内部会', '财务部', 'N', 'N')");
+			string closed = S("select max(Melvovex_TalbeTra_Id) from Melvovex_TalbeTra_Meeting");
+			Assert.Contains("财务内部会", b.Get("Office/MeetingView.aspx?id=" + closed).Body);
+			Assert.DoesNotContain("财务内部会", User("meeting_sales", "c1=1").Get("Office/MeetingView.aspx?id=" + closed).Body);
 		}
 
 		[Fact]
@@ -207,6 +213,16 @@ namespace Enterprise.Tests
 			Assert.Equal(302, timed.Status);
 			Assert.Contains("TimePast.aspx?StrTime=", timed.Location);
 			Assert.Contains("拜访客户", b.Get("Office/OutSide.aspx").Body);
+
+			// the record saved is the one opened, and an approved one is no longer changed
+			Ok(Submit(b, add, "BtSubmit", "Melvovex_TalbeTra_Title", "另一条外出", "Melvovex_TalbeTra_StartTime", "2026-05-04 09:00", "Melvovex_TalbeTra_EndTime", "2026-05-04 17:00"));
+			string next = S("select max(Melvovex_TalbeTra_Id) from Melvovex_TalbeTra_OutSide");
+			Ok(Submit(b, b.Get("Office/OutSideEdit.aspx?mode=edit&id=" + id), "BtSubmit", "Melvovex_TalbeTra_Id", next, "Melvovex_TalbeTra_Title", "拜访客户(改)"));
+			Assert.Equal("另一条外出", S("select Melvovex_TalbeTra_Title from Melvovex_TalbeTra_OutSide where Melvovex_TalbeTra_Id=" + next));
+			Assert.Equal("拜访客户(改)", S("select Melvovex_TalbeTra_Title from Melvovex_TalbeTra_OutSide where Melvovex_TalbeTra_Id=" + id));
+			site.Scalar("update Melvovex_TalbeTra_OutSide set Melvovex_TalbeTra_IsChecked='Y' where Melvovex_TalbeTra_Id=" + id);
+			Submit(b, b.Get("Office/OutSideEdit.aspx?mode=edit&id=" + id), "BtSubmit", "Melvovex_TalbeTra_Title", "批后再改");
+			Assert.Equal("拜访客户(改)", S("select Melvovex_TalbeTra_Title from Melvovex_TalbeTra_OutSide where Melvovex_TalbeTra_Id=" + id));
 		}
 
 		[Fact]
@@ -364,6 +380,9 @@ namespace Enterprise.Tests
 			Page reply = Submit(reader, read, "Button2");
 			Assert.Contains("addmsg.aspx?type=Re&from=admin", reply.Location);
 
+			// a message is deleted only by its sender or its addressee
+			other.Get("Message/DelMsg.aspx?id=" + id);
+			Assert.Equal("act", S("select Melvovex_TalbeTra_Status from Melvovex_TalbeTra_Message where Melvovex_TalbeTra_Id=" + id));
 			Assert.EndsWith("inbox.aspx", reader.Get("Message/DelMsg.aspx?id=" + id).Location);
 			Assert.Equal("del", S("select Melvovex_TalbeTra_Status from Melvovex_TalbeTra_Message where Melvovex_TalbeTra_Id=" + id));
 			Page inbox = Submit(reader, reader.Get("Message/inbox.aspx"), "Button1.x");
@@ -379,8 +398,11 @@ namespace Enterprise.Tests
 			Page write = b.Get("Message/addmsg.aspx?type=New");
 			Assert.Contains("name=\"Button3\"", write.Body);
 			Page keyed = Submit(b, write, null, "__EVENTTARGET", "Checkbox2", "Checkbox2", "on");
-			Assert.Contains("A1B2C3D4", keyed.Body);
+			// the sender types the password: no key is filled in for him
+			Assert.Matches("<input type=\"text\" name=\"TM1\"", keyed.Body);
 			Assert.Contains("请输入8位的密码", Submit(b, keyed, "Button2", "Melvovex_TalbeTra_Employee", "msg_zhao", "Melvovex_TalbeTra_Title", "工资单", "TM1", "short").Body);
+			Page second = Submit(b, keyed, null, "__EVENTTARGET", "CheckBox3", "CheckBox3", "on");
+			Assert.Contains("请输入8位的密码", Submit(b, second, "Button2", "Melvovex_TalbeTra_Employee", "msg_zhao", "Melvovex_TalbeTra_Title", "工资单", "TM1", "K1K2K3K4", "TM2", "").Body);
 			Submit(b, keyed, "Button2", "Melvovex_TalbeTra_Employee", "msg_zhao", "Melvovex_TalbeTra_Title", "工资单", "Melvovex_TalbeTra_Info", "本月工资8000", "TM1", "K1K2K3K4");
 			string id = S("select max(Melvovex_TalbeTra_Id) from Melvovex_TalbeTra_Message");
 			Assert.DoesNotContain("8000", S("select Melvovex_TalbeTra_Info from Melvovex_TalbeTra_Message where Melvovex_TalbeTra_Id=" + id));
@@ -459,6 +481,11 @@ namespace Enterprise.Tests
 			Assert.DoesNotContain("name=\"BtnDelete\"", notes.Body);
 			Assert.DoesNotContain("ChkDelete", notes.Body);
 			Assert.Matches("<input[^>]*name=\"BtAdd\"[^>]*disabled", reader.Get("Office/Things.aspx").Body);
+			site.Scalar("INSERT INTO Melvovex_TalbeTra_Object (Melvovex_TalbeTra_Name, DeleteFlag) VALUES ('借出的物品', 'N')");
+			string thing = S("select max(Melvovex_TalbeTra_Id) from Melvovex_TalbeTra_Object");
+			site.Scalar("INSERT INTO Melvovex_TalbeTra_ObjectLog (Melvovex_TalbeTra_ObjectId, Melvovex_TalbeTra_Employee, DeleteFlag) VALUES ('" + thing + "', '小赵', 'N')");
+			reader.Post(reader.Get("Office/ThingsEdit.aspx?id=" + thing), null, new Dictionary<string, string> { { "__EVENTTARGET", "Datagrid2$ctl01$ctl00" } });
+			Assert.Equal("1", S("select count(*) from Melvovex_TalbeTra_ObjectLog where Melvovex_TalbeTra_ObjectId='" + thing + "'"));
 			Assert.Matches("<input[^>]*name=\"BtSubmit\"[^>]*disabled", reader.Get("Office/NotesEdit.aspx?mode=add").Body);
 
 			string leave = NewLeave(site.Admin(), "看病");

@@ -124,6 +124,10 @@ namespace Enterprise.Tests
 			string saleLine = LineId("SaleDetail", sale, "螺丝");
 			Press(b, b.Get("Order/SalePreAdd1.aspx?mid=" + saleLine), "Btmodify", F(P + "Info", "改"));
 			Assert.StartsWith("2027-01-01", Value("select huoqi from " + P + "SaleDetail where " + P + "Id=" + saleLine));
+			// a quantity typed while the price is empty goes to the form check
+			Page unpriced = b.Post(b.Get("Order/SalePreAdd1.aspx?id=" + sale), "BtAdd", Line("垫圈", "3", "", ""));
+			Assert.Equal(200, unpriced.Status);
+			Assert.Contains("该值不能为空值", unpriced.Body);
 		}
 
 		[Fact]
@@ -329,6 +333,11 @@ namespace Enterprise.Tests
 			Assert.DoesNotContain("name=\"BtAdd\"", lines.Body);
 			Assert.Matches("name=\"Checked\"[^>]*disabled", lines.Body);
 			Assert.DoesNotContain("BuyorderAdd.aspx?id=", viewer.Get("Order/BuyOrder.aspx").Body);
+			// the add pages refuse whom their list hides the add button from, and the public/private buttons are for editors
+			foreach (string page in new[] { "BuyPreAdd", "SalePreAdd", "PriceReportAdd", "OrderInAdd" })
+				Assert.Contains("没有访问这个页面的权限", viewer.Get("Order/" + page + ".aspx").Body);
+			Assert.DoesNotContain("name=\"BtSetPublic\"", lines.Body);
+			Assert.DoesNotContain("name=\"BtSetPublic\"", viewer.Get("Order/SalePreAdd1.aspx?id=" + PreOrder(admin, false, false)).Body);
 			Assert.Contains("没有访问这个页面的权限", Clerk("nostat", "d3,g4=0,0").Get("Order/BuyCal.aspx?caltype=pre").Body);
 
 			// a clerk who may edit but not approve sees his own unapproved sales orders awaiting approval

@@ -136,6 +136,11 @@ namespace Enterprise.Tests
 			Page found = admin.Post(list, "Btsearch", F("Txtsearch", born));
 			Assert.Contains(born, Grid(found, "DataGrid1"));
 			Assert.DoesNotContain("admin", Grid(found, "DataGrid1"));
+			// more than ten employees are all counted
+			string many = Unique("多人");
+			for (int i = 0; i < 11; i++)
+				site.Scalar("insert into Melvovex_TalbeTra_Employee (Melvovex_TalbeTra_Name,PassWord,RightCode) values ('" + many + i + "','1','人事')");
+			Assert.Contains("共有11条记录", admin.Post(list, "Btsearch", F("Txtsearch", many)).Body);
 
 			string[] days = { born, null, born, born };
 			for (int i = 0; i < 4; i++)
@@ -428,6 +433,10 @@ namespace Enterprise.Tests
 			}
 			Assert.Contains(Refused, nobody.Get("Human/PlanEdit.aspx?mode=add").Body);
 			Assert.Contains(Refused, nobody.Get("Human/SalaryEdit.aspx?mode=add").Body);
+			Assert.Contains(Refused, nobody.Get("Human/SalarySetup.aspx").Body);
+			Assert.DoesNotContain("name=\"Button1\"", LogIn(reader, "1").Get("Human/SalarySetup.aspx").Body);
+			// the customer scope is set by those who see the list's 客户范围 column: level 4 or 系统管理员
+			Assert.Contains(Refused, LogIn(adder, "1").Get("Human/detclright.aspx?id=1").Body);
 
 			Page readOnly = LogIn(reader, "1").Get("Human/job.aspx");
 			Assert.DoesNotContain("id=\"ImBtAdd\"", readOnly.Body);

@@ -234,6 +234,11 @@ namespace Enterprise.Tests
 			Assert.Contains("../productBIGIMG/noname1.gif", shown.Body);
 			Assert.Equal(200, b.Get("productIMG/" + img).Status);
 			Assert.Equal(200, b.Get("productBIGIMG/noname1.gif").Status);
+			// a file that is no picture keeps the image stored before
+			Upload(b, shown, F("Melvovex_TalbeTra_Id", id.ToString(), "BtUpload", "x"),
+				new[] { "File1", "q.txt", "text/plain" }, Encoding.ASCII.GetBytes("no"), new[] { "File2", "q.jpg", "image/jpeg" }, gif);
+			Assert.Equal(img, Q("select Imageurl from Melvovex_TalbeTra_Product where Melvovex_TalbeTra_Id=" + id));
+			Assert.EndsWith("_q.jpg", (string)Q("select BigImageurl from Melvovex_TalbeTra_Product where Melvovex_TalbeTra_Id=" + id));
 		}
 
 		private Page Upload(Browser b, Page page, Dictionary<string, string> fields, string[] f1, byte[] d1, string[] f2, byte[] d2)
