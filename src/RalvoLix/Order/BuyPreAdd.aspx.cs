@@ -178,6 +178,8 @@ namespace RalvoLix.Order
 
 		private void Button3_Click(object sender, System.EventArgs e)
 		{
+			// 保存时重新取号：两人同时打开新增页时不会得到同一单号
+			this.Melvovex_TalbeTra_Id.Text = this.Makeid();
 			WebHelp.ADOHelper MyCommHelper=new WebHelp.ADOHelper();
 			string strSql;
 			strSql="insert into Melvovex_TalbeTra_BuyOrder(" ; 

@@ -153,6 +153,8 @@ namespace RalvoLix.Order
 
 		private void Button3_Click(object sender, System.EventArgs e)
 		{
+			// 保存时重新取号：两人同时打开新增页时不会得到同一单号
+			Melvovex_TalbeTra_Id.Text=Makeid();
 			ADOHelper objADOHelper = new ADOHelper();
 			string strSql="insert into Melvovex_TalbeTra_PriceReport(Melvovex_TalbeTra_Id,";
 			strSql = strSql +"Melvovex_TalbeTra_Client,";

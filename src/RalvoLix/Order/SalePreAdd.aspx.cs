@@ -84,7 +84,8 @@ namespace  RalvoLix.Order
 
 		private void Button3_Click(object sender, System.EventArgs e)
 		{
-			
+			// 保存时重新取号：两人同时打开新增页时不会得到同一单号
+			Melvovex_TalbeTra_Id.Text =Makeid();
             ADOHelper ah=new ADOHelper();
 			string strAccess;
 			strAccess="insert into Melvovex_TalbeTra_Sale(Melvovex_TalbeTra_Id,Melvovex_TalbeTra_Oldid,Melvovex_TalbeTra_Client,Melvovex_TalbeTra_Clientid," ;
