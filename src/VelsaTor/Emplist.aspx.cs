@@ -143,9 +143,9 @@ namespace VelsaTor
 			//创建sql语句
 			string sqlstring;
 			if(WebHelp.Stringhelp.IsIn(Session["RightCode"].ToString(),"系统管理员"))
-				sqlstring="select * from Melvovex_TalbeTra_Employee where DeleteFlag='N' ";
+				sqlstring="select * from Melvovex_TalbeTra_Employee where DeleteFlag='"+(RadioButtonList2.SelectedIndex>0?"Y":"N")+"' ";
 			else
-				sqlstring="select  * from Melvovex_TalbeTra_Employee where DeleteFlag='N' and (Melvovex_TalbeTra_IsPublic='Y' or Melvovex_TalbeTra_Department='"+Session["Department"].ToString().Replace("'","''")+"' )";
+				sqlstring="select  * from Melvovex_TalbeTra_Employee where DeleteFlag='"+(RadioButtonList2.SelectedIndex>0?"Y":"N")+"' and (Melvovex_TalbeTra_IsPublic='Y' or Melvovex_TalbeTra_Department='"+Session["Department"].ToString().Replace("'","''")+"' )";
 			
 			if(Txtsearch.Text!="")
 			{
@@ -211,6 +211,7 @@ namespace VelsaTor
 		{
 			DataGrid1.CurrentPageIndex=0;
 			BindDbGrid();//执行查询
+			Tbpagelist();
 
 		}
 
@@ -262,6 +263,7 @@ namespace VelsaTor
 					DoDelete(Convert.ToInt32(r_id.CssClass),"Y"); 
 			}
 			BindDbGrid();
+			Tbpagelist();
 		}
 		private void DoDelete(int id,string YorN)
 		{
@@ -300,6 +302,7 @@ namespace VelsaTor
 		private void Imagebutton2_Click(object sender, System.Web.UI.ImageClickEventArgs e)
 		{
 			BindDbGrid();
+			Tbpagelist();
 		}
 
 		private void DataGrid1_SelectedIndexChanged(object sender, System.EventArgs e)
@@ -419,6 +422,7 @@ namespace VelsaTor
 			DataGrid1.DataBind();
 			Lgrid.Text="共有"+myDs.Tables[0].Rows.Count.ToString()+
 				"条记录; 当前设置"+DataGrid1.PageSize.ToString()+"条记录/每页";
+			Tbpagelist();
 		}
       		
 	}

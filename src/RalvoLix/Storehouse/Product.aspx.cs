@@ -197,6 +197,7 @@ namespace RalvoLix.Storehouse
     {
       DataGrid1.CurrentPageIndex=0;
       BindDbGrid(thisid.Text);
+      Tbpagelist();
     }
 
     private void Imagebutton1_Click(object sender, System.Web.UI.ImageClickEventArgs e)
@@ -221,6 +222,7 @@ namespace RalvoLix.Storehouse
         
       }
       BindDbGrid(thisid.Text);
+      Tbpagelist();
 		}
 
     private void btHelp_Click(object sender, System.Web.UI.ImageClickEventArgs e)
@@ -291,6 +293,7 @@ namespace RalvoLix.Storehouse
     {
       DataGrid1.CurrentPageIndex=0;
       BindDbGrid(ListBox1.SelectedValue);
+      Tbpagelist();
       thisid.Text=ListBox1.SelectedValue .ToString();
     }
 

@@ -229,6 +229,7 @@ namespace VelsaTor.CL
                DoDelete(Convert.ToInt32(tb.CssClass),"Y");                
          }
          BindDbGrid();
+         Tbpagelist();
       }
 
       /// <summary>
@@ -293,6 +294,7 @@ namespace VelsaTor.CL
          // current index.
          DataGrid1.CurrentPageIndex=0;
          BindDbGrid();
+         Tbpagelist();
       }
 
       private void Btpage_Click(object sender, System.EventArgs e)
@@ -306,8 +308,8 @@ namespace VelsaTor.CL
       private void Tbpagelist()
       {
          Tbpage.Items.Clear();       
-         // Filled only on first load, from the page count of that first bind. With 45 rows and 10
-         // per page it lists 1 to 5.
+         // Filled from the page count of the last bind, on first load, search and delete. With 45
+         // rows and 10 per page it lists 1 to 5.
          for(int i=1 ;i < DataGrid1.PageCount + 1 ;i++ )
          Tbpage.Items.Add(i.ToString ());
       

@@ -198,6 +198,7 @@ namespace VelsaTor.Office
 					this.DoDelete(Convert.ToInt32(ts.CssClass),"Y");
 			}
 			BindDbGrid();
+			Tbpagelist();
 		}
 		private void DoDelete(int id,string YorN)
 		{
@@ -254,6 +255,7 @@ namespace VelsaTor.Office
 		{
 			DataGrid1.CurrentPageIndex =0;
 			BindDbGrid();
+			Tbpagelist();
 		}
 
 		private void Btpage_Click(object sender, System.EventArgs e)

@@ -210,6 +210,7 @@ namespace VelsaTor.Office
 					DoDelete(Convert.ToInt32(tbid.CssClass),"Y");
 			}
 			BindDbGrid();
+			Tbpagelist();
 		}
 
 
@@ -264,6 +265,7 @@ namespace VelsaTor.Office
 		{
 			DataGrid1.CurrentPageIndex =0;
 			BindDbGrid();
+			Tbpagelist();
 		}
 		private void Btpage_Click(object sender, System.EventArgs e)
 		{
