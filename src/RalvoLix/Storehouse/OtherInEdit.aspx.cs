@@ -118,6 +118,10 @@ namespace RalvoLix.Storehouse
 			ArrayList vList=new ArrayList();
 			vList.Add(new ValidateInfo("货仓",Melvovex_TalbeTra_Storehouse.Text,CheckType.IsNotEmpty));
 			vList.Add(new ValidateInfo("产品名称",Melvovex_TalbeTra_Product.Text,CheckType.IsNotEmpty));
+			vList.Add(new ValidateInfo("货仓编号",Melvovex_TalbeTra_Storehouseid.Text,CheckType.IsNotEmpty));
+			vList.Add(new ValidateInfo("产品编号",Melvovex_TalbeTra_Productid.Text,CheckType.IsNotEmpty));
+			vList.Add(new ValidateInfo("货仓编号",Melvovex_TalbeTra_Storehouseid.Text,CheckType.IsInt));
+			vList.Add(new ValidateInfo("产品编号",Melvovex_TalbeTra_Productid.Text,CheckType.IsInt));
 			vList.Add(new ValidateInfo("数量",Melvovex_TalbeTra_Num.Text,CheckType.IsNotEmpty));
 			vList.Add(new ValidateInfo("总价",Melvovex_TalbeTra_Amount.Text,CheckType.IsNotEmpty));
 			vList.Add(new ValidateInfo("数量",Melvovex_TalbeTra_Num.Text,CheckType.IsInt));

@@ -539,6 +539,16 @@ namespace RalvoLix.Storehouse
 		{
 			ArrayList val=new ArrayList();
 			val.Add(new ValidateInfo("产品名称",Melvovex_TalbeTra_Name.Text,CheckType.IsNotEmpty));
+			val.Add(new ValidateInfo("现有库存",Melvovex_TalbeTra_St.Text,CheckType.IsInt));
+			val.Add(new ValidateInfo("库存上限",Melvovex_TalbeTra_StTop.Text,CheckType.IsInt));
+			val.Add(new ValidateInfo("库存下限",Melvovex_TalbeTra_StBottom.Text,CheckType.IsInt));
+			val.Add(new ValidateInfo("成本价",Melvovex_TalbeTra_CostPrice.Text,CheckType.IsDecimal));
+			val.Add(new ValidateInfo("市场价",Melvovex_TalbeTra_MarketPrice.Text,CheckType.IsDecimal));
+			val.Add(new ValidateInfo("代理价",Melvovex_TalbeTra_AgentPrice.Text,CheckType.IsDecimal));
+			val.Add(new ValidateInfo("预设价格一",Melvovex_TalbeTra_Price1.Text,CheckType.IsDecimal));
+			val.Add(new ValidateInfo("预设价格二",Melvovex_TalbeTra_Price2.Text,CheckType.IsDecimal));
+			val.Add(new ValidateInfo("预设价格三",Melvovex_TalbeTra_Price3.Text,CheckType.IsDecimal));
+			val.Add(new ValidateInfo("预设价格四",Melvovex_TalbeTra_Price4.Text,CheckType.IsDecimal));
 			DataTable myerr;
 			myerr=Validator.ValidateList(val);
 			if(myerr.Rows.Count>0)
