@@ -458,7 +458,7 @@ namespace VelsaTor
 			strSql.Append("'"+SqlText(Melvovex_TalbeTra_Linkman)+"',");			
 			strSql.Append("'"+SqlText(Melvovex_TalbeTra_Percent)+"',");		
 			strSql.Append("'"+SqlText(Melvovex_TalbeTra_Problem)+"',");		
-			strSql.Append("'"+Melvovex_TalbeTra_Info.Replace("'"," ")+"',");
+			strSql.Append("'"+Melvovex_TalbeTra_Info.Replace("'","''")+"',");
 			strSql.Append("'"+SqlText(Melvovex_TalbeTra_IsPublic)+"',");
 			strSql.Append("'"+SqlText(DeleteFlag)+"')");		
  
@@ -489,7 +489,7 @@ namespace VelsaTor
 			strSql.Append("Melvovex_TalbeTra_Linkman='"+SqlText(Melvovex_TalbeTra_Linkman)+"',");
 			strSql.Append("Melvovex_TalbeTra_Percent='"+SqlText(Melvovex_TalbeTra_Percent)+"',");
 			strSql.Append("Melvovex_TalbeTra_Problem='"+SqlText(Melvovex_TalbeTra_Problem)+"',");
-			strSql.Append("Melvovex_TalbeTra_Info='"+Melvovex_TalbeTra_Info.Replace("'"," ")+"',");
+			strSql.Append("Melvovex_TalbeTra_Info='"+Melvovex_TalbeTra_Info.Replace("'","''")+"',");
 			strSql.Append("Melvovex_TalbeTra_IsPublic='"+SqlText(Melvovex_TalbeTra_IsPublic)+"',");
 			strSql.Append("DeleteFlag='"+SqlText(DeleteFlag)+"'");
 			strSql.Append(" where Melvovex_TalbeTra_Id="+Melvovex_TalbeTra_Id+"");

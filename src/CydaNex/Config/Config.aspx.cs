@@ -123,8 +123,8 @@ namespace CydaNex.Config
 			strSql=strSql+", Melvovex_TalbeTra_URL='" + Quote(Melvovex_TalbeTra_URL) + "'";
 			strSql=strSql+", Melvovex_TalbeTra_Linkman='" + Quote(Melvovex_TalbeTra_Linkman) + "'";
 			strSql=strSql+", Melvovex_TalbeTra_Email='" + Quote(Melvovex_TalbeTra_Email) + "'";
-			strSql=strSql+", Melvovex_TalbeTra_Info='" + Melvovex_TalbeTra_Info.Replace("'", " ") + "'";
-			strSql=strSql+", tip='" + tip.Replace("'", " ") + "'";
+			strSql=strSql+", Melvovex_TalbeTra_Info='" + Melvovex_TalbeTra_Info.Replace("'", "''") + "'";
+			strSql=strSql+", tip='" + tip.Replace("'", "''") + "'";
 			strSql=strSql+", Melvovex_TalbeTra_Smtp='" + Quote(Melvovex_TalbeTra_Smtp) + "'";
 			strSql=strSql+", Melvovex_TalbeTra_Manager='" + Quote(Melvovex_TalbeTra_Manager) + "'";
 			strSql=strSql+", Tax=" + taxValue.ToString(System.Globalization.CultureInfo.InvariantCulture) + "";

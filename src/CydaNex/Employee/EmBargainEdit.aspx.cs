@@ -325,7 +325,7 @@ namespace CydaNex.Employee
 				" values ('" +
 				SqlText(Melvovex_TalbeTra_Project) + "','" + SqlText(Melvovex_TalbeTra_subscribe) + "','" + SqlText(Melvovex_TalbeTra_A) + "','" + 
 				SqlText(Melvovex_TalbeTra_B) + "','" + SqlText(Melvovex_TalbeTra_Aagent) + "','" + SqlText(Melvovex_TalbeTra_Bagent) + "','" + 
-				SqlText(Melvovex_TalbeTra_ASignDate) + "','" + SqlText(Melvovex_TalbeTra_BSginDate) + "','" + Melvovex_TalbeTra_Info.Replace("'"," ") + "','" +
+				SqlText(Melvovex_TalbeTra_ASignDate) + "','" + SqlText(Melvovex_TalbeTra_BSginDate) + "','" + Melvovex_TalbeTra_Info.Replace("'","''") + "','" +
 				SqlText(Melvovex_TalbeTra_Department) + "','" + SqlText(Melvovex_TalbeTra_IsPublic) + "','"+
 				SqlText(DeleteFlag) + "')";
 
@@ -348,7 +348,7 @@ namespace CydaNex.Employee
 				SqlText(Melvovex_TalbeTra_A) + "',Melvovex_TalbeTra_B='" + SqlText(Melvovex_TalbeTra_B) + "',Melvovex_TalbeTra_Aagent='" + 
 				SqlText(Melvovex_TalbeTra_Aagent) + "',Melvovex_TalbeTra_Bagent='" + SqlText(Melvovex_TalbeTra_Bagent) + "',Melvovex_TalbeTra_ASignDate='" + 
 				SqlText(Melvovex_TalbeTra_ASignDate) + "',Melvovex_TalbeTra_BSginDate='" + SqlText(Melvovex_TalbeTra_BSginDate) + "',Melvovex_TalbeTra_Info='" + 
-				Melvovex_TalbeTra_Info.Replace("'"," ") + "',Melvovex_TalbeTra_Department='" + SqlText(Melvovex_TalbeTra_Department) + "',Melvovex_TalbeTra_IsPublic='" + 
+				Melvovex_TalbeTra_Info.Replace("'","''") + "',Melvovex_TalbeTra_Department='" + SqlText(Melvovex_TalbeTra_Department) + "',Melvovex_TalbeTra_IsPublic='" + 
 				SqlText(Melvovex_TalbeTra_IsPublic) + "',DeleteFlag='"+SqlText(DeleteFlag)+"' " +
 				"where Melvovex_TalbeTra_Id=" + Melvovex_TalbeTra_Id + "";
 

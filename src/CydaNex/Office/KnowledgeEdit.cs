@@ -221,7 +221,7 @@ namespace CydaNex.Office
 				+Wsdn_TalbeTra_Class.Replace("'","''")+"','"
 				+Wsdn_TalbeTra_Prior.Replace("'","''")+"','"
 				+Wsdn_TalbeTra_Department.Replace("'","''")+"','"
-				+Wsdn_TalbeTra_Info.Replace("'"," ")+"','"
+				+Wsdn_TalbeTra_Info.Replace("'","''")+"','"
 				+Wsdn_TalbeTra_IsPublic+"','"
 				+Locked+"','"
 				+DeleteFlag+"')";
@@ -238,7 +238,7 @@ namespace CydaNex.Office
 				"',Melvovex_TalbeTra_Class='"+Wsdn_TalbeTra_Class.Replace("'","''")+
 				"',Melvovex_TalbeTra_Prior='"+Wsdn_TalbeTra_Prior.Replace("'","''")+
 				"',Melvovex_TalbeTra_Department='"+Wsdn_TalbeTra_Department.Replace("'","''")+
-				"',Melvovex_TalbeTra_Info='"+Wsdn_TalbeTra_Info.Replace("'"," ")+
+				"',Melvovex_TalbeTra_Info='"+Wsdn_TalbeTra_Info.Replace("'","''")+
 				"',Melvovex_TalbeTra_IsPublic='"+Wsdn_TalbeTra_IsPublic+
 				"',Locked='"+Locked+
 				"',DeleteFlag='"+DeleteFlag+

@@ -280,7 +280,7 @@ namespace CydaNex.Office
 		{
 			ADOHelper myado=new ADOHelper();
 			string strsql;
-			strsql="insert into Melvovex_TalbeTra_ChairTalk(Melvovex_TalbeTra_Name,Melvovex_TalbeTra_ChairMan,Melvovex_TalbeTra_Address,Melvovex_TalbeTra_JionMan,Melvovex_TalbeTra_StartTime,Melvovex_TalbeTra_EndTime,Melvovex_TalbeTra_Pay,Melvovex_TalbeTra_Info,Melvovex_TalbeTra_Department,Melvovex_TalbeTra_IsPublic,DeleteFlag) values ('"+SqlText(Melvovex_TalbeTra_Name)+"','"+SqlText(Melvovex_TalbeTra_ChairMan)+"','"+SqlText(Melvovex_TalbeTra_Address)+"','"+SqlText(Melvovex_TalbeTra_JionMan)+"','"+SqlText(Melvovex_TalbeTra_StartTime)+"','"+SqlText(Melvovex_TalbeTra_EndTime)+"',"+Melvovex_TalbeTra_Pay+",'"+Melvovex_TalbeTra_Info.Replace("'"," ")+"','"+SqlText(Melvovex_TalbeTra_Department)+"','"+SqlText(Melvovex_TalbeTra_IsPublic)+"','"+SqlText(DeleteFlag)+"')";
+			strsql="insert into Melvovex_TalbeTra_ChairTalk(Melvovex_TalbeTra_Name,Melvovex_TalbeTra_ChairMan,Melvovex_TalbeTra_Address,Melvovex_TalbeTra_JionMan,Melvovex_TalbeTra_StartTime,Melvovex_TalbeTra_EndTime,Melvovex_TalbeTra_Pay,Melvovex_TalbeTra_Info,Melvovex_TalbeTra_Department,Melvovex_TalbeTra_IsPublic,DeleteFlag) values ('"+SqlText(Melvovex_TalbeTra_Name)+"','"+SqlText(Melvovex_TalbeTra_ChairMan)+"','"+SqlText(Melvovex_TalbeTra_Address)+"','"+SqlText(Melvovex_TalbeTra_JionMan)+"','"+SqlText(Melvovex_TalbeTra_StartTime)+"','"+SqlText(Melvovex_TalbeTra_EndTime)+"',"+Melvovex_TalbeTra_Pay+",'"+Melvovex_TalbeTra_Info.Replace("'","''")+"','"+SqlText(Melvovex_TalbeTra_Department)+"','"+SqlText(Melvovex_TalbeTra_IsPublic)+"','"+SqlText(DeleteFlag)+"')";
 			myado.ExecuteUpdate(strsql);
 			myado.DisposeD();
 			Msg.Text="已成功添加记录";
@@ -290,7 +290,7 @@ namespace CydaNex.Office
 		{
 			ADOHelper myado=new ADOHelper();
 			string strsql;
-			strsql="update Melvovex_TalbeTra_ChairTalk set Melvovex_TalbeTra_Name='"+SqlText(Melvovex_TalbeTra_Name)+"',Melvovex_TalbeTra_ChairMan='"+SqlText(Melvovex_TalbeTra_ChairMan)+"',Melvovex_TalbeTra_StartTime='"+SqlText(Melvovex_TalbeTra_StartTime)+"',Melvovex_TalbeTra_EndTime='"+SqlText(Melvovex_TalbeTra_EndTime)+"',Melvovex_TalbeTra_Address='"+SqlText(Melvovex_TalbeTra_Address)+"',Melvovex_TalbeTra_JionMan='"+SqlText(Melvovex_TalbeTra_JionMan)+"',Melvovex_TalbeTra_Pay="+Melvovex_TalbeTra_Pay+",Melvovex_TalbeTra_Department='"+SqlText(Melvovex_TalbeTra_Department)+"',Melvovex_TalbeTra_Info='"+Melvovex_TalbeTra_Info.Replace("'"," ")+"',Melvovex_TalbeTra_IsPublic='"+SqlText(Melvovex_TalbeTra_IsPublic)+"',DeleteFlag='"+SqlText(DeleteFlag)+"' where Melvovex_TalbeTra_Id="+Melvovex_TalbeTra_Id+"";
+			strsql="update Melvovex_TalbeTra_ChairTalk set Melvovex_TalbeTra_Name='"+SqlText(Melvovex_TalbeTra_Name)+"',Melvovex_TalbeTra_ChairMan='"+SqlText(Melvovex_TalbeTra_ChairMan)+"',Melvovex_TalbeTra_StartTime='"+SqlText(Melvovex_TalbeTra_StartTime)+"',Melvovex_TalbeTra_EndTime='"+SqlText(Melvovex_TalbeTra_EndTime)+"',Melvovex_TalbeTra_Address='"+SqlText(Melvovex_TalbeTra_Address)+"',Melvovex_TalbeTra_JionMan='"+SqlText(Melvovex_TalbeTra_JionMan)+"',Melvovex_TalbeTra_Pay="+Melvovex_TalbeTra_Pay+",Melvovex_TalbeTra_Department='"+SqlText(Melvovex_TalbeTra_Department)+"',Melvovex_TalbeTra_Info='"+Melvovex_TalbeTra_Info.Replace("'","''")+"',Melvovex_TalbeTra_IsPublic='"+SqlText(Melvovex_TalbeTra_IsPublic)+"',DeleteFlag='"+SqlText(DeleteFlag)+"' where Melvovex_TalbeTra_Id="+Melvovex_TalbeTra_Id+"";
 			myado.ExecuteUpdate(strsql);
 			myado.DisposeD();
 			Msg.Text="已成功修改记录";

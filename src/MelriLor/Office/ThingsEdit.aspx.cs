@@ -260,7 +260,7 @@ namespace MelriLor.Office
 			ADOHelper objA = new ADOHelper();
 			string strsql;
             
-			strsql="insert into Melvovex_TalbeTra_Object(Melvovex_TalbeTra_Name,Melvovex_TalbeTra_Ser,Melvovex_TalbeTra_Type,Melvovex_TalbeTra_Employee,Melvovex_TalbeTra_DepartMent,Melvovex_TalbeTra_Num,Melvovex_TalbeTra_Price,Melvovex_TalbeTra_Time,Melvovex_TalbeTra_Info,DeleteFlag) values ('"+SqlText(Melvovex_TalbeTra_Name)+"','"+SqlText(Melvovex_TalbeTra_Ser)+"','"+SqlText(Melvovex_TalbeTra_Type)+"','"+SqlText(Melvovex_TalbeTra_Employee)+"','"+SqlText(Melvovex_TalbeTra_DepartMent)+"',"+Melvovex_TalbeTra_Num+","+Melvovex_TalbeTra_Price+",'"+SqlText(Melvovex_TalbeTra_Time)+"','"+Melvovex_TalbeTra_Info.Replace("'"," ")+"','"+SqlText(DeleteFlag)+"')";
+			strsql="insert into Melvovex_TalbeTra_Object(Melvovex_TalbeTra_Name,Melvovex_TalbeTra_Ser,Melvovex_TalbeTra_Type,Melvovex_TalbeTra_Employee,Melvovex_TalbeTra_DepartMent,Melvovex_TalbeTra_Num,Melvovex_TalbeTra_Price,Melvovex_TalbeTra_Time,Melvovex_TalbeTra_Info,DeleteFlag) values ('"+SqlText(Melvovex_TalbeTra_Name)+"','"+SqlText(Melvovex_TalbeTra_Ser)+"','"+SqlText(Melvovex_TalbeTra_Type)+"','"+SqlText(Melvovex_TalbeTra_Employee)+"','"+SqlText(Melvovex_TalbeTra_DepartMent)+"',"+Melvovex_TalbeTra_Num+","+Melvovex_TalbeTra_Price+",'"+SqlText(Melvovex_TalbeTra_Time)+"','"+Melvovex_TalbeTra_Info.Replace("'","''")+"','"+SqlText(DeleteFlag)+"')";
 			objA.ExecuteUpdate(strsql);
 			objA.DisposeD();
 			Msg.Text = "已成功添加记录";
@@ -271,7 +271,7 @@ namespace MelriLor.Office
 			ADOHelper objA = new ADOHelper();
 			string strsql;
 			
-			strsql="update Melvovex_TalbeTra_Object set Melvovex_TalbeTra_Name='"+SqlText(Melvovex_TalbeTra_Name)+"',Melvovex_TalbeTra_Ser='"+SqlText(Melvovex_TalbeTra_Ser)+"',Melvovex_TalbeTra_Type='"+SqlText(Melvovex_TalbeTra_Type)+"',Melvovex_TalbeTra_Employee='"+SqlText(Melvovex_TalbeTra_Employee)+"',Melvovex_TalbeTra_DepartMent='"+SqlText(Melvovex_TalbeTra_DepartMent)+"',Melvovex_TalbeTra_Num="+Melvovex_TalbeTra_Num+",Melvovex_TalbeTra_Price="+Melvovex_TalbeTra_Price+",Melvovex_TalbeTra_Time='"+SqlText(Melvovex_TalbeTra_Time)+"',Melvovex_TalbeTra_Info='"+Melvovex_TalbeTra_Info.Replace("'"," ")+"',DeleteFlag='"+SqlText(DeleteFlag)+"' where Melvovex_TalbeTra_Id=" + Id + "";
+			strsql="update Melvovex_TalbeTra_Object set Melvovex_TalbeTra_Name='"+SqlText(Melvovex_TalbeTra_Name)+"',Melvovex_TalbeTra_Ser='"+SqlText(Melvovex_TalbeTra_Ser)+"',Melvovex_TalbeTra_Type='"+SqlText(Melvovex_TalbeTra_Type)+"',Melvovex_TalbeTra_Employee='"+SqlText(Melvovex_TalbeTra_Employee)+"',Melvovex_TalbeTra_DepartMent='"+SqlText(Melvovex_TalbeTra_DepartMent)+"',Melvovex_TalbeTra_Num="+Melvovex_TalbeTra_Num+",Melvovex_TalbeTra_Price="+Melvovex_TalbeTra_Price+",Melvovex_TalbeTra_Time='"+SqlText(Melvovex_TalbeTra_Time)+"',Melvovex_TalbeTra_Info='"+Melvovex_TalbeTra_Info.Replace("'","''")+"',DeleteFlag='"+SqlText(DeleteFlag)+"' where Melvovex_TalbeTra_Id=" + Id + "";
 			objA.ExecuteUpdate(strsql);
 			objA.DisposeD();
 			Msg.Text = "已成功修改记录";
@@ -283,6 +283,10 @@ namespace MelriLor.Office
 
 				System.Collections.ArrayList vList = new System.Collections.ArrayList();
 				vList.Add(new ValidateInfo("物品名", this.Melvovex_TalbeTra_Name.Text, CheckType.IsNotEmpty));
+				vList.Add(new ValidateInfo("现有数量", this.Melvovex_TalbeTra_Num.Text, CheckType.IsNotEmpty));
+				vList.Add(new ValidateInfo("单价", this.Melvovex_TalbeTra_Price.Text, CheckType.IsNotEmpty));
+				vList.Add(new ValidateInfo("现有数量", this.Melvovex_TalbeTra_Num.Text, CheckType.IsDecimal));
+				vList.Add(new ValidateInfo("单价", this.Melvovex_TalbeTra_Price.Text, CheckType.IsDecimal));
 
 				System.Data.DataTable vDt = Validator.ValidateList(vList);
 				if (vDt.Rows.Count > 0)

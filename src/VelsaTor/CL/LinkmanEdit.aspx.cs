@@ -739,7 +739,7 @@ namespace VelsaTor.CL
 				SqlText(Melvovex_TalbeTra_Department)+"','"+
 				SqlText(Melvovex_TalbeTra_Time)+"','"+
 				SqlText(Melvovex_TalbeTra_Recorder)+"','"+
-				Melvovex_TalbeTra_Info.Replace("'"," ")+"','"+
+				Melvovex_TalbeTra_Info.Replace("'","''")+"','"+
 				SqlText(Melvovex_TalbeTra_IsMailList)+"','"+
 				SqlText(Melvovex_TalbeTra_IsPublic)+"','"+
 				SqlText(DeleteFlag)+"','"+
@@ -836,7 +836,7 @@ namespace VelsaTor.CL
 				SqlText(Melvovex_TalbeTra_Department)+"', Melvovex_TalbeTra_Time='"+
 				SqlText(Melvovex_TalbeTra_Time)+"', Melvovex_TalbeTra_Recorder='"+
 				SqlText(Melvovex_TalbeTra_Recorder)+"', Melvovex_TalbeTra_Info='"+
-				Melvovex_TalbeTra_Info.Replace("'"," ")+"', Melvovex_TalbeTra_IsMailList='"+
+				Melvovex_TalbeTra_Info.Replace("'","''")+"', Melvovex_TalbeTra_IsMailList='"+
 				SqlText(Melvovex_TalbeTra_IsMailList)+"',Melvovex_TalbeTra_IsPublic='"+
 				SqlText(Melvovex_TalbeTra_IsPublic)+"',DeleteFlag='"+
 				SqlText(DeleteFlag)+"',Locked='"+

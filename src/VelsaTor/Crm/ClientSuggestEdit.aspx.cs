@@ -216,7 +216,7 @@ namespace VelsaTor.Crm
 			string strSql;
 			int clientId;
 			int.TryParse(Melvovex_TalbeTra_Clientid,out clientId);
-			strSql="insert into Melvovex_TalbeTra_Advise(Melvovex_TalbeTra_Client,add_x,Melvovex_TalbeTra_Linkman,Melvovex_TalbeTra_Time,Melvovex_TalbeTra_Phone,Melvovex_TalbeTra_Type,Melvovex_TalbeTra_Employee,Melvovex_TalbeTra_Product,Melvovex_TalbeTra_Prior,Melvovex_TalbeTra_Info,IsAccept,DeleteFlag) values ('"+SqlText(Melvovex_TalbeTra_Client)+"'," + clientId+",'"+SqlText(Melvovex_TalbeTra_Linkman)+"','"+SqlText(Melvovex_TalbeTra_Time)+"','"+SqlText(Melvovex_TalbeTra_Phone)+"','"+SqlText(Melvovex_TalbeTra_Type)+"','"+SqlText(Melvovex_TalbeTra_Employee)+"','"+SqlText(Melvovex_TalbeTra_Product)+"','"+SqlText(Melvovex_TalbeTra_Prior)+"','"+Melvovex_TalbeTra_Info.Replace("'"," ")+"','"+SqlText(IsAccept)+"','"+SqlText(DeleteFlag)+"')";
+			strSql="insert into Melvovex_TalbeTra_Advise(Melvovex_TalbeTra_Client,add_x,Melvovex_TalbeTra_Linkman,Melvovex_TalbeTra_Time,Melvovex_TalbeTra_Phone,Melvovex_TalbeTra_Type,Melvovex_TalbeTra_Employee,Melvovex_TalbeTra_Product,Melvovex_TalbeTra_Prior,Melvovex_TalbeTra_Info,IsAccept,DeleteFlag) values ('"+SqlText(Melvovex_TalbeTra_Client)+"'," + clientId+",'"+SqlText(Melvovex_TalbeTra_Linkman)+"','"+SqlText(Melvovex_TalbeTra_Time)+"','"+SqlText(Melvovex_TalbeTra_Phone)+"','"+SqlText(Melvovex_TalbeTra_Type)+"','"+SqlText(Melvovex_TalbeTra_Employee)+"','"+SqlText(Melvovex_TalbeTra_Product)+"','"+SqlText(Melvovex_TalbeTra_Prior)+"','"+Melvovex_TalbeTra_Info.Replace("'","''")+"','"+SqlText(IsAccept)+"','"+SqlText(DeleteFlag)+"')";
 			newAdo.ExecuteUpdate(strSql);
 			newAdo.DisposeD();
 			Msg.Text="已成功添加记录";
@@ -226,7 +226,7 @@ namespace VelsaTor.Crm
 		{
 			WebHelp.ADOHelper newAdo=new WebHelp.ADOHelper();
 			string strSql;
-			strSql="update Melvovex_TalbeTra_Advise set Melvovex_TalbeTra_Client='"+SqlText(Melvovex_TalbeTra_Client)+"',add_x='" + SqlText(Melvovex_TalbeTra_Clientid)+"',Melvovex_TalbeTra_Linkman='"+SqlText(Melvovex_TalbeTra_Linkman)+"',Melvovex_TalbeTra_Time='"+SqlText(Melvovex_TalbeTra_Time)+"',Melvovex_TalbeTra_Phone='"+SqlText(Melvovex_TalbeTra_Phone)+"',Melvovex_TalbeTra_Type='"+SqlText(Melvovex_TalbeTra_Type)+"',Melvovex_TalbeTra_Employee='"+SqlText(Melvovex_TalbeTra_Employee)+"',Melvovex_TalbeTra_Product='"+SqlText(Melvovex_TalbeTra_Product)+"',Melvovex_TalbeTra_Prior='"+SqlText(Melvovex_TalbeTra_Prior)+"',Melvovex_TalbeTra_Info='"+Melvovex_TalbeTra_Info.Replace("'"," ")+"',IsAccept='"+SqlText(IsAccept)+"',DeleteFlag='"+SqlText(DeleteFlag)+"' where Melvovex_TalbeTra_Id="+Id+"";
+			strSql="update Melvovex_TalbeTra_Advise set Melvovex_TalbeTra_Client='"+SqlText(Melvovex_TalbeTra_Client)+"',add_x='" + SqlText(Melvovex_TalbeTra_Clientid)+"',Melvovex_TalbeTra_Linkman='"+SqlText(Melvovex_TalbeTra_Linkman)+"',Melvovex_TalbeTra_Time='"+SqlText(Melvovex_TalbeTra_Time)+"',Melvovex_TalbeTra_Phone='"+SqlText(Melvovex_TalbeTra_Phone)+"',Melvovex_TalbeTra_Type='"+SqlText(Melvovex_TalbeTra_Type)+"',Melvovex_TalbeTra_Employee='"+SqlText(Melvovex_TalbeTra_Employee)+"',Melvovex_TalbeTra_Product='"+SqlText(Melvovex_TalbeTra_Product)+"',Melvovex_TalbeTra_Prior='"+SqlText(Melvovex_TalbeTra_Prior)+"',Melvovex_TalbeTra_Info='"+Melvovex_TalbeTra_Info.Replace("'","''")+"',IsAccept='"+SqlText(IsAccept)+"',DeleteFlag='"+SqlText(DeleteFlag)+"' where Melvovex_TalbeTra_Id="+Id+"";
 			newAdo.ExecuteUpdate(strSql);
 			newAdo.DisposeD();
 			Msg.Text="已成功修改记录";

@@ -116,10 +116,12 @@ namespace VelsaTor.Crm
             string strsql = "";
             strsql = "select Melvovex_TalbeTra_name from  [Melvovex_TalbeTra_Client] where Melvovex_TalbeTra_Id=" + id + "";
 
+            ADOHelper helper = null;
+            OleDbDataReader dr = null;
             try
             {
-                ADOHelper helper = new ADOHelper();
-                OleDbDataReader dr = helper.ExecuteRead(strsql);
+                helper = new ADOHelper();
+                dr = helper.ExecuteRead(strsql);
                 if (dr.Read())
                     return dr["Melvovex_TalbeTra_name"].ToString();
                 else
@@ -134,6 +136,8 @@ namespace VelsaTor.Crm
             }
             finally
             {
+                if (dr != null) dr.Close();
+                if (helper != null) helper.DisposeD();
             }
         }
 
@@ -391,7 +395,7 @@ namespace VelsaTor.Crm
         {
             ADOHelper helper = new ADOHelper();
             string strsql = "";
-            strsql = "insert into Melvovex_TalbeTra_Service(Melvovex_TalbeTra_Name,Melvovex_TalbeTra_CoName,Melvovex_TalbeTra_Title,Melvovex_TalbeTra_Time,Melvovex_TalbeTra_Type,Melvovex_TalbeTra_Way,Melvovex_TalbeTra_Rate,Melvovex_TalbeTra_FromTime,Melvovex_TalbeTra_ToTime,Melvovex_TalbeTra_Money,Melvovex_TalbeTra_Prior,Melvovex_TalbeTra_Client,add_x,Melvovex_TalbeTra_Linkman,Melvovex_TalbeTra_Project,Melvovex_TalbeTra_Department,Melvovex_TalbeTra_Info,Melvovex_TalbeTra_IsPublic,DeleteFlag) values ('" + SqlText(Wsdn_TalbeTra_Name) + "','" + SqlText(Wsdn_TalbeTra_CoName) + "','" + SqlText(Wsdn_TalbeTra_Title) + "','" + SqlText(Wsdn_TalbeTra_Time) + "','" + SqlText(Wsdn_TalbeTra_Type) + "','" + SqlText(Wsdn_TalbeTra_Way) + "','" + SqlText(Wsdn_TalbeTra_Rate) + "','" + SqlText(Wsdn_TalbeTra_FromTime) + "','" + SqlText(Wsdn_TalbeTra_ToTime) + "'," + Wsdn_TalbeTra_Money + ",'" + SqlText(Wsdn_TalbeTra_Prior) + "','" + SqlText(Wsdn_TalbeTra_Client) + "'," + SqlId(Wsdn_TalbeTra_Clientid) + ",'" + SqlText(Wsdn_TalbeTra_Linkman) + "','" + SqlText(Wsdn_TalbeTra_Project) + "','" + SqlText(Wsdn_TalbeTra_Department) + "','" + Wsdn_TalbeTra_Info.Replace("'", " ") + "','" + SqlText(Wsdn_TalbeTra_IsPublic) + "','" + SqlText(DeleteFlag) + "')";
+            strsql = "insert into Melvovex_TalbeTra_Service(Melvovex_TalbeTra_Name,Melvovex_TalbeTra_CoName,Melvovex_TalbeTra_Title,Melvovex_TalbeTra_Time,Melvovex_TalbeTra_Type,Melvovex_TalbeTra_Way,Melvovex_TalbeTra_Rate,Melvovex_TalbeTra_FromTime,Melvovex_TalbeTra_ToTime,Melvovex_TalbeTra_Money,Melvovex_TalbeTra_Prior,Melvovex_TalbeTra_Client,add_x,Melvovex_TalbeTra_Linkman,Melvovex_TalbeTra_Project,Melvovex_TalbeTra_Department,Melvovex_TalbeTra_Info,Melvovex_TalbeTra_IsPublic,DeleteFlag) values ('" + SqlText(Wsdn_TalbeTra_Name) + "','" + SqlText(Wsdn_TalbeTra_CoName) + "','" + SqlText(Wsdn_TalbeTra_Title) + "','" + SqlText(Wsdn_TalbeTra_Time) + "','" + SqlText(Wsdn_TalbeTra_Type) + "','" + SqlText(Wsdn_TalbeTra_Way) + "','" + SqlText(Wsdn_TalbeTra_Rate) + "','" + SqlText(Wsdn_TalbeTra_FromTime) + "','" + SqlText(Wsdn_TalbeTra_ToTime) + "'," + Wsdn_TalbeTra_Money + ",'" + SqlText(Wsdn_TalbeTra_Prior) + "','" + SqlText(Wsdn_TalbeTra_Client) + "'," + SqlId(Wsdn_TalbeTra_Clientid) + ",'" + SqlText(Wsdn_TalbeTra_Linkman) + "','" + SqlText(Wsdn_TalbeTra_Project) + "','" + SqlText(Wsdn_TalbeTra_Department) + "','" + Wsdn_TalbeTra_Info.Replace("'", "''") + "','" + SqlText(Wsdn_TalbeTra_IsPublic) + "','" + SqlText(DeleteFlag) + "')";
             helper.ExecuteUpdate(strsql);
             helper.DisposeD();
             Msg.Text = "已成功添加记录";
@@ -400,7 +404,7 @@ namespace VelsaTor.Crm
         {
             ADOHelper helper = new ADOHelper();
             string strsql = "";
-            strsql = "update Melvovex_TalbeTra_Service set Melvovex_TalbeTra_Name='" + SqlText(Wsdn_TalbeTra_Name) + "',Melvovex_TalbeTra_CoName='" + SqlText(Wsdn_TalbeTra_CoName) + "',Melvovex_TalbeTra_Title='" + SqlText(Wsdn_TalbeTra_Title) + "',Melvovex_TalbeTra_Time='" + SqlText(Wsdn_TalbeTra_Time) + "',Melvovex_TalbeTra_Type='" + SqlText(Wsdn_TalbeTra_Type) + "',Melvovex_TalbeTra_Way='" + SqlText(Wsdn_TalbeTra_Way) + "',Melvovex_TalbeTra_FromTime='" + SqlText(Wsdn_TalbeTra_FromTime) + "',Melvovex_TalbeTra_ToTime='" + SqlText(Wsdn_TalbeTra_ToTime) + "',Melvovex_TalbeTra_Rate='" + SqlText(Wsdn_TalbeTra_Rate) + "',Melvovex_TalbeTra_Money=" + Wsdn_TalbeTra_Money + ",Melvovex_TalbeTra_Prior='" + SqlText(Wsdn_TalbeTra_Prior) + "',Melvovex_TalbeTra_Client='" + SqlText(Wsdn_TalbeTra_Client) + "',add_x=" + SqlId(Wsdn_TalbeTra_Clientid) + ",Melvovex_TalbeTra_Linkman='" + SqlText(Wsdn_TalbeTra_Linkman) + "',Melvovex_TalbeTra_Project='" + SqlText(Wsdn_TalbeTra_Project) + "',Melvovex_TalbeTra_Department='" + SqlText(Wsdn_TalbeTra_Department) + "',Melvovex_TalbeTra_Info='" + Wsdn_TalbeTra_Info.Replace("'", " ") + "',Melvovex_TalbeTra_IsPublic='" + SqlText(Wsdn_TalbeTra_IsPublic) + "',DeleteFlag='" + SqlText(DeleteFlag) + "' where Melvovex_TalbeTra_Id=" + Wsdn_TalbeTra_Id + " and Melvovex_TalbeTra_Name='" + SqlText(Session["Name"].ToString()) + "'";
+            strsql = "update Melvovex_TalbeTra_Service set Melvovex_TalbeTra_Name='" + SqlText(Wsdn_TalbeTra_Name) + "',Melvovex_TalbeTra_CoName='" + SqlText(Wsdn_TalbeTra_CoName) + "',Melvovex_TalbeTra_Title='" + SqlText(Wsdn_TalbeTra_Title) + "',Melvovex_TalbeTra_Time='" + SqlText(Wsdn_TalbeTra_Time) + "',Melvovex_TalbeTra_Type='" + SqlText(Wsdn_TalbeTra_Type) + "',Melvovex_TalbeTra_Way='" + SqlText(Wsdn_TalbeTra_Way) + "',Melvovex_TalbeTra_FromTime='" + SqlText(Wsdn_TalbeTra_FromTime) + "',Melvovex_TalbeTra_ToTime='" + SqlText(Wsdn_TalbeTra_ToTime) + "',Melvovex_TalbeTra_Rate='" + SqlText(Wsdn_TalbeTra_Rate) + "',Melvovex_TalbeTra_Money=" + Wsdn_TalbeTra_Money + ",Melvovex_TalbeTra_Prior='" + SqlText(Wsdn_TalbeTra_Prior) + "',Melvovex_TalbeTra_Client='" + SqlText(Wsdn_TalbeTra_Client) + "',add_x=" + SqlId(Wsdn_TalbeTra_Clientid) + ",Melvovex_TalbeTra_Linkman='" + SqlText(Wsdn_TalbeTra_Linkman) + "',Melvovex_TalbeTra_Project='" + SqlText(Wsdn_TalbeTra_Project) + "',Melvovex_TalbeTra_Department='" + SqlText(Wsdn_TalbeTra_Department) + "',Melvovex_TalbeTra_Info='" + Wsdn_TalbeTra_Info.Replace("'", "''") + "',Melvovex_TalbeTra_IsPublic='" + SqlText(Wsdn_TalbeTra_IsPublic) + "',DeleteFlag='" + SqlText(DeleteFlag) + "' where Melvovex_TalbeTra_Id=" + Wsdn_TalbeTra_Id + " and Melvovex_TalbeTra_Name='" + SqlText(Session["Name"].ToString()) + "'";
 
             helper.ExecuteUpdate(strsql);
             helper.DisposeD();
@@ -423,6 +427,7 @@ namespace VelsaTor.Crm
             arrayList.Add(new ValidateInfo("开始时间", Wsdn_TalbeTra_FromTime.Text, CheckType.IsDate));//是否不为空
             arrayList.Add(new ValidateInfo("开始时间", Wsdn_TalbeTra_FromTime.Text, CheckType.IsDate));
             arrayList.Add(new ValidateInfo("结束时间", Wsdn_TalbeTra_ToTime.Text, CheckType.IsDate));
+            arrayList.Add(new ValidateInfo("费用", Wsdn_TalbeTra_Money.Text, CheckType.IsDecimal));
             arrayList.Add(new ValidateInfo("问题简述", Wsdn_TalbeTra_Title.Text, CheckType.IsNotEmpty));//是否不为空
             arrayList.Add(new ValidateInfo("客户", Wsdn_TalbeTra_Client.Text, CheckType.IsNotEmpty));//是否不为空
             DataTable dtError = Validator.ValidateList(arrayList);//进行验证，并返回错误表

@@ -366,7 +366,7 @@ namespace VelsaTor.Human
 			strCon="insert into Melvovex_TalbeTra_ShortBoard(Melvovex_TalbeTra_Title,Melvovex_TalbeTra_Author,Melvovex_TalbeTra_Time,Melvovex_TalbeTra_Prior,Melvovex_TalbeTra_Rate,"+
 				     "Melvovex_TalbeTra_Department,Melvovex_TalbeTra_Employee,Melvovex_TalbeTra_Info,Melvovex_TalbeTra_IsCompany,Melvovex_TalbeTra_IsPublic,DeleteFlag) values ('"+ 
 					SqlText(Melvovex_TalbeTra_Title)+"','"+SqlText(Melvovex_TalbeTra_Author)+"','"+SqlText(Melvovex_TalbeTra_Time)+"','"+
-				SqlText(Melvovex_TalbeTra_Prior)+"','"+SqlText(Melvovex_TalbeTra_Rate)+"','"+SqlText(Melvovex_TalbeTra_Department)+"','"+SqlText(Melvovex_TalbeTra_Employee)+"','"+Melvovex_TalbeTra_Info.Replace("'"," ")+"',"+
+				SqlText(Melvovex_TalbeTra_Prior)+"','"+SqlText(Melvovex_TalbeTra_Rate)+"','"+SqlText(Melvovex_TalbeTra_Department)+"','"+SqlText(Melvovex_TalbeTra_Employee)+"','"+Melvovex_TalbeTra_Info.Replace("'","''")+"',"+
 				"'"+SqlText(Melvovex_TalbeTra_IsCompany)+"','"+SqlText(Melvovex_TalbeTra_IsPublic)+"','"+SqlText(DeleteFlag)+"')";
 		           		
 			dt.ExecuteUpdate(strCon);
@@ -393,7 +393,7 @@ namespace VelsaTor.Human
 										 "Melvovex_TalbeTra_Rate='"+SqlText(Melvovex_TalbeTra_Rate)+"',"+
 										"Melvovex_TalbeTra_Department='"+SqlText(Melvovex_TalbeTra_Department)+"',"+
 										 "Melvovex_TalbeTra_Employee='"+SqlText(Melvovex_TalbeTra_Employee)+"',"+
-										 "Melvovex_TalbeTra_Info='"+Melvovex_TalbeTra_Info.Replace("'"," ")+"',"+
+										 "Melvovex_TalbeTra_Info='"+Melvovex_TalbeTra_Info.Replace("'","''")+"',"+
 										 "Melvovex_TalbeTra_IsCompany='"+SqlText(Melvovex_TalbeTra_IsCompany)+"',"+
 										 "Melvovex_TalbeTra_IsPublic='"+SqlText(Melvovex_TalbeTra_IsPublic)+"',"+
                                          "DeleteFlag='"+SqlText(DeleteFlag)+"'"+

@@ -360,7 +360,7 @@ namespace VelsaTor.Infopath
 		private void AddData(string t1,string t2,string t3,string t4,string t5,string t6,string t7,string t8,string t9,string t10,string t11,string t12,int pid,string Wsdn_TalbeTra_Info)
 		{		
 			WebHelp.ADOHelper oledb= new WebHelp.ADOHelper();
-			string strSql ="insert into infopath(t1,t2,t3,t4,t5,t6,t7,t8,t9,t10,t11,t12,pid,Melvovex_TalbeTra_Info,Melvovex_TalbeTra_name,Melvovex_TalbeTra_time) values ('"+SqlText(t1)+"','"+SqlText(t2)+"','"+SqlText(t3)+"','"+SqlText(t4)+"','"+SqlText(t5)+"','"+SqlText(t6)+"','"+SqlText(t7)+"','"+SqlText(t8)+"','"+SqlText(t9)+"','"+SqlText(t10)+"','"+SqlText(t11)+"','"+SqlText(t12)+"',"+pid+",'"+Wsdn_TalbeTra_Info.Replace("'"," ")+"','"+ SqlText(Session["Name"].ToString())+"','"+DateTime.Now.ToString() +"')";
+			string strSql ="insert into infopath(t1,t2,t3,t4,t5,t6,t7,t8,t9,t10,t11,t12,pid,Melvovex_TalbeTra_Info,Melvovex_TalbeTra_name,Melvovex_TalbeTra_time) values ('"+SqlText(t1)+"','"+SqlText(t2)+"','"+SqlText(t3)+"','"+SqlText(t4)+"','"+SqlText(t5)+"','"+SqlText(t6)+"','"+SqlText(t7)+"','"+SqlText(t8)+"','"+SqlText(t9)+"','"+SqlText(t10)+"','"+SqlText(t11)+"','"+SqlText(t12)+"',"+pid+",'"+Wsdn_TalbeTra_Info.Replace("'","''")+"','"+ SqlText(Session["Name"].ToString())+"','"+DateTime.Now.ToString() +"')";
 			oledb.ExecuteUpdate (strSql);
 			oledb.DisposeD();	
 			Msg.Text="已成功添加记录";
@@ -368,7 +368,7 @@ namespace VelsaTor.Infopath
 		private void EditData(int Id,string t1,string t2,string t3,string t4,string t5,string t6,string t7,string t8,string t9,string t10,string t11,string t12,string Wsdn_TalbeTra_Info)
 		{		
 			WebHelp.ADOHelper oledb= new WebHelp.ADOHelper();
-			string strSql ="update infopath set t1='"+SqlText(t1)+"',t2='"+SqlText(t2)+"',t3='"+SqlText(t3)+"',t4='"+SqlText(t4)+"',t5='"+SqlText(t5)+"',t6='"+SqlText(t6)+"',t7='"+SqlText(t7)+"',t8='"+SqlText(t8)+"',t9='"+SqlText(t9)+"',t10='"+SqlText(t10)+"',t11='"+SqlText(t11)+"',t12='"+SqlText(t12)+"',Melvovex_TalbeTra_Info='"+Wsdn_TalbeTra_Info.Replace("'"," ")+"' where Id="+Id+"";
+			string strSql ="update infopath set t1='"+SqlText(t1)+"',t2='"+SqlText(t2)+"',t3='"+SqlText(t3)+"',t4='"+SqlText(t4)+"',t5='"+SqlText(t5)+"',t6='"+SqlText(t6)+"',t7='"+SqlText(t7)+"',t8='"+SqlText(t8)+"',t9='"+SqlText(t9)+"',t10='"+SqlText(t10)+"',t11='"+SqlText(t11)+"',t12='"+SqlText(t12)+"',Melvovex_TalbeTra_Info='"+Wsdn_TalbeTra_Info.Replace("'","''")+"' where Id="+Id+"";
 			oledb.ExecuteUpdate (strSql);
 			oledb.DisposeD();	
 			Msg.Text="已成功修改记录";

@@ -376,7 +376,7 @@ namespace VelsaTor.Office
 	
 			string ExecStr="insert into Melvovex_TalbeTra_Bargain(Melvovex_TalbeTra_Project,Melvovex_TalbeTra_subscribe,Melvovex_TalbeTra_A,Melvovex_TalbeTra_B,Melvovex_TalbeTra_Aagent,Melvovex_TalbeTra_Bagent,Melvovex_TalbeTra_ASignDate,Melvovex_TalbeTra_BSginDate,add_x,Melvovex_TalbeTra_Info,Melvovex_TalbeTra_Department,Melvovex_TalbeTra_IsPublic,DeleteFlag) values ('"
 				+ SqlText(Melvovex_TalbeTra_Project) + "','" + SqlText(Melvovex_TalbeTra_subscribe) + "','" + SqlText(Melvovex_TalbeTra_A) + "','" + SqlText(Melvovex_TalbeTra_B) + "','" + SqlText(Melvovex_TalbeTra_Aagent) + "','" + SqlText(Melvovex_TalbeTra_Bagent) + "','" + SqlText(Melvovex_TalbeTra_ASignDate)
-				+ "','" + SqlText(Melvovex_TalbeTra_BSginDate) + "','" + SqlText(add_x) + "','" + Melvovex_TalbeTra_Info.Replace("'"," ") + "','"
+				+ "','" + SqlText(Melvovex_TalbeTra_BSginDate) + "','" + SqlText(add_x) + "','" + Melvovex_TalbeTra_Info.Replace("'","''") + "','"
 				+ SqlText(Melvovex_TalbeTra_Department) + "','" + SqlText(Melvovex_TalbeTra_IsPublic) + "','" + SqlText(DeleteFlag) + "')";
 			ado.ExecuteUpdate(ExecStr);
 			VelsaTor.Include.Include.LogDo(Session["Name"].ToString(),"添加",Session["Department"].ToString(),ExecStr.Replace("'","="));
@@ -397,7 +397,7 @@ namespace VelsaTor.Office
 				+ "Melvovex_TalbeTra_ASignDate='" + SqlText(Melvovex_TalbeTra_ASignDate)  +"',"
 				+ "Melvovex_TalbeTra_BSginDate='" + SqlText(Melvovex_TalbeTra_BSginDate)  +"',"
 				+ "add_x='" + SqlText(add_x)  +"',"
-				+ "Melvovex_TalbeTra_Info='" + Melvovex_TalbeTra_Info.Replace("'"," ")  +"',"
+				+ "Melvovex_TalbeTra_Info='" + Melvovex_TalbeTra_Info.Replace("'","''")  +"',"
 				+ "Melvovex_TalbeTra_Department='" + SqlText(Melvovex_TalbeTra_Department)  +"',"
 				+ "Melvovex_TalbeTra_IsPublic='" + SqlText(Melvovex_TalbeTra_IsPublic)  +"',"
 				+ "DeleteFlag='" + SqlText(DeleteFlag) + "' where Melvovex_TalbeTra_Id=" + Melvovex_TalbeTra_Id + ""; 

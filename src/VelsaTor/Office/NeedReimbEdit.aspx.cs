@@ -315,7 +315,7 @@ namespace VelsaTor.Office
 			ADOHelper MyData = new ADOHelper();
 			string strSql;
 
-			strSql="insert into Melvovex_TalbeTra_NeedReimb(Melvovex_TalbeTra_Type,Melvovex_TalbeTra_Title,Melvovex_TalbeTra_Author,Melvovex_TalbeTra_Time,Melvovex_TalbeTra_Info,Melvovex_TalbeTra_Department,Melvovex_TalbeTra_OKTime,Melvovex_TalbeTra_OKMan,Melvovex_TalbeTra_IsChecked,Melvovex_TalbeTra_IsPublic,DeleteFlag) values ('"+SqlQuote(Melvovex_TalbeTra_Type)+"','"+SqlQuote(Melvovex_TalbeTra_Title)+"','"+SqlQuote(Melvovex_TalbeTra_Author)+"','"+SqlQuote(Melvovex_TalbeTra_Time)+"','"+Melvovex_TalbeTra_Info.Replace("'"," ")+"','"+SqlQuote(Melvovex_TalbeTra_Department)+"','"+SqlQuote(Melvovex_TalbeTra_OKTime)+"','"+SqlQuote(Melvovex_TalbeTra_OKMan)+"','"+SqlQuote(Melvovex_TalbeTra_IsChecked)+"','"+SqlQuote(Melvovex_TalbeTra_IsPublic)+"','"+SqlQuote(DeleteFlag)+"')";
+			strSql="insert into Melvovex_TalbeTra_NeedReimb(Melvovex_TalbeTra_Type,Melvovex_TalbeTra_Title,Melvovex_TalbeTra_Author,Melvovex_TalbeTra_Time,Melvovex_TalbeTra_Info,Melvovex_TalbeTra_Department,Melvovex_TalbeTra_OKTime,Melvovex_TalbeTra_OKMan,Melvovex_TalbeTra_IsChecked,Melvovex_TalbeTra_IsPublic,DeleteFlag) values ('"+SqlQuote(Melvovex_TalbeTra_Type)+"','"+SqlQuote(Melvovex_TalbeTra_Title)+"','"+SqlQuote(Melvovex_TalbeTra_Author)+"','"+SqlQuote(Melvovex_TalbeTra_Time)+"','"+Melvovex_TalbeTra_Info.Replace("'","''")+"','"+SqlQuote(Melvovex_TalbeTra_Department)+"','"+SqlQuote(Melvovex_TalbeTra_OKTime)+"','"+SqlQuote(Melvovex_TalbeTra_OKMan)+"','"+SqlQuote(Melvovex_TalbeTra_IsChecked)+"','"+SqlQuote(Melvovex_TalbeTra_IsPublic)+"','"+SqlQuote(DeleteFlag)+"')";
 			
 			MyData.ExecuteUpdate(strSql);
 			MyData.DisposeD();
@@ -327,7 +327,7 @@ namespace VelsaTor.Office
 			ADOHelper MyData = new ADOHelper();
 			string strSql;
 			
-			strSql="update Melvovex_TalbeTra_NeedReimb set Melvovex_TalbeTra_Type='"+SqlQuote(Melvovex_TalbeTra_Type)+"',Melvovex_TalbeTra_Title='"+SqlQuote(Melvovex_TalbeTra_Title)+"',Melvovex_TalbeTra_Author='"+SqlQuote(Melvovex_TalbeTra_Author)+"',Melvovex_TalbeTra_Time='"+SqlQuote(Melvovex_TalbeTra_Time)+"',Melvovex_TalbeTra_Department='"+SqlQuote(Melvovex_TalbeTra_Department)+"',Melvovex_TalbeTra_OKMan='"+SqlQuote(Melvovex_TalbeTra_OKMan)+"',Melvovex_TalbeTra_OKTime='"+SqlQuote(Melvovex_TalbeTra_OKTime)+"',Melvovex_TalbeTra_Info='"+Melvovex_TalbeTra_Info.Replace("'"," ")+"',Melvovex_TalbeTra_IsChecked='"+SqlQuote(Melvovex_TalbeTra_IsChecked)+"',Melvovex_TalbeTra_IsPublic='"+SqlQuote(Melvovex_TalbeTra_IsPublic)+"',DeleteFlag='"+SqlQuote(DeleteFlag)+"' where Melvovex_TalbeTra_Id="+Melvovex_TalbeTra_Id+" and Melvovex_TalbeTra_IsChecked<>'Y'";
+			strSql="update Melvovex_TalbeTra_NeedReimb set Melvovex_TalbeTra_Type='"+SqlQuote(Melvovex_TalbeTra_Type)+"',Melvovex_TalbeTra_Title='"+SqlQuote(Melvovex_TalbeTra_Title)+"',Melvovex_TalbeTra_Author='"+SqlQuote(Melvovex_TalbeTra_Author)+"',Melvovex_TalbeTra_Time='"+SqlQuote(Melvovex_TalbeTra_Time)+"',Melvovex_TalbeTra_Department='"+SqlQuote(Melvovex_TalbeTra_Department)+"',Melvovex_TalbeTra_OKMan='"+SqlQuote(Melvovex_TalbeTra_OKMan)+"',Melvovex_TalbeTra_OKTime='"+SqlQuote(Melvovex_TalbeTra_OKTime)+"',Melvovex_TalbeTra_Info='"+Melvovex_TalbeTra_Info.Replace("'","''")+"',Melvovex_TalbeTra_IsChecked='"+SqlQuote(Melvovex_TalbeTra_IsChecked)+"',Melvovex_TalbeTra_IsPublic='"+SqlQuote(Melvovex_TalbeTra_IsPublic)+"',DeleteFlag='"+SqlQuote(DeleteFlag)+"' where Melvovex_TalbeTra_Id="+Melvovex_TalbeTra_Id+" and Melvovex_TalbeTra_IsChecked<>'Y'";
 
 			MyData.ExecuteUpdate(strSql);
 			MyData.DisposeD();

@@ -307,7 +307,7 @@ namespace VelsaTor.Office
 
 			WebHelp.ADOHelper ado=new WebHelp.ADOHelper();
 			string mySqlStr;
-			mySqlStr="insert into Melvovex_TalbeTra_Notes(Melvovex_TalbeTra_Title,Melvovex_TalbeTra_Author,Melvovex_TalbeTra_Time,Melvovex_TalbeTra_Info,Melvovex_TalbeTra_Department,NotifyTime,Melvovex_TalbeTra_IsChecked,Melvovex_TalbeTra_IsPublic,DeleteFlag) values ('"+SqlText(Melvovex_TalbeTra_Title)+"','"+SqlText(Melvovex_TalbeTra_Author)+"','"+SqlText(Melvovex_TalbeTra_Time)+"','"+Melvovex_TalbeTra_Info.Replace("'"," ")+"','"+SqlText(Melvovex_TalbeTra_Department)+"','"+SqlText(NotifyTime)+"','"+SqlText(Melvovex_TalbeTra_IsChecked)+"','"+SqlText(Melvovex_TalbeTra_IsPublic)+"','"+SqlText(DeleteFlag)+"')";
+			mySqlStr="insert into Melvovex_TalbeTra_Notes(Melvovex_TalbeTra_Title,Melvovex_TalbeTra_Author,Melvovex_TalbeTra_Time,Melvovex_TalbeTra_Info,Melvovex_TalbeTra_Department,NotifyTime,Melvovex_TalbeTra_IsChecked,Melvovex_TalbeTra_IsPublic,DeleteFlag) values ('"+SqlText(Melvovex_TalbeTra_Title)+"','"+SqlText(Melvovex_TalbeTra_Author)+"','"+SqlText(Melvovex_TalbeTra_Time)+"','"+Melvovex_TalbeTra_Info.Replace("'","''")+"','"+SqlText(Melvovex_TalbeTra_Department)+"','"+SqlText(NotifyTime)+"','"+SqlText(Melvovex_TalbeTra_IsChecked)+"','"+SqlText(Melvovex_TalbeTra_IsPublic)+"','"+SqlText(DeleteFlag)+"')";
 			ado.ExecuteUpdate(mySqlStr);
 			ado.DisposeD();
 			Msg.Text="已成功添加记录";
@@ -318,7 +318,7 @@ namespace VelsaTor.Office
 			
 			WebHelp.ADOHelper ado=new WebHelp.ADOHelper();
 			string mySqlStr;
-			mySqlStr="update Melvovex_TalbeTra_Notes set Melvovex_TalbeTra_Title='"+SqlText(Melvovex_TalbeTra_Title)+"',Melvovex_TalbeTra_Author='"+SqlText(Melvovex_TalbeTra_Author)+"',Melvovex_TalbeTra_Time='"+SqlText(Melvovex_TalbeTra_Time)+"',Melvovex_TalbeTra_Department='"+SqlText(Melvovex_TalbeTra_Department)+"',NotifyTime='"+SqlText(NotifyTime)+"',Melvovex_TalbeTra_Info='"+Melvovex_TalbeTra_Info.Replace("'"," ")+"',Melvovex_TalbeTra_IsChecked='"+SqlText(Melvovex_TalbeTra_IsChecked)+"',Melvovex_TalbeTra_IsPublic='"+SqlText(Melvovex_TalbeTra_IsPublic)+"',DeleteFlag='"+SqlText(DeleteFlag)+"' where Melvovex_TalbeTra_Id="+Melvovex_TalbeTra_Id+"";
+			mySqlStr="update Melvovex_TalbeTra_Notes set Melvovex_TalbeTra_Title='"+SqlText(Melvovex_TalbeTra_Title)+"',Melvovex_TalbeTra_Author='"+SqlText(Melvovex_TalbeTra_Author)+"',Melvovex_TalbeTra_Time='"+SqlText(Melvovex_TalbeTra_Time)+"',Melvovex_TalbeTra_Department='"+SqlText(Melvovex_TalbeTra_Department)+"',NotifyTime='"+SqlText(NotifyTime)+"',Melvovex_TalbeTra_Info='"+Melvovex_TalbeTra_Info.Replace("'","''")+"',Melvovex_TalbeTra_IsChecked='"+SqlText(Melvovex_TalbeTra_IsChecked)+"',Melvovex_TalbeTra_IsPublic='"+SqlText(Melvovex_TalbeTra_IsPublic)+"',DeleteFlag='"+SqlText(DeleteFlag)+"' where Melvovex_TalbeTra_Id="+Melvovex_TalbeTra_Id+"";
 			ado.ExecuteUpdate(mySqlStr);
 			ado.DisposeD();
 			Msg.Text="已成功修改记录";

@@ -313,7 +313,7 @@ namespace VelsaTor.Office
   {
    ADOHelper iMyDBRequest=new ADOHelper();
    string sqlstr;
-   sqlstr="insert into Melvovex_TalbeTra_OutSide(Melvovex_TalbeTra_Title,Melvovex_TalbeTra_Author,Melvovex_TalbeTra_Time,Melvovex_TalbeTra_StartTime,Melvovex_TalbeTra_EndTime,Melvovex_TalbeTra_Info,Melvovex_TalbeTra_Department,Melvovex_TalbeTra_OKTime,Melvovex_TalbeTra_OKMan,Melvovex_TalbeTra_IsChecked,Melvovex_TalbeTra_IsPublic,DeleteFlag) values ('"+SqlText(Melvovex_TalbeTra_Title)+"','"+SqlText(Melvovex_TalbeTra_Author)+"','"+SqlText(Melvovex_TalbeTra_Time)+"','"+SqlText(Melvovex_TalbeTra_StartTime)+"','"+SqlText(Melvovex_TalbeTra_EndTime)+"','"+Melvovex_TalbeTra_Info.Replace("'"," ")+"','"+SqlText(Melvovex_TalbeTra_Department)+"','"+SqlText(Melvovex_TalbeTra_OKTime)+"','"+SqlText(Melvovex_TalbeTra_OKMan)+"','"+Melvovex_TalbeTra_IsChecked+"','"+Melvovex_TalbeTra_IsPublic+"','"+DeleteFlag+"')";
+   sqlstr="insert into Melvovex_TalbeTra_OutSide(Melvovex_TalbeTra_Title,Melvovex_TalbeTra_Author,Melvovex_TalbeTra_Time,Melvovex_TalbeTra_StartTime,Melvovex_TalbeTra_EndTime,Melvovex_TalbeTra_Info,Melvovex_TalbeTra_Department,Melvovex_TalbeTra_OKTime,Melvovex_TalbeTra_OKMan,Melvovex_TalbeTra_IsChecked,Melvovex_TalbeTra_IsPublic,DeleteFlag) values ('"+SqlText(Melvovex_TalbeTra_Title)+"','"+SqlText(Melvovex_TalbeTra_Author)+"','"+SqlText(Melvovex_TalbeTra_Time)+"','"+SqlText(Melvovex_TalbeTra_StartTime)+"','"+SqlText(Melvovex_TalbeTra_EndTime)+"','"+Melvovex_TalbeTra_Info.Replace("'","''")+"','"+SqlText(Melvovex_TalbeTra_Department)+"','"+SqlText(Melvovex_TalbeTra_OKTime)+"','"+SqlText(Melvovex_TalbeTra_OKMan)+"','"+Melvovex_TalbeTra_IsChecked+"','"+Melvovex_TalbeTra_IsPublic+"','"+DeleteFlag+"')";
    iMyDBRequest.ExecuteUpdate(sqlstr);
    iMyDBRequest.DisposeD();
    Msg.Text="已成功添加记录" ;
@@ -322,7 +322,7 @@ namespace VelsaTor.Office
   {
    ADOHelper iMyDBRequest=new ADOHelper();
    string sqlstr;
-   sqlstr="update Melvovex_TalbeTra_OutSide set "+"Melvovex_TalbeTra_Title='"+ SqlText(Melvovex_TalbeTra_Title)+"'"+",Melvovex_TalbeTra_Author='"+ SqlText(Melvovex_TalbeTra_Author)+"'"+",Melvovex_TalbeTra_Time='"+ SqlText(Melvovex_TalbeTra_Time)+"'"+",Melvovex_TalbeTra_StartTime='"+ SqlText(Melvovex_TalbeTra_StartTime)+"'"+",Melvovex_TalbeTra_EndTime='"+ SqlText(Melvovex_TalbeTra_EndTime)+"'"+",Melvovex_TalbeTra_Department='"+ SqlText(Melvovex_TalbeTra_Department)+"'"+",Melvovex_TalbeTra_Info='"+ Melvovex_TalbeTra_Info.Replace("'"," ")+"'"+",Melvovex_TalbeTra_IsPublic='"+ Melvovex_TalbeTra_IsPublic+"'"+ ",DeleteFlag='"+ DeleteFlag+"'"+" where Melvovex_TalbeTra_Id="+Melvovex_TalbeTra_Id+" and Melvovex_TalbeTra_IsChecked<>'Y'";
+   sqlstr="update Melvovex_TalbeTra_OutSide set "+"Melvovex_TalbeTra_Title='"+ SqlText(Melvovex_TalbeTra_Title)+"'"+",Melvovex_TalbeTra_Author='"+ SqlText(Melvovex_TalbeTra_Author)+"'"+",Melvovex_TalbeTra_Time='"+ SqlText(Melvovex_TalbeTra_Time)+"'"+",Melvovex_TalbeTra_StartTime='"+ SqlText(Melvovex_TalbeTra_StartTime)+"'"+",Melvovex_TalbeTra_EndTime='"+ SqlText(Melvovex_TalbeTra_EndTime)+"'"+",Melvovex_TalbeTra_Department='"+ SqlText(Melvovex_TalbeTra_Department)+"'"+",Melvovex_TalbeTra_Info='"+ Melvovex_TalbeTra_Info.Replace("'","''")+"'"+",Melvovex_TalbeTra_IsPublic='"+ Melvovex_TalbeTra_IsPublic+"'"+ ",DeleteFlag='"+ DeleteFlag+"'"+" where Melvovex_TalbeTra_Id="+Melvovex_TalbeTra_Id+" and Melvovex_TalbeTra_IsChecked<>'Y'";
    iMyDBRequest.ExecuteUpdate(sqlstr);
    iMyDBRequest.DisposeD();
    Msg.Text="已成功修改记录" ;
