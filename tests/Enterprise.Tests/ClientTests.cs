@@ -205,6 +205,7 @@ namespace Enterprise.Tests
 		{
 			Browser b = site.Admin();
 			Assert.Equal(200, Submit(b, "Cl/ServiceEdit.aspx?mode=add", "BtSubmit", "Wsdn_TalbeTra_Title=T6坏日期", "Wsdn_TalbeTra_Client=T6客户", "Wsdn_TalbeTra_FromTime=2026-02-30").Status);
+			Assert.Contains("请输入正确的小数值", Submit(b, "Cl/ServiceEdit.aspx?mode=add", "BtSubmit", "Wsdn_TalbeTra_Title=T6坏费用", "Wsdn_TalbeTra_Client=T6客户", "Wsdn_TalbeTra_Money=12元").Body);
 			RecordJob(b, "Service.aspx", "ServiceEdit.aspx", "Service", "Melvovex_TalbeTra_Id", "Wsdn_TalbeTra_Title", "Melvovex_TalbeTra_Title", new[] { "Wsdn_TalbeTra_Client=T6记录客户", "Wsdn_TalbeTra_Clientid=" + Client() });
 			string id = Id("Service", "Melvovex_TalbeTra_Id", "Melvovex_TalbeTra_Title='T6Service甲'");
 			Assert.Equal(302, Submit(b, "Cl/ServiceEdit.aspx?mode=edit&id=" + id, "BtSubmit", "Wsdn_TalbeTra_Way=上门").Status);
@@ -225,6 +226,8 @@ namespace Enterprise.Tests
 			Assert.Equal(302, Submit(b, "Cl/WorkFormEdit.aspx?mode=edit&id=" + id, "BtSubmit", "Melvovex_TalbeTra_Phone=13800").Status);
 			Assert.Equal("Y", site.Scalar("SELECT Melvovex_TalbeTra_IsPublic FROM Melvovex_TalbeTra_WorkForm WHERE Id=" + id));
 			Assert.Contains("13800", b.Get("Cl/WorkFormView.aspx?id=" + id).Body);
+			Assert.Equal(302, Submit(b, "Cl/WorkFormEdit.aspx?mode=add", "BtSubmit", "Melvovex_TalbeTra_Reason=T6WorkForm丙", "Melvovex_TalbeTra_Type=维修").Status);
+			Assert.Equal(1, Submit(LogIn("T6工单翻页", "a10, PageSizeB|3, 1"), "Cl/WorkForm.aspx", "Btsearch", "Txtsearch=T6WorkForm丙").Pages);
 		}
 
 		[Fact]
@@ -270,10 +273,11 @@ namespace Enterprise.Tests
 			Browser b = site.Admin();
 			string from = DateTime.Now.ToString("yyyy-MM-01"), to = DateTime.Now.ToString("yyyy-MM-03");
 			Assert.Equal(200, Submit(b, "Office/ActionEdit.aspx?mode=add", "BtSubmit", "Wsdn_TalbeTra_Title=T6坏日期", "Wsdn_TalbeTra_FromTime=2026-12-32", "Wsdn_TalbeTra_ToTime=" + to).Status);
-			Assert.Equal(302, Submit(b, "Office/ActionEdit.aspx?mode=add", "BtSubmit", "Wsdn_TalbeTra_Title=T6拜访客户", "Wsdn_TalbeTra_FromTime=" + from, "Wsdn_TalbeTra_ToTime=" + to, "IsNotify=on", "BeforeDay=1").Status);
+			Assert.Equal(302, Submit(b, "Office/ActionEdit.aspx?mode=add", "BtSubmit", "Wsdn_TalbeTra_Title=T6拜访客户", "Wsdn_TalbeTra_FromTime=" + from, "Wsdn_TalbeTra_ToTime=" + to, "IsNotify=on", "BeforeDay=1", "Wsdn_TalbeTra_Info=<p class='a'>O'Neil</p>").Status);
 			Assert.Equal(302, Submit(b, "Office/ActionEdit.aspx?mode=add", "BtSubmit", "Wsdn_TalbeTra_Title=T6电话回访", "Wsdn_TalbeTra_FromTime=" + from, "Wsdn_TalbeTra_ToTime=" + from).Status);
 			string id = Id("Action", "Melvovex_TalbeTra_Id", "Melvovex_TalbeTra_Title='T6拜访客户'");
 			Assert.Equal("1", Convert.ToString(site.Scalar("SELECT BeforeDay FROM Melvovex_TalbeTra_Action WHERE Melvovex_TalbeTra_Id=" + id)));
+			Assert.Equal("<p class='a'>O'Neil</p>", site.Scalar("SELECT Melvovex_TalbeTra_Info FROM Melvovex_TalbeTra_Action WHERE Melvovex_TalbeTra_Id=" + id));
 			Assert.Equal(3, Regex.Matches(b.Get("Office/ActionCal.aspx").Body, "ActionEdit.aspx\\?id=" + id + "&mode=edit").Count);
 
 			Page list = b.Get("Office/Action.aspx");

@@ -108,6 +108,9 @@ namespace Enterprise.Tests
 			Page found = Submit(b, list, "Btsearch", "Txtsearch", "大会");
 			Assert.Contains("全员大会通知", found.Body);
 			Assert.DoesNotContain("放假安排", found.Body);
+			site.Scalar("INSERT INTO Melvovex_TalbeTra_Employee (Melvovex_TalbeTra_Name, PassWord, RightCode, Melvovex_TalbeTra_Department, c3, PageSizeB) VALUES ('通知翻页员', 'pw', '办公', '总经理室', 3, 1)");
+			Browser pager = LogIn("通知翻页员");
+			Assert.Equal(1, Submit(pager, pager.Get("Office/Notes.aspx"), "Btsearch", "Txtsearch", "大会").Pages);
 
 			Page edit = b.Get("Office/NotesEdit.aspx?mode=edit&id=" + id);
 			Page commented = Submit(b, edit, "Button6", "TextBox1", "收到，准时参加");
@@ -253,6 +256,10 @@ namespace Enterprise.Tests
 			Assert.Contains("修改成功", b.Get("include/Isok.aspx").Body);
 			Assert.Equal("王经理|2026-06-01 00:00:00", S("select Melvovex_TalbeTra_Aagent || '|' || Melvovex_TalbeTra_ASignDate from Melvovex_TalbeTra_Bargain where Melvovex_TalbeTra_Id=" + id));
 			Assert.Contains("软件采购合同", b.Get("Office/Bargain.aspx").Body);
+			Ok(Submit(b, add, "BtSubmit", "Melvovex_TalbeTra_Project", "硬件采购合同", "Melvovex_TalbeTra_ASignDate", "2026-06-01", "Melvovex_TalbeTra_BSginDate", "2026-06-02"));
+			site.Scalar("INSERT INTO Melvovex_TalbeTra_Employee (Melvovex_TalbeTra_Name, PassWord, RightCode, Melvovex_TalbeTra_Department, a11, PageSizeB) VALUES ('合同翻页员', 'pw', '办公,系统管理员', '总经理室', 3, 1)");
+			Browser pager = LogIn("合同翻页员");
+			Assert.Equal(1, Submit(pager, pager.Get("Office/Bargain.aspx"), "Btsearch", "Txtsearch", "软件采购").Pages);
 			Assert.Contains("王经理", b.Get("Office/BargainView.aspx?id=" + id).Body);
 
 			site.Scalar("UPDATE Melvovex_TalbeTra_Client SET DeleteFlag='Y' WHERE Melvovex_TalbeTra_Name='甲公司'");
@@ -268,6 +275,7 @@ namespace Enterprise.Tests
 			Browser b = site.Admin();
 			Page add = b.Get("Office/ThingsEdit.aspx?type=New");
 			Assert.Contains("ValidateMessage", Submit(b, add, "BtSubmit", "Melvovex_TalbeTra_Name", "").Body);
+			Assert.Contains("请输入正确的小数值", Submit(b, add, "BtSubmit", "Melvovex_TalbeTra_Name", "投影仪", "Melvovex_TalbeTra_Num", "两台", "Melvovex_TalbeTra_Price", "").Body);
 			Ok(Submit(b, add, "BtSubmit", "Melvovex_TalbeTra_Name", "投影仪", "Melvovex_TalbeTra_Type", "办公设备", "Melvovex_TalbeTra_Num", "2", "Melvovex_TalbeTra_Price", "3999.5"));
 			string id = S("select max(Melvovex_TalbeTra_Id) from Melvovex_TalbeTra_Object");
 			Page edit = b.Get("Office/ThingsEdit.aspx?id=" + id);
@@ -443,8 +451,8 @@ namespace Enterprise.Tests
 			Browser b = site.Admin();
 			foreach (string[] r in RichTextPages)
 			{
-				string id = SaveRichText(b, r, "<p>html</p>");
-				Assert.Equal("<p>html</p>", S("select Melvovex_TalbeTra_Info from Melvovex_TalbeTra_" + r[3] + " where Melvovex_TalbeTra_Id=" + id));
+				string id = SaveRichText(b, r, "<p>html</p>O'Neil");
+				Assert.Equal("<p>html</p>O'Neil", S("select Melvovex_TalbeTra_Info from Melvovex_TalbeTra_" + r[3] + " where Melvovex_TalbeTra_Id=" + id));
 				Assert.Contains("&lt;p&gt;html&lt;/p&gt;", b.Get("Office/" + r[2] + id).Body);
 			}
 		}

@@ -86,7 +86,12 @@ namespace Enterprise.Tests
 			Page add = b.Get("Order/BuyPreAdd.aspx");
 			Assert.Matches("CG" + DateTime.Now.ToString("yyyyMMdd") + "\\d{3}", add.Body);
 			string id = Regex.Match(add.Body, "value=\"(CG\\d{11})\"").Groups[1].Value;
+			Browser other = site.Admin();
+			Page early = other.Get("Order/BuyPreAdd.aspx");
 			Page lines = Press(b, add, "Button3", F("Providername", "供应商甲"));
+			// a page opened before this save gets the next number when it is saved
+			Press(other, early, "Button3", F("Providername", "供应商乙"));
+			Assert.Equal("1", Value("select count(*) from " + P + "BuyOrder where " + P + "Id='" + id + "'"));
 			// the mistake the page checks for: no price given
 			Page refused = Press(b, lines, "BtAdd", Line("螺丝", "1", "", ""));
 			Assert.Contains("该值不能为空值", refused.Body);
@@ -194,8 +199,11 @@ namespace Enterprise.Tests
 		[Fact]
 		public void SalesShipmentAndCollection()
 		{
-			Browser b = site.Admin();
+			Browser b = site.Admin(), second = site.Admin();
+			Page early = second.Get("Order/SalePreAdd.aspx");
 			string id = PreOrder(b, false, true);
+			Press(second, early, "Button3", F(P + "Client", "客户乙", P + "Clientid", "0"));
+			Assert.Equal("1", Value("select count(*) from " + P + "Sale where " + P + "Id='" + id + "'"));
 			Page ship = Press(b, b.Get("Order/SaleOutAdd.aspx?id=" + id), "Button3", F(P + "Storehouse", "一号仓", P + "Address", "北京"));
 			Assert.Contains("合计(" + id + ")", ship.Body);
 			string screw = LineId("SaleDetail", id, "螺丝");
@@ -237,7 +245,11 @@ namespace Enterprise.Tests
 			Browser b = site.Admin();
 			Page add = b.Get("Order/PriceReportAdd.aspx");
 			string id = Regex.Match(add.Body, "value=\"(Bj\\d{11})\"").Groups[1].Value;
+			Browser other = site.Admin();
+			Page early = other.Get("Order/PriceReportAdd.aspx");
 			Page lines = Press(b, add, "Button3", F(P + "Client", "客户丙", P + "Clientid", "0"));
+			Press(other, early, "Button3", F(P + "Client", "客户丙", P + "Clientid", "0"));
+			Assert.Equal("1", Value("select count(*) from " + P + "PriceReport where " + P + "Id='" + id + "'"));
 			Dictionary<string, string> line = F(P + "Product", "螺丝", P + "PId", "9001", P + "Spec", "S1", P + "Unit", "个", P + "MarketPrice", "abc");
 			Assert.Contains("请输入正确的小数值", Press(b, lines, "BtAdd", line).Body);
 			line[P + "MarketPrice"] = "5";

@@ -141,6 +141,9 @@ namespace Enterprise.Tests
 			for (int i = 0; i < 11; i++)
 				site.Scalar("insert into Melvovex_TalbeTra_Employee (Melvovex_TalbeTra_Name,PassWord,RightCode) values ('" + many + i + "','1','人事')");
 			Assert.Contains("共有11条记录", admin.Post(list, "Btsearch", F("Txtsearch", many)).Body);
+			site.Scalar("insert into Melvovex_TalbeTra_Employee (Melvovex_TalbeTra_Name,PassWord,RightCode,b2,PageSizeB) values ('" + many + "翻页','1','人事,系统管理员',4,1)");
+			Browser pager = LogIn(many + "翻页", "1");
+			Assert.Equal(12, pager.Post(pager.Get("Human/EmpList.aspx"), "Btsearch", F("Txtsearch", many)).Pages);
 
 			string[] days = { born, null, born, born };
 			for (int i = 0; i < 4; i++)
@@ -154,7 +157,9 @@ namespace Enterprise.Tests
 			Page deleted = Click(admin, found, "BtnDelete", F(CheckBoxOf(found, born), "on"));
 			Assert.Equal(200, deleted.Status);
 			Assert.Equal("Y", site.Scalar("select DeleteFlag from Melvovex_TalbeTra_Employee where Melvovex_TalbeTra_Name='" + born + "'"));
-			Assert.Contains(born, Grid(admin.Post(list, null, F("__EVENTTARGET", "RadioButtonList2$1", "RadioButtonList2", "1")), "DataGrid1"));
+			Page bin = admin.Post(list, null, F("__EVENTTARGET", "RadioButtonList2$1", "RadioButtonList2", "1"));
+			Assert.Contains(born, Grid(bin, "DataGrid1"));
+			Assert.Contains(born, Grid(Click(admin, bin, "Btfresh", F("RadioButtonList2", "1")), "DataGrid1"));
 			Assert.DoesNotContain(born, Grid(admin.Get("Human/EmpList.aspx"), "DataGrid1"));
 			Assert.EndsWith("include/PrintInfoWord.aspx", Click(admin, list, "Btoutput", new Dictionary<string, string>()).Location);
 		}

@@ -141,6 +141,9 @@ namespace Enterprise.Tests
 		public string Location;
 		public string Body;
 		public string Url;
+
+		/// <summary>How many page numbers the page list (Tbpage) offers.</summary>
+		public int Pages { get { return Regex.Matches(Regex.Match(Body, "<select[^>]*\"Tbpage\".*?</select>", RegexOptions.Singleline).Value, "<option").Count; } }
 	}
 
 	/// <summary>GETs pages and posts their forms back with the hidden fields they carry.</summary>

@@ -168,6 +168,7 @@ namespace Enterprise.Tests
 			Page add = b.Get("Storehouse/ProductEdit.aspx?mode=add&thisid=" + made);
 			Assert.Equal("成品", Field(add, "TypeName"));
 			Assert.Contains("产品名称", Row(b.Post(add, "BtSubmit", F("Melvovex_TalbeTra_Type", made)), "不能为空"));
+			Assert.Contains("成本价", Row(b.Post(add, "BtSubmit", F("Melvovex_TalbeTra_Name", "齿轮P", "Melvovex_TalbeTra_Type", made, "Melvovex_TalbeTra_CostPrice", "七元")), "小数值"));
 			b.Post(add, "BtSubmit", F("Melvovex_TalbeTra_Name", "齿轮P", "Melvovex_TalbeTra_Type", made, "Melvovex_TalbeTra_Spec", "Z20", "Melvovex_TalbeTra_CostPrice", "7.5", "Melvovex_TalbeTra_IsPublic", "on", "ProviderID", Field(add, "ProviderID"), "CompanyID", Field(add, "CompanyID")));
 			Assert.Equal("已成功添加记录", Span(b.Post(add, "BtSubmit", F("Melvovex_TalbeTra_Name", "链条P", "Melvovex_TalbeTra_Type", "0", "Melvovex_TalbeTra_IsPublic", "on")), "Msg"));
 			long gear = N("select Melvovex_TalbeTra_Id from Melvovex_TalbeTra_Product where Melvovex_TalbeTra_Name='齿轮P'");
@@ -204,6 +205,7 @@ namespace Enterprise.Tests
 			Browser one = User("翻页员", "f2,PageSizeB=1,1");
 			Page searched = one.Post(one.Get("Storehouse/Product.aspx"), "Btsearch", F("Txtsearch", "翻页J"));
 			Assert.Contains("翻页J3", Grid(searched, "DataGrid1"));
+			Assert.Equal(3, searched.Pages);
 			Assert.Contains("翻页J2", Grid(one.Post(searched, "Btpage", F("Txtsearch", "翻页J", "Tbpage", "2")), "DataGrid1"));
 		}
 
@@ -286,6 +288,7 @@ namespace Enterprise.Tests
 			Assert.Contains("InPreEdit.aspx?dotype=add", b.Post(pre, "BtAdd", F()).Location);
 
 			Assert.Contains("请输入正确的整数值", Move(b, "OtherInEdit.aspx", "甲仓M", "期初品M", id, "2.5", "2", "Melvovex_TalbeTra_Class", "赠品", "Melvovex_TalbeTra_Amount", "1").Body);
+			Assert.Contains("货仓编号", Row(Move(b, "OtherInEdit.aspx", "甲仓M", "期初品M", id, "2", "2", "Melvovex_TalbeTra_Storehouseid", "", "Melvovex_TalbeTra_Amount", "4"), "不能为空"));
 			// the amount left empty is worked out from 数量 × 单价
 			Assert.Equal("已成功添加记录", Span(Move(b, "OtherInEdit.aspx", "甲仓M", "期初品M", id, "5", "2", "Melvovex_TalbeTra_Class", "赠品", "Melvovex_TalbeTra_Amount", ""), "Msg"));
 			Assert.Equal(10.0, Convert.ToDouble(Q("select Melvovex_TalbeTra_Amount from Melvovex_TalbeTra_StoreProduct where Melvovex_TalbeTra_Class='赠品' and Melvovex_TalbeTra_Productid=" + id)));
