@@ -383,7 +383,7 @@ namespace VelsaTor
 
 		private void RadioButtonList2_SelectedIndexChanged(object sender, System.EventArgs e)
 		{
-			
+			DataGrid1.CurrentPageIndex=0;
 			string sqlstring;
 			if(RadioButtonList2.SelectedIndex==0)
 			{

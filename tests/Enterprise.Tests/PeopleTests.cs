@@ -143,7 +143,9 @@ namespace Enterprise.Tests
 			Assert.Contains("共有11条记录", admin.Post(list, "Btsearch", F("Txtsearch", many)).Body);
 			site.Scalar("insert into Melvovex_TalbeTra_Employee (Melvovex_TalbeTra_Name,PassWord,RightCode,b2,PageSizeB) values ('" + many + "翻页','1','人事,系统管理员',4,1)");
 			Browser pager = LogIn(many + "翻页", "1");
-			Assert.Equal(12, pager.Post(pager.Get("Human/EmpList.aspx"), "Btsearch", F("Txtsearch", many)).Pages);
+			Page third = pager.Post(pager.Get("Human/EmpList.aspx"), "Btpage", F("Tbpage", "3"));
+			Assert.Equal(12, pager.Post(third, "Btsearch", F("Txtsearch", many)).Pages);
+			Assert.Equal(200, pager.Post(third, null, F("__EVENTTARGET", "RadioButtonList2$1", "RadioButtonList2", "1")).Status);
 
 			string[] days = { born, null, born, born };
 			for (int i = 0; i < 4; i++)
